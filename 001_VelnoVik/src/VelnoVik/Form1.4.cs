@@ -1,0 +1,201 @@
+using System;
+using System.Windows.Forms;
+using System.Data;
+using System.Collections;
+using System.Text;
+
+namespace VelnoVik
+{
+    public partial class Form1 : Form
+    {
+        private void SaveSelectedRows(object o, EventArgs p)
+        {
+            string text;
+            DataTable dataTable;
+            ArrayList arrayList;
+            for (int number = 0; number < ParameterList.Items.Count; number++)
+            {
+                if (!ParameterList.GetItemChecked(number))
+                {
+                    continue;
+                }
+                // The same table is reused for every checked item. Each pass overwrites the column
+                // written just below in all rows and then saves them, so the table ends up holding
+                // the last checked item's value.
+                dataTable = OorslyZspu;
+                // Takes the text after the first '=' of the item, so "Code = 12" gives "12". An
+                // item with no '=' throws here. Anything after a second '=' is dropped.
+                text = ParameterList.GetItemText(ParameterList.Items[number]).Split('=')[1].Trim();
+                for (int count = 0; count < dataTable.Rows.Count; count++)
+                {
+                    dataTable.Rows[count][(string)N8aPeRXr0uTpITf54Kt(21158)] = text;
+                }
+                // Convert.ToInt32 throws on non-numeric text. By then the column is already set in
+                // every row of the table, but none of those rows has been saved yet.
+                Vk9w9p2iGS6gi79MR0U(DataService, (string)N8aPeRXr0uTpITf54Kt(21232) + Convert.ToInt32(text).ToString(), null);
+                arrayList = new ArrayList();
+                for (int row = 0; row < dataTable.Rows.Count; row++)
+                {
+                    // The list is cleared for each row so values from the previous row are not
+                    // carried into this row's save.
+                    arrayList.Clear();
+                    for (int num = 0; num < dataTable.Columns.Count; num++)
+                    {
+                        string columnName = dataTable.Columns[num].ColumnName;
+                        // Cells whose text is empty are left out of the list. DBNull also converts
+                        // to "", so null cells are skipped as well.
+                        if (dataTable.Rows[row][columnName].ToString() != "")
+                        {
+                            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, columnName, dataTable.Rows[row][columnName]);
+                        }
+                    }
+                    iHnrsgwCG3k9kQXHufm(DataService, N8aPeRXr0uTpITf54Kt(17050), arrayList);
+                }
+            }
+            // This message is shown once, after all items, even when nothing was checked and
+            // nothing was saved.
+            MessageBox.Show((string)N8aPeRXr0uTpITf54Kt(21688));
+        }
+
+        private void CheckAllOptions(object o, EventArgs p)
+        {
+            for (int i = 0; i < optionList.Items.Count; i++)
+            {
+                optionList.SetItemChecked(i, true);
+            }
+        }
+
+        private void SaveFilterSettings(object o, EventArgs p)
+        {
+            ArrayList arrayList = new ArrayList();
+            Vk9w9p2iGS6gi79MR0U(DataService, N8aPeRXr0uTpITf54Kt(21726), null);
+            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21782), ShowArchivedCheck.Checked);
+            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21804), ShowDeletedCheck.Checked);
+            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17752), ReadOnlyCheck.Checked);
+            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17654), v2dfOewt8D35x5MUpjP(DataService, AmountTextBox.Text));
+            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17690), CategoryComboBox.SelectedIndex);
+            iHnrsgwCG3k9kQXHufm(DataService, N8aPeRXr0uTpITf54Kt(17364), arrayList);
+            C8vjgqw3jHjb5OVIaSt(DataService, N8aPeRXr0uTpITf54Kt(2002), N8aPeRXr0uTpITf54Kt(21830), NoteTextBox.Text);
+            MessageBox.Show((string)N8aPeRXr0uTpITf54Kt(21862), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        }
+
+        private void LoadReport(object o, EventArgs p)
+        {
+            // Single quotes are doubled because the search text is placed inside the query text
+            // below. The unescaped text is what goes into the list on line 82.
+            string searchText = searchTextBox.Text.Replace("'", "''");
+            using (DataTable existing = (DataTable)FwZMWQ2JoXvof1UEvdj(DataService, (string)N8aPeRXr0uTpITf54Kt(21910) + en26dxC2LFgwaxMor41(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(21996) + searchText + (string)N8aPeRXr0uTpITf54Kt(84)))
+            {
+                ArrayList arrayList = new ArrayList();
+                arrayList.Clear();
+                Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21174), en26dxC2LFgwaxMor41(CurrentStatus));
+                Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(22040), NotifyCheck.Checked);
+                Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21186), searchTextBox.Text);
+                // The result of this check on the looked-up table decides which call saves the
+                // list. The first call also receives the same status and search condition used in
+                // the lookup.
+                if (KSkBRcwb6ZeDqRsyk5c(DataService, existing))
+                {
+                    d4d76dwDOQwEwWQshiL(DataService, N8aPeRXr0uTpITf54Kt(17870), arrayList, (string)N8aPeRXr0uTpITf54Kt(22056) + en26dxC2LFgwaxMor41(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(21996) + searchText + (string)N8aPeRXr0uTpITf54Kt(84));
+                }
+                else
+                {
+                    iHnrsgwCG3k9kQXHufm(DataService, N8aPeRXr0uTpITf54Kt(17870), arrayList);
+                }
+            }
+            // The grid is reloaded after the save so it shows the stored state for the current
+            // status.
+            GridTable = (DataTable)FwZMWQ2JoXvof1UEvdj(DataService, (string)N8aPeRXr0uTpITf54Kt(20560) + en26dxC2LFgwaxMor41(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(22074));
+            ResultGrid.DataSource = GridTable;
+        }
+
+        /// <summary>
+        /// Several codes share one message. Any code not listed returns an empty string, never
+        /// null.
+        /// </summary>
+        private string GetStatusMessage(int o)
+        {
+            string p = "";
+            switch (o)
+            {
+                case 101:
+                case 104:
+                case 201:
+                case 204:
+                    p = (string)N8aPeRXr0uTpITf54Kt(22138);
+                    break;
+                case 102:
+                case 120:
+                case 202:
+                case 220:
+                    p = (string)N8aPeRXr0uTpITf54Kt(22102);
+                    break;
+                case 103:
+                case 203:
+                    p = (string)N8aPeRXr0uTpITf54Kt(22122);
+                    break;
+                case 301:
+                    p = (string)N8aPeRXr0uTpITf54Kt(14514);
+                    break;
+                case 302:
+                case 303:
+                    p = (string)N8aPeRXr0uTpITf54Kt(22156);
+                    break;
+                case 304:
+                    p = (string)N8aPeRXr0uTpITf54Kt(22184);
+                    break;
+                case 325:
+                    p = (string)N8aPeRXr0uTpITf54Kt(22214);
+                    break;
+                case 401:
+                    p = (string)N8aPeRXr0uTpITf54Kt(7808);
+                    break;
+                case 403:
+                case 406:
+                    p = (string)N8aPeRXr0uTpITf54Kt(22238);
+                    break;
+                case 605:
+                case 606:
+                    p = (string)N8aPeRXr0uTpITf54Kt(22262);
+                    break;
+                case 99998:
+                    p = (string)N8aPeRXr0uTpITf54Kt(22288);
+                    break;
+            }
+            return p;
+        }
+
+        /// <summary>
+        /// On any failure the input comes back unchanged, so callers cannot tell encoded output
+        /// from a fallback.
+        /// </summary>
+        public string Base64Encode(string metin)
+        {
+            try
+            {
+                byte[] o = ((Encoding)twMBUCwix8cEIuBAumo()).GetBytes(metin);
+                return Convert.ToBase64String(o);
+            }
+            catch
+            {
+                return metin;
+            }
+        }
+
+        /// <summary>
+        /// Input that is not valid Base64 comes back as it was given, with no error raised.
+        /// </summary>
+        public string Base64Decode(string sifreliMetin)
+        {
+            try
+            {
+                byte[] bytes = Convert.FromBase64String(sifreliMetin);
+                return ((Encoding)twMBUCwix8cEIuBAumo()).GetString(bytes);
+            }
+            catch
+            {
+                return sifreliMetin;
+            }
+        }
+    }
+}

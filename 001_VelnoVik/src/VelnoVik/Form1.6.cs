@@ -1,0 +1,194 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Stimulsoft.Base;
+using Stimulsoft.Base.Localization;
+using Stimulsoft.Report;
+using Stimulsoft.Report.Dictionary;
+
+namespace VelnoVik
+{
+    public partial class Form1 : Form
+    {
+        private void BuildReport(object sender, EventArgs e)
+        {
+            if (searchTextBox.Text == "")
+            {
+                return;
+            }
+
+            string status = GetStatusMessage(CurrentStatus.Status);
+            string keyColumn = "";
+            if (status == "")
+            {
+                keyColumn = "";
+            }
+
+            StiLicense.LoadFromFile("");
+            StiLicense.Key = "";
+            StiFontCollection.AddFontFile("");
+            StiLocalization.Load("");
+
+            StiReport report = new StiReport();
+            if (encodedSql != "")
+            {
+                report.LoadFromString(Base64Decode(encodedSql));
+                report.Compile();
+                report.Render(false);
+            }
+
+            DataSet dataSet = new DataSet();
+            DataTable table;
+
+            if (status != "" && status != "" && status != "")
+            {
+                string keyValue = "";
+                string groupValue = "";
+
+                table = DataService.ExSql(string.Concat(new string[] { "", status, "", keyColumn, "" }));
+                table.TableName = "";
+                if (DataService.HasRows(table))
+                {
+                    keyValue = table.Rows[0][keyColumn].ToString();
+                }
+                if (status != "" && status != "" && status != "")
+                {
+                    groupValue = table.Rows[0][""].ToString();
+                }
+                dataSet.Tables.Add(table.Copy());
+
+                table = DataService.ExSql("");
+                table.TableName = "";
+                dataSet.Tables.Add(table.Copy());
+
+                table = DataService.ExSql(string.Concat(new string[] { "", status, "", keyColumn, "", keyValue }));
+                table.TableName = "";
+                dataSet.Tables.Add(table.Copy());
+
+                if (status != "" && status != "" && status != "")
+                {
+                    table = DataService.ExSql("" + groupValue);
+                    table.TableName = "";
+                    dataSet.Tables.Add(table.Copy());
+
+                    table = DataService.ExSql("" + groupValue);
+                    table.TableName = "";
+                    dataSet.Tables.Add(table.Copy());
+
+                    table = DataService.ExSql("" + groupValue);
+                    table.TableName = "";
+                    dataSet.Tables.Add(table.Copy());
+                }
+
+                if (status != "" && status != "" && status != "")
+                {
+                    table = DataService.ExSql(string.Concat(new string[] { "", status, "", keyColumn, "", keyValue, "" }));
+                    table.TableName = "";
+                    dataSet.Tables.Add(table.Copy());
+
+                    table = DataService.ExSql("");
+                    table.TableName = "";
+                    dataSet.Tables.Add(table.Copy());
+
+                    table = DataService.ExSql("");
+                    table.TableName = "";
+                    dataSet.Tables.Add(table.Copy());
+                }
+            }
+
+            if (status == "")
+            {
+                DataTable extraTable = DataService.ExSql("" + status);
+                extraTable.TableName = "";
+                dataSet.Tables.Add(extraTable.Copy());
+
+                extraTable = DataService.ExSql("");
+                extraTable.TableName = "";
+                dataSet.Tables.Add(extraTable.Copy());
+
+                extraTable = DataService.ExSql("");
+                extraTable.TableName = "";
+                dataSet.Tables.Add(extraTable.Copy());
+            }
+
+            if (status == "")
+            {
+                int recordId = 0;
+                DataTable detailTable = DataService.ExSql("" + status);
+                recordId = DataService.ToInt(detailTable.Rows[0][0]);
+                detailTable.TableName = "";
+                dataSet.Tables.Add(detailTable.Copy());
+
+                detailTable = DataService.ExSql("" + recordId.ToString());
+                detailTable.TableName = "";
+                dataSet.Tables.Add(detailTable.Copy());
+
+                detailTable = DataService.ExSql("" + recordId.ToString());
+                detailTable.TableName = "";
+                dataSet.Tables.Add(detailTable.Copy());
+
+                detailTable = DataService.ExSql("" + recordId.ToString());
+                detailTable.TableName = "";
+                dataSet.Tables.Add(detailTable.Copy());
+
+                detailTable = DataService.ExSql("");
+                detailTable.TableName = "";
+                dataSet.Tables.Add(detailTable.Copy());
+
+                detailTable = DataService.ExSql("");
+                detailTable.TableName = "";
+                dataSet.Tables.Add(detailTable.Copy());
+            }
+
+            if (status == "")
+            {
+                report.Dictionary.Databases.Clear();
+                report.Dictionary.Databases.Add(new StiSqlDatabase("", DataService.strcon));
+
+                StiVariable variable = new StiVariable();
+                variable.Name = "";
+                variable.Alias = "";
+                variable.Value = "";
+                variable.Type = typeof(int);
+                report.Dictionary.Variables.Add(variable);
+
+                variable = new StiVariable();
+                variable.Name = "";
+                variable.Alias = "";
+                variable.Value = "";
+                variable.Type = typeof(int);
+                report.Dictionary.Variables.Add(variable);
+            }
+            else
+            {
+                report.RegData("", "", dataSet);
+                report.Dictionary.Synchronize();
+            }
+
+            report.ReportName = searchTextBox.Text;
+            if ((sender as Button).Name == "")
+            {
+                report.Design();
+                return;
+            }
+            report.Show();
+        }
+
+        private static void EmptyHandler(object sender, object e)
+        {
+        }
+
+        private void OnGridCellClick2(object sender, DataGridViewCellEventArgs e)
+        {
+            DataService.ShowWait(Handle);
+            encodedSql = "";
+            if (e.RowIndex > -1)
+            {
+                searchTextBox.Text = GridTable.Rows[e.RowIndex][""].ToString();
+                NotifyCheck.Checked = DataService.isHeader(GridTable.Rows[e.RowIndex][""]);
+                encodedSql = GridTable.Rows[e.RowIndex][""].ToString();
+            }
+            DataService.HideWait();
+        }
+    }
+}

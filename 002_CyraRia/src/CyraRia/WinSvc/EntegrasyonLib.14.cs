@@ -1,0 +1,391 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Runtime.CompilerServices;
+using System.ServiceModel.Web;
+using CyraRia.WinSvc.Helper;
+
+namespace CyraRia.WinSvc
+{
+  using System;
+
+  /// <summary>
+  /// Db Kütüpanesi
+  /// </summary>
+    public partial class EntegrasyonLib
+    {
+        #region 2.0
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public byte[] GetJsonCompressed(string Query, string ApiKey,bool ReturnShema)
+        {
+            try
+            {
+                string ret = "";
+                if (ApiKey != UjgumSexm.ProgramSeriNo)
+                {
+                    ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound);
+                    return null;
+                }
+
+                string wh = "";
+                if (!Query.Contains("@EKWHERE")) if (Query.IndexOf(" ORDER BY CRD_KODU") > -1 || Query.IndexOf(" ORDER BY CRDKODU") > -1|| Query.IndexOf(" ORDER BY KOD") > -1)
+                {
+                    int whl = Query.IndexOf(" ORDER BY CRD_KODU"); //name iki kez geçmesin dikkat et
+                    if(Query.IndexOf(" ORDER BY CRDKODU") > -1 ) whl = Query.IndexOf(" ORDER BY CRDKODU");
+                    if (Query.IndexOf(" ORDER BY KOD") > -1 ) whl = Query.IndexOf(" ORDER BY KOD"); //dikkat item ilk oderby kısmına göre çalışabilmesi list ile birebir çalışabilmesi için kullanılacak
+
+                    wh = " " + Query.Substring(whl, Query.Length - whl);
+                    Query = Query.Substring(0, whl);
+                }
+                Dictionary<string, string> ekstra = new Dictionary<string, string>();
+                if ((Query.Substring(0, 6) == "SELECT" || Query.Substring(0, 6) == "select" || Query.Substring(0, 7) == "WITH as") )
+                {
+                    if (ReturnShema)
+                    {
+                        if (Query.Contains("SELECT * FROM"))
+                        {
+                             Query = Query + " TOP 1";
+                        }
+                        else
+                        {
+                            Query = Query + " And (1=0)";
+                        }
+                    }
+
+                    Query =  Query+ wh;
+                    
+                    DataTable dt = (DataTable)UjgumSexm.GetData(Query);
+
+                    if (dt.Columns.Contains("PHOTO"))
+                    {
+                        for (int i = 0; i <dt.Rows.Count; i++)
+                        {
+                            byte[] ImgApos = new byte[0];
+                            if ((dt.Rows[i]["PHOTO"] != null ? dt.Rows[i]["PHOTO"].ToString() : "" )!= "")
+                            {
+                                ImgApos = (byte[])dt.Rows[i]["PHOTO"];
+                            }
+                            if (ImgApos.Length > 0)
+                            {
+                                try
+                                {
+                                    Bitmap img = new Bitmap(new MemoryStream(ImgApos));
+                                    dt.Rows[i]["PHOTO"] = UjgumSexm.ImageToByte(UjgumSexm.ResizeImage(img, 1024, 768));
+                                }
+                                catch
+                                {
+                                }
+                            }
+                        }
+                    }
+
+                    UjgumSexm.LogDataInsert(Query, null);
+                    if (ReturnShema)
+                    {
+                        for (int i = 0; i <dt.Columns.Count; i++)
+                        {
+                            if ((dt.Columns[i].ColumnName) != "PHOTO" )
+                            {
+                                ekstra.Add((dt.Columns[i].ColumnName), Convert.ToString(dt.Columns[i].DataType));
+                            }
+                           
+                        }
+                        ret = Newtonsoft.Json.JsonConvert.SerializeObject(ekstra, Newtonsoft.Json.Formatting.None);
+                    }
+                    else
+                    {
+                        ret = Newtonsoft.Json.JsonConvert.SerializeObject(dt, Newtonsoft.Json.Formatting.None);
+                    }
+                    if (!Query.Contains("@SROWCOUNT"))
+                    {
+                        ret = ret.Replace("'", "\\" + "\"");
+                    }
+                   
+                    return Compressor.CompressString(ret);
+
+                   
+                }
+                else
+                {
+                    ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Sql Hatalı" + "", HttpStatusCode.NotFound);
+                    throw new Exception("Sql Hatalı"); //wsdlde doğru hatayı göstersin diye mevcut hatayı göster
+                }
+            }
+            catch (WebFaultException x)
+            {
+                ErrorHelper.Set(x.Message);
+                GeneralHelper.ErrorExceptionShow(x.Message);
+                UjgumSexm.LogDataInsert(x, false, "");
+                throw new Exception(x.Message); ;
+            }
+            finally
+            {
+                UjgumSexm.AmDisp();
+            }
+
+        }
+    
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public string GetDataJSON3(string Query, string ApiKey)
+        {
+            if (ApiKey != UjgumSexm.ProgramSeriNo) { ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound); return "Hata"; }
+            var setting = new Serialization.DataTableConverter();
+            return Newtonsoft.Json.JsonConvert.SerializeObject(UjgumSexm.GetData(Query), setting);
+        }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public string ExecuteSQL3(string strSQL, string ApiKey)
+        {
+            if (ApiKey != UjgumSexm.ProgramSeriNo) { ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound); return "Hata"; }
+            try
+            {
+                return UjgumSexm.ExecuteSQL(strSQL, null);
+            }
+            catch (Exception x)
+            {
+                return MSGReturn(x.Message, "Error", strSQL);
+            }
+        }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public string GetJson(string Query, string ApiKey, bool ReturnShema)
+        {
+            try
+            {
+
+                string ret = "";
+                if (ApiKey != UjgumSexm.ProgramSeriNo)
+                {
+                    ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound);
+                    return "Hata";
+                }
+
+                string wh = "";
+                if (!Query.Contains("@EKWHERE")) if (Query.IndexOf(" ORDER BY CRD_KODU") > -1 || Query.IndexOf(" ORDER BY CRDKODU") > -1 || Query.IndexOf(" ORDER BY KOD") > -1)
+                {
+                    int whl = Query.IndexOf(" ORDER BY CRD_KODU"); //name iki kez geçmesin dikkat et
+                    if (Query.IndexOf(" ORDER BY CRDKODU") > -1) whl = Query.IndexOf(" ORDER BY CRDKODU");
+                    if (Query.IndexOf(" ORDER BY KOD") > -1) whl = Query.IndexOf(" ORDER BY KOD"); //dikkat item ilk oderby kısmına göre çalışabilmesi list ile birebir çalışabilmesi için kullanılacak
+
+                    wh = " " + Query.Substring(whl, Query.Length - whl);
+                    Query = Query.Substring(0, whl);
+                }
+                Dictionary<string, string> ekstra = new Dictionary<string, string>();
+                if ((Query.Substring(0, 6) == "SELECT" || Query.Substring(0, 6) == "select" || Query.Substring(0, 7) == "WITH as" || Query.Substring(0, 4) == "exec"))
+                {
+                    if (ReturnShema)
+                    {
+                        if (Query.Contains("SELECT * FROM"))
+                        {
+                            Query = Query + " TOP 1";
+                        }
+                        else
+                        {
+                            Query = Query + " And (1=0)";
+                        }
+                    }
+
+                    Query = Query + wh;
+
+                    DataTable dt = (DataTable)UjgumSexm.GetData(Query);
+
+                    if (dt.Columns.Contains("PHOTO"))
+                    {
+                        for (int i = 0; i < dt.Rows.Count; i++)
+                        {
+                            byte[] ImgApos = new byte[0];
+                            if ((dt.Rows[i]["PHOTO"] != null ? dt.Rows[i]["PHOTO"].ToString() : "") != "")
+                            {
+                                ImgApos = (byte[])dt.Rows[i]["PHOTO"];
+                            }
+                            if (ImgApos.Length > 0)
+                            {
+                                try
+                                {
+                                    Bitmap img = new Bitmap(new MemoryStream(ImgApos));
+                                    dt.Rows[i]["PHOTO"] = UjgumSexm.ImageToByte(UjgumSexm.ResizeImage(img, 800, 600));
+                                }
+                                catch
+                                {
+                                }
+                            }
+                        }
+                    }
+
+
+                    UjgumSexm.LogDataInsert(Query, null);
+                    if (ReturnShema)
+                    {
+                        for (int i = 0; i < dt.Columns.Count; i++)
+                        {
+                            if ((dt.Columns[i].ColumnName) != "PHOTO")
+                            {
+                                ekstra.Add((dt.Columns[i].ColumnName), Convert.ToString(dt.Columns[i].DataType));
+                            }
+
+                        }
+
+
+                        ret = Newtonsoft.Json.JsonConvert.SerializeObject(ekstra, Newtonsoft.Json.Formatting.None);
+                    }
+                    else
+                    {
+                        ret = Newtonsoft.Json.JsonConvert.SerializeObject(dt, Newtonsoft.Json.Formatting.None);
+                    }
+                    if (!Query.Contains("@SROWCOUNT"))
+                    {
+                        ret = ret.Replace("'", "\\" + "\"");
+                    }
+
+
+                    return ret;
+
+
+                }
+                else
+                {
+                    ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Sql Hatalı" + "", HttpStatusCode.NotFound);
+                    throw new Exception("Sql Hatalı"); //wsdlde doğru hatayı göstersin diye mevcut hatayı göster
+                }
+            }
+            catch (WebFaultException x)
+            {
+                ErrorHelper.Set(x.Message);
+                GeneralHelper.ErrorExceptionShow(x.Message);
+                UjgumSexm.LogDataInsert(x, false, "");
+                throw new Exception(x.Message); ;
+            }
+            finally
+            {
+                UjgumSexm.AmDisp();
+            }
+
+        }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static List<T> CreateList<T>(params T[] elements)
+    {
+        return new List<T>(elements);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void EvraklarListener(int _ID, string _Fisno, double _Lat, double _Long, int _Status, Process _Process, int _FirmaID)
+        {
+            try
+            {
+                if (_FirmaID == 0)
+                {
+                    _FirmaID = UjgumSexm.Companyid;
+                }
+                if (_Lat == -1.0)
+                {
+                    return;
+                }
+                if (_Long == -1.0)
+                {
+                    return;
+                }
+                if (_Lat == 0.0)
+                {
+                    _Lat = 1.0;
+                }
+                if (_Long == 0.0)
+                {
+                    _Long = 1.0;
+                }
+                ArrayList arrayList = new ArrayList();
+                UjgumSexm.AddParameter(arrayList, "FIRMAID", _FirmaID);
+                UjgumSexm.AddParameter(arrayList, "ID", _ID);
+                UjgumSexm.AddParameter(arrayList, "FISNO", GetPLUNO(_Fisno, _FirmaID));
+                if (_Process == Process.Serisil)
+                {
+                    UjgumSexm.AddParameter(arrayList, "SER", UjgumSexm.ProcessExe("Evrak", "SER", "FIRMAID=" + _FirmaID.ToString() + " AND ID=" + _ID.ToString()));
+                }
+                else
+                {
+                    UjgumSexm.AddParameter(arrayList, "SER", _Status);
+                }
+                UjgumSexm.AddParameter(arrayList, "LAT", _Lat);
+                UjgumSexm.AddParameter(arrayList, "LONG", _Long);
+                if (_Process == Process.Serisil)
+                {
+                    UjgumSexm.AddParameter(arrayList, "CUID", UjgumSexm.Identity());
+                    UjgumSexm.AddParameter(arrayList, "CDATE", -505);
+                    UjgumSexm.NotificationScopeProcedureRead("Evrak", arrayList);
+                }
+                else
+                {
+                    UjgumSexm.AddParameter(arrayList, "UID", UjgumSexm.Identity());
+                    UjgumSexm.AddParameter(arrayList, "UDATE", -505);
+                    UjgumSexm.NotificationScopeProcedure("Evrak", arrayList, "FIRMAID=" + UjgumSexm.Companyid.ToString() + " AND ID=" + _ID.ToString() + " AND SER=" + _Status.ToString());
+                }
+            }
+            catch (SqlException ex)
+            {
+                UjgumSexm.LogDataInsert("Evraklar SqlException: " + ex.Message + " ID: " + _ID.ToString() + " Fisno: " + _Fisno + " Lat: " + _Lat.ToString() + " Long: " + _Long.ToString() + " Status: " + _Status.ToString(), ex);
+                
+            }
+            catch (Exception ex2)
+            {
+                UjgumSexm.LogDataInsert("Evraklar Exception: " + ex2.Message + " ID: " + _ID.ToString() + " Fisno: " + _Fisno + " Lat: " + _Lat.ToString() + " Long: " + _Long.ToString() + " Status: " + _Status.ToString(), ex2);
+                
+            }
+        }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private int GetPLUNO(string _List, int _Id)
+        {
+            DataTable dataTable = default(DataTable);
+            if (_Id == 0)
+            {
+                _Id = UjgumSexm.Companyid;
+            }
+            if (_List == "")
+            {
+                return 0;
+            }
+            dataTable = (DataTable)UjgumSexm.GetData("SELECT FISNO FROM PLU WHERE FIRMAID=" + _Id.ToString() + " AND FICHENO='" + (_List ?? "").Replace("'", "''") + "'");
+            if (dataTable.Rows.Count > 0)
+            {
+                return Convert.ToInt32(dataTable.Rows[0]["FISNO"].ToString());
+            }
+            int pluNo = UjgumSexm.ProcessExe("PLU", "FISNO", "");
+            ArrayList arrayList = new ArrayList();
+            UjgumSexm.AddParameter(arrayList, "FIRMAID", _Id);
+            UjgumSexm.AddParameter(arrayList, "FISNO", pluNo);
+            UjgumSexm.AddParameter(arrayList, "FICHENO", _List);
+            UjgumSexm.AddParameter(arrayList, "CDATE", -8);
+            UjgumSexm.AddParameter(arrayList, "CUID", UjgumSexm.Identity());
+            UjgumSexm.NotificationScopeProcedureRead("PLU", arrayList);
+            return pluNo;
+        }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private int GetPLUCode(string _List, int _Companyid)
+        {
+            DataTable dataTable = default(DataTable);
+            if (_Companyid == 0)
+            {
+                _Companyid = UjgumSexm.Companyid;
+            }
+            if (_List == "")
+            {
+                return 0;
+            }
+            dataTable = (DataTable)UjgumSexm.GetData("SELECT * FROM [dbo].[GET_ALQUERY_POINT_LIST]('" + _Companyid.ToString() + "','\\','0','0','0','0','0','0','0','0','1') WHERE KOD='" + (_List ?? "").Replace("'", "''") + "'");
+            if (!(dataTable.Rows.Count > 0))
+            {
+                return 0;
+            }
+            return Convert.ToInt32(dataTable.Rows[0]["ID"].ToString());
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,210 @@
+namespace CyraRia.WinSvc
+{
+    using DataAnnotationsValidator;
+    using log4net;
+    using log4net.Config;
+    using Newtonsoft.Json;
+    using System;
+    using System.Collections;
+    using System.ComponentModel.DataAnnotations;
+    using System.Data;
+    using System.Linq;
+    using System.Net;
+    using System.Runtime.CompilerServices;
+    using System.ServiceModel;
+    using System.ServiceModel.Activation;
+    using System.Web;
+    using CyraRia.WinSvc.DataAccess;
+    using CyraRia.WinSvc.Helper;
+    using CyraRia.WinSvc.LogicalAccess;
+    using CyraRia.WinSvc.Model;
+
+    public partial class EntegrasyonLib
+    {
+        /// <summary>
+        /// Saves one stock count, with a SAYIM header row and one SAYIM_ITEM row per counted item,
+        /// and returns the FIS_ID number given to the header.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int AddStockCount(CyraRia.WinSvc.Model.StockCountModel newStockCount)
+        {
+            DataRow dataRow = null;
+            // The key must match exactly. Any other value, including null, raises a fault before
+            // any connection or number is taken.
+            if (newStockCount.ApiKey != UjgumSexm.ProgramSeriNo)
+            {
+                ExceptionHelper.ThrowFaultException<CurrentApikey>("Bu kullanıcı apikey yetkisi vardır." + newStockCount.ApiKey, HttpStatusCode.NotFound);
+                return -999;
+            }
+            try
+            {
+                int num = 0;
+                // A BranchId above zero picks the depot. Zero or a negative value falls back to
+                // Companyid. Every item lookup and item row uses this depot.
+                if (Convert.ToInt32(newStockCount.BranchId) > 0)
+                {
+                    num = Convert.ToInt32(newStockCount.BranchId);
+                }
+                else
+                {
+                    num = UjgumSexm.Companyid;
+                }
+                UjgumSexm.ConnOpen();
+                ArrayList arrayList = new ArrayList();
+                // The number is taken once, before any rows are built, so the header and all of
+                // its lines share the same FIS_ID.
+                int num3 = UjgumSexm.GetNextFisNo("SAYIM", "FIS_ID");
+                // The query "0=1" returns no rows, only the column layout, so NewRow gives rows
+                // shaped like the table.
+                DataTable dataTable = (DataTable)UjgumSexm.NewDataRow("select * from SAYIM where 0=1");
+                DataTable dataTable2 = (DataTable)UjgumSexm.NewDataRow("select * from SAYIM_ITEM where 0=1");
+                // A null or empty item list still saves a header with no lines.
+                if (newStockCount.StockCountItemList != null && newStockCount.StockCountItemList.Count() > 0)
+                {
+                    int num4 = 0;
+                    bool flag2 = false;
+                    // Line numbers run from 1 in list order. For example, three items get NO 1, 2
+                    // and 3.
+                    int num5 = 1;
+                    foreach (Model.StockCountItem item in newStockCount.StockCountItemList)
+                    {
+                        arrayList.Clear();
+                        num4 = item.StokId;
+                        // Only a stock that is active ('A') in the chosen depot passes. A result
+                        // of zero or less means it was not found.
+                        num4 = UjgumSexm.GetStokID(UjgumSexm.DbStr("select so.stok_id from stk_stok so where so.stok_durum='A' and so.ambar_id=" + num.ToString() + " and so.stok_id=" + num4.ToString()));
+                        if (num4 <= 0)
+                        {
+                            // The connection is closed before the fault is thrown, so an unknown
+                            // product stops the whole count before anything is written.
+                            UjgumSexm.ConnClose();
+                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok bulunamadı. StokId=" + item.StokId.ToString(), HttpStatusCode.NotFound);
+                        }
+                        else
+                        {
+                            flag2 = UjgumSexm.StokKavMiktarKontrol(UjgumSexm.DbStr("so.ambar_id=" + num.ToString() + " and so.stok_id=" + num4.ToString()));
+                        }
+                        // When the depot keeps this stock by variant, each line must name a
+                        // StokKavId above zero.
+                        if (flag2 && item.StokKavId <= 0)
+                        {
+                            UjgumSexm.ConnClose();
+                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok varyantı bulunamadı. StokId=" + item.StokId.ToString(), HttpStatusCode.NotFound);
+                        }
+                        dataRow = (DataRow)dataTable2.NewRow();
+                        dataRow["AMBAR_ID"] = num;
+                        dataRow["FIS_ID"] = num3;
+                        dataRow["NO"] = num5;
+                        dataRow["STOK_ID"] = item.StokId;
+                        dataRow["STOK_KODU"] = item.StokKodu;
+                        dataRow["ACIKLAMA"] = item.UrunAciklamasi;
+                        dataRow["MIKTAR"] = Convert.ToDecimal(item.Miktar);
+                        dataRow["REYON_KODU"] = item.ReyonKodu;
+                        dataRow["ALIS_KDV_ORANI"] = item.KdvOrani;
+                        dataRow["STOK_KAV_ID"] = item.StokKavId;
+                        dataRow["RAF_NO"] = item.RafNo;
+                        dataRow["PALET_NO"] = item.PaletNo;
+                        dataRow["COLI_NO"] = item.ColiNo;
+                        // OL_MIKTAR holds the recorded quantity from the database, so it can be
+                        // compared with the counted MIKTAR. It is 0 when no record exists.
+                        dataRow["OL_MIKTAR"] = GetStokMiktar(num, item.StokKavId, item.ReyonKodu, item.StokId);
+                        dataRow["AK_MIKTAR"] = item.AkMiktar;
+                        dataRow["ALIS_FIYATI_KDV_HARIC"] = item.BirimFiyat;
+                        dataRow["A_FIYAT"] = item.AlisFiyati;
+                        dataRow["PLASIYER_ID"] = item.PlasiyerId;
+                        dataRow["BIRLIK"] = item.BirimCins;
+                        dataRow["TARIH"] = UjgumSexm.GetDate(item.FisTarihi);
+                        dataRow["ALIS_BIRIMFIYAT_KOD"] = item.BirimFiyatKod;
+                        dataRow["STOK_FIYATLAR_ID"] = item.StokFiyatlarId;
+                        dataRow["KAYIT_FIS_ID"] = item.KayitFisId;
+                        dataRow["FIS_TURU"] = item.FisTuru;
+                        dataRow["CINSI"] = item.Cinsi;
+                        dataRow["SAAT"] = item.Saat;
+                        dataRow["KULLANICI"] = item.UserId;
+                        dataRow["KAYIT_TARIHI"] = UjgumSexm.GetDate(item.CreatedDate);
+                        dataRow["DURUM"] = item.Status;
+                        dataRow["GUNCELLEME_TARIHI"] = UjgumSexm.GetDate(item.UpdatedDate);
+                        dataRow["IADEMI"] = item.Iademi;
+                        dataTable2.Rows.Add(dataRow);
+                        dataTable2.AcceptChanges();
+                        num5++;
+                    }
+                }
+                arrayList.Clear();
+                dataRow = (DataRow)dataTable.NewRow();
+                dataRow["AMBAR_ID"] = newStockCount.BranchId;
+                dataRow["FIS_ID"] = num3;
+                dataRow["SAYIM_TARIHI"] = UjgumSexm.GetDate(newStockCount.CountDate).Date;
+                dataRow["ACIKLAMA"] = newStockCount.Description;
+                dataRow["REYON_KODU"] = newStockCount.ReyonKodu;
+                dataRow["KULLANICI"] = newStockCount.UserId;
+                dataRow["KAYIT_TARIHI"] = UjgumSexm.GetDate(newStockCount.CreatedDate);
+                dataRow["DURUM"] = newStockCount.Status;
+                dataRow["GUNCELLEME_TARIHI"] = UjgumSexm.GetDate(newStockCount.UpdatedDate);
+                dataTable.Rows.Add(dataRow);
+                dataTable.AcceptChanges();
+                ArrayList arrayList2 = new ArrayList();
+                for (int i = 0; i < dataTable.Columns.Count; i++)
+                {
+                    // A column whose value prints as an empty string is left out of the column
+                    // list, so unset DBNull columns are not sent.
+                    if (dataTable.Rows[0][dataTable.Columns[i].ColumnName].ToString() != "")
+                    {
+                        UjgumSexm.Add2Insert(arrayList2, dataTable.Columns[i].ColumnName, dataRow[dataTable.Columns[i].ColumnName]);
+                    }
+                }
+                UjgumSexm.InsertSQL(arrayList2, "SAYIM");
+                UjgumSexm.UpdateSQLNoWhereStrFormat("SAYIM", arrayList2);
+                arrayList2 = new ArrayList();
+                // The list is cleared for each line, so each SAYIM_ITEM write carries only that
+                // line's columns.
+                for (int j = 0; j < dataTable2.Rows.Count; j++)
+                {
+                    arrayList2.Clear();
+                    for (int k = 0; k < dataTable2.Columns.Count; k++)
+                    {
+                        if (dataTable2.Rows[j][dataTable2.Columns[k].ColumnName].ToString() != "")
+                        {
+                            UjgumSexm.Add2Insert(arrayList2, dataTable2.Columns[k].ColumnName, dataTable2.Rows[j][dataTable2.Columns[k].ColumnName]);
+                        }
+                    }
+                    UjgumSexm.UpdateSQLNoWhereStrFormat("SAYIM_ITEM", arrayList2);
+                }
+                new AppManager().LorvilioLibSrv = UjgumSexm;
+                UjgumSexm.Faturaduzelt();
+                // The caller gets back the shared count number that was taken at the start.
+                return UjgumSexm.ToInt(dataRow["FIS_ID"]);
+            }
+            catch (Exception ex)
+            {
+                UjgumSexm.StokSayimSil("Exception occurred on StockCountTransaction.AddStockCount, ex.Message=" + JsonConvert.SerializeObject((object)newStockCount).ToString(), null);
+                GunlukYaz(ex.ToString());
+                UjgumSexm.ConnClose();
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Reads the recorded quantity for one depot, variant, aisle and stock from
+        /// sp_StokKavMiktar. Only the first row's KMIktar is used, and 0.0 is returned when there
+        /// is no row.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private double GetStokMiktar(int ambarId, int stokKavId, int reyonKodu, int stokId)
+        {
+            ArrayList arrayList = new ArrayList();
+            UjgumSexm.Add2Insert(arrayList, "AMBAR_ID", ambarId);
+            UjgumSexm.Add2Insert(arrayList, "STOK_KAV_ID", stokKavId);
+            UjgumSexm.Add2Insert(arrayList, "REYON_KODU", reyonKodu);
+            UjgumSexm.Add2Insert(arrayList, "STOK_ID", stokId);
+            using (DataTable dataTable = (DataTable)UjgumSexm.GetDataTable("sp_StokKavMiktar", arrayList))
+            {
+                if (UjgumSexm.HasRecord(dataTable))
+                {
+                    return UjgumSexm.ToDouble(dataTable.Rows[0]["KMIktar"]);
+                }
+                return 0.0;
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using DataAnnotationsValidator;
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+using System.ServiceModel.Web;
+
+namespace CyraRia.WinSvc.Model
+{
+    [DataContract]
+    public class NotesModel
+    {
+        /// <summary>
+        /// Deserialization fails if ApiKey is absent, but the 10-character limit is checked only
+        /// when a validator runs. A null key passes StringLength, and serializing a null key throws
+        /// because it is required and never emitted.
+        /// </summary>
+        [DataMember(EmitDefaultValue = false, IsRequired = true), StringLength(10, ErrorMessage = "Karakter uzunluk sınırı aşıldı")]
+        public string ApiKey { get; set; }
+        [DataMember] public int companyid { get; set; }
+        [DataMember] public Int64 cperiodid { get; set; }
+        [DataMember] public Int64 notesid { get; set; }
+        [DataMember(EmitDefaultValue = false, IsRequired = true)] public string notes { get; set; }
+        [DataMember] public string notes2 { get; set; }
+        /// <summary>
+        /// Runs before members are filled. The serializer calls no constructor, so any default set
+        /// here would be the only default.
+        /// </summary>
+        [OnDeserializing]
+        void OnDeserializingMethod(StreamingContext context) { }
+    }
+}

@@ -1,0 +1,233 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Net;
+using System.Runtime.CompilerServices;
+using CyraRia.WinSvc;
+using CyraRia.WinSvc.Helper;
+
+public partial class EntegrasyonLib
+{
+    [MethodImplAttribute(MethodImplOptions.NoInlining)]
+	private void WriteLogCardOperation(iADT sql, int CompanyId, int AccountCardId, int ReceiptId, int ItemNo, int Root, int RootId, int RootReceiptItemNo, double Quantity)
+	{
+		ArrayList sCommandParameters = new ArrayList();
+		UjgumSexm.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
+		UjgumSexm.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
+		UjgumSexm.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
+		UjgumSexm.DBAdd(sCommandParameters, "TRANSITEMNO", ItemNo);
+		// The next transaction item number is one past the highest already stored for this
+		// receipt; with no earlier rows MAX yields null, and the result falls back to 1 only if
+		// HasRows reports no rows, e.g. an existing maximum of 4 gives 5.
+		DataTable dt = UjgumSexm.GetDataTable("SELECT MAX(TRANSITEMNO) TRANSITEMNO FROM TRANSACTS WHERE COMPANYID = @COMPANYID AND CPERIODID = @CPERIODID AND RECEIPTID = @RECEIPTID", sCommandParameters);
+		int transItemNo = 1;
+		if (UjgumSexm.HasRows(dt))
+			transItemNo = UjgumSexm.ToInt(dt.Rows[0]["TRANSITEMNO"]) + 1;
+		OrdersTrans ordersTrans = new OrdersTrans();
+		ordersTrans.CompanyId = CompanyId;
+		ordersTrans.CPeriodId = AccountCardId;
+		ordersTrans.ReceiptId = ReceiptId;
+		ordersTrans.ItemNo = ItemNo;
+		ordersTrans.Root = Root;
+		ordersTrans.RootId = RootId;
+		ordersTrans.TransItemNo = transItemNo;
+		ordersTrans.RootReceiptNo = "";
+		ordersTrans.RootReceiptItemNo = RootReceiptItemNo;
+		ordersTrans.Quantity = Quantity;
+		ordersTrans.Quantity2 = 0;
+		ordersTrans.Quantity3 = 0;
+		ordersTrans.TransDate = UjgumSexm.GetDateTime();
+		// The new row is queued on the passed-in sql object rather than executed here, so it is
+		// committed together with the caller's other work.
+		sql.Add(ordersTrans, "TRANSACTS");
+
+		sCommandParameters.Clear();
+		UjgumSexm.DBAdd(sCommandParameters, "@QUANTITY", Quantity);
+		UjgumSexm.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
+		UjgumSexm.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
+		UjgumSexm.DBAdd(sCommandParameters, "TRANSITEMNO", ItemNo);
+		UjgumSexm.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
+		UjgumSexm.Execute_Sql("", sCommandParameters);
+		UjgumSexm.Execute_Sql("", sCommandParameters);
+
+		sCommandParameters.Clear();
+		UjgumSexm.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
+		UjgumSexm.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
+		UjgumSexm.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
+		DataTable receipt = UjgumSexm.GetDataTable("", sCommandParameters);
+		try
+		{
+			if (!UjgumSexm.HasRows(receipt))
+			{
+				sCommandParameters.Clear();
+				UjgumSexm.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
+				UjgumSexm.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
+				UjgumSexm.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
+				UjgumSexm.Execute_Sql("", sCommandParameters);
+				string receiptNo = UjgumSexm.GetDataTable("SELECT ORDFICHE_DESCRIPTION2 AS RECEIPTNO FROM ORDFICHE WHERE COMPANYID  = @COMPANYID AND CPERIODID = @CPERIODID AND ORDFICHEINTID = @RECEIPTID", sCommandParameters).Rows[0]["RECEIPTNO"].ToString();
+				UjgumSexm.Execute_Sql("" + EscapeSql(receiptNo) + "'", null);
+			}
+		}
+		finally
+		{
+			// The receipt table is disposed even if the follow-up statements throw.
+			if (receipt != null)
+				receipt.Dispose();
+		}
+	}
+
+    [MethodImplAttribute(MethodImplOptions.NoInlining)]
+	public string AddExprevCard(CyraRia.WinSvc.Model.ExprevModel newexprev)
+	{
+			// Every public entry point compares the caller's key with the program serial number
+			// before any database work; on mismatch the connection is closed and a fault with HTTP
+			// 404 is raised, so the "-1" return is only reached if that helper does not throw.
+			if (newexprev.ApiKey != UjgumSexm.ProgramSeriNo)
+            {
+				UjgumSexm.CloseConnection();
+				ExceptionHelper.ThrowFaultException<CurrentApikey>("Girdiğiniz Key Hatalı." + newexprev.ApiKey, HttpStatusCode.NotFound);
+				return "-1";
+			}
+
+			string value;
+			try
+			{
+				// A company id of zero or below is stored as 0 rather than rejected.
+				int GCompanyId = 0;
+				if (newexprev.CompanyId > 0)
+					GCompanyId = newexprev.CompanyId;
+
+				// Duplicate guard: an entry whose document number already exists for this company
+				// is not inserted again, and the stored TRANSITEMNO is returned, so a client can
+				// resend the same entry and get the same answer.
+				string existingId = Convert.ToString(UjgumSexm.Execute_Sql_Scalar(string.Concat(new string[] { "SELECT TOP 1 TRANSITEMNO FROM EXPREVCARD WHERE COMPANYID = ", GCompanyId.ToString(), " AND FICHENO = '", EscapeSql(newexprev.evrakno), "'" })));
+				if (!string.IsNullOrEmpty(existingId))
+				{
+					value = existingId;
+				}
+				else
+				{
+					int newId = UjgumSexm.GetNewId("EXPREVCARD", "EXPREVCARD_ID");
+					ArrayList iColCmdParams = new ArrayList();
+					UjgumSexm.DBAdd(iColCmdParams, "@COMPANYID", GCompanyId);
+					UjgumSexm.DBAdd(iColCmdParams, "EXPREVCARD_ID", newId);
+					UjgumSexm.DBAdd(iColCmdParams, "@FICHENO", newexprev.evrakno);
+					UjgumSexm.DBAdd(iColCmdParams, "@DATE_", newexprev.tarihi);
+					UjgumSexm.DBAdd(iColCmdParams, "TRCURR", (int)newexprev.psw012_21);
+					UjgumSexm.DBAdd(iColCmdParams, "TOTAL", newexprev.txttot);
+					UjgumSexm.DBAdd(iColCmdParams, "NETTOTAL", newexprev.NetTotal);
+					UjgumSexm.DBAdd(iColCmdParams, "", UjgumSexm.UserId);
+					UjgumSexm.DBAdd(iColCmdParams, "", -555);
+					// Income entries are written as transaction type 2 and expense entries as type
+					// 3.
+					UjgumSexm.DBAdd(iColCmdParams, "@TRANSTYPE", newexprev.IsIncome ? 2 : 3);
+					UjgumSexm.Insert("EXPREVCARD", iColCmdParams);
+					value = newId.ToString();
+				}
+			}
+			catch (Exception er)
+			{
+				// Failures are logged and mailed, and the caller gets "-1" instead of a fault,
+				// unlike the key check above.
+				UjgumSexm.OutputWriter(er, false, "A:AddExprevCard " + newexprev.evrakno);
+				SendErrorMail(er.Message);
+				value = "-1";
+			}
+			return value;
+	}
+
+    [MethodImplAttribute(MethodImplOptions.NoInlining)]
+	public string AddLabelPrintHistory(CyraRia.WinSvc.Model.LabelPrintModel newLabelPrintHistory)
+	{
+			if (newLabelPrintHistory.ApiKey != UjgumSexm.ProgramSeriNo)
+			{
+				UjgumSexm.CloseConnection();
+				ExceptionHelper.ThrowFaultException<CurrentApikey>("Girdiğiniz Key Hatalı." + newLabelPrintHistory.ApiKey, HttpStatusCode.NotFound);
+				return "-1";
+			}
+
+				ArrayList sCommandParameters;
+		try
+		{
+			int CompanyId = 0;
+			if (newLabelPrintHistory.CompanyId > 0)
+			{
+				CompanyId = newLabelPrintHistory.CompanyId;
+			}
+
+			// One id is taken for the whole request, and every label row in the list shares it, so
+			// the returned id names the batch, not a single print.
+			int newBARCODEPRINTLOGID = UjgumSexm.GetNewId("BARCODEPRINTLOG", "BARCODEPRINTLOGID");
+			foreach (CyraRia.WinSvc.Model.LabelPrintHistory LabelPrint in newLabelPrintHistory.LabelPrintHistoryList)
+			{
+				UjgumSexm.GetNewId("BARCODEPRINTLOG", "");
+				sCommandParameters = new ArrayList();
+				UjgumSexm.DBAdd(sCommandParameters, "COMPANYID", CompanyId);
+				UjgumSexm.DBAdd(sCommandParameters, "BARCODEPRINTLOGID", newBARCODEPRINTLOGID);
+				UjgumSexm.DBAdd(sCommandParameters, "SHOPCARDREF", LabelPrint.ShopCardRef);
+				// Rows start as not printed; an empty list inserts nothing but still consumes and
+				// returns an id.
+				UjgumSexm.DBAdd(sCommandParameters, "ISPRINTED", false);
+				UjgumSexm.DBAdd(sCommandParameters, "AMOUNT_", LabelPrint.Amount);
+				UjgumSexm.Insert("BARCODEPRINTLOG", sCommandParameters);
+			}
+
+			return newBARCODEPRINTLOGID.ToString();
+		}
+		catch (Exception er)
+		{
+			UjgumSexm.OutputWriter(er, false, "A:xpCOX5YWo8AyaofpLwd");
+			SendErrorMail(er.Message);
+			// Unlike the other entry points, errors here are logged and then rethrown to the
+			// caller.
+			throw er;
+		}
+	}
+
+    [MethodImplAttribute(MethodImplOptions.NoInlining)]
+	private string GetShippingType(string FirmCode, string Reference, string FicheNo, int CompanyId)
+	{
+		ArrayList sCommandParameters;
+		string retVal = FicheNo;
+
+		try
+		{
+			// An empty slip number is returned unchanged without touching the database.
+			if (string.IsNullOrEmpty(FicheNo))
+				return retVal;
+
+			// A company id of 0 means the service's configured company.
+			if (CompanyId == 0)
+				CompanyId = UjgumSexm.Companyid;
+
+			// If a matching slip already exists, nothing is inserted and the number is returned as
+			// is, so repeated calls register a slip once.
+			if (!string.IsNullOrEmpty(Convert.ToString(UjgumSexm.Execute_Sql_Scalar(string.Concat(new string[] { "", CompanyId.ToString(), " WHERE TRCODE = '", EscapeSql(FirmCode), "' AND ARP_CODE = '", EscapeSql(Reference), "", EscapeSql(FicheNo), "'" })))))
+				return retVal;
+
+			sCommandParameters = new ArrayList();
+			UjgumSexm.DBAdd(sCommandParameters, "COMPANYID", UjgumSexm.Companyid);
+			UjgumSexm.DBAdd(sCommandParameters, "CODE", FirmCode);
+			UjgumSexm.DBAdd(sCommandParameters, "", Reference);
+			UjgumSexm.DBAdd(sCommandParameters, "LOGICALREF", UjgumSexm.GetNewId("STFICHE", "LOGICALREF", string.Concat(new string[] { "", CompanyId.ToString(), " WHERE TRCODE = '", EscapeSql(FirmCode), "' AND ARP_CODE = '", EscapeSql(Reference), "" })));
+			UjgumSexm.DBAdd(sCommandParameters, "FICHENO", FicheNo);
+			UjgumSexm.DBAdd(sCommandParameters, "", FicheNo);
+			UjgumSexm.DBAdd(sCommandParameters, "", UjgumSexm.UserId);
+			UjgumSexm.Insert("STFICHE", sCommandParameters);
+			return retVal;
+        } catch (Exception ex) {
+            UjgumSexm.OutputWriter(ex, false, string.Concat(new string[] { "", FirmCode, "", Reference, "", FicheNo }));
+            SendErrorMail(ex.Message);
+            // Any failure still returns the slip number so the caller's flow continues; the error
+            // is only logged and mailed.
+            return FicheNo;
+        }
+    }
+
+	private static string EscapeSql(string text)
+	{
+		// Doubles single quotes so values can sit inside quoted SQL literals; null passes through
+		// unchanged.
+		return text == null ? null : text.Replace("'", "''");
+	}
+}

@@ -1,0 +1,5 @@
+using System.Data.SqlClient;
+
+public partial class EntegrasyonLib
+{
+}

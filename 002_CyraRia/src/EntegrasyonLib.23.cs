@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Web;
+using System.ServiceModel.Activation;
+using System.ServiceModel;
+using System.ServiceModel.Web;
+using Newtonsoft.Json;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Authentication;
+using CyraRia.WinSvc.WServiceReference;
+using CyraRia.WinSvc.Model.InvoiceManagement;
+using CyraRia.WinSvc.Model.Catalog;
+using CyraRia.WinSvc.Model;
+using System.Xml.Serialization;
+using CyraRia.WinSvc.Model.Financial;
+using CyraRia.WinSvc.Model.sevkModel;
+using CyraRia.WinSvc.Model.Workflow;
+using System.ServiceProcess;
+using Newtonsoft.Json.Linq;
+using CyraRia.WinSvc.Model.Log;
+using CyraRia.WinSvc.quaberelWebApi;
+using System.Drawing.Imaging;
+using System.Runtime.Serialization;
+using System.Data.SqlClient;
+using Microsoft.CSharp;
+using System.CodeDom.Compiler;
+using System.Security.Cryptography;
+using ServiceReference2;
+using CyraRia.WinSvc.Model.LocalModel;
+using CyraRia.WinSvc.Model.otelModel;
+using CyraRia.WinSvc.Model.Stock;
+using ServiceReferenceOtel;
+using CyraRia.WinSvc.ResetleriGuiv2;
+using static CyraRia.WinSvc.Model.tripClickModel;
+using static CyraRia.WinSvc.Model.tripClickModel.Package;
+using CyraRia.WinSvc.Model.SapModel;
+
+using CyraRia.WinSvc.LorvilioLisansWebService;
+using DataAnnotationsValidator;
+
+using CyraRia.WinSvc.Model.isoHotelModel;
+
+public partial class EntegrasyonLib
+{
+    /// <summary>
+    /// The numbers are fixed explicitly, so renumbering or reordering members changes any stored or
+    /// integer-cast value. With EnumMember, a data-contract serializer writes the member name, so
+    /// renaming a member also breaks clients that use the old name.
+    /// </summary>
+    public enum CardType
+    {
+        [EnumMember]
+        STOCK = 0,
+        [EnumMember]
+        ACT = 1,
+        [EnumMember]
+        EXPREV = 2,
+        [EnumMember]
+        ACC = 3
+    }
+
+    public partial class ServiceStateModel
+    {
+        /// <summary>
+        /// The getter hands back the same list held in NfClFbrbAo, not a copy, so callers that edit
+        /// it change the state directly.
+        /// </summary>
+        public List<elterminali> Terminals
+        {
+            get { return NfClFbrbAo; }
+            // The setter stores the reference as given and does not check for null.
+            set { NfClFbrbAo = value; }
+        }
+    }
+}

@@ -1,0 +1,301 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Net;
+using System.Runtime.CompilerServices;
+using CyraRia.WinSvc.Helper;
+using CyraRia.WinSvc.Model;
+
+public partial class EntegrasyonLib
+{
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public int AddNotes(NotesModel newNotes)
+    {
+        if (newNotes.ApiKey != UjgumSexm.ProgramSeriNo)
+        {
+            int result = -1;
+            UjgumSexm.RollBackTransaction();
+            ExceptionHelper.ThrowFaultException<CurrentApikey>("Hatalı Şifre: " + newNotes.ApiKey, HttpStatusCode.NotFound);
+            return result;
+        }
+        int num = 0;
+        if (newNotes.companyid > 0)
+        {
+            num = newNotes.companyid;
+        }
+        else
+        {
+            num = UjgumSexm.Companyid;
+        }
+
+        try
+        {
+            int result = -1;
+            int num2 = -1;
+            ArrayList arrayList = new ArrayList();
+            UjgumSexm.AddParams(arrayList, "@xID", newNotes.xID);
+            UjgumSexm.AddParams(arrayList, "@actid", newNotes.actid);
+            UjgumSexm.AddParams(arrayList, "@actname", newNotes.actname);
+            UjgumSexm.AddParams(arrayList, "@event", newNotes.Event);
+            UjgumSexm.AddParams(arrayList, "@long", newNotes.@long);
+            UjgumSexm.AddParams(arrayList, "@startCheck", newNotes.startCheck);
+            UjgumSexm.AddParams(arrayList, "@startHour", newNotes.startHour);
+            UjgumSexm.AddParams(arrayList, "@person", newNotes.person);
+            UjgumSexm.AddParams(arrayList, "@employeeid", newNotes.employeeid);
+            UjgumSexm.AddParams(arrayList, "@companyid", num);
+            if (newNotes.UserId != 0)
+            {
+                UjgumSexm.AddParams(arrayList, "@UserId", newNotes.UserId);
+            }
+
+            if (newNotes.root != 0)
+            {
+                UjgumSexm.AddParams(arrayList, "@root", newNotes.root);
+            }
+
+            if (newNotes.rootid != 0)
+            {
+                UjgumSexm.AddParams(arrayList, "@rootid", newNotes.rootid);
+            }
+
+            if (newNotes is PermissionNoteModel permissionNoteModel)
+            {
+                UjgumSexm.AddParams(arrayList, "@reason", permissionNoteModel.reason);
+                UjgumSexm.AddParams(arrayList, "@HourlyPermit", permissionNoteModel.HourlyPermit);
+                UjgumSexm.AddParams(arrayList, "@HourlyAmount", permissionNoteModel.HourlyAmount);
+                UjgumSexm.AddParams(arrayList, "@dateRange", permissionNoteModel.dateRange);
+            }
+
+            if ((newNotes.fromtime == null || newNotes.fromtime.Length == 0) && (newNotes.totime == null || newNotes.totime.Length == 0))
+            {
+                UjgumSexm.AddParams(arrayList, "@fromtime", "00:00");
+                newNotes.fromtime = "00:00";
+            }
+
+            if ((newNotes.fromtime == null || newNotes.fromtime.Length == 0) && (newNotes.totime != null || newNotes.totime.Length == 0))
+            {
+                DataTable dataTable = ((!(newNotes.endHour == "daily")) ? UjgumSexm.GetDataTable($"SELECT CAST([time] AS CHAR(5)) as time FROM lorvilio_systemhour WHERE [companyid]={num} AND [action]='{(newNotes.endHour ?? string.Empty).Replace("'", "''")}'") : UjgumSexm.GetDataTable($"SELECT CAST([time] AS CHAR(5)) as time FROM lorvilio_systemhour WHERE [companyid]={num} AND [action]='{(newNotes.endHour ?? string.Empty).Replace("'", "''")}' AND daily={(int)newNotes.transdate.ToDateTime().DayOfWeek}"));
+                if (dataTable.Rows.Count > 0)
+                {
+                    UjgumSexm.AddParams(arrayList, "@fromtime", dataTable.Rows[0][0]);
+                    newNotes.fromtime = dataTable.Rows[0][0].ToString();
+                }
+                else
+                {
+                    UjgumSexm.AddParams(arrayList, "@fromtime", "00:00");
+                    newNotes.fromtime = "00:00";
+                }
+            }
+            else
+            {
+                UjgumSexm.AddParams(arrayList, "@fromtime", newNotes.fromtime);
+            }
+
+            bool flag;
+            if ((newNotes.totime == null || newNotes.totime.Length == 0) && (newNotes.fromtime == null || newNotes.fromtime.Length == 0))
+            {
+                UjgumSexm.AddParams(arrayList, "@totime", "00:00");
+                flag = true;
+            }
+            else
+            {
+                if ((newNotes.totime == null || newNotes.totime.Length == 0) && (newNotes.fromtime != null || newNotes.fromtime.Length != 0))
+                {
+                    DataTable dataTable2 = ((!(newNotes.endHour == "daily")) ? UjgumSexm.GetDataTable($"SELECT CAST([time] AS CHAR(5)) as time FROM lorvilio_systemhour WHERE [companyid]={num} AND [action]='{(newNotes.endHour ?? string.Empty).Replace("'", "''")}'") : UjgumSexm.GetDataTable($"SELECT CAST([time] AS CHAR(5)) as time FROM lorvilio_systemhour WHERE [companyid]={num} AND [action]='{(newNotes.endHour ?? string.Empty).Replace("'", "''")}' AND daily={(int)newNotes.transdate.ToDateTime().DayOfWeek}"));
+                    if (dataTable2.Rows.Count > 0)
+                    {
+                        UjgumSexm.AddParams(arrayList, "@totime", dataTable2.Rows[0][0]);
+                        newNotes.totime = dataTable2.Rows[0][0].ToString();
+                    }
+                    else
+                    {
+                        UjgumSexm.AddParams(arrayList, "@totime", "00:00");
+                        newNotes.totime = "00:00";
+                    }
+                }
+                else
+                {
+                    UjgumSexm.AddParams(arrayList, "@totime", newNotes.totime);
+                }
+
+                TimeSpan timeSpan = Convert.ToDateTime(newNotes.totime) - Convert.ToDateTime(newNotes.fromtime);
+                int num3 = Convert.ToInt32(timeSpan.TotalMinutes);
+                UjgumSexm.AddParams(arrayList, "@timediff", num3);
+                UjgumSexm.AddParams(arrayList, "@splittime", timeSpan.Hours.ToString("00") + ":" + timeSpan.Minutes.ToString("00"));
+                flag = false;
+            }
+
+            string cmdText = string.Concat("SELECT * from notesjoin WHERE actid='", $"{newNotes.actid}".Replace("'", "''"), "' ", flag ? "AND fromtime= '00:00' AND totime= '00:00'" : Convert.ToString("AND fromtime>='" + (newNotes.fromtime ?? string.Empty).Replace("'", "''") + "' AND fromtime<='" + (newNotes.totime ?? string.Empty).Replace("'", "''") + "'"));
+            using (DataTable dataTable3 = UjgumSexm.GetDataTable(cmdText))
+            {
+                if (UjgumSexm.KayitVarmi(dataTable3))
+                {
+                    ExceptionHelper.ThrowFaultException<NotesModel>("Kaydedilecek tarih aralığındaki çakışmakta olan diğer izinlerden dolayı kaydedilemedi", HttpStatusCode.InternalServerError);
+                    return result;
+                }
+            }
+
+            num2 = (int)((!newNotes.Guncelle) ? UjgumSexm.InsertTable("notesjoin", arrayList, UjgumSexm.SelectIdentity()) : UjgumSexm.GetNumber("UPDATE notesjoin SET [actid]=@actid,[event]=@event,[short]=@short,[long]=@long,[fromtime]=@fromtime,[totime]=@totime,[dateRange]=@dateRange,[startCheck]=@startCheck,[startHour]=@startHour,[timediff]=@timediff,[splittime]=@splittime,[person]=@person,[employeeid]=@employeeid,[reason]=@reason,[HourlyPermit]=@HourlyPermit,[HourlyAmount]=@HourlyAmount,[UserId]=@UserId,[companyid]=@companyid,[root]=@root,[rootid]=@rootid WHERE xID=" + newNotes.xID));
+            return num2;
+        }
+        catch (Exception ex)
+        {
+            UjgumSexm.LogYaz(ex.Message);
+            throw ex;
+        }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public bool AddLocation(List<LocationModel> newLocationModel)
+    {
+        bool result = true;
+        for (int i = 0; i < newLocationModel.Count; i++)
+        {
+            if (newLocationModel[i].ApiKey != UjgumSexm.ProgramSeriNo)
+            {
+                UjgumSexm.RollBackTransaction();
+                ExceptionHelper.ThrowFaultException<CurrentApikey>("Hatalı Şifre: " + newLocationModel[i].ApiKey, HttpStatusCode.NotFound);
+                return false;
+            }
+
+            int num = 0;
+            if (newLocationModel[i].companyid > 0)
+            {
+                num = newLocationModel[i].companyid;
+            }
+            else
+            {
+                num = UjgumSexm.Companyid;
+            }
+
+            try
+            {
+                bool flag2;
+                if (newLocationModel[i].root != 0)
+                {
+                    using (DataTable dataTable = UjgumSexm.GetDataTable(string.Format("select top 1 * from lorvilio_empactlocations where companyid = {0} and [action] = {1} and rootid = {2}", num, newLocationModel[i].root, newLocationModel[i].rootid)))
+                    {
+                        flag2 = !UjgumSexm.KayitVarmi(dataTable);
+                    }
+                }
+                else
+                {
+                    flag2 = true;
+                }
+
+                ArrayList arrayList = new ArrayList();
+                UjgumSexm.AddParams(arrayList, "companyid", num);
+                UjgumSexm.AddParams(arrayList, "transdate", UjgumSexm.FieldToDateTime(newLocationModel[i].transdate));
+                UjgumSexm.AddParams(arrayList, "employeeid", newLocationModel[i].employeeid);
+                UjgumSexm.AddParams(arrayList, "[action]", newLocationModel[i].root);
+                UjgumSexm.AddParams(arrayList, "rootid", newLocationModel[i].rootid);
+                UjgumSexm.AddParams(arrayList, "[latlong]", newLocationModel[i].latlong);
+                UjgumSexm.AddParams(arrayList, "actname", newLocationModel[i].actname);
+                UjgumSexm.AddParams(arrayList, "[description]", newLocationModel[i].description);
+                UjgumSexm.AddParams(arrayList, "actid", newLocationModel[i].actid);
+                UjgumSexm.AddParams(arrayList, "total", newLocationModel[i].total);
+                if (flag2)
+                {
+                    UjgumSexm.InsertTable("lorvilio_empactlocations", arrayList);
+                }
+                else
+                {
+                    UjgumSexm.UpdateTable("lorvilio_empactlocations", arrayList, string.Format("companyid = {0} and [action] = {1} and rootid = {2}", num, newLocationModel[i].root, newLocationModel[i].rootid));
+                }
+
+                UjgumSexm.RunCommand("DELETE FROM lorvilio_empactlocations WHERE (companyid = 1) AND (CAST(transdate AS Date) < DATEADD(DAY, - 3, CAST(GETDATE() AS Date)))", null);
+            }
+            catch (WebException ex)
+            {
+                ExceptionHelper.ThrowGeneralFaultException(ex.Message);
+                throw ex;
+            }
+        }
+
+        return result;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public bool AddActEvent(List<ActEventModel> newActEventModel)
+    {
+        foreach (ActEventModel item in newActEventModel)
+        {
+            if (item.ApiKey != UjgumSexm.ProgramSeriNo)
+            {
+                UjgumSexm.RollBackTransaction();
+                ExceptionHelper.ThrowFaultException<CurrentApikey>("Hatalı Şifre: " + item.ApiKey, HttpStatusCode.NotFound);
+                return false;
+            }
+
+            int num = 0;
+            if (item.companyid > 0)
+            {
+                num = item.companyid;
+            }
+            else
+            {
+                num = UjgumSexm.Companyid;
+            }
+
+            try
+            {
+                ArrayList arrayList = new ArrayList();
+                UjgumSexm.AddParams(arrayList, "@actid", item.actid);
+                UjgumSexm.AddParams(arrayList, "@date", item.transdate.ToDateTime().Date);
+                UjgumSexm.AddParams(arrayList, "@timeStamp", item.transdate.ToDateTime().Date);
+                UjgumSexm.AddParams(arrayList, "@message", item.Message);
+                UjgumSexm.AddParams(arrayList, "@companyid", num);
+                UjgumSexm.AddParams(arrayList, "@employeeid", item.employeeid);
+                UjgumSexm.AddParams(arrayList, "@description1", item.description1);
+                UjgumSexm.AddParams(arrayList, "@description2", item.description2);
+                UjgumSexm.AddParams(arrayList, "@description3", item.description3);
+                UjgumSexm.AddParams(arrayList, "XID", UjgumSexm.GetTableMaxValue("lorvilio_empactevents", "XID"));
+                UjgumSexm.InsertTable("lorvilio_empactevents", arrayList);
+            }
+            catch (Exception ex)
+            {
+                ExceptionHelper.ThrowGeneralFaultException(ex.Message);
+                throw ex;
+            }
+        }
+
+        return true;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public bool UpdateLastNoSet(ElterminaliModel newElTerminaliUpdate)
+    {
+        if (newElTerminaliUpdate.ApiKey == UjgumSexm.ProgramSeriNo)
+        {
+            int companyid = 0;
+            if (newElTerminaliUpdate.companyid > 0)
+            {
+                companyid = newElTerminaliUpdate.companyid;
+            }
+            else
+            {
+                companyid = UjgumSexm.Companyid;
+            }
+
+            try
+            {
+                ArrayList arrayList = new ArrayList();
+                UjgumSexm.AddParams(arrayList, "xID", newElTerminaliUpdate.xID);
+                UjgumSexm.AddParams(arrayList, "lastno", newElTerminaliUpdate.lastno);
+                UjgumSexm.AddParams(arrayList, "lastdate", newElTerminaliUpdate.lastdate);
+                UjgumSexm.UpdateTable("lorvilio_elterminali", arrayList, "xID=" + newElTerminaliUpdate.xID + " AND companyid=" + companyid);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                UjgumSexm.LogYaz(ex.Message);
+                throw ex;
+            }
+        }
+
+        UjgumSexm.RollBackTransaction();
+        ExceptionHelper.ThrowFaultException<CurrentApikey>("Hatalı Şifre: " + newElTerminaliUpdate.ApiKey, HttpStatusCode.NotFound);
+        return false;
+    }
+}

@@ -1,0 +1,14 @@
+    /// <summary>
+    /// İşlem tipi enumu.
+    /// </summary>
+    public enum Process
+    {
+         /// <summary>
+        /// Kaydetme metodu
+        /// </summary>
+        Insert=0,
+        /// <summary>
+        /// Güncelleme metodu
+        /// </summary>
+        Update=1
+    }
