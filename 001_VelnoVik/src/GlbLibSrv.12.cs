@@ -6,8 +6,6 @@ using System.Collections;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Runtime.Serialization.Formatters.Binary;
-using static WaitWnd.GlbLib;
-using static TabControlArrayVar.GlbLib;
 using static System.String;
 using static System.Convert;
 

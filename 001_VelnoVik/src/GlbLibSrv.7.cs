@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using System.Runtime.CompilerServices;
 
-using SysMobileManager;
 using Stimulsoft.Report;
 using HtmlAgilityPack;
 using Stimulsoft.Report.Dictionary;

@@ -1,6 +1,5 @@
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using RegSIS;
 using System;
 using System.Collections;
 using System.Data;

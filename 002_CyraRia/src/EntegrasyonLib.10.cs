@@ -4,7 +4,6 @@ using System.Data;
 using System.ServiceModel;  
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc;
-using CyraRia.WinSvc.Database;
 using System.Net;
 using System.Collections;
 using System.Globalization;

@@ -1,11 +1,8 @@
-using DataAccesLayer;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using System.Web.Security;
 using CyraRia.WinSvc;
 using CyraRia.WinSvc.Model;
-using CyraRia.WinSvc.Model.ZINTENTExp;
-using CyraRia.WinSvc.Rest.Token;
 
 public partial class EntegrasyonLib
 {

@@ -7,38 +7,18 @@ using Newtonsoft.Json;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Authentication;
-using CyraRia.WinSvc.WServiceReference;
-using CyraRia.WinSvc.Model.InvoiceManagement;
-using CyraRia.WinSvc.Model.Catalog;
 using CyraRia.WinSvc.Model;
 using System.Xml.Serialization;
-using CyraRia.WinSvc.Model.Financial;
-using CyraRia.WinSvc.Model.sevkModel;
-using CyraRia.WinSvc.Model.Workflow;
 using System.ServiceProcess;
 using Newtonsoft.Json.Linq;
-using CyraRia.WinSvc.Model.Log;
-using CyraRia.WinSvc.quaberelWebApi;
 using System.Drawing.Imaging;
 using System.Runtime.Serialization;
 using System.Data.SqlClient;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 using System.Security.Cryptography;
-using ServiceReference2;
-using CyraRia.WinSvc.Model.LocalModel;
-using CyraRia.WinSvc.Model.otelModel;
-using CyraRia.WinSvc.Model.Stock;
-using ServiceReferenceOtel;
-using CyraRia.WinSvc.ResetleriGuiv2;
-using static CyraRia.WinSvc.Model.tripClickModel;
-using static CyraRia.WinSvc.Model.tripClickModel.Package;
-using CyraRia.WinSvc.Model.SapModel;
 
-using CyraRia.WinSvc.LorvilioLisansWebService;
-using DataAnnotationsValidator;
 
-using CyraRia.WinSvc.Model.isoHotelModel;
 
 public partial class EntegrasyonLib
 {

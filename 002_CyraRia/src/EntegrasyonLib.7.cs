@@ -5,7 +5,6 @@ using System.Data;
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Model;
 using System.Collections;
-using CyraRia.WinSvc.Helper.Extension;
 using System.Net;
 using System.Runtime.CompilerServices;
 

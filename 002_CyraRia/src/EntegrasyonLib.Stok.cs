@@ -11,12 +11,6 @@ using System.ServiceModel;
 using System.ServiceProcess;
 using System.Web;
 using System.Web.Services;
-using Lorvilio.Core;
-using Lorvilio.Core.Helpers;
-using Lorvilio.Core.Http.Core;
-using Lorvilio.Core.Inventory;
-using Lorvilio.Core.Security;
-using CyraRia.WinSvc.StockEntegrasyon;
 
 public partial class EntegrasyonLib
 {

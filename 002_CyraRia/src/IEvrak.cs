@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CyraRia.WinSvc.Model;
-using CyraRia.WinSvc.Common;
 using System.ComponentModel.DataAnnotations;
 
 /// <summary>

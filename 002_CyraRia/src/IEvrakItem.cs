@@ -1,5 +1,4 @@
 using CyraRia.WinSvc.Model;
-using CyraRia.WinSvc.Common;
 using System.ComponentModel.DataAnnotations;
 
 /// <summary>

@@ -10,7 +10,6 @@ using System.ServiceModel;
 
 using System.Security.Cryptography;
 
-using DataAnnotationsValidator;
 using log4net;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;

@@ -5,7 +5,6 @@ using log4net.Layout;
 using log4net.Repository.Hierarchy;
 using Newtonsoft.Json;
 using CyraRia.WinSvc.Helper;
-using LorvilioLibTicari;
 
 public partial class LorvilioLibSrv
 {

@@ -16,8 +16,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.ServiceModel;
-using SwaggerWcf;
-using SwaggerWcf.Attributes;
 
 public partial class LorvilioLibSrv
 {

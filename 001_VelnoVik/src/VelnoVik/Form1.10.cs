@@ -5,10 +5,8 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using LoginCs;
 using System.Reflection;
 using System.Resources;
-using static LoginCs.GlbLibSrv;
 #region Stimulsoft
 using Stimulsoft.Report;
 using Stimulsoft.Report.Dictionary;

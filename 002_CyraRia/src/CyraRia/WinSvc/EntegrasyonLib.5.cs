@@ -1,6 +1,5 @@
 namespace CyraRia.WinSvc
 {
-    using DataAnnotationsValidator;
     using log4net;
     using log4net.Config;
     using Newtonsoft.Json;
@@ -14,9 +13,7 @@ namespace CyraRia.WinSvc
     using System.ServiceModel;
     using System.ServiceModel.Activation;
     using System.Web;
-    using CyraRia.WinSvc.DataAccess;
     using CyraRia.WinSvc.Helper;
-    using CyraRia.WinSvc.LogicalAccess;
     using CyraRia.WinSvc.Model;
 
     public partial class EntegrasyonLib

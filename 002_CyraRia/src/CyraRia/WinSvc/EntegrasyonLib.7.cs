@@ -9,17 +9,12 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Model;
-using CyraRia.WinSvc.WakeServices;
-using CyraRia.WinSvc.PersonelTeyit;
-using CyraRia.WinSvc.OrgTemelleri;
 using System.Data;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 
 using System.Web;
-using CyraRia.WinSvc.OrgOkutma;
 using System.Collections;
-using CyraRia.WinSvc.OrgEgitimOkutma;
 
 namespace CyraRia.WinSvc
 {

@@ -1,4 +1,3 @@
-using DataAnnotationsValidator;
 using Newtonsoft.Json;
 using System;
 using System.Collections;
@@ -18,8 +17,6 @@ using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Model;
 
 
-using CyraRia.WinSvc.CustomTypes;
-using CyraRia.WinSvc.Validations;
 
 namespace CyraRia.WinSvc
 {

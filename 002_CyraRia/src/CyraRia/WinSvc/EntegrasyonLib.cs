@@ -7,8 +7,6 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Web;
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Models;
-using CyraRia.WinSvc.Models.WebModel;
-using CyraRiaWinSvc.Extensions;
 
 namespace CyraRia.WinSvc
 {

@@ -12,12 +12,10 @@ using System.ServiceProcess;
 using System.Text;
 using System.Threading;
 
-using CyraRia.Objects;
 using SwaggerWcf;
 using Newtonsoft.Json.Linq;
 
 
-using DataAnnotationsValidator;
 using static CyraRia.WinSvc.LorvilioLibSrv;
 using CyraRia.WinSvc;
 

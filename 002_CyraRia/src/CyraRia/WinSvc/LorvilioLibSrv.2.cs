@@ -1,4 +1,3 @@
-using SwaggerWcf.Attributes;
 using System;
 using System.Collections;
 using System.ComponentModel.DataAnnotations;
@@ -14,7 +13,6 @@ using System.ServiceModel.Web;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using System.ServiceProcess;
-using DataAnnotationsValidator;
 using System.Data.Common;
 using System.Collections.Concurrent;
 

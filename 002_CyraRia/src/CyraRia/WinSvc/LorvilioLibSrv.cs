@@ -5,7 +5,6 @@ using System.ServiceModel.Activation;
 using System.ServiceProcess;
 using System.IO;
 using System.Timers;
-using SwaggerWcf.Attributes;
 using System.ServiceModel;
 
 using log4net;

@@ -1,11 +1,9 @@
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using SwaggerWcf.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Runtime;
 using System.ComponentModel.DataAnnotations;
-using DataAnnotationsValidator;
 
 namespace CyraRia.WinSvc
 {

@@ -2,13 +2,8 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Linq;
-using Lorvilio.Caldarix.BDL.Common;
-using Lorvilio.Caldarix.BDL.LorvilioLib;
-using Lorvilio.Caldarix.BDL.LorvilioLib.Database;
 using CyraRia.WinSvc;
 using CyraRia.WinSvc.Model;
-using CyraRia.WinSvc.Database;
-using CyraRia.WinSvc.Model.StockCard;
 
 namespace LorvilioEnterpriseService.Lib
 {

@@ -1,4 +1,3 @@
-using CyraRia.WinSvc.LocalWcfService;
 
 namespace CyraRia.WinSvc.Lib
 {

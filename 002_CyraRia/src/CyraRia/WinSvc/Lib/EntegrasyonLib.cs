@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Security.Cryptography;
-using CyraRia.WinSvc.LocalWcfService;
 using CyraRia.WinSvc.Model;
-using CyraRia.WinSvc.LorvilioService;
-using CyraRia.WinSvcEntegration.LocalWcfService;
 
 namespace CyraRia.WinSvc.Lib
 {

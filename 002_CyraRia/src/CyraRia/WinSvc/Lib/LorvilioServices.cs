@@ -1,4 +1,3 @@
-using CyraRia.WinSvc.LorvilioService;
 
 namespace CyraRia.WinSvc.Lib
 {

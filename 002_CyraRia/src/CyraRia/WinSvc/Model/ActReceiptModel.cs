@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
-using DataAnnotationsValidator;
 using System.ComponentModel;
 namespace CyraRia.WinSvc.Model
 {

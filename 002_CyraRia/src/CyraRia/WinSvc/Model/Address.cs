@@ -1,4 +1,3 @@
-using DataAnnotationsValidator;
 
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;

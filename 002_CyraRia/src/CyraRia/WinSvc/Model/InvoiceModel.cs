@@ -1,4 +1,3 @@
-using DataAnnotationsValidator;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;

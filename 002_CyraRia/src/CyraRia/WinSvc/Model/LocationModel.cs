@@ -1,4 +1,3 @@
-using DataAnnotationsValidator;
 using Newtonsoft.Json;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;

@@ -1,4 +1,3 @@
-using DataAnnotationsValidator;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
-using DataAnnotationsValidator;
 
 namespace CyraRia.WinSvc.Model
 {

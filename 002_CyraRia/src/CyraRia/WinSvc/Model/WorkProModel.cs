@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
-using CyraRia.WinSvc.Json;
 
 namespace CyraRia.WinSvc.Model
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Security.Policy;
 using System.Data.SqlClient;
-using CyraRia.DALLib;
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Model;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Linq;
-using ErpCrmLorvilioSql;
 using System.Data.SqlClient;
 using System.Collections.Concurrent;
 using CyraRia.WinSvc.Model;

@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using System.ServiceModel.Activation;
 using Lorvilio.Contracts.Library.PG;
-using Lorvilio.Services;
 
 namespace Lorvilio.Contracts.Library
 {
