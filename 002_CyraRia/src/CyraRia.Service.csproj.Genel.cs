@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

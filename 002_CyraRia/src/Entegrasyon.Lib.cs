@@ -5,6 +5,7 @@ using System.Net;
 using System.Runtime.CompilerServices;
 using CyraRia.WinSvc;
 using CyraRia.WinSvc.Helper;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

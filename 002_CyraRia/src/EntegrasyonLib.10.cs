@@ -8,6 +8,7 @@ using System.Net;
 using System.Collections;
 using System.Globalization;
 using System.Runtime.CompilerServices;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

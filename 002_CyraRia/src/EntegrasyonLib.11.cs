@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using CyraRia.WinSvc;
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Model;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

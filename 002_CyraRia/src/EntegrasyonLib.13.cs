@@ -4,6 +4,7 @@ using System.Collections;
 using System.Net;
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Model;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

@@ -8,6 +8,7 @@ using CyraRia.WinSvc.Model;
 using CyraRia.WinSvc.Helper;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.CompilerServices;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

@@ -9,6 +9,7 @@ using System.Net;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Web.Script.Serialization;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

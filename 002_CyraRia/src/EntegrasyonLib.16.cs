@@ -19,6 +19,7 @@ using Newtonsoft.Json.Linq;
 using System.Xml;
 using System.Net;
 using static CyraRia.WinSvc.Helper.ExceptionHelper;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

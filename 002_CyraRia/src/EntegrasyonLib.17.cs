@@ -8,6 +8,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using CyraRia.WinSvc.Model;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

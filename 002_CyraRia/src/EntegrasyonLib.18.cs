@@ -1,4 +1,5 @@
 using System.Data.SqlClient;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

@@ -3,6 +3,7 @@ using System.Security.Cryptography;
 using System.Web.Security;
 using CyraRia.WinSvc;
 using CyraRia.WinSvc.Model;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.CompilerServices;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

@@ -5,6 +5,7 @@ using System.Data;
 using System.Net;
 using System.Web.Services.Protocols;
 using Newtonsoft.Json;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

@@ -12,6 +12,7 @@ using System.ServiceModel.Web;
 using CyraRia.WinSvc.Model;
 using Newtonsoft.Json;
 using System.Web.Services.Protocols;
+namespace CyraRia.WinSvc;
 public partial class EntegrasyonLib
 {
     #region Yardimci Fonksiyonlar

@@ -7,6 +7,7 @@ using System.Dynamic;
 using log4net;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

@@ -17,6 +17,7 @@ using System.Data.SqlClient;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 using System.Security.Cryptography;
+namespace CyraRia.WinSvc;
 
 
 

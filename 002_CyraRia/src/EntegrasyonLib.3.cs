@@ -1,6 +1,7 @@
 using System;
 using Newtonsoft.Json;
 using CyraRia.WinSvc.Model;
+namespace CyraRia.WinSvc;
 
 /// <summary>
 /// Servis çekirdek tipi

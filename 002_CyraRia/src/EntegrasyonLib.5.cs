@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using CyraRia.WinSvc;
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Model;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

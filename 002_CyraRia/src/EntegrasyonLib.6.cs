@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections;
 using System.Net;
+namespace CyraRia.WinSvc;
 
 
 public partial class EntegrasyonLib

@@ -7,6 +7,7 @@ using CyraRia.WinSvc.Model;
 using System.Collections;
 using System.Net;
 using System.Runtime.CompilerServices;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

@@ -5,6 +5,7 @@ using System.Net;
 using System.Runtime.CompilerServices;
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Model;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

@@ -9,6 +9,7 @@ using System.Web.Script.Serialization;
 using CyraRia.WinSvc;
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Model;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

@@ -11,6 +11,7 @@ using System.ServiceModel;
 using System.ServiceProcess;
 using System.Web;
 using System.Web.Services;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

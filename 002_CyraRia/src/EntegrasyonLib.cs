@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using CyraRia.WinSvc;
 using CyraRia.WinSvc.Model;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

@@ -8,6 +8,7 @@ using System.Net;
 using System.Runtime.Serialization.Json;
 using System.ServiceModel.Activation;
 using System.Data.SqlClient;
+namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {

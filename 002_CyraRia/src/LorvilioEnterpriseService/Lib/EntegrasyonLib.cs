@@ -5,7 +5,7 @@ using System.Linq;
 using CyraRia.WinSvc;
 using CyraRia.WinSvc.Model;
 
-namespace LorvilioEnterpriseService.Lib
+namespace CyraRia.WinSvc
 {
     public partial class EntegrasyonLib
     {

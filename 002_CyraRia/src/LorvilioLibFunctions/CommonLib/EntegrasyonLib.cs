@@ -7,7 +7,7 @@ using System.Net;
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Model;
 
-namespace LorvilioLibFunctions.CommonLib
+namespace CyraRia.WinSvc
 {
     public partial class EntegrasyonLib
     {

@@ -6,7 +6,7 @@ using System.Net.Http.Headers;
 using System.Security.Cryptography;
 using CyraRia.WinSvc.Model;
 
-namespace CyraRia.WinSvc.Lib
+namespace CyraRia.WinSvc
 {
     public partial class EntegrasyonLib
     {

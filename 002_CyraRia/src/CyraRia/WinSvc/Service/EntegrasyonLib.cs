@@ -8,7 +8,7 @@ using CyraRia.WinSvc.Model;
 using System.Collections.Generic;
 using System.Net;
 
-namespace CyraRia.WinSvc.Service
+namespace CyraRia.WinSvc
 {
     public partial class EntegrasyonLib
     {

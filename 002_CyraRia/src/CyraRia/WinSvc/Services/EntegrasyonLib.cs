@@ -9,7 +9,7 @@ using CyraRia.WinSvc.Helper;
 using System.ServiceModel;
 using System.Net;
 
-namespace CyraRia.WinSvc.Services
+namespace CyraRia.WinSvc
 {
     public partial class EntegrasyonLib
     {

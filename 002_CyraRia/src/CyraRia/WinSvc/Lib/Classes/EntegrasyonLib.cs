@@ -6,7 +6,7 @@ using Jh47wBiIsC3L3Q63cT;
 using Newtonsoft.Json;
 using CyraRia.WinSvc.Model;
 
-namespace CyraRia.WinSvc.Lib.Classes
+namespace CyraRia.WinSvc
 {
     public partial class EntegrasyonLib
     {
