@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+namespace CyraRia.WinSvc;
 
 public partial class LorvilioLibSrv
 {
@@ -96,7 +97,7 @@ public partial class LorvilioLibSrv
         {
             // The close runs even when a read throws, and the method only returns true when no
             // read throws.
-            yHRF6YoWxt.Close();
+            r.Close();
         }
 
         return true;

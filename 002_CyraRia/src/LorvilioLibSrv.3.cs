@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
+namespace CyraRia.WinSvc;
 
 public partial class LorvilioLibSrv
 {
@@ -22,17 +23,17 @@ public partial class LorvilioLibSrv
     {
         try
         {
-            // The shift table is loaded lazily; GetVardiyaRef with an empty name fills lknFNCAtyL
+            // The shift table is loaded lazily; GetVardiyaRef with an empty name fills dtDtable
             // and its return value is ignored here.
-            if (lknFNCAtyL == null)
+            if (dtDtable == null)
                 GetVardiyaRef("", "");
 
             // Rows come from GetVardiyaRef ordered by STARTTIME then ID, so when shifts overlap
             // the earliest-starting match wins.
-            for (int i = 0; i < lknFNCAtyL.Rows.Count; i++)
+            for (int i = 0; i < dtDtable.Rows.Count; i++)
             {
-                TimeSpan baslangic = Convert.ToDateTime(lknFNCAtyL.Rows[i]["STARTTIME"].ToString()).TimeOfDay;
-                TimeSpan bitis = Convert.ToDateTime(lknFNCAtyL.Rows[i]["ENDTIME"].ToString()).TimeOfDay;
+                TimeSpan baslangic = Convert.ToDateTime(dtDtable.Rows[i]["STARTTIME"].ToString()).TimeOfDay;
+                TimeSpan bitis = Convert.ToDateTime(dtDtable.Rows[i]["ENDTIME"].ToString()).TimeOfDay;
                 TimeSpan simdi = GetDateTime().TimeOfDay;
 
                 // Start before end means the shift lies within one day; the start is inclusive and
@@ -40,11 +41,11 @@ public partial class LorvilioLibSrv
                 if (baslangic < bitis)
                 {
                     if (simdi >= baslangic && simdi < bitis)
-                        return lknFNCAtyL.Rows[i]["ENGLISHNAME"].ToString();
+                        return dtDtable.Rows[i]["ENGLISHNAME"].ToString();
                 }
                 else if (simdi >= baslangic || simdi < bitis)
                 {
-                    return lknFNCAtyL.Rows[i]["ENGLISHNAME"].ToString();
+                    return dtDtable.Rows[i]["ENGLISHNAME"].ToString();
                 }
             }
 
@@ -98,12 +99,12 @@ public partial class LorvilioLibSrv
             string s = ("Select ID, NAME, ENGLISHNAME, DBO.DATEFORMATNEW(STARTTIME) STARTTIME, DBO.DATEFORMATNEW(ENDTIME) ENDTIME From ZT_SHIFTENTRY Where COMPANYID = " + Companyid + " Order By STARTTIME, ID");
             // Every call reloads the cached shift table that GetYeniVardiya reads, even when only
             // a lookup by name is wanted.
-            lknFNCAtyL = GetDataTable(s);
-            for (int i = 0; i <= lknFNCAtyL.Rows.Count - 1; i++)
+            dtDtable = GetDataTable(s);
+            for (int i = 0; i <= dtDtable.Rows.Count - 1; i++)
             {
-                if (vardiya == lknFNCAtyL.Rows[i]["ENGLISHNAME"].ToString())
+                if (vardiya == dtDtable.Rows[i]["ENGLISHNAME"].ToString())
                 {
-                    return StrToInt(lknFNCAtyL.Rows[i]["ID"].ToString());
+                    return StrToInt(dtDtable.Rows[i]["ID"].ToString());
                 }
             }
             return 0;

@@ -15,6 +15,7 @@ using System.ServiceModel.Web;
 
 using System.Xml.Serialization;
 using Newtonsoft.Json;
+namespace CyraRia.WinSvc;
 
 public partial class LorvilioLibSrv
 {
@@ -25,7 +26,7 @@ public partial class LorvilioLibSrv
 			{
 				// The flag stays set only between opening the writer and closing it, and it is
 				// cleared again in the catch block.
-				bool flag = UmCFKE3knV;
+				bool flag = ZamanSonAldi;
 				if (flag)
 				{
 					return;
@@ -54,7 +55,7 @@ public partial class LorvilioLibSrv
 				{
 					// Past the size limit a new file is started instead of appending. Its name is
 					// built from the current date, for example 05032024_error.log.
-					bool flag7 = fileInfo.Length > MbToByte(25);
+					bool flag7 = fileInfo.Length > KorumaliFaktoruHesapla(25);
 					if (flag7)
 					{
 						string str = DateTime.Now.ToString("ddMMyyyy").Replace(" , ", "").Replace(":", "");
@@ -68,7 +69,7 @@ public partial class LorvilioLibSrv
 				}
 				// While this flag is true, any nested call to WriteLog1 returns at once, so a log
 				// write that triggers another log write cannot reopen the same file.
-				UmCFKE3knV = true;
+				ZamanSonAldi = true;
 				bool flag8 = dbGlobal != null && dbGlobal.State == ConnectionState.Open;
 				// The database clock is used only while the shared connection is open. Otherwise
 				// the local clock is used, so a broken connection can still be logged.
@@ -76,7 +77,7 @@ public partial class LorvilioLibSrv
 				this.WriteIniFile.WriteLine(dateTime.ToString("dd.MM.yyyy HH:mm:ss") + " , " + msj);
 				this.WriteIniFile.Flush();
 				this.WriteIniFile.Close();
-				UmCFKE3knV = false;
+				ZamanSonAldi = false;
 				// Messages that mention connection or conversion errors cause the shared
 				// connection to be closed and reopened. The writer is closed and the flag cleared
 				// before this, so a log call made while reconnecting is not skipped.
@@ -98,10 +99,10 @@ public partial class LorvilioLibSrv
 				// The writer is closed and the flag cleared on any failure, so later log calls are
 				// not suppressed for good.
 				this.WriteIniFile.Close();
-				bool flag11 = UmCFKE3knV;
+				bool flag11 = ZamanSonAldi;
 				if (flag11)
 				{
-					UmCFKE3knV = false;
+					ZamanSonAldi = false;
 				}
 			}
 		}
@@ -176,6 +177,23 @@ public partial class LorvilioLibSrv
 				// The command is disposed on both the success path and the failure path. The
 				// connection it uses is left open.
 				sqlCommand1.Dispose();
+			}
+		}
+
+		// Mails the error to the ErrorMailTo setting through the SMTP server of the program's config
+		// (system.net/mailSettings). Without that setting nothing is sent; a failed send is logged.
+		public void sendErrorMail(string Mesaj)
+		{
+			string to = GetApplicationSettings("ErrorMailTo", "");
+			if (to == "")
+				return;
+			try
+			{
+				new System.Net.Mail.SmtpClient().Send(new System.Net.Mail.MailMessage { To = { to }, Subject = AppName, Body = Mesaj });
+			}
+			catch (Exception ex)
+			{
+				WriteLog("sendErrorMail: " + ex.Message, ex);
 			}
 		}
 

@@ -14,6 +14,7 @@ using log4net;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
+namespace CyraRia.WinSvc;
 
 public partial class LorvilioLibSrv
 {
@@ -272,7 +273,7 @@ public partial class LorvilioLibSrv
 
         try
         {
-            dt = dt.ToShortDateString().ConvertToDateTime_TR_System();
+            dt = dt.ToShortDateString().ToDateTime();
         }
         catch
         {
@@ -306,18 +307,18 @@ public partial class LorvilioLibSrv
             }
         }
 
-        if (CikacakDeger < HRjFO4JfrE.AddSeconds(-10))
+        if (CikacakDeger < ZamanSon.AddSeconds(-10))
         {
             SetServerSnFarki();
         }
 
-        if (CikacakDeger > HRjFO4JfrE.AddSeconds(10))
+        if (CikacakDeger > ZamanSon.AddSeconds(10))
         {
             SetServerSnFarki();
         }
 
         CikacakDeger = StrToDateTime(CikacakDeger.ToShortDateString() + " " + CikacakDeger.Hour.ToString() + ":" + CikacakDeger.Minute.ToString() + ":" + CikacakDeger.Second.ToString());
-        HRjFO4JfrE = CikacakDeger;
+        ZamanSon = CikacakDeger;
         return CikacakDeger;
     }
 
@@ -344,19 +345,19 @@ public partial class LorvilioLibSrv
             }
         }
 
-        if (CikacakDeger < HRjFO4JfrE.AddSeconds(-10))
+        if (CikacakDeger < ZamanSon.AddSeconds(-10))
         {
-            WriteLog(">m_DateTimeOffSetSave = CikacakDeger!!!!" + HRjFO4JfrE.ToString() + " " + CikacakDeger.ToString(), null);
+            WriteLog(">m_DateTimeOffSetSave = CikacakDeger!!!!" + ZamanSon.ToString() + " " + CikacakDeger.ToString(), null);
             SetServerSnFarki();
         }
 
-        if (CikacakDeger > HRjFO4JfrE.AddSeconds(10))
+        if (CikacakDeger > ZamanSon.AddSeconds(10))
         {
-            WriteLog("CikacakDeger != mDateTimeOffSetSave" + HRjFO4JfrE.ToString() + " " + CikacakDeger.ToString(), null);
+            WriteLog("CikacakDeger != mDateTimeOffSetSave" + ZamanSon.ToString() + " " + CikacakDeger.ToString(), null);
             SetServerSnFarki();
         }
 
-        HRjFO4JfrE = CikacakDeger;
+        ZamanSon = CikacakDeger;
         return CikacakDeger;
     }
 

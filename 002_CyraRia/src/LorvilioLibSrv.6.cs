@@ -5,6 +5,7 @@ using log4net.Layout;
 using log4net.Repository.Hierarchy;
 using Newtonsoft.Json;
 using CyraRia.WinSvc.Helper;
+namespace CyraRia.WinSvc;
 
 public partial class LorvilioLibSrv
 {

@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Text;
+namespace CyraRia.WinSvc;
 
 /*Program GENEL DEGISKENLERI*/
 public partial class LorvilioLibSrv

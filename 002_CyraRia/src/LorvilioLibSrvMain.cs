@@ -16,6 +16,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.ServiceModel;
+namespace CyraRia.WinSvc;
 
 public partial class LorvilioLibSrv
 {
@@ -572,14 +573,6 @@ public partial class LorvilioLibSrv
 
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal static int ObjectToInt(object a)
-    {
-        return ObjectExtension.ToInt(a);
-    }
-
-
-
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static Guid CreateNewGuid()
     {
         return System.Guid.NewGuid();
@@ -609,15 +602,6 @@ public partial class LorvilioLibSrv
     internal static double ObjectToDouble(object a)
     {
         return Convert.ToDouble(a);
-    }
-
-
-
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    internal static long ObjectToInt64(object a)
-    {
-        // Same null and rounding rules as ObjectToInt32, with the Int64 range.
-        return Convert.ToInt64(a);
     }
 
 

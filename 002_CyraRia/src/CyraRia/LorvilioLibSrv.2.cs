@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
-namespace CyraRia
+namespace CyraRia.WinSvc
 {
     public partial class LorvilioLibSrv
     {
@@ -36,6 +36,11 @@ namespace CyraRia
                 returnvalue = 0;
             }
             return returnvalue;
+        }
+        // The user that records are written under: the library's SQL user.
+        public string KullaniciGetir()
+        {
+            return Sqluser;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GradeEkle(int StockId, string GradeName)
@@ -278,7 +283,7 @@ namespace CyraRia
 
                 SqlDataAdapter ada = new SqlDataAdapter(SQL, dbGlobal);
                 ada.Fill(dset, tblname);
-                CloseConnection(dbGlobal);
+                CloseDbConnection(dbGlobal);
 
             }
             return true;

@@ -9,7 +9,7 @@ using System.IO.Compression;
 using CyraRia;
 using System.Linq;
 using System.Data.SqlTypes;
-namespace CyraRia
+namespace CyraRia.WinSvc
 {
     public partial class LorvilioLibSrv
     {
@@ -158,17 +158,17 @@ namespace CyraRia
                 bool result = false;
                 // vardiya degerleri getiriliyor.
                 string strVardiya = "select VARDIYA_NO,BASLANGIC_SAAT,BITIS_SAAT from VARDIYAMASTERFILE  where COMPANYID = " + Companyid + "  order by VARDIYA_NO ";
-                lknFNCAtyL = GetDataTable(strVardiya);
+                dtDtable = GetDataTable(strVardiya);
 
-                for (int i = 0; i < lknFNCAtyL.Rows.Count; i++)
+                for (int i = 0; i < dtDtable.Rows.Count; i++)
                 {
                     if (result)
                     {
                         continue;
                     }
 
-                    DateTime dtBasla = Convert.ToDateTime(lknFNCAtyL.Rows[i]["BASLANGIC_SAAT"].ToString());
-                    DateTime dtbitis = Convert.ToDateTime(lknFNCAtyL.Rows[i]["BITIS_SAAT"].ToString());
+                    DateTime dtBasla = Convert.ToDateTime(dtDtable.Rows[i]["BASLANGIC_SAAT"].ToString());
+                    DateTime dtbitis = Convert.ToDateTime(dtDtable.Rows[i]["BITIS_SAAT"].ToString());
 
                     // Same-day shift: the current time of day must fall between start and end,
                     // both ends inclusive. Once a shift has matched, the loop skips the rest, so
@@ -178,18 +178,18 @@ namespace CyraRia
                         if (GetDateTime().TimeOfDay >= dtBasla.TimeOfDay
                             && GetDateTime().TimeOfDay <= dtbitis.TimeOfDay)
                         {
-                            result = Equals(Convert.ToString(lknFNCAtyL.Rows[i]["VARDIYA_NO"]), vardiya);
+                            result = Equals(Convert.ToString(dtDtable.Rows[i]["VARDIYA_NO"]), vardiya);
                         }
                     }
                     else if (Convert.ToDateTime("" + GetDateTime().TimeOfDay) >= dtBasla
                         & Convert.ToDateTime("" + GetDateTime().TimeOfDay) <= dtbitis)
                     {
-                        result = Equals(Convert.ToString(lknFNCAtyL.Rows[i]["VARDIYA_NO"]), vardiya);
+                        result = Equals(Convert.ToString(dtDtable.Rows[i]["VARDIYA_NO"]), vardiya);
                     }
                     else if (Convert.ToDateTime("" + GetDateTime().TimeOfDay) >= Convert.ToDateTime("00:00:00")
                         & Convert.ToDateTime("" + GetDateTime().TimeOfDay) <= dtbitis)
                     {
-                        result = Equals(Convert.ToString(lknFNCAtyL.Rows[i]["VARDIYA_NO"]), vardiya);
+                        result = Equals(Convert.ToString(dtDtable.Rows[i]["VARDIYA_NO"]), vardiya);
                     }
                 }
 
@@ -209,15 +209,15 @@ namespace CyraRia
                 bool result = false;
                 // Reuses the shift table cached by an earlier call and loads it only when nothing
                 // is cached yet.
-                if ((lknFNCAtyL == null))
+                if ((dtDtable == null))
                 {
                     GetVardiyaRef("VARDIYA_NO", "VARDIYA_NO");
                 }
 
-                for (int i = 0; i < lknFNCAtyL.Rows.Count; i++)
+                for (int i = 0; i < dtDtable.Rows.Count; i++)
                 {
-                    DateTime dtBasla = Convert.ToDateTime(lknFNCAtyL.Rows[i]["BASLANGIC_SAAT"].ToString());
-                    DateTime dtbitis = Convert.ToDateTime(lknFNCAtyL.Rows[i]["BITIS_SAAT"].ToString());
+                    DateTime dtBasla = Convert.ToDateTime(dtDtable.Rows[i]["BASLANGIC_SAAT"].ToString());
+                    DateTime dtbitis = Convert.ToDateTime(dtDtable.Rows[i]["BITIS_SAAT"].ToString());
 
                     // Same rules as in GetVardiyaDogrumu, but the method returns on the first
                     // shift that contains the current time. The answer is whether that shift's
@@ -227,7 +227,7 @@ namespace CyraRia
                         if (GetDateTime().TimeOfDay >= dtBasla.TimeOfDay
                             && GetDateTime().TimeOfDay <= dtbitis.TimeOfDay)
                         {
-                            result = Equals(Convert.ToString(lknFNCAtyL.Rows[i]["VARDIYA_NO"]), vardiya);
+                            result = Equals(Convert.ToString(dtDtable.Rows[i]["VARDIYA_NO"]), vardiya);
                             return result;
                         }
                     }
@@ -236,14 +236,14 @@ namespace CyraRia
                         if (Convert.ToDateTime("" + GetDateTime().TimeOfDay) >= dtBasla
                             && Convert.ToDateTime("" + GetDateTime().TimeOfDay) <= dtbitis)
                         {
-                            result = Equals(Convert.ToString(lknFNCAtyL.Rows[i]["VARDIYA_NO"]), vardiya);
+                            result = Equals(Convert.ToString(dtDtable.Rows[i]["VARDIYA_NO"]), vardiya);
                             return result;
                         }
 
                         if (Convert.ToDateTime("" + GetDateTime().TimeOfDay) >= Convert.ToDateTime("00:00:00")
                             & Convert.ToDateTime("" + GetDateTime().TimeOfDay) <= dtbitis)
                         {
-                            result = Equals(Convert.ToString(lknFNCAtyL.Rows[i]["VARDIYA_NO"]), vardiya);
+                            result = Equals(Convert.ToString(dtDtable.Rows[i]["VARDIYA_NO"]), vardiya);
                             return result;
                         }
                     }

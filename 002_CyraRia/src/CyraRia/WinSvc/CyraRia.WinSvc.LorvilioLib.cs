@@ -251,11 +251,11 @@ namespace CyraRia.WinSvc
         {
             // Sets starting values for the service state; most text fields begin as empty strings,
             // so later code sees empty rather than null.
-            DnIFfHlbAU = new RootList();
+            oRootList = new RootList();
             AppName = (string)DecodeString(100268);
             MirrorServer = "";
             // Both timestamps take the local time at construction, not server time.
-            HRjFO4JfrE = DateTime.Now;
+            ZamanSon = DateTime.Now;
             Deviceid = (string)DecodeString(66408);
             WsUrl = "";
             PworkstationNo = "";

@@ -27,10 +27,10 @@ namespace CyraRia.WinSvc
         {
             try
             {
-                if (ConnState())
+                if (BaglantiAcikmi())
                 {
-                    zPdFdDMDs8 = (SqlTransaction)((SqlConnection)dbGlobal).BeginTransaction();
-                    zMmFZuq5Lb = true;
+                    SqlTransactionControl = (SqlTransaction)((SqlConnection)dbGlobal).BeginTransaction();
+                    boolConnectionOpen = true;
                 }
             }
             catch
@@ -43,10 +43,10 @@ namespace CyraRia.WinSvc
         {
             try
             {
-                if (zMmFZuq5Lb == true)
+                if (boolConnectionOpen == true)
                 {
-                    ((SqlTransaction)zPdFdDMDs8).Commit();
-                    zMmFZuq5Lb = false;
+                    ((SqlTransaction)SqlTransactionControl).Commit();
+                    boolConnectionOpen = false;
                 }
 
 
@@ -61,10 +61,10 @@ namespace CyraRia.WinSvc
         {
             try
             {
-                if (zMmFZuq5Lb == true)
+                if (boolConnectionOpen == true)
                 {
-                    ((SqlTransaction)zPdFdDMDs8).Rollback();
-                    zMmFZuq5Lb = false;
+                    ((SqlTransaction)SqlTransactionControl).Rollback();
+                    boolConnectionOpen = false;
                 }
 
 
@@ -97,15 +97,15 @@ namespace CyraRia.WinSvc
         {
             SqlCommand command = null;
 
-                if (!ConnState())
+                if (!BaglantiAcikmi())
                     Connectdb();
 
             command = new SqlCommand();
             command.CommandTimeout = 0;            
             command.CommandType = dbCommandType;
             command.Connection = dbGlobal;
-            if (zPdFdDMDs8 != null && zPdFdDMDs8.Connection != null)
-                command.Transaction = zPdFdDMDs8;
+            if (SqlTransactionControl != null && SqlTransactionControl.Connection != null)
+                command.Transaction = SqlTransactionControl;
             command.CommandText = sqlString;
             command.Parameters.Clear();
 
@@ -175,7 +175,7 @@ namespace CyraRia.WinSvc
             }
             finally
             {
-                CloseCommand(comm);
+                DisposeObject(comm);
             }
 
 
