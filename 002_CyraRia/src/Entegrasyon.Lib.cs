@@ -13,17 +13,17 @@ public partial class EntegrasyonLib
 	private void WriteLogCardOperation(iADT sql, int CompanyId, int AccountCardId, int ReceiptId, int ItemNo, int Root, int RootId, int RootReceiptItemNo, double Quantity)
 	{
 		ArrayList sCommandParameters = new ArrayList();
-		UjgumSexm.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
-		UjgumSexm.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
-		UjgumSexm.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
-		UjgumSexm.DBAdd(sCommandParameters, "TRANSITEMNO", ItemNo);
+		Dbase.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
+		Dbase.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
+		Dbase.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
+		Dbase.DBAdd(sCommandParameters, "TRANSITEMNO", ItemNo);
 		// The next transaction item number is one past the highest already stored for this
 		// receipt; with no earlier rows MAX yields null, and the result falls back to 1 only if
 		// HasRows reports no rows, e.g. an existing maximum of 4 gives 5.
-		DataTable dt = UjgumSexm.GetDataTable("SELECT MAX(TRANSITEMNO) TRANSITEMNO FROM TRANSACTS WHERE COMPANYID = @COMPANYID AND CPERIODID = @CPERIODID AND RECEIPTID = @RECEIPTID", sCommandParameters);
+		DataTable dt = Dbase.GetDataTable("SELECT MAX(TRANSITEMNO) TRANSITEMNO FROM TRANSACTS WHERE COMPANYID = @COMPANYID AND CPERIODID = @CPERIODID AND RECEIPTID = @RECEIPTID", sCommandParameters);
 		int transItemNo = 1;
-		if (UjgumSexm.HasRows(dt))
-			transItemNo = UjgumSexm.ToInt(dt.Rows[0]["TRANSITEMNO"]) + 1;
+		if (Dbase.HasRows(dt))
+			transItemNo = Dbase.ToInt(dt.Rows[0]["TRANSITEMNO"]) + 1;
 		OrdersTrans ordersTrans = new OrdersTrans();
 		ordersTrans.CompanyId = CompanyId;
 		ordersTrans.CPeriodId = AccountCardId;
@@ -37,36 +37,36 @@ public partial class EntegrasyonLib
 		ordersTrans.Quantity = Quantity;
 		ordersTrans.Quantity2 = 0;
 		ordersTrans.Quantity3 = 0;
-		ordersTrans.TransDate = UjgumSexm.GetDateTime();
+		ordersTrans.TransDate = Dbase.GetDateTime();
 		// The new row is queued on the passed-in sql object rather than executed here, so it is
 		// committed together with the caller's other work.
 		sql.Add(ordersTrans, "TRANSACTS");
 
 		sCommandParameters.Clear();
-		UjgumSexm.DBAdd(sCommandParameters, "@QUANTITY", Quantity);
-		UjgumSexm.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
-		UjgumSexm.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
-		UjgumSexm.DBAdd(sCommandParameters, "TRANSITEMNO", ItemNo);
-		UjgumSexm.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
-		UjgumSexm.Execute_Sql("", sCommandParameters);
-		UjgumSexm.Execute_Sql("", sCommandParameters);
+		Dbase.DBAdd(sCommandParameters, "@QUANTITY", Quantity);
+		Dbase.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
+		Dbase.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
+		Dbase.DBAdd(sCommandParameters, "TRANSITEMNO", ItemNo);
+		Dbase.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
+		Dbase.Execute_Sql("", sCommandParameters);
+		Dbase.Execute_Sql("", sCommandParameters);
 
 		sCommandParameters.Clear();
-		UjgumSexm.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
-		UjgumSexm.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
-		UjgumSexm.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
-		DataTable receipt = UjgumSexm.GetDataTable("", sCommandParameters);
+		Dbase.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
+		Dbase.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
+		Dbase.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
+		DataTable receipt = Dbase.GetDataTable("", sCommandParameters);
 		try
 		{
-			if (!UjgumSexm.HasRows(receipt))
+			if (!Dbase.HasRows(receipt))
 			{
 				sCommandParameters.Clear();
-				UjgumSexm.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
-				UjgumSexm.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
-				UjgumSexm.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
-				UjgumSexm.Execute_Sql("", sCommandParameters);
-				string receiptNo = UjgumSexm.GetDataTable("SELECT ORDFICHE_DESCRIPTION2 AS RECEIPTNO FROM ORDFICHE WHERE COMPANYID  = @COMPANYID AND CPERIODID = @CPERIODID AND ORDFICHEINTID = @RECEIPTID", sCommandParameters).Rows[0]["RECEIPTNO"].ToString();
-				UjgumSexm.Execute_Sql("" + EscapeSql(receiptNo) + "'", null);
+				Dbase.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
+				Dbase.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
+				Dbase.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
+				Dbase.Execute_Sql("", sCommandParameters);
+				string receiptNo = Dbase.GetDataTable("SELECT ORDFICHE_DESCRIPTION2 AS RECEIPTNO FROM ORDFICHE WHERE COMPANYID  = @COMPANYID AND CPERIODID = @CPERIODID AND ORDFICHEINTID = @RECEIPTID", sCommandParameters).Rows[0]["RECEIPTNO"].ToString();
+				Dbase.Execute_Sql("" + EscapeSql(receiptNo) + "'", null);
 			}
 		}
 		finally
@@ -83,9 +83,9 @@ public partial class EntegrasyonLib
 			// Every public entry point compares the caller's key with the program serial number
 			// before any database work; on mismatch the connection is closed and a fault with HTTP
 			// 404 is raised, so the "-1" return is only reached if that helper does not throw.
-			if (newexprev.ApiKey != UjgumSexm.ProgramSeriNo)
+			if (newexprev.ApiKey != Dbase.ProgramSeriNo)
             {
-				UjgumSexm.CloseConnection();
+				Dbase.CloseConnection();
 				ExceptionHelper.ThrowFaultException<CurrentApikey>("Girdiğiniz Key Hatalı." + newexprev.ApiKey, HttpStatusCode.NotFound);
 				return "-1";
 			}
@@ -101,28 +101,28 @@ public partial class EntegrasyonLib
 				// Duplicate guard: an entry whose document number already exists for this company
 				// is not inserted again, and the stored TRANSITEMNO is returned, so a client can
 				// resend the same entry and get the same answer.
-				string existingId = Convert.ToString(UjgumSexm.Execute_Sql_Scalar(string.Concat(new string[] { "SELECT TOP 1 TRANSITEMNO FROM EXPREVCARD WHERE COMPANYID = ", GCompanyId.ToString(), " AND FICHENO = '", EscapeSql(newexprev.evrakno), "'" })));
+				string existingId = Convert.ToString(Dbase.Execute_Sql_Scalar(string.Concat(new string[] { "SELECT TOP 1 TRANSITEMNO FROM EXPREVCARD WHERE COMPANYID = ", GCompanyId.ToString(), " AND FICHENO = '", EscapeSql(newexprev.evrakno), "'" })));
 				if (!string.IsNullOrEmpty(existingId))
 				{
 					value = existingId;
 				}
 				else
 				{
-					int newId = UjgumSexm.GetNewId("EXPREVCARD", "EXPREVCARD_ID");
+					int newId = Dbase.GetNewId("EXPREVCARD", "EXPREVCARD_ID");
 					ArrayList iColCmdParams = new ArrayList();
-					UjgumSexm.DBAdd(iColCmdParams, "@COMPANYID", GCompanyId);
-					UjgumSexm.DBAdd(iColCmdParams, "EXPREVCARD_ID", newId);
-					UjgumSexm.DBAdd(iColCmdParams, "@FICHENO", newexprev.evrakno);
-					UjgumSexm.DBAdd(iColCmdParams, "@DATE_", newexprev.tarihi);
-					UjgumSexm.DBAdd(iColCmdParams, "TRCURR", (int)newexprev.psw012_21);
-					UjgumSexm.DBAdd(iColCmdParams, "TOTAL", newexprev.txttot);
-					UjgumSexm.DBAdd(iColCmdParams, "NETTOTAL", newexprev.NetTotal);
-					UjgumSexm.DBAdd(iColCmdParams, "", UjgumSexm.UserId);
-					UjgumSexm.DBAdd(iColCmdParams, "", -555);
+					Dbase.DBAdd(iColCmdParams, "@COMPANYID", GCompanyId);
+					Dbase.DBAdd(iColCmdParams, "EXPREVCARD_ID", newId);
+					Dbase.DBAdd(iColCmdParams, "@FICHENO", newexprev.evrakno);
+					Dbase.DBAdd(iColCmdParams, "@DATE_", newexprev.tarihi);
+					Dbase.DBAdd(iColCmdParams, "TRCURR", (int)newexprev.psw012_21);
+					Dbase.DBAdd(iColCmdParams, "TOTAL", newexprev.txttot);
+					Dbase.DBAdd(iColCmdParams, "NETTOTAL", newexprev.NetTotal);
+					Dbase.DBAdd(iColCmdParams, "", Dbase.UserId);
+					Dbase.DBAdd(iColCmdParams, "", -555);
 					// Income entries are written as transaction type 2 and expense entries as type
 					// 3.
-					UjgumSexm.DBAdd(iColCmdParams, "@TRANSTYPE", newexprev.IsIncome ? 2 : 3);
-					UjgumSexm.Insert("EXPREVCARD", iColCmdParams);
+					Dbase.DBAdd(iColCmdParams, "@TRANSTYPE", newexprev.IsIncome ? 2 : 3);
+					Dbase.Insert("EXPREVCARD", iColCmdParams);
 					value = newId.ToString();
 				}
 			}
@@ -130,7 +130,7 @@ public partial class EntegrasyonLib
 			{
 				// Failures are logged and mailed, and the caller gets "-1" instead of a fault,
 				// unlike the key check above.
-				UjgumSexm.OutputWriter(er, false, "A:AddExprevCard " + newexprev.evrakno);
+				Dbase.OutputWriter(er, false, "A:AddExprevCard " + newexprev.evrakno);
 				SendErrorMail(er.Message);
 				value = "-1";
 			}
@@ -140,9 +140,9 @@ public partial class EntegrasyonLib
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
 	public string AddLabelPrintHistory(CyraRia.WinSvc.Model.LabelPrintModel newLabelPrintHistory)
 	{
-			if (newLabelPrintHistory.ApiKey != UjgumSexm.ProgramSeriNo)
+			if (newLabelPrintHistory.ApiKey != Dbase.ProgramSeriNo)
 			{
-				UjgumSexm.CloseConnection();
+				Dbase.CloseConnection();
 				ExceptionHelper.ThrowFaultException<CurrentApikey>("Girdiğiniz Key Hatalı." + newLabelPrintHistory.ApiKey, HttpStatusCode.NotFound);
 				return "-1";
 			}
@@ -158,26 +158,26 @@ public partial class EntegrasyonLib
 
 			// One id is taken for the whole request, and every label row in the list shares it, so
 			// the returned id names the batch, not a single print.
-			int newBARCODEPRINTLOGID = UjgumSexm.GetNewId("BARCODEPRINTLOG", "BARCODEPRINTLOGID");
+			int newBARCODEPRINTLOGID = Dbase.GetNewId("BARCODEPRINTLOG", "BARCODEPRINTLOGID");
 			foreach (CyraRia.WinSvc.Model.LabelPrintHistory LabelPrint in newLabelPrintHistory.LabelPrintHistoryList)
 			{
-				UjgumSexm.GetNewId("BARCODEPRINTLOG", "");
+				Dbase.GetNewId("BARCODEPRINTLOG", "");
 				sCommandParameters = new ArrayList();
-				UjgumSexm.DBAdd(sCommandParameters, "COMPANYID", CompanyId);
-				UjgumSexm.DBAdd(sCommandParameters, "BARCODEPRINTLOGID", newBARCODEPRINTLOGID);
-				UjgumSexm.DBAdd(sCommandParameters, "SHOPCARDREF", LabelPrint.ShopCardRef);
+				Dbase.DBAdd(sCommandParameters, "COMPANYID", CompanyId);
+				Dbase.DBAdd(sCommandParameters, "BARCODEPRINTLOGID", newBARCODEPRINTLOGID);
+				Dbase.DBAdd(sCommandParameters, "SHOPCARDREF", LabelPrint.ShopCardRef);
 				// Rows start as not printed; an empty list inserts nothing but still consumes and
 				// returns an id.
-				UjgumSexm.DBAdd(sCommandParameters, "ISPRINTED", false);
-				UjgumSexm.DBAdd(sCommandParameters, "AMOUNT_", LabelPrint.Amount);
-				UjgumSexm.Insert("BARCODEPRINTLOG", sCommandParameters);
+				Dbase.DBAdd(sCommandParameters, "ISPRINTED", false);
+				Dbase.DBAdd(sCommandParameters, "AMOUNT_", LabelPrint.Amount);
+				Dbase.Insert("BARCODEPRINTLOG", sCommandParameters);
 			}
 
 			return newBARCODEPRINTLOGID.ToString();
 		}
 		catch (Exception er)
 		{
-			UjgumSexm.OutputWriter(er, false, "A:xpCOX5YWo8AyaofpLwd");
+			Dbase.OutputWriter(er, false, "A:xpCOX5YWo8AyaofpLwd");
 			SendErrorMail(er.Message);
 			// Unlike the other entry points, errors here are logged and then rethrown to the
 			// caller.
@@ -199,25 +199,25 @@ public partial class EntegrasyonLib
 
 			// A company id of 0 means the service's configured company.
 			if (CompanyId == 0)
-				CompanyId = UjgumSexm.Companyid;
+				CompanyId = Dbase.Companyid;
 
 			// If a matching slip already exists, nothing is inserted and the number is returned as
 			// is, so repeated calls register a slip once.
-			if (!string.IsNullOrEmpty(Convert.ToString(UjgumSexm.Execute_Sql_Scalar(string.Concat(new string[] { "", CompanyId.ToString(), " WHERE TRCODE = '", EscapeSql(FirmCode), "' AND ARP_CODE = '", EscapeSql(Reference), "", EscapeSql(FicheNo), "'" })))))
+			if (!string.IsNullOrEmpty(Convert.ToString(Dbase.Execute_Sql_Scalar(string.Concat(new string[] { "", CompanyId.ToString(), " WHERE TRCODE = '", EscapeSql(FirmCode), "' AND ARP_CODE = '", EscapeSql(Reference), "", EscapeSql(FicheNo), "'" })))))
 				return retVal;
 
 			sCommandParameters = new ArrayList();
-			UjgumSexm.DBAdd(sCommandParameters, "COMPANYID", UjgumSexm.Companyid);
-			UjgumSexm.DBAdd(sCommandParameters, "CODE", FirmCode);
-			UjgumSexm.DBAdd(sCommandParameters, "", Reference);
-			UjgumSexm.DBAdd(sCommandParameters, "LOGICALREF", UjgumSexm.GetNewId("STFICHE", "LOGICALREF", string.Concat(new string[] { "", CompanyId.ToString(), " WHERE TRCODE = '", EscapeSql(FirmCode), "' AND ARP_CODE = '", EscapeSql(Reference), "" })));
-			UjgumSexm.DBAdd(sCommandParameters, "FICHENO", FicheNo);
-			UjgumSexm.DBAdd(sCommandParameters, "", FicheNo);
-			UjgumSexm.DBAdd(sCommandParameters, "", UjgumSexm.UserId);
-			UjgumSexm.Insert("STFICHE", sCommandParameters);
+			Dbase.DBAdd(sCommandParameters, "COMPANYID", Dbase.Companyid);
+			Dbase.DBAdd(sCommandParameters, "CODE", FirmCode);
+			Dbase.DBAdd(sCommandParameters, "", Reference);
+			Dbase.DBAdd(sCommandParameters, "LOGICALREF", Dbase.GetNewId("STFICHE", "LOGICALREF", string.Concat(new string[] { "", CompanyId.ToString(), " WHERE TRCODE = '", EscapeSql(FirmCode), "' AND ARP_CODE = '", EscapeSql(Reference), "" })));
+			Dbase.DBAdd(sCommandParameters, "FICHENO", FicheNo);
+			Dbase.DBAdd(sCommandParameters, "", FicheNo);
+			Dbase.DBAdd(sCommandParameters, "", Dbase.UserId);
+			Dbase.Insert("STFICHE", sCommandParameters);
 			return retVal;
         } catch (Exception ex) {
-            UjgumSexm.OutputWriter(ex, false, string.Concat(new string[] { "", FirmCode, "", Reference, "", FicheNo }));
+            Dbase.OutputWriter(ex, false, string.Concat(new string[] { "", FirmCode, "", Reference, "", FicheNo }));
             SendErrorMail(ex.Message);
             // Any failure still returns the slip number so the caller's flow continues; the error
             // is only logged and mailed.

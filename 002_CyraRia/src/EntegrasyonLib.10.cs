@@ -17,9 +17,9 @@ public partial class EntegrasyonLib
     {
         // The caller's key must equal the program serial number. On a mismatch the connection is
         // closed first, because the fault thrown next leaves the method.
-        if (newOrders.Pwd != libSrv.ProgramSeriNo)
+        if (newOrders.Pwd != Dbase.ProgramSeriNo)
         {
-            libSrv.CloseConnection();
+            Dbase.CloseConnection();
             ExceptionHelper.ThrowFaultException<CurrentApikey>("Not Found" + newOrders.Pwd, HttpStatusCode.NotFound);
             return -999;
         }
@@ -43,38 +43,38 @@ public partial class EntegrasyonLib
             if (newOrders.companyid > 0)
                 firmaNo = newOrders.companyid;
             else
-                firmaNo = libSrv.Companyid;
+                firmaNo = Dbase.Companyid;
 
             if (newOrders.cperiodid > 0)
                 donemNo = newOrders.cperiodid;
             else
-                donemNo = libSrv.Cperiodid;
+                donemNo = Dbase.Cperiodid;
 
-            libSrv.SetClient_IDB(); //Dönem Seçim
+            Dbase.SetClient_IDB(); //Dönem Seçim
             parameters = new ArrayList();
             sipNo = 0;
             setSQLWHP = 0;
-            vDepotId = libSrv.vdepotid;
+            vDepotId = Dbase.vdepotid;
             __else = false;
 
             // The account must exist for this company and code. A result of -1 or 0 is treated as
             // no match and raises a not-found fault. Any positive value becomes the order header's
             // DEPARTMENT.
-            setSQL = libSrv.ToInt(libSrv.ExecuteScalar("select LOGICALREF from ORP_CLCARD  with (nolock) WHERE LOGICALREF=" + firmaNo + " AND CODE=" + SqlNumber(newOrders.actid) + ""));
+            setSQL = Dbase.ToInt(Dbase.ExecuteScalar("select LOGICALREF from ORP_CLCARD  with (nolock) WHERE LOGICALREF=" + firmaNo + " AND CODE=" + SqlNumber(newOrders.actid) + ""));
             if (setSQL == -1 || setSQL == 0)
             {
-                libSrv.CloseConnection();
+                Dbase.CloseConnection();
                 ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Not Found" + newOrders.actid, HttpStatusCode.NotFound);
             }
 
-            libSrv.ToInt(libSrv.ExecuteScalar("SELECT FIRM_NO FROM L_CAPIFIRM WHERE CAPIUSER_NR =" + firmaNo + " AND FIRM_NO=" + setSQL));
+            Dbase.ToInt(Dbase.ExecuteScalar("SELECT FIRM_NO FROM L_CAPIFIRM WHERE CAPIUSER_NR =" + firmaNo + " AND FIRM_NO=" + setSQL));
 
             // sipNo starts at 0, so a new document number is drawn here. __else = true marks the
             // header for insert rather than update.
             if (sipNo == 0)
             {
                 __else = true;
-                sipNo = libSrv.ORP_Workingdocs_Entegre("SIPARIS", "RACKNO");
+                sipNo = Dbase.ORP_Workingdocs_Entegre("SIPARIS", "RACKNO");
             }
 
             if (newOrders.Addresscard != null)
@@ -82,7 +82,7 @@ public partial class EntegrasyonLib
                 // The returned value decides the delivery path. -1 ends the call with a not-found
                 // fault. 0 creates a warehouse card from the address. A positive value later
                 // overwrites the header's CLIORDFICHENO and DRIVERCODE.
-                setSQLWHP = libSrv.ToInt(libSrv.ExecuteScalar("update ORP_WHOUSE set CODE=CODE where CODE IN ('TREXWHP','" + firmaNo
+                setSQLWHP = Dbase.ToInt(Dbase.ExecuteScalar("update ORP_WHOUSE set CODE=CODE where CODE IN ('TREXWHP','" + firmaNo
                     + "','" + EscapeSqlText(Convert.ToString(newOrders.Addresscard.id))
                     + "','" + EscapeSqlText(newOrders.Addresscard.title)
                     + "','" + EscapeSqlText(newOrders.Addresscard.address1)
@@ -92,7 +92,7 @@ public partial class EntegrasyonLib
                     + "')"));
                 if (setSQLWHP == -1)
                 {
-                    libSrv.CloseConnection();
+                    Dbase.CloseConnection();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("NOT FOUND", HttpStatusCode.NotFound);
                     return -999;
                 }
@@ -103,12 +103,12 @@ public partial class EntegrasyonLib
             }
 
             if (!__else)
-                libSrv.ExecuteNonQuery("UPDATE SYS_COMPTABLE_NO SET LAST_NO=LAST_NO+2 WHERE KEYCODE='TRANSACTION' AND FIRM_NO=" + firmaNo + " AND PERIOD_NR=" + donemNo + " AND LOGICALREF=" + sipNo, null);
+                Dbase.ExecuteNonQuery("UPDATE SYS_COMPTABLE_NO SET LAST_NO=LAST_NO+2 WHERE KEYCODE='TRANSACTION' AND FIRM_NO=" + firmaNo + " AND PERIOD_NR=" + donemNo + " AND LOGICALREF=" + sipNo, null);
 
             // WHERE 1=0 returns no rows, only the column schema. New rows built from these tables
             // therefore carry exactly the database's columns.
-            dtFis = libSrv.GetDataTable("SELECT * FROM SIPARIS WHERE 1=0");
-            dtFisTrans = libSrv.GetDataTable("SELECT * FROM SIPARIS_LINE WHERE 1=0");
+            dtFis = Dbase.GetDataTable("SELECT * FROM SIPARIS WHERE 1=0");
+            dtFisTrans = Dbase.GetDataTable("SELECT * FROM SIPARIS_LINE WHERE 1=0");
 
             if (newOrders.OrdersItemList != null && newOrders.OrdersItemList.Count() > 0)
             {
@@ -126,10 +126,10 @@ public partial class EntegrasyonLib
                     // the whole order.
                     if (newOrdersItemList.measureunit == "Ad")
                     {
-                        DataTable dtStock = libSrv.GetDataTable("SELECT LOGICALREF,NURMATERIAL FROM ORP_STOCK WITH (NOLOCK) WHERE LOGICALREF=" + firmaNo + " AND CODE=" + SqlNumber(newOrdersItemList.stockid) + "");
-                        if (!libSrv.HasRows(dtStock))
+                        DataTable dtStock = Dbase.GetDataTable("SELECT LOGICALREF,NURMATERIAL FROM ORP_STOCK WITH (NOLOCK) WHERE LOGICALREF=" + firmaNo + " AND CODE=" + SqlNumber(newOrdersItemList.stockid) + "");
+                        if (!Dbase.HasRows(dtStock))
                         {
-                            libSrv.CloseConnection();
+                            Dbase.CloseConnection();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Not Found" + newOrdersItemList.stockid, HttpStatusCode.NotFound);
                         }
                         else
@@ -140,14 +140,14 @@ public partial class EntegrasyonLib
                             // needs a vat value.
                             Convert.ToDouble(VAT.Value);
                         }
-                        libSrv.ReleaseTable(dtStock);
+                        Dbase.ReleaseTable(dtStock);
                     }
                     else
                     {
-                        DataTable dtExrate = libSrv.GetDataTable("select COLLI_UNIT_FACTOR  from  ORP_EXRATES WITH (NOLOCK) WHERE LOGICALREF=" + firmaNo + " AND CODE=" + SqlNumber(newOrdersItemList.exprevid) + "");
-                        if (!libSrv.HasRows(dtExrate))
+                        DataTable dtExrate = Dbase.GetDataTable("select COLLI_UNIT_FACTOR  from  ORP_EXRATES WITH (NOLOCK) WHERE LOGICALREF=" + firmaNo + " AND CODE=" + SqlNumber(newOrdersItemList.exprevid) + "");
+                        if (!Dbase.HasRows(dtExrate))
                         {
-                            libSrv.CloseConnection();
+                            Dbase.CloseConnection();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Not Found" + newOrdersItemList.stockid, HttpStatusCode.NotFound);
                         }
                         else
@@ -156,7 +156,7 @@ public partial class EntegrasyonLib
                             VAT = newOrdersItemList.vat;
                             Convert.ToDouble(VAT.Value);
                         }
-                        libSrv.ReleaseTable(dtExrate);
+                        Dbase.ReleaseTable(dtExrate);
                     }
 
                     DataRow dataRowLine = dtFisTrans.NewRow();
@@ -192,12 +192,12 @@ public partial class EntegrasyonLib
                     dataRowLine["MASTYPEOFFIRMB"] = newOrdersItemList.currprice;
                     // Each line's date comes from the order's expectdate, not from the line
                     // itself.
-                    dataRowLine["DATE_"] = libSrv.ConvertDate(newOrders.expectdate).Date;
+                    dataRowLine["DATE_"] = Dbase.ConvertDate(newOrders.expectdate).Date;
                     dataRowLine["TOTALDISCOUNTS"] = newOrdersItemList.total;
                     dataRowLine["BILLEDTOTAL"] = newOrdersItemList.currtotal;
-                    dataRowLine["USERNO"] = libSrv.ConvertDate(newOrdersItemList.insertdate);
+                    dataRowLine["USERNO"] = Dbase.ConvertDate(newOrdersItemList.insertdate);
                     dataRowLine["INVOICENO"] = newOrdersItemList.insertuserid;
-                    dataRowLine["CONFIRMATIONDATE"] = libSrv.ConvertDate(newOrdersItemList.editdate);
+                    dataRowLine["CONFIRMATIONDATE"] = Dbase.ConvertDate(newOrdersItemList.editdate);
                     dataRowLine["LOGOID"] = newOrdersItemList.edituserid;
                     dtFisTrans.Rows.Add(dataRowLine);
                     dtFisTrans.AcceptChanges();
@@ -205,7 +205,7 @@ public partial class EntegrasyonLib
                 }
             }
 
-            libSrv.ExecuteScalar("update ORP_EMPLYCRD set COMMENT2 = COMMENT2 where LOGICALREF = " + firmaNo + " AND CODE = " + SqlNumber(newOrders.employeeid) + "");
+            Dbase.ExecuteScalar("update ORP_EMPLYCRD set COMMENT2 = COMMENT2 where LOGICALREF = " + firmaNo + " AND CODE = " + SqlNumber(newOrders.employeeid) + "");
             parameters.Clear();
 
             // With no currency given, the exchange rate is forced to 1.0 before it is copied into
@@ -245,12 +245,12 @@ public partial class EntegrasyonLib
             dataRow["AUXILIARYCODE"] = newOrders.PayMethodList;
             dataRow["AUTHORCODE"] = newOrders.AccountAddress;
             dataRow["SPECODE"] = newOrders.RetailOutletAddress;
-            dataRow["SPECODE"] = libSrv.ConvertDate(newOrders.ReferenceDate);
+            dataRow["SPECODE"] = Dbase.ConvertDate(newOrders.ReferenceDate);
             dataRow["SPECODE"] = newOrders.EmployeeSpecCode;
             dataRow["RATETYPE"] = newOrders.receipttype;
-            dataRow["DATE_"] = libSrv.ConvertDate(newOrders.expectdate).Date;
-            dataRow["DATE_"] = libSrv.ConvertDate(newOrders.ShipmentDate).Date;
-            dataRow["DATE_"] = libSrv.ConvertDate(newOrders.DueDate).Date;
+            dataRow["DATE_"] = Dbase.ConvertDate(newOrders.expectdate).Date;
+            dataRow["DATE_"] = Dbase.ConvertDate(newOrders.ShipmentDate).Date;
+            dataRow["DATE_"] = Dbase.ConvertDate(newOrders.DueDate).Date;
             dataRow["TOTAL"] = newOrders.currexc;
             dataRow["REPORTNET"] = newOrders.currency;
             dataRow["SALESMANREF"] = newOrders.employeeid;
@@ -265,9 +265,9 @@ public partial class EntegrasyonLib
             dataRow["BILLEDTOTAL"] = newOrders.CollectionType;
             dataRow["TOTLDIRABAT"] = newOrders.sid;
             dataRow["OTHERDISCTOTAL"] = newOrders.breaktotal;
-            dataRow["CONFIRMATIONDATE"] = libSrv.ConvertDate(newOrders.editdate);
+            dataRow["CONFIRMATIONDATE"] = Dbase.ConvertDate(newOrders.editdate);
             dataRow["LOGOID"] = newOrders.edituserid;
-            dataRow["USERNO"] = libSrv.ConvertDate(newOrders.insertdate);
+            dataRow["USERNO"] = Dbase.ConvertDate(newOrders.insertdate);
             dataRow["INVOICENO"] = newOrders.insertuserid;
             // A configured service depot takes precedence over the depot sent by the client.
             if (vDepotId > 0)
@@ -290,20 +290,20 @@ public partial class EntegrasyonLib
             {
                 if (dtFis.Rows[0][dtFis.Columns[i].ColumnName].ToString() != "")
                 {
-                    libSrv.AddParameter(fields, dtFis.Columns[i].ColumnName, dataRow[dtFis.Columns[i].ColumnName]);
+                    Dbase.AddParameter(fields, dtFis.Columns[i].ColumnName, dataRow[dtFis.Columns[i].ColumnName]);
                 }
             }
 
-            libSrv.PrepareFields(fields, "SIPARIS");
+            Dbase.PrepareFields(fields, "SIPARIS");
             // __else selects insert for a newly numbered document and update for an existing one.
             // An update is limited to this firm, period and document number.
             if (__else == false)
             {
-                libSrv.Set_ORP_FI_TABLE_UPDATE("SIPARIS", fields, " AND FIRM_NO=" + firmaNo + " AND PERIOD_NR=" + donemNo + " AND LOGICALREF=" + sipNo);
+                Dbase.Set_ORP_FI_TABLE_UPDATE("SIPARIS", fields, " AND FIRM_NO=" + firmaNo + " AND PERIOD_NR=" + donemNo + " AND LOGICALREF=" + sipNo);
             }
             else
             {
-                libSrv.InsertRecord("SIPARIS", fields);
+                Dbase.InsertRecord("SIPARIS", fields);
             }
             fields = new ArrayList();
             // Lines are inserted one by one after the header and share its sipNo through RACKNO.
@@ -315,25 +315,25 @@ public partial class EntegrasyonLib
                 {
                     if (dtFisTrans.Rows[i][dtFisTrans.Columns[k].ColumnName].ToString() != "")
                     {
-                        libSrv.AddParameter(fields, dtFisTrans.Columns[k].ColumnName, dtFisTrans.Rows[i][dtFisTrans.Columns[k].ColumnName]);
+                        Dbase.AddParameter(fields, dtFisTrans.Columns[k].ColumnName, dtFisTrans.Rows[i][dtFisTrans.Columns[k].ColumnName]);
                     }
                 }
-                libSrv.InsertRecord("SIPARIS_LINE", fields);
+                Dbase.InsertRecord("SIPARIS_LINE", fields);
             }
-            new OrderCalculation().LibSrv = libSrv;
+            new OrderCalculation().LibSrv = Dbase;
             // Totals are calculated only after the header and all lines are written. FinishOrder
             // then receives the header's document number and produces the value returned to the
             // caller.
-            libSrv.Set_ORP_Calculate();
-            result = libSrv.FinishOrder(dataRow["RACKNO"]);
+            Dbase.Set_ORP_Calculate();
+            result = Dbase.FinishOrder(dataRow["RACKNO"]);
         }
         catch (Exception ex)
         {
             // Any failure is logged and reported before the connection closes. It is then rethrown
             // to the WCF caller.
             EntegrasyonLog(ex.ToString());
-            libSrv.CheckCapiError("Not Found" + newOrders.ficheno, ex);
-            libSrv.CloseConnection();
+            Dbase.CheckCapiError("Not Found" + newOrders.ficheno, ex);
+            Dbase.CloseConnection();
             throw ex;
         }
 

@@ -13,16 +13,16 @@ public partial class EntegrasyonLib
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public int AddInvoiceNew(InvoiceAll newInvoice, bool isNew = false, int GeldiGiYer = 0)
 	{
-		if (newInvoice.apikey != libSrv.ProgramSeriNo)
+		if (newInvoice.apikey != Dbase.ProgramSeriNo)
 		{
-			libSrv.CheckOpenedFirmDB();
+			Dbase.CheckOpenedFirmDB();
 			ExceptionHelper.ThrowFaultException<CurrentApikey>("apiKey : " + newInvoice.apikey, HttpStatusCode.NotFound);
 			return -999;
 		}
-		libSrv.ValidateModel(newInvoice);
+		Dbase.ValidateModel(newInvoice);
 		for (int i = 0; i < newInvoice.InvoiceItemList.Count; i++)
 		{
-			libSrv.ValidateModel(newInvoice.InvoiceItemList[i]);
+			Dbase.ValidateModel(newInvoice.InvoiceItemList[i]);
 		}
 
 		int result;
@@ -36,7 +36,7 @@ public partial class EntegrasyonLib
 			}
 			else
 			{
-				companyId = libSrv.Companyid;
+				companyId = Dbase.Companyid;
 			}
 			if (newInvoice.cperiodid > 0)
 			{
@@ -44,29 +44,29 @@ public partial class EntegrasyonLib
 			}
 			else
 			{
-				periodId = libSrv.Cperiodid;
+				periodId = Dbase.Cperiodid;
 			}
-			libSrv.OpenFirmDB();
+			Dbase.OpenFirmDB();
 			ArrayList parameters = new ArrayList();
 			int invoiceId = Convert.ToInt32(newInvoice.id);
 			int addressId = 0;
-			int depotId = libSrv.vdepotid;
+			int depotId = Dbase.vdepotid;
 			bool isInsert = isNew;
 
-			int accountId = libSrv.GetScalarId(libSrv.ExecuteScalar("select carikartid from carikart where firmaid = " + companyId.ToString() + " and carikartid = " + newInvoice.actid.ToString() + " "));
+			int accountId = Dbase.GetScalarId(Dbase.ExecuteScalar("select carikartid from carikart where firmaid = " + companyId.ToString() + " and carikartid = " + newInvoice.actid.ToString() + " "));
 			if (accountId == -1 || accountId == 0)
 			{
-				libSrv.CheckOpenedFirmDB();
+				Dbase.CheckOpenedFirmDB();
 				ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("actId: " + newInvoice.actid.ToString(), HttpStatusCode.NotFound);
 			}
 			if (invoiceId == 0)
 			{
 				isInsert = true;
-				invoiceId = libSrv.GetNewId("stokfazlabilgi", "stokfherino");
+				invoiceId = Dbase.GetNewId("stokfazlabilgi", "stokfherino");
 			}
 			if (newInvoice.address != null)
 			{
-				addressId = libSrv.GetScalarId(libSrv.ExecuteScalar(
+				addressId = Dbase.GetScalarId(Dbase.ExecuteScalar(
 					"select carikartadresid from carikartadres where firmaid = " + companyId.ToString()
 					+ " and carikartadresid = " + ((int)newInvoice.address.id).ToString()
 					+ " and adresadi = '" + EscapeSql(newInvoice.address.name)
@@ -77,7 +77,7 @@ public partial class EntegrasyonLib
 					+ "'"));
 				if (addressId == -1)
 				{
-					libSrv.CheckOpenedFirmDB();
+					Dbase.CheckOpenedFirmDB();
 					ExceptionHelper.ThrowFaultException<CurrentApikey>("Personel bulunamadı.", HttpStatusCode.NotFound);
 					return -999;
 				}
@@ -89,16 +89,16 @@ public partial class EntegrasyonLib
 
 			if (!isInsert)
 			{
-				libSrv.ExecuteNoQuery("delete from stokhrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
-				libSrv.ExecuteNoQuery("delete from stokserihrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
-				libSrv.ExecuteNoQuery("delete from stoklothrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
-				libSrv.ExecuteNoQuery("delete from carihrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
-				libSrv.ExecuteNoQuery("delete from muhhrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
-				libSrv.ExecuteNoQuery("delete from stokkalemfazlabilgi where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and stokfherino = " + invoiceId.ToString(), null);
+				Dbase.ExecuteNoQuery("delete from stokhrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
+				Dbase.ExecuteNoQuery("delete from stokserihrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
+				Dbase.ExecuteNoQuery("delete from stoklothrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
+				Dbase.ExecuteNoQuery("delete from carihrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
+				Dbase.ExecuteNoQuery("delete from muhhrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
+				Dbase.ExecuteNoQuery("delete from stokkalemfazlabilgi where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and stokfherino = " + invoiceId.ToString(), null);
 			}
 
-			DataTable headerTable = (DataTable)libSrv.Select("select * from stokfazlabilgi where 1 = 0");
-			DataTable itemTable = (DataTable)libSrv.Select("select * from stokkalemfazlabilgi where 1 = 0");
+			DataTable headerTable = (DataTable)Dbase.Select("select * from stokfazlabilgi where 1 = 0");
+			DataTable itemTable = (DataTable)Dbase.Select("select * from stokkalemfazlabilgi where 1 = 0");
 
 			if (newInvoice.InvoiceItemList != null && newInvoice.InvoiceItemList.Count > 0)
 			{
@@ -111,36 +111,36 @@ public partial class EntegrasyonLib
 					parameters.Clear();
 					if (invoiceAllItem.barcodesend == "4616")
 					{
-						libSrv.GrpParamEkle(parameters, "firmaid", companyId);
-						libSrv.GrpParamEkle(parameters, "salessend", invoiceAllItem.stockcode);
-						DataTable dataTable3 = (DataTable)libSrv.Select("select stokid, serilotkontrol from stokkoda where koddurum in (0,2) and firmaid = @firmaid and salessend = @salessend ", parameters);
-						if (libSrv.HasRow(dataTable3))
+						Dbase.GrpParamEkle(parameters, "firmaid", companyId);
+						Dbase.GrpParamEkle(parameters, "salessend", invoiceAllItem.stockcode);
+						DataTable dataTable3 = (DataTable)Dbase.Select("select stokid, serilotkontrol from stokkoda where koddurum in (0,2) and firmaid = @firmaid and salessend = @salessend ", parameters);
+						if (Dbase.HasRow(dataTable3))
 						{
 							stockId = Convert.ToInt32(dataTable3.Rows[0]["stokid"].ToString());
-							lotControl = libSrv.ToBool(dataTable3.Rows[0]["serilotkontrol"]);
+							lotControl = Dbase.ToBool(dataTable3.Rows[0]["serilotkontrol"]);
 						}
 						else
 						{
-							libSrv.CheckOpenedFirmDB();
+							Dbase.CheckOpenedFirmDB();
 							ExceptionHelper.ThrowFaultException<StockNotFoundException>("stockCode: " + invoiceAllItem.stockcode.ToString(), HttpStatusCode.NotFound);
 						}
-						libSrv.DisposeDataTable(dataTable3);
+						Dbase.DisposeDataTable(dataTable3);
 					}
 					else
 					{
-						libSrv.GrpParamEkle(parameters, "firmaid", companyId);
-						libSrv.GrpParamEkle(parameters, "stokkodbirid", invoiceAllItem.exprevid);
-						DataTable dataTable4 = (DataTable)libSrv.Select("select stokunitid from stokkodbir where firmaid = @firmaid and stokkodbir.stokkodbirid = @stokkodbirid ", parameters);
-						if (libSrv.HasRow(dataTable4))
+						Dbase.GrpParamEkle(parameters, "firmaid", companyId);
+						Dbase.GrpParamEkle(parameters, "stokkodbirid", invoiceAllItem.exprevid);
+						DataTable dataTable4 = (DataTable)Dbase.Select("select stokunitid from stokkodbir where firmaid = @firmaid and stokkodbir.stokkodbirid = @stokkodbirid ", parameters);
+						if (Dbase.HasRow(dataTable4))
 						{
 							unitStockId = Convert.ToInt32(dataTable4.Rows[0]["stokunitid"].ToString());
 						}
 						else
 						{
-							libSrv.CheckOpenedFirmDB();
+							Dbase.CheckOpenedFirmDB();
 							ExceptionHelper.ThrowFaultException<StockNotFoundException>("stockCode: " + invoiceAllItem.stockcode.ToString(), HttpStatusCode.NotFound);
 						}
-						libSrv.DisposeDataTable(dataTable4);
+						Dbase.DisposeDataTable(dataTable4);
 					}
 
 					DataRow dataRow = itemTable.NewRow();
@@ -151,12 +151,12 @@ public partial class EntegrasyonLib
 					dataRow["firmaid"] = companyId;
 					dataRow["doneminid"] = periodId;
 					dataRow["kalemno"] = lineNo;
-					dataRow["birimfiyat"] = libSrv.Val(invoiceAllItem.localprice);
-					dataRow["listefiyat"] = libSrv.Val(invoiceAllItem.listprice);
-					dataRow["miktar"] = libSrv.Val(invoiceAllItem.quantity);
-					dataRow["iskonto1"] = libSrv.Val(invoiceAllItem.discount1);
-					dataRow["iskonto2"] = libSrv.Val(invoiceAllItem.discount2);
-					dataRow["kdvorani"] = libSrv.Val(invoiceAllItem.vatrate);
+					dataRow["birimfiyat"] = Dbase.Val(invoiceAllItem.localprice);
+					dataRow["listefiyat"] = Dbase.Val(invoiceAllItem.listprice);
+					dataRow["miktar"] = Dbase.Val(invoiceAllItem.quantity);
+					dataRow["iskonto1"] = Dbase.Val(invoiceAllItem.discount1);
+					dataRow["iskonto2"] = Dbase.Val(invoiceAllItem.discount2);
+					dataRow["kdvorani"] = Dbase.Val(invoiceAllItem.vatrate);
 					dataRow["birim"] = invoiceAllItem.barcodesend == "4616" ? "4616" : "ADET";
 					dataRow["aciklama1"] = invoiceAllItem.explanation1;
 					dataRow["aciklama2"] = invoiceAllItem.explanation2;
@@ -169,7 +169,7 @@ public partial class EntegrasyonLib
 					dataRow["stokadi"] = invoiceAllItem.stockname;
 					dataRow["birimadi"] = invoiceAllItem.unitname;
 					dataRow["gradeid"] = invoiceAllItem.gradeid;
-					dataRow["vadetarihi"] = libSrv.GetDateFn(invoiceAllItem.expirationdate);
+					dataRow["vadetarihi"] = Dbase.GetDateFn(invoiceAllItem.expirationdate);
 					dataRow["lotno"] = invoiceAllItem.lotno;
 					dataRow["personelid"] = invoiceAllItem.employeeid;
 					dataRow["birimid"] = invoiceAllItem.unitid;
@@ -177,13 +177,13 @@ public partial class EntegrasyonLib
 					dataRow["dovizkuru"] = invoiceAllItem.currencyrate;
 					dataRow["dovizkodu"] = invoiceAllItem.currency.ToString();
 					dataRow["birimkdv"] = invoiceAllItem.clientprice;
-					dataRow["tarih"] = libSrv.GetDateFn(newInvoice.date).Date;
+					dataRow["tarih"] = Dbase.GetDateFn(newInvoice.date).Date;
 					dataRow["toplam"] = invoiceAllItem.total;
 					dataRow["kdvtutari"] = invoiceAllItem.taxamount;
 					dataRow["kdvtoplam"] = invoiceAllItem.taxtotal;
-					dataRow["kayittarihi"] = libSrv.GetDateFn(invoiceAllItem.insertdate);
+					dataRow["kayittarihi"] = Dbase.GetDateFn(invoiceAllItem.insertdate);
 					dataRow["insuser"] = invoiceAllItem.insertuserid;
-					dataRow["editdt"] = libSrv.GetDateFn(invoiceAllItem.editdate);
+					dataRow["editdt"] = Dbase.GetDateFn(invoiceAllItem.editdate);
 					dataRow["edituser"] = invoiceAllItem.edituserid;
 					itemTable.Rows.Add(dataRow);
 					itemTable.AcceptChanges();
@@ -210,7 +210,7 @@ public partial class EntegrasyonLib
 							stokSeriHrk.ActId = newInvoice.actid.Value;
 							new LibWrapper
 							{
-								Srv = libSrv
+								Srv = Dbase
 							}.YeniSeriKayit(stokSeriHrk);
 						}
 					}
@@ -220,11 +220,11 @@ public partial class EntegrasyonLib
 						if (invoiceAllItem.stselectlotsid > 0)
 						{
 							ArrayList arrayList = new ArrayList();
-							libSrv.GrpParamEkle(arrayList, "firmaid", companyId);
-							libSrv.GrpParamEkle(arrayList, "stoklotid", invoiceAllItem.stselectlotsid);
-							libSrv.GrpParamEkle(arrayList, "depoid", invoiceAllItem.depotid);
-							libSrv.GrpParamEkle(arrayList, "stokid", stockId);
-							DataTable dataTable5 = (DataTable)libSrv.Select(
+							Dbase.GrpParamEkle(arrayList, "firmaid", companyId);
+							Dbase.GrpParamEkle(arrayList, "stoklotid", invoiceAllItem.stselectlotsid);
+							Dbase.GrpParamEkle(arrayList, "depoid", invoiceAllItem.depotid);
+							Dbase.GrpParamEkle(arrayList, "stokid", stockId);
+							DataTable dataTable5 = (DataTable)Dbase.Select(
 								"select stoklot.stoklotid, stoklot.ymerkedilecekadet, stoklot.ymmerkedilmisadet, stoklot.stokid, stoklot.depoid, stoklot.durum from stoklot left join stok on stok.stokid = stoklot.stokid left join depo on depo.depoid = stoklot.depoid where 1=1 "
 								+ "and stoklot.durum = 0 "
 								+ "and (@firmaid = -1 or stok.bulunduguisyeriid = @firmaid) "
@@ -233,7 +233,7 @@ public partial class EntegrasyonLib
 								+ "and (stok.stokid = @stokid or dbo.fn_stokkodbarcode_HesapPusulasiStokid(stok.stokid) = @stokid)", arrayList);
 							try
 							{
-								if (libSrv.HasRow(dataTable5) && !(libSrv.Val(dataTable5.Rows[0]["ymerkedilecekadet"]) < invoiceAllItem.quantity))
+								if (Dbase.HasRow(dataTable5) && !(Dbase.Val(dataTable5.Rows[0]["ymerkedilecekadet"]) < invoiceAllItem.quantity))
 								{
 									StockLotTrans stockLotHrk = new StockLotTrans();
 									stockLotHrk.CompanyId = invoiceAllItem.companyid;
@@ -246,15 +246,15 @@ public partial class EntegrasyonLib
 									stockLotHrk.RootReceiptItemNo = lineNo;
 									stockLotHrk.StockLotsId = invoiceAllItem.stselectlotsid;
 									stockLotHrk.unitIdTrans = invoiceAllItem.stockcode;
-									stockLotHrk.TransDate = libSrv.GetDate(newInvoice.date).Date;
+									stockLotHrk.TransDate = Dbase.GetDate(newInvoice.date).Date;
 									new LibWrapper
 									{
-										Srv = libSrv
+										Srv = Dbase
 									}.YeniLotKayit(stockLotHrk);
 								}
 								else
 								{
-									libSrv.CheckOpenedFirmDB();
+									Dbase.CheckOpenedFirmDB();
 									ExceptionHelper.ThrowFaultException<StockNotFoundException>("LotCode: " + invoiceAllItem.stselectlotsid.ToString(), HttpStatusCode.NotFound);
 								}
 							}
@@ -268,7 +268,7 @@ public partial class EntegrasyonLib
 						}
 						else
 						{
-							libSrv.CheckOpenedFirmDB();
+							Dbase.CheckOpenedFirmDB();
 							ExceptionHelper.ThrowFaultException<StockNotFoundException>("Lot Secilmemis!", HttpStatusCode.NotFound);
 						}
 					}
@@ -276,7 +276,7 @@ public partial class EntegrasyonLib
 				}
 			}
 
-			libSrv.ExecuteScalar("select cariunvan from carikart where firmaid = " + companyId.ToString() + " and carikartid = " + newInvoice.employeeid.ToString() + " ");
+			Dbase.ExecuteScalar("select cariunvan from carikart where firmaid = " + companyId.ToString() + " and carikartid = " + newInvoice.employeeid.ToString() + " ");
 			parameters.Clear();
 			if (newInvoice.currency == "TL")
 			{
@@ -289,7 +289,7 @@ public partial class EntegrasyonLib
 				{
 					text = "TEKERLEKLI MUSTERI KARTI:";
 				}
-				string text2 = libSrv.GetEInvoiceNo(newInvoice.transtype.Value, newInvoice.companyid, newInvoice.einvoiceprefix, text);
+				string text2 = Dbase.GetEInvoiceNo(newInvoice.transtype.Value, newInvoice.companyid, newInvoice.einvoiceprefix, text);
 				if (!string.IsNullOrEmpty(text2))
 				{
 					newInvoice.einvoiceno = text2;
@@ -333,12 +333,12 @@ public partial class EntegrasyonLib
 			headerRow["teslimadi"] = newInvoice.deliveryname;
 			headerRow["teslimadres"] = newInvoice.deliveryaddress;
 			headerRow["teslimsehir"] = newInvoice.deliverycity;
-			headerRow["teslimtarihi"] = libSrv.GetDateFn(newInvoice.deliverydate);
+			headerRow["teslimtarihi"] = Dbase.GetDateFn(newInvoice.deliverydate);
 			headerRow["kargono"] = newInvoice.cargono;
 			headerRow["aciklama"] = newInvoice.explanation;
-			headerRow["belgetarihi"] = libSrv.GetDateFn(newInvoice.date).Date;
-			headerRow["vadetarihi"] = libSrv.GetDateFn(newInvoice.expirationdate).Date;
-			headerRow["tarih"] = libSrv.GetDateFn(newInvoice.transdate).Date;
+			headerRow["belgetarihi"] = Dbase.GetDateFn(newInvoice.date).Date;
+			headerRow["vadetarihi"] = Dbase.GetDateFn(newInvoice.expirationdate).Date;
+			headerRow["tarih"] = Dbase.GetDateFn(newInvoice.transdate).Date;
 			headerRow["dovizkuru"] = newInvoice.currencyrate;
 			headerRow["dovizkodu"] = newInvoice.currency;
 			headerRow["personelid"] = newInvoice.employeeid;
@@ -353,9 +353,9 @@ public partial class EntegrasyonLib
 			headerRow["efaturabelgeno"] = newInvoice.documentno;
 			headerRow["sid"] = newInvoice.sid;
 			headerRow["kayittipi"] = newInvoice.recordtype;
-			headerRow["editdt"] = libSrv.GetDateFn(newInvoice.editdate);
+			headerRow["editdt"] = Dbase.GetDateFn(newInvoice.editdate);
 			headerRow["edituser"] = newInvoice.edituserid;
-			headerRow["kayittarihi"] = libSrv.GetDateFn(newInvoice.insertdate);
+			headerRow["kayittarihi"] = Dbase.GetDateFn(newInvoice.insertdate);
 			headerRow["insuser"] = newInvoice.insertuserid;
 			if (GeldiGiYer == 1)
 			{
@@ -391,17 +391,17 @@ public partial class EntegrasyonLib
 				string columnName = headerTable.Columns[columnIndex].ColumnName;
 				if (headerTable.Rows[0][columnName].ToString() != "")
 				{
-					libSrv.GrpParamEkle(arrayList2, columnName, headerRow[columnName]);
+					Dbase.GrpParamEkle(arrayList2, columnName, headerRow[columnName]);
 				}
 			}
-			libSrv.CheckParamColumns(arrayList2, "stokfazlabilgi");
+			Dbase.CheckParamColumns(arrayList2, "stokfazlabilgi");
 			if (!isInsert)
 			{
-				libSrv.UpdateRecord("stokfazlabilgi", arrayList2, "firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and stokfherino = " + invoiceId.ToString());
+				Dbase.UpdateRecord("stokfazlabilgi", arrayList2, "firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and stokfherino = " + invoiceId.ToString());
 			}
 			else
 			{
-				libSrv.SaveRecord("stokfazlabilgi", arrayList2);
+				Dbase.SaveRecord("stokfazlabilgi", arrayList2);
 			}
 
 			arrayList2 = new ArrayList();
@@ -413,33 +413,33 @@ public partial class EntegrasyonLib
 					string columnName = itemTable.Columns[j].ColumnName;
 					if (itemTable.Rows[rowIndex][columnName].ToString() != "")
 					{
-						libSrv.GrpParamEkle(arrayList2, columnName, itemTable.Rows[rowIndex][columnName]);
+						Dbase.GrpParamEkle(arrayList2, columnName, itemTable.Rows[rowIndex][columnName]);
 					}
 				}
-				libSrv.SaveRecord("stokkalemfazlabilgi", arrayList2);
+				Dbase.SaveRecord("stokkalemfazlabilgi", arrayList2);
 			}
 
 			LibWrapper objectForFunc = new LibWrapper();
-			objectForFunc.Srv = libSrv;
-			objectForFunc.SaveOperation(headerRow, newInvoice.transtype.Value, libSrv.Val(headerRow["toplam"]));
+			objectForFunc.Srv = Dbase;
+			objectForFunc.SaveOperation(headerRow, newInvoice.transtype.Value, Dbase.Val(headerRow["toplam"]));
 			for (int rowIndex = 0; rowIndex < itemTable.Rows.Count; rowIndex++)
 			{
 				if (itemTable.Rows[rowIndex]["birim"].ToString() == "4616")
 				{
-					objectForFunc.SaveStockLog(newInvoice.transtype.Value, libSrv.ToInt(headerRow["stokfherino"]), libSrv.ToInt(itemTable.Rows[rowIndex]["kalemno"]), false, libSrv.ToInt(headerRow["firmaid"]), libSrv.ToInt(headerRow["doneminid"]));
+					objectForFunc.SaveStockLog(newInvoice.transtype.Value, Dbase.ToInt(headerRow["stokfherino"]), Dbase.ToInt(itemTable.Rows[rowIndex]["kalemno"]), false, Dbase.ToInt(headerRow["firmaid"]), Dbase.ToInt(headerRow["doneminid"]));
 				}
 				else
 				{
-					objectForFunc.SaveStockLog("stokfazlabilgi", newInvoice.transtype.Value, libSrv.ToInt(headerRow["stokfherino"]), libSrv.ToInt(itemTable.Rows[rowIndex]["stokunitid"]), libSrv.ToInt(headerRow["firmaid"]), libSrv.ToInt(headerRow["doneminid"]));
+					objectForFunc.SaveStockLog("stokfazlabilgi", newInvoice.transtype.Value, Dbase.ToInt(headerRow["stokfherino"]), Dbase.ToInt(itemTable.Rows[rowIndex]["stokunitid"]), Dbase.ToInt(headerRow["firmaid"]), Dbase.ToInt(headerRow["doneminid"]));
 				}
 			}
-			libSrv.TimeOutControl();
-			result = libSrv.ToInt(headerRow["stokfherino"]);
+			Dbase.TimeOutControl();
+			result = Dbase.ToInt(headerRow["stokfherino"]);
 		}
 		catch (Exception ex)
 		{
-			libSrv.CreateErrorLogRecord("YENI VERİ TASIMA SENARYOSU DE FATURA EKLEME - " + newInvoice.receiptno, ex);
-			libSrv.CheckOpenedFirmDB();
+			Dbase.CreateErrorLogRecord("YENI VERİ TASIMA SENARYOSU DE FATURA EKLEME - " + newInvoice.receiptno, ex);
+			Dbase.CheckOpenedFirmDB();
 			PadResultMessage(Convert.ToString(ex));
 			throw ex;
 		}

@@ -15,9 +15,9 @@ public partial class EntegrasyonLib
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int AddWorker(WorkProModel newWorkPro)
     {
-        if (newWorkPro.ApiKey != libSrv.ProgramSeriNo)
+        if (newWorkPro.ApiKey != Dbase.ProgramSeriNo)
         {
-            libSrv.CloseCompanyConnection();
+            Dbase.CloseCompanyConnection();
             CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Lisans bulunamadý." + newWorkPro.ApiKey, System.Net.HttpStatusCode.NotFound);
             return -999;
         }
@@ -33,7 +33,7 @@ public partial class EntegrasyonLib
             }
             else
             {
-                companyid = libSrv.Companyid;
+                companyid = Dbase.Companyid;
             }
 
             if (newWorkPro.Cperiodid > 0)
@@ -42,14 +42,14 @@ public partial class EntegrasyonLib
             }
             else
             {
-                cperiodid = libSrv.Cperiodid;
+                cperiodid = Dbase.Cperiodid;
             }
 
-            libSrv.OpenCompanyConnection();
+            Dbase.OpenCompanyConnection();
 
             ArrayList vals = new ArrayList();
             int cardid = 0;
-            int vdepotid = libSrv.vdepotid;
+            int vdepotid = Dbase.vdepotid;
             int accountid = 0;
             double sart_kur = 1;
 
@@ -61,18 +61,18 @@ public partial class EntegrasyonLib
                  * Dövizli iþlemlerde sistem kuru hesaplanýr
                  */
                 ArrayList callings = new ArrayList();
-                libSrv.AddParam(callings, "dovizTipi", newWorkPro.FisTuru.ToString());
-                libSrv.AddParam(callings, "tarih", newWorkPro.SiparisTarihi);
-                DataTable t = (DataTable)libSrv.CallProcedureResultTable("DovizTipineGoreKur", callings);
+                Dbase.AddParam(callings, "dovizTipi", newWorkPro.FisTuru.ToString());
+                Dbase.AddParam(callings, "tarih", newWorkPro.SiparisTarihi);
+                DataTable t = (DataTable)Dbase.CallProcedureResultTable("DovizTipineGoreKur", callings);
                 try
                 {
-                    if (libSrv.DataTableHasRow(t))
+                    if (Dbase.DataTableHasRow(t))
                     {
-                        sart_kur = libSrv.GetDoubleValue(t.Rows[0][0]);
+                        sart_kur = Dbase.GetDoubleValue(t.Rows[0][0]);
                     }
                     else
                     {
-                        libSrv.CloseCompanyConnection();
+                        Dbase.CloseCompanyConnection();
                         CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Sipariþ tarihi ve fiþ türünde göre kur tanýmý bulamadý. Tarih:" + newWorkPro.SiparisTarihi.ToString() + " Fis Turu:" + newWorkPro.FisTuru.ToString() + "", System.Net.HttpStatusCode.NotFound);
                     }
                 }
@@ -88,22 +88,22 @@ public partial class EntegrasyonLib
             //ARP + DMMM
             bool arp_otomatik_ekle = false;
 
-            int workCardId = libSrv.GetIntValue(libSrv.ExecuteScalar("SELECT * FROM CARDS WITH (NOLOCK) " +
+            int workCardId = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT * FROM CARDS WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.CariKodu) + "'"));
 
             //Girilen cari bilgisi geçersiz ise exception firlatiliyor.
             if (workCardId == -1 || workCardId == 0)
             {
-                libSrv.CloseCompanyConnection();
+                Dbase.CloseCompanyConnection();
                 CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Girilen cari bilgisi sisteminizde kayýtlý deðil. Cari: " + newWorkPro.CariKodu, System.Net.HttpStatusCode.NotFound);
             }
 
-            cardid = libSrv.GetIntValue(libSrv.ExecuteScalar("SELECT LOGICALREF FROM ARDIYEKAPAT_HEAD WITH (NOLOCK) " +
+            cardid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT LOGICALREF FROM ARDIYEKAPAT_HEAD WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND GRPCODE='" + SqlEscape(newWorkPro.BelgeNo) + "'"));
 
             if (cardid == -1)
             {
-                libSrv.CloseCompanyConnection();
+                Dbase.CloseCompanyConnection();
                 CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Firmanýzda tanýmlý ticari kart bulunamadý. Cari: ", System.Net.HttpStatusCode.NotFound);
                 return -999;
             }
@@ -111,12 +111,12 @@ public partial class EntegrasyonLib
             if (cardid == 0)
             {
                 arp_otomatik_ekle = true;
-                cardid = libSrv.GetNewId("ARDIYEKAPAT_HEAD", "LOGICALREF");
+                cardid = Dbase.GetNewId("ARDIYEKAPAT_HEAD", "LOGICALREF");
             }
             else
             {
-                libSrv.ExecuteSql("DELETE FROM ARDIYEKAPAT_TRANS WHERE FIRMNR=" + companyid + " AND FICHEREF=" + cardid, null);
-                libSrv.ExecuteSql("DELETE FROM ARDIYEKAPAT_LOG WHERE FIRMNR=" + companyid + " AND FICHEREF=" + cardid, null);
+                Dbase.ExecuteSql("DELETE FROM ARDIYEKAPAT_TRANS WHERE FIRMNR=" + companyid + " AND FICHEREF=" + cardid, null);
+                Dbase.ExecuteSql("DELETE FROM ARDIYEKAPAT_LOG WHERE FIRMNR=" + companyid + " AND FICHEREF=" + cardid, null);
             }
 
             if (vdepotid <= 0 && !string.IsNullOrEmpty(newWorkPro.MalKabulDepoKodu))
@@ -124,25 +124,25 @@ public partial class EntegrasyonLib
                 /*
                 * Satýþ depo
                 */
-                vdepotid = libSrv.GetIntValue(libSrv.ExecuteScalar("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
+                vdepotid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
                     "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.MalKabulDepoKodu) + "'"));
                 if (vdepotid == -1)
                 {
-                    libSrv.CloseCompanyConnection();
+                    Dbase.CloseCompanyConnection();
                     CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Firmanýzda tanýmlý ticari kart bulunamadý. Cari: ", System.Net.HttpStatusCode.NotFound);
                     return -999;
                 }
                 else if (vdepotid == 0)
                 {
-                    vdepotid = libSrv.GetNewId("L_CAPIWHOUSE", "NR", " FIRMNR=" + companyid);
-                    libSrv.AddParam(vals, "FIRMNR", companyid);
-                    libSrv.AddParam(vals, "NR", vdepotid);
-                    libSrv.AddParam(vals, "CODE", newWorkPro.MalKabulDepoKodu);
-                    libSrv.AddParam(vals, "NAME", newWorkPro.MalKabulDepoKodu);
-                    libSrv.AddParam(vals, "ORGLOGOID", libSrv.GetLogoId());
-                    libSrv.AddParam(vals, "ORGSPECODE", -505);
-                    libSrv.SqlInsert("L_CAPIWHOUSE", vals);
-                    libSrv.WriteExtLog("ArdiyeKapat Depo oluþturuldu. Kart:" + newWorkPro.BelgeNo + " DepoKodu:" + newWorkPro.MalKabulDepoKodu, null);
+                    vdepotid = Dbase.GetNewId("L_CAPIWHOUSE", "NR", " FIRMNR=" + companyid);
+                    Dbase.AddParam(vals, "FIRMNR", companyid);
+                    Dbase.AddParam(vals, "NR", vdepotid);
+                    Dbase.AddParam(vals, "CODE", newWorkPro.MalKabulDepoKodu);
+                    Dbase.AddParam(vals, "NAME", newWorkPro.MalKabulDepoKodu);
+                    Dbase.AddParam(vals, "ORGLOGOID", Dbase.GetLogoId());
+                    Dbase.AddParam(vals, "ORGSPECODE", -505);
+                    Dbase.SqlInsert("L_CAPIWHOUSE", vals);
+                    Dbase.WriteExtLog("ArdiyeKapat Depo oluþturuldu. Kart:" + newWorkPro.BelgeNo + " DepoKodu:" + newWorkPro.MalKabulDepoKodu, null);
                 }
             }
 
@@ -152,11 +152,11 @@ public partial class EntegrasyonLib
                 /*
                 * Sevk depo
                 */
-                accountid = libSrv.GetIntValue(libSrv.ExecuteScalar("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
+                accountid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
                     "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.SevkDepoKodu) + "'"));
                 if (accountid == -1)
                 {
-                    libSrv.CloseCompanyConnection();
+                    Dbase.CloseCompanyConnection();
                     CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Firmanýzda tanýmlý ticari kart bulunamadý. Cari: ", System.Net.HttpStatusCode.NotFound);
                     return -999;
                 }
@@ -164,7 +164,7 @@ public partial class EntegrasyonLib
 
             if (!arp_otomatik_ekle)
             {
-                libSrv.ExecuteSql("DELETE FROM ARDIYEKAPAT_LINE WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid, null);
+                Dbase.ExecuteSql("DELETE FROM ARDIYEKAPAT_LINE WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid, null);
             }
 
             if (newWorkPro.WorkProItemList != null && newWorkPro.WorkProItemList.Count > 0)
@@ -182,11 +182,11 @@ public partial class EntegrasyonLib
 
                     vals.Clear();
 
-                    DataTable tO = (DataTable)libSrv.GetDataTable("SELECT * FROM L_CAPIITEM WITH (NOLOCK) " +
+                    DataTable tO = (DataTable)Dbase.GetDataTable("SELECT * FROM L_CAPIITEM WITH (NOLOCK) " +
                         "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(item.StokKartKodu) + "'");
 
                     //Stok kartý bulunamadý ise eklemiyor.
-                    if (libSrv.DataTableHasRow(tO))
+                    if (Dbase.DataTableHasRow(tO))
                     {
                         itemId = Convert.ToInt32(tO.Rows[0]["STOCKREF"].ToString());
                         defaultUnitOfMeasure = tO.Rows[0]["dovizTipi"].ToString();
@@ -194,39 +194,39 @@ public partial class EntegrasyonLib
                     }
                     else
                     {
-                        libSrv.CloseCompanyConnection();
+                        Dbase.CloseCompanyConnection();
                         CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Girilen stok bilgisi sisteminizde kayýtlý deðil. Stok: " + item.StokKartKodu, System.Net.HttpStatusCode.NotFound);
                     }
 
                     if (!string.IsNullOrEmpty(newWorkPro.SevkDepoKodu))
                     {
-                        u_stockid = libSrv.GetIntValue(libSrv.ExecuteScalar("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
+                        u_stockid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
                         "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(item.SevkStokKartKodu) + "'"));
                         if (u_stockid == -1)
                         {
-                            libSrv.CloseCompanyConnection();
+                            Dbase.CloseCompanyConnection();
                             CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Girilen stok bilgisi sisteminizde kayýtlý deðil. Stok: " + item.SevkStokKartKodu, System.Net.HttpStatusCode.NotFound);
                             return -999;
                         }
                     }
 
-                    libSrv.DataTableClose(tO);
+                    Dbase.DataTableClose(tO);
 
                     if (!string.IsNullOrEmpty(item.StokKartKodu1))
                     {
-                        tO = (DataTable)libSrv.GetDataTable("SELECT * FROM PAYPLANS WITH (NOLOCK) " +
+                        tO = (DataTable)Dbase.GetDataTable("SELECT * FROM PAYPLANS WITH (NOLOCK) " +
                             "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(item.StokKartKodu1) + "'");
 
-                        if (libSrv.DataTableHasRow(tO))
+                        if (Dbase.DataTableHasRow(tO))
                         {
                             stockid = Convert.ToInt32(tO.Rows[0]["STOCKREF"].ToString());
                         }
                         else
                         {
-                            libSrv.CloseCompanyConnection();
+                            Dbase.CloseCompanyConnection();
                             CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Girilen stok bilgisi sisteminizde kayýtlý deðil. Stok: " + item.StokKartKodu, System.Net.HttpStatusCode.NotFound);
                         }
-                        libSrv.DataTableClose(tO);
+                        Dbase.DataTableClose(tO);
                     }
 
                     /*
@@ -236,18 +236,18 @@ public partial class EntegrasyonLib
                     if (newWorkPro.FisTuru != default(CurrCode))
                     {
                         ArrayList callings = new ArrayList();
-                        libSrv.AddParam(callings, "dovizTipi", defaultUnitOfMeasure);
-                        libSrv.AddParam(callings, "tarih", newWorkPro.SiparisTarihi);
-                        DataTable t = (DataTable)libSrv.CallProcedureResultTable("DovizTipineGoreKur", callings);
+                        Dbase.AddParam(callings, "dovizTipi", defaultUnitOfMeasure);
+                        Dbase.AddParam(callings, "tarih", newWorkPro.SiparisTarihi);
+                        DataTable t = (DataTable)Dbase.CallProcedureResultTable("DovizTipineGoreKur", callings);
                         try
                         {
-                            if (libSrv.DataTableHasRow(t))
+                            if (Dbase.DataTableHasRow(t))
                             {
-                                kur = libSrv.GetDoubleValue(t.Rows[0][0]);
+                                kur = Dbase.GetDoubleValue(t.Rows[0][0]);
                             }
                             else
                             {
-                                libSrv.CloseCompanyConnection();
+                                Dbase.CloseCompanyConnection();
                                 CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Sipariþ tarihi ve fiþ türünde göre kur tanýmý bulamadý. Tarih:" + newWorkPro.SiparisTarihi.ToString() + " Fis Turu:" + newWorkPro.FisTuru.ToString() + "", System.Net.HttpStatusCode.NotFound);
                             }
                         }
@@ -265,109 +265,109 @@ public partial class EntegrasyonLib
                     double xPrice = 0;
                     int lnrqty = 0;
 
-                    libSrv.GetLotInfo(item.LotNo, ref xSerial, ref xSerino, ref xOnOrdered, ref xLineNo, ref xPrice, ref xLotTrackNr, ref lnrqty);
+                    Dbase.GetLotInfo(item.LotNo, ref xSerial, ref xSerino, ref xOnOrdered, ref xLineNo, ref xPrice, ref xLotTrackNr, ref lnrqty);
                     if (lnrqty > 0)
                     {
                         dictLotGroup.Add(itemId.ToString(), lnrqty);
                     }
 
-                    libSrv.AddParam(vals, "FIRMNR", companyid);
-                    libSrv.AddParam(vals, "PERIOD", cperiodid);
-                    libSrv.AddParam(vals, "LOGICALREF", cardid);
-                    libSrv.AddParam(vals, "LINENO", irsaliye_kalemsira);
-                    libSrv.AddParam(vals, "STOCKREF", itemId);
-                    libSrv.AddParam(vals, "NR", defaultUnitOfMeasureId);
-                    libSrv.AddParam(vals, "PRICE", item.BirimFiyat);
-                    libSrv.AddParam(vals, "VAT", item.KDVOrani);
-                    libSrv.AddParam(vals, "USREFQUANTITY", item.KalemMiktari2);
-                    libSrv.AddParam(vals, "TOTALNET", xLineNo * kur);
-                    libSrv.AddParam(vals, "AMOUNT", xLineNo);
-                    libSrv.AddParam(vals, "KUR", kur);
-                    libSrv.AddParam(vals, "dovizTipi", defaultUnitOfMeasure);
-                    libSrv.AddParam(vals, "AMOUNT", xLineNo);
-                    libSrv.AddParam(vals, "tarih", Convert.ToDateTime(item.Tarih).Date);
-                    libSrv.AddParam(vals, "LINENET", xLineNo * item.BirimFiyat);
+                    Dbase.AddParam(vals, "FIRMNR", companyid);
+                    Dbase.AddParam(vals, "PERIOD", cperiodid);
+                    Dbase.AddParam(vals, "LOGICALREF", cardid);
+                    Dbase.AddParam(vals, "LINENO", irsaliye_kalemsira);
+                    Dbase.AddParam(vals, "STOCKREF", itemId);
+                    Dbase.AddParam(vals, "NR", defaultUnitOfMeasureId);
+                    Dbase.AddParam(vals, "PRICE", item.BirimFiyat);
+                    Dbase.AddParam(vals, "VAT", item.KDVOrani);
+                    Dbase.AddParam(vals, "USREFQUANTITY", item.KalemMiktari2);
+                    Dbase.AddParam(vals, "TOTALNET", xLineNo * kur);
+                    Dbase.AddParam(vals, "AMOUNT", xLineNo);
+                    Dbase.AddParam(vals, "KUR", kur);
+                    Dbase.AddParam(vals, "dovizTipi", defaultUnitOfMeasure);
+                    Dbase.AddParam(vals, "AMOUNT", xLineNo);
+                    Dbase.AddParam(vals, "tarih", Convert.ToDateTime(item.Tarih).Date);
+                    Dbase.AddParam(vals, "LINENET", xLineNo * item.BirimFiyat);
                     if (defaultUnitOfMeasure != "Adet")
                     {
-                        libSrv.AddParam(vals, "TOTAL", xLineNo * kur * item.BirimFiyat);
+                        Dbase.AddParam(vals, "TOTAL", xLineNo * kur * item.BirimFiyat);
                     }
                     else
                     {
-                        libSrv.AddParam(vals, "TOTAL", xLineNo * item.BirimFiyat);
+                        Dbase.AddParam(vals, "TOTAL", xLineNo * item.BirimFiyat);
                     }
-                    libSrv.AddParam(vals, "PAYMDEFREF", stockid);
-                    libSrv.AddParam(vals, "CROSSREF", item.IskontoTutari);
+                    Dbase.AddParam(vals, "PAYMDEFREF", stockid);
+                    Dbase.AddParam(vals, "CROSSREF", item.IskontoTutari);
                     if (item.IskontoTutari > 0)
                     {
-                        libSrv.AddParam(vals, "CROSSRATE", item.IskontoTutari * 100 / item.BirimFiyat);
+                        Dbase.AddParam(vals, "CROSSRATE", item.IskontoTutari * 100 / item.BirimFiyat);
                     }
-                    libSrv.AddParam(vals, "SHIPINFOREF", u_stockid);
-                    libSrv.AddParam(vals, "LINEEXP", item.UnvanAciklama);
-                    libSrv.AddParam(vals, "ORGLOGOID", libSrv.GetLogoId());
-                    libSrv.AddParam(vals, "ORGSPECODE", -505);
+                    Dbase.AddParam(vals, "SHIPINFOREF", u_stockid);
+                    Dbase.AddParam(vals, "LINEEXP", item.UnvanAciklama);
+                    Dbase.AddParam(vals, "ORGLOGOID", Dbase.GetLogoId());
+                    Dbase.AddParam(vals, "ORGSPECODE", -505);
 
-                    libSrv.SqlInsert("ARDIYEKAPAT_LINE", vals);
+                    Dbase.SqlInsert("ARDIYEKAPAT_LINE", vals);
 
-                    libSrv.WriteExtLog("ArdiyeKapat Line Insert. GRPCODE:" + newWorkPro.BelgeNo + " Stok:" + item.StokKartKodu + "  " + item.BirimFiyat.ToString(), null);
+                    Dbase.WriteExtLog("ArdiyeKapat Line Insert. GRPCODE:" + newWorkPro.BelgeNo + " Stok:" + item.StokKartKodu + "  " + item.BirimFiyat.ToString(), null);
 
                     vals.Clear();
-                    libSrv.AddParam(vals, "FIRMNR", companyid);
-                    libSrv.AddParam(vals, "PERIOD", cperiodid);
-                    libSrv.AddParam(vals, "TRCODE", 306);
-                    libSrv.AddParam(vals, "FICHEREF", cardid);
-                    libSrv.AddParam(vals, "FICHELINENO", irsaliye_kalemsira);
-                    libSrv.AddParam(vals, "FROMCARDREF", lnrqty);
-                    libSrv.AddParam(vals, "GRPCODE", newWorkPro.BelgeNo);
-                    libSrv.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
-                    libSrv.AddParam(vals, "NR", defaultUnitOfMeasureId);
-                    libSrv.AddParam(vals, "PRICE", item.BirimFiyat);
-                    libSrv.AddParam(vals, "VAT", item.KDVOrani);
-                    libSrv.AddParam(vals, "USREFQUANTITY", item.KalemMiktari2);
-                    libSrv.AddParam(vals, "CANCELLED", 0);
-                    libSrv.AddParam(vals, "ITEMREF", itemId);
-                    libSrv.AddParam(vals, "LINETYPE", 2);
-                    libSrv.SqlInsert("ARDIYEKAPAT_TRANS", vals);
+                    Dbase.AddParam(vals, "FIRMNR", companyid);
+                    Dbase.AddParam(vals, "PERIOD", cperiodid);
+                    Dbase.AddParam(vals, "TRCODE", 306);
+                    Dbase.AddParam(vals, "FICHEREF", cardid);
+                    Dbase.AddParam(vals, "FICHELINENO", irsaliye_kalemsira);
+                    Dbase.AddParam(vals, "FROMCARDREF", lnrqty);
+                    Dbase.AddParam(vals, "GRPCODE", newWorkPro.BelgeNo);
+                    Dbase.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
+                    Dbase.AddParam(vals, "NR", defaultUnitOfMeasureId);
+                    Dbase.AddParam(vals, "PRICE", item.BirimFiyat);
+                    Dbase.AddParam(vals, "VAT", item.KDVOrani);
+                    Dbase.AddParam(vals, "USREFQUANTITY", item.KalemMiktari2);
+                    Dbase.AddParam(vals, "CANCELLED", 0);
+                    Dbase.AddParam(vals, "ITEMREF", itemId);
+                    Dbase.AddParam(vals, "LINETYPE", 2);
+                    Dbase.SqlInsert("ARDIYEKAPAT_TRANS", vals);
                 }
             }
 
             //Ödeme plani tanimi
-            string odemeplan = Convert.ToString(libSrv.ExecuteScalar("SELECT LOGICALREF FROM PAYPLANS WITH (NOLOCK) " +
+            string odemeplan = Convert.ToString(Dbase.ExecuteScalar("SELECT LOGICALREF FROM PAYPLANS WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.OdemePlani) + "'"));
             vals.Clear();
             int plnrefid = 0;
 
             if (!string.IsNullOrEmpty(newWorkPro.VadeYapisi))
             {
-                DataTable t = (DataTable)libSrv.GetDataTable("SELECT * FROM PAYPLANS WITH (NOLOCK) " +
+                DataTable t = (DataTable)Dbase.GetDataTable("SELECT * FROM PAYPLANS WITH (NOLOCK) " +
                     "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.VadeYapisi) + "'");
 
-                if (libSrv.DataTableHasRow(t))
+                if (Dbase.DataTableHasRow(t))
                 {
                     plnrefid = Convert.ToInt32(t.Rows[0]["STOCKREF"].ToString());
                 }
                 else
                 {
-                    libSrv.CloseCompanyConnection();
+                    Dbase.CloseCompanyConnection();
                     CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Girilen stok bilgisi sisteminizde kayýtlý deðil. Stok: " + newWorkPro.VadeYapisi, System.Net.HttpStatusCode.NotFound);
                 }
-                libSrv.DataTableClose(t);
+                Dbase.DataTableClose(t);
             }
 
-            libSrv.AddParam(vals, "DOCODE", newWorkPro.BelgeNo);
-            libSrv.AddParam(vals, "STOCKREF", workCardId);
-            libSrv.AddParam(vals, "PAYMDEFREF", plnrefid);
-            libSrv.AddParam(vals, "NR", vdepotid);
-            libSrv.AddParam(vals, "PRICE", newWorkPro.ToplamTutar);
-            libSrv.AddParam(vals, "CROSSREF", newWorkPro.IskontoTutari);
+            Dbase.AddParam(vals, "DOCODE", newWorkPro.BelgeNo);
+            Dbase.AddParam(vals, "STOCKREF", workCardId);
+            Dbase.AddParam(vals, "PAYMDEFREF", plnrefid);
+            Dbase.AddParam(vals, "NR", vdepotid);
+            Dbase.AddParam(vals, "PRICE", newWorkPro.ToplamTutar);
+            Dbase.AddParam(vals, "CROSSREF", newWorkPro.IskontoTutari);
             if (newWorkPro.IskontoTutari > 0)
             {
-                libSrv.AddParam(vals, "CROSSRATE", newWorkPro.IskontoTutari * 100 / newWorkPro.ToplamTutar);
+                Dbase.AddParam(vals, "CROSSRATE", newWorkPro.IskontoTutari * 100 / newWorkPro.ToplamTutar);
             }
-            libSrv.AddParam(vals, "SHIPINFOREF", accountid);
-            libSrv.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
-            libSrv.AddParam(vals, "PAYMPLAN", 0);
+            Dbase.AddParam(vals, "SHIPINFOREF", accountid);
+            Dbase.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
+            Dbase.AddParam(vals, "PAYMPLAN", 0);
 
-            int kartDurumu = libSrv.GetIntValue(libSrv.ExecuteScalar("SELECT CARDTYPE FROM CARDS WITH (NOLOCK) " +
+            int kartDurumu = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT CARDTYPE FROM CARDS WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND LOGICALREF='" + workCardId + "'"));
 
             int fromcardid = 0;
@@ -376,59 +376,59 @@ public partial class EntegrasyonLib
             {
                 if (arp_otomatik_ekle)
                 {
-                    string WorkProApiKeySession = libSrv.CompanyGetXml("WORKPROAPIKEYSESSIONID");
-                    fromcardid = libSrv.GetIntValue(libSrv.ExecuteScalar("SELECT * FROM WORKPRO_API_KEY_STATUS WITH (NOLOCK) "
+                    string WorkProApiKeySession = Dbase.CompanyGetXml("WORKPROAPIKEYSESSIONID");
+                    fromcardid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT * FROM WORKPRO_API_KEY_STATUS WITH (NOLOCK) "
                         + "WHERE FIRMNR=" + companyid + " AND SESSIONID='" + SqlEscape(WorkProApiKeySession) + "' AND FROMCARDREF=" + workCardId));
 
                     if (fromcardid == 0)
                     {
                         ArrayList statusVals = new ArrayList();
-                        fromcardid = libSrv.GetNewId("WORKPRO_API_KEY_STATUS", "FROMCARDREF", " FIRMNR=" + companyid);
-                        libSrv.AddParam(statusVals, "FIRMNR", companyid);
-                        libSrv.AddParam(statusVals, "FROMCARDREF", fromcardid);
-                        libSrv.AddParam(statusVals, "STOCKREF", workCardId);
-                        libSrv.AddParam(statusVals, "SESSIONID", WorkProApiKeySession);
-                        libSrv.AddParam(statusVals, "PAYMPLAN", 0);
-                        libSrv.AddParam(statusVals, "LINEEXP", newWorkPro.BelgeNo + " ArdiyeKapat");
-                        libSrv.ExecuteSql("WORKPRO_API_KEY_STATUS", statusVals);
+                        fromcardid = Dbase.GetNewId("WORKPRO_API_KEY_STATUS", "FROMCARDREF", " FIRMNR=" + companyid);
+                        Dbase.AddParam(statusVals, "FIRMNR", companyid);
+                        Dbase.AddParam(statusVals, "FROMCARDREF", fromcardid);
+                        Dbase.AddParam(statusVals, "STOCKREF", workCardId);
+                        Dbase.AddParam(statusVals, "SESSIONID", WorkProApiKeySession);
+                        Dbase.AddParam(statusVals, "PAYMPLAN", 0);
+                        Dbase.AddParam(statusVals, "LINEEXP", newWorkPro.BelgeNo + " ArdiyeKapat");
+                        Dbase.ExecuteSql("WORKPRO_API_KEY_STATUS", statusVals);
                     }
                 }
                 else
                 {
-                    fromcardid = libSrv.GetIntValue(libSrv.ExecuteScalar("SELECT LOGICALREF FROM WORKPRO_API_KEY_STATUS WITH (NOLOCK) "
+                    fromcardid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT LOGICALREF FROM WORKPRO_API_KEY_STATUS WITH (NOLOCK) "
                         + "WHERE FIRMNR=" + companyid + " AND BELGENO='" + cardid + "' AND FROMCARDREF=" + workCardId));
                 }
             }
 
             if (!string.IsNullOrEmpty(odemeplan))
             {
-                libSrv.AddParam(vals, "PAYMENTREF", Convert.ToInt32(odemeplan));
+                Dbase.AddParam(vals, "PAYMENTREF", Convert.ToInt32(odemeplan));
             }
             if (arp_otomatik_ekle)
             {
-                libSrv.AddParam(vals, "FROMCARDREF", fromcardid);
+                Dbase.AddParam(vals, "FROMCARDREF", fromcardid);
             }
-            libSrv.AddParam(vals, "LINEEXP", newWorkPro.Aciklama);
-            libSrv.AddParam(vals, "TYP", 306);
-            libSrv.AddParam(vals, "STATUS", 2);
-            libSrv.AddParam(vals, "dovizTipi", newWorkPro.FisTuru.ToString());
-            libSrv.AddParam(vals, "tarih", Convert.ToDateTime(newWorkPro.SiparisTarihi).Date);
-            libSrv.AddParam(vals, "KUR", sart_kur);
+            Dbase.AddParam(vals, "LINEEXP", newWorkPro.Aciklama);
+            Dbase.AddParam(vals, "TYP", 306);
+            Dbase.AddParam(vals, "STATUS", 2);
+            Dbase.AddParam(vals, "dovizTipi", newWorkPro.FisTuru.ToString());
+            Dbase.AddParam(vals, "tarih", Convert.ToDateTime(newWorkPro.SiparisTarihi).Date);
+            Dbase.AddParam(vals, "KUR", sart_kur);
 
             double kurluToplam = 0;
             double toplam = 0;
 
-            DataTable lines = (DataTable)libSrv.GetDataTable("SELECT * FROM ARDIYEKAPAT_LINE WITH (NOLOCK) " +
+            DataTable lines = (DataTable)Dbase.GetDataTable("SELECT * FROM ARDIYEKAPAT_LINE WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND LOGICALREF=" + cardid);
             try
             {
-                if (libSrv.DataTableHasRow(lines))
+                if (Dbase.DataTableHasRow(lines))
                 {
                     for (int satir = 0; satir < lines.Rows.Count; satir++)
                     {
                         DataRow line = lines.Rows[satir];
-                        kurluToplam += libSrv.GetDoubleValue(line["AMOUNT"]) * libSrv.GetDoubleValue(line["KUR"]) * libSrv.GetDoubleValue(line["PRICE"]);
-                        toplam += libSrv.GetDoubleValue(line["AMOUNT"]) * libSrv.GetDoubleValue(line["PRICE"]);
+                        kurluToplam += Dbase.GetDoubleValue(line["AMOUNT"]) * Dbase.GetDoubleValue(line["KUR"]) * Dbase.GetDoubleValue(line["PRICE"]);
+                        toplam += Dbase.GetDoubleValue(line["AMOUNT"]) * Dbase.GetDoubleValue(line["PRICE"]);
                     }
                 }
             }
@@ -442,118 +442,118 @@ public partial class EntegrasyonLib
 
             if (toplam > 0)
             {
-                libSrv.AddParam(vals, "AMOUNT", toplam / newWorkPro.ToplamTutar);
+                Dbase.AddParam(vals, "AMOUNT", toplam / newWorkPro.ToplamTutar);
             }
             if (kurluToplam > 0)
             {
-                libSrv.AddParam(vals, "TOTALNET", kurluToplam / newWorkPro.ToplamTutar);
+                Dbase.AddParam(vals, "TOTALNET", kurluToplam / newWorkPro.ToplamTutar);
             }
-            libSrv.AddParam(vals, "TOTAL", kurluToplam);
-            libSrv.AddParam(vals, "LINENET", toplam);
+            Dbase.AddParam(vals, "TOTAL", kurluToplam);
+            Dbase.AddParam(vals, "LINENET", toplam);
             if (vdepotid > 0)
             {
-                libSrv.AddParam(vals, "NR", vdepotid);
+                Dbase.AddParam(vals, "NR", vdepotid);
             }
 
             if (arp_otomatik_ekle)
             {
-                libSrv.AddParam(vals, "FIRMNR", companyid);
-                libSrv.AddParam(vals, "PERIOD", cperiodid);
-                libSrv.AddParam(vals, "LOGICALREF", cardid);
-                libSrv.AddParam(vals, "ORGLOGOID", libSrv.GetLogoId());
-                libSrv.AddParam(vals, "ORGSPECODE", -505);
-                libSrv.SqlInsert("ARDIYEKAPAT_HEAD", vals);
+                Dbase.AddParam(vals, "FIRMNR", companyid);
+                Dbase.AddParam(vals, "PERIOD", cperiodid);
+                Dbase.AddParam(vals, "LOGICALREF", cardid);
+                Dbase.AddParam(vals, "ORGLOGOID", Dbase.GetLogoId());
+                Dbase.AddParam(vals, "ORGSPECODE", -505);
+                Dbase.SqlInsert("ARDIYEKAPAT_HEAD", vals);
 
-                libSrv.WriteExtLog("ArdiyeKapat Head Insert. GRPCODE:" + newWorkPro.BelgeNo + "", null);
+                Dbase.WriteExtLog("ArdiyeKapat Head Insert. GRPCODE:" + newWorkPro.BelgeNo + "", null);
             }
             else
             {
-                libSrv.AddParam(vals, "MODIFIEDLOGOID", libSrv.GetLogoId());
-                libSrv.AddParam(vals, "MODIFIEDSPECODE", -505);
-                libSrv.SqlUpdate("ARDIYEKAPAT_HEAD", vals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
+                Dbase.AddParam(vals, "MODIFIEDLOGOID", Dbase.GetLogoId());
+                Dbase.AddParam(vals, "MODIFIEDSPECODE", -505);
+                Dbase.SqlUpdate("ARDIYEKAPAT_HEAD", vals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
 
-                libSrv.WriteExtLog("ArdiyeKapat Head Update. GRPCODE:" + newWorkPro.BelgeNo + "", null);
+                Dbase.WriteExtLog("ArdiyeKapat Head Update. GRPCODE:" + newWorkPro.BelgeNo + "", null);
             }
 
             vals.Clear();
-            libSrv.AddParam(vals, "FIRMNR", companyid);
-            libSrv.AddParam(vals, "PERIOD", cperiodid);
-            libSrv.AddParam(vals, "TRCODE", 306);
-            libSrv.AddParam(vals, "FICHEREF", cardid);
-            libSrv.AddParam(vals, "FICHELINENO", 1);
-            libSrv.AddParam(vals, "FROMCARDREF", fromcardid);
-            libSrv.AddParam(vals, "GRPCODE", newWorkPro.BelgeNo);
-            libSrv.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
-            libSrv.AddParam(vals, "NR", vdepotid);
-            libSrv.AddParam(vals, "PRICE", newWorkPro.ToplamTutar);
-            libSrv.AddParam(vals, "VAT", 0);
-            libSrv.AddParam(vals, "USREFQUANTITY", 0);
-            libSrv.AddParam(vals, "CANCELLED", 0);
-            libSrv.AddParam(vals, "ITEMREF", workCardId);
-            libSrv.AddParam(vals, "LINETYPE", 1);
-            libSrv.SqlInsert("ARDIYEKAPAT_TRANS", vals);
+            Dbase.AddParam(vals, "FIRMNR", companyid);
+            Dbase.AddParam(vals, "PERIOD", cperiodid);
+            Dbase.AddParam(vals, "TRCODE", 306);
+            Dbase.AddParam(vals, "FICHEREF", cardid);
+            Dbase.AddParam(vals, "FICHELINENO", 1);
+            Dbase.AddParam(vals, "FROMCARDREF", fromcardid);
+            Dbase.AddParam(vals, "GRPCODE", newWorkPro.BelgeNo);
+            Dbase.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
+            Dbase.AddParam(vals, "NR", vdepotid);
+            Dbase.AddParam(vals, "PRICE", newWorkPro.ToplamTutar);
+            Dbase.AddParam(vals, "VAT", 0);
+            Dbase.AddParam(vals, "USREFQUANTITY", 0);
+            Dbase.AddParam(vals, "CANCELLED", 0);
+            Dbase.AddParam(vals, "ITEMREF", workCardId);
+            Dbase.AddParam(vals, "LINETYPE", 1);
+            Dbase.SqlInsert("ARDIYEKAPAT_TRANS", vals);
 
-            DataTable headTable = (DataTable)libSrv.GetDataTable("SELECT * FROM ARDIYEKAPAT_HEAD WITH (NOLOCK) " +
+            DataTable headTable = (DataTable)Dbase.GetDataTable("SELECT * FROM ARDIYEKAPAT_HEAD WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
-            DataTable lineTable = (DataTable)libSrv.GetDataTable("SELECT * FROM ARDIYEKAPAT_LINE WITH (NOLOCK) " +
+            DataTable lineTable = (DataTable)Dbase.GetDataTable("SELECT * FROM ARDIYEKAPAT_LINE WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
 
             DataRow headRow = headTable.Rows[0];
             ArrayList rowVals = RowToParams(headRow, new List<string>() { "FIRMNR", "PERIOD", "LOGICALREF" });
-            libSrv.SqlUpdate("ARDIYEKAPAT_HEAD", rowVals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
+            Dbase.SqlUpdate("ARDIYEKAPAT_HEAD", rowVals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
 
             foreach (DataRow lineRow in lineTable.Rows)
             {
                 rowVals = RowToParams(lineRow, new List<string>() { "FIRMNR", "PERIOD", "LOGICALREF", "LINENO" });
-                libSrv.SqlUpdate("ARDIYEKAPAT_LINE", rowVals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid
+                Dbase.SqlUpdate("ARDIYEKAPAT_LINE", rowVals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid
                     + " AND LINENO=" + Convert.ToInt32(lineRow["LINENO"].ToString()).ToString());
 
-                new FicheHelper.LineProcessor() { LibSrv = libSrv }.Process(306,
-                    libSrv.ToInt(lineRow["LOGICALREF"]),
-                    libSrv.ToInt(lineRow["LINENO"]),
+                new FicheHelper.LineProcessor() { LibSrv = Dbase }.Process(306,
+                    Dbase.ToInt(lineRow["LOGICALREF"]),
+                    Dbase.ToInt(lineRow["LINENO"]),
                     false,
-                    libSrv.ToInt(lineRow["FIRMNR"]),
-                    libSrv.ToInt(lineRow["PERIOD"]));
+                    Dbase.ToInt(lineRow["FIRMNR"]),
+                    Dbase.ToInt(lineRow["PERIOD"]));
 
                 vals.Clear();
-                libSrv.AddParam(vals, "FIRMNR", companyid);
-                libSrv.AddParam(vals, "PERIOD", cperiodid);
-                libSrv.AddParam(vals, "TRCODE", 306);
-                libSrv.AddParam(vals, "FICHEREF", cardid);
-                libSrv.AddParam(vals, "LINENO", 1);
-                libSrv.AddParam(vals, "STOCKREF", workCardId);
-                libSrv.AddParam(vals, "FROMCARDREF", fromcardid);
-                libSrv.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
-                libSrv.AddParam(vals, "TYP", 3500);
-                libSrv.AddParam(vals, "NR", vdepotid);
-                libSrv.AddParam(vals, "TOTALAMOUNT", newWorkPro.ToplamTutar);
-                libSrv.AddParam(vals, "DISCOUNT", 0);
-                libSrv.AddParam(vals, "dovizTipi", newWorkPro.FisTuru.ToString());
+                Dbase.AddParam(vals, "FIRMNR", companyid);
+                Dbase.AddParam(vals, "PERIOD", cperiodid);
+                Dbase.AddParam(vals, "TRCODE", 306);
+                Dbase.AddParam(vals, "FICHEREF", cardid);
+                Dbase.AddParam(vals, "LINENO", 1);
+                Dbase.AddParam(vals, "STOCKREF", workCardId);
+                Dbase.AddParam(vals, "FROMCARDREF", fromcardid);
+                Dbase.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
+                Dbase.AddParam(vals, "TYP", 3500);
+                Dbase.AddParam(vals, "NR", vdepotid);
+                Dbase.AddParam(vals, "TOTALAMOUNT", newWorkPro.ToplamTutar);
+                Dbase.AddParam(vals, "DISCOUNT", 0);
+                Dbase.AddParam(vals, "dovizTipi", newWorkPro.FisTuru.ToString());
                 if (toplam > 0)
                 {
-                    libSrv.AddParam(vals, "AMOUNT", toplam / newWorkPro.ToplamTutar);
+                    Dbase.AddParam(vals, "AMOUNT", toplam / newWorkPro.ToplamTutar);
                 }
                 if (kurluToplam > 0)
                 {
-                    libSrv.AddParam(vals, "TOTALNET", kurluToplam / newWorkPro.ToplamTutar);
+                    Dbase.AddParam(vals, "TOTALNET", kurluToplam / newWorkPro.ToplamTutar);
                 }
-                libSrv.AddParam(vals, "TOTAL", kurluToplam);
-                libSrv.AddParam(vals, "LINENET", toplam);
-                libSrv.SqlInsert("ARDIYEKAPAT_LOG", vals);
+                Dbase.AddParam(vals, "TOTAL", kurluToplam);
+                Dbase.AddParam(vals, "LINENET", toplam);
+                Dbase.SqlInsert("ARDIYEKAPAT_LOG", vals);
             }
 
             headTable.Dispose();
             lineTable.Dispose();
 
-            libSrv.CommitCompanyConnection();
+            Dbase.CommitCompanyConnection();
 
             return cardid;
         }
         catch (Exception ex)
         {
-            libSrv.WriteExtLog("ArdiyeKapat hata. GRPCODE:" + newWorkPro.BelgeNo + " Hata:" + ex.Message, ex);
+            Dbase.WriteExtLog("ArdiyeKapat hata. GRPCODE:" + newWorkPro.BelgeNo + " Hata:" + ex.Message, ex);
             SetLastError(ex.Message);
-            libSrv.CloseCompanyConnection();
+            Dbase.CloseCompanyConnection();
             throw ex;
         }
     }

@@ -69,13 +69,13 @@ public partial class EntegrasyonLib
     public List<TableInfo> GetTableInfo(string tablename)
     {
         var tableinfo = new List<TableInfo>();
-        using (var tbl = UjgumSexm.GetDataTable(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67260) + tablename?.Replace("'", "''") + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67508)))
+        using (var tbl = Dbase.GetDataTable(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67260) + tablename?.Replace("'", "''") + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67508)))
         {
-            if (UjgumSexm.KayitVarmi(tbl))
+            if (Dbase.KayitVarmi(tbl))
             {
                 for (int i = 0; i < tbl.Rows.Count; i++)
                 {
-                    tableinfo.Add(new TableInfo() { ColumnName = tbl.Rows[i][varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67566)].ToString(), ColumnSize = UjgumSexm.FieldToInt(tbl.Rows[i][varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67578)]), ColumnType = (tbl.Rows[i][varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67590)].ToString()) });
+                    tableinfo.Add(new TableInfo() { ColumnName = tbl.Rows[i][varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67566)].ToString(), ColumnSize = Dbase.FieldToInt(tbl.Rows[i][varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67578)]), ColumnType = (tbl.Rows[i][varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67590)].ToString()) });
 
                 }
                 return tableinfo;
@@ -174,11 +174,11 @@ public partial class EntegrasyonLib
     public List<ServiceStateModel> ServiceTest(string ApiKey)
     {
         var list = new List<ServiceStateModel>();
-        var j = Newtonsoft.Json.JsonConvert.SerializeObject(UjgumSexm.GetDataTable(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69174)));
-        var e = Newtonsoft.Json.JsonConvert.SerializeObject(UjgumSexm.GetDataTable(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69550)));
+        var j = Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69174)));
+        var e = Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69550)));
         var company = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Companys>>(j);
         var terminal = Newtonsoft.Json.JsonConvert.DeserializeObject<List<elterminali>>(e);
-        list.Add(new ServiceStateModel() { ServiceConnect = true, SQLConnect = UjgumSexm.Connectdb(), IsValidApiKey = UjgumSexm.ProgramSeriNo == ApiKey, CompanyList = company, Terminals = terminal, LicExpireDate = UjgumSexm.ProgramCikisTarihi });
+        list.Add(new ServiceStateModel() { ServiceConnect = true, SQLConnect = Dbase.Connectdb(), IsValidApiKey = Dbase.ProgramSeriNo == ApiKey, CompanyList = company, Terminals = terminal, LicExpireDate = Dbase.ProgramCikisTarihi });
         return list;
     }
 
@@ -187,7 +187,7 @@ public partial class EntegrasyonLib
     {
         try
         {
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
                 CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1694), ApiKey), HttpStatusCode.NotFound);
                 return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1740);
@@ -199,22 +199,22 @@ public partial class EntegrasyonLib
             }
             else
             {
-                companyId = UjgumSexm.Companyid;
+                companyId = Dbase.Companyid;
             }
             var query = varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69700) + editdate?.Replace("'", "''") + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69940);
             query = query.Replace(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69956), companyId.ToString());
-            return Newtonsoft.Json.JsonConvert.SerializeObject(UjgumSexm.GetDataTable(query));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(query));
         }
         catch (Exception ex)
         {
             pO2NkrFjZ(ex.Message);
-            UjgumSexm.ErrorLog(ex, false, "");
+            Dbase.ErrorLog(ex, false, "");
             CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1694), ApiKey), HttpStatusCode.NotFound);
             return null;
         }
         finally
         {
-            UjgumSexm.Disconnectdb();
+            Dbase.Disconnectdb();
         }
     }
 
@@ -223,7 +223,7 @@ public partial class EntegrasyonLib
     {
         try
         {
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
                 CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1694), ApiKey), HttpStatusCode.NotFound);
                 return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1740);
@@ -235,21 +235,21 @@ public partial class EntegrasyonLib
             }
             else
             {
-                companyId = UjgumSexm.Companyid;
+                companyId = Dbase.Companyid;
             }
             var query = varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69980) + editdate?.Replace("'", "''") + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69940);
             query = query.Replace(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69956), companyId.ToString());
-            return Newtonsoft.Json.JsonConvert.SerializeObject(UjgumSexm.GetDataTable(query));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(query));
         }
         catch (Exception ex)
         {
             pO2NkrFjZ(ex.Message);
-            UjgumSexm.ErrorLog(ex, false, "");
+            Dbase.ErrorLog(ex, false, "");
             return null;
         }
         finally
         {
-            UjgumSexm.Disconnectdb();
+            Dbase.Disconnectdb();
         }
     }
 
@@ -258,7 +258,7 @@ public partial class EntegrasyonLib
     {
         try
         {
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
                 CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1694), ApiKey), HttpStatusCode.NotFound);
                 return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1740);
@@ -270,21 +270,21 @@ public partial class EntegrasyonLib
             }
             else
             {
-                companyId = UjgumSexm.Companyid;
+                companyId = Dbase.Companyid;
             }
             var query = varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(70418) + editdate?.Replace("'", "''") + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69940);
             query = query.Replace(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69956), companyId.ToString());
-            return Newtonsoft.Json.JsonConvert.SerializeObject(UjgumSexm.GetDataTable(query));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(query));
         }
         catch (Exception ex)
         {
             pO2NkrFjZ(ex.Message);
-            UjgumSexm.ErrorLog(ex, false, "");
+            Dbase.ErrorLog(ex, false, "");
             return null;
         }
         finally
         {
-            UjgumSexm.Disconnectdb();
+            Dbase.Disconnectdb();
         }
     }
 }

@@ -30,7 +30,7 @@ public partial class EntegrasyonLib
     {
         try
         {
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
                 ThrowFaultException<CurrentApikey>(Constants.WrongApiKey + ApiKey, HttpStatusCode.NotFound);
                 return Constants.APNotApproved;
@@ -44,23 +44,23 @@ public partial class EntegrasyonLib
             }
             else
             {
-                iCompanyId = UjgumSexm.Companyid;
+                iCompanyId = Dbase.Companyid;
             }
 
             string Query = Constants.GetStockBarcodes + SqlString(editdate) + Constants.ExtraQuery;
             Query = Query.Replace(Constants.EndCompany, iCompanyId.ToString());
 
-            return JsonConvert.SerializeObject(UjgumSexm.GetDataTable(Query), Formatting.None);
+            return JsonConvert.SerializeObject(Dbase.GetDataTable(Query), Formatting.None);
         }
         catch (Exception hata)
         {
-            UjgumSexm.Logla("api", hata.ToString());
-            UjgumSexm.ExceptionLog(hata, false);
+            Dbase.Logla("api", hata.ToString());
+            Dbase.ExceptionLog(hata, false);
             return null;
         }
         finally
         {
-            UjgumSexm.HafizaTemizle();
+            Dbase.HafizaTemizle();
         }
     }
 
@@ -69,7 +69,7 @@ public partial class EntegrasyonLib
     {
         try
         {
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
                 ThrowFaultException<CurrentApikey>(Constants.WrongApiKey + ApiKey, HttpStatusCode.NotFound);
                 return Constants.APNotApproved;
@@ -83,23 +83,23 @@ public partial class EntegrasyonLib
             }
             else
             {
-                iCompanyId = UjgumSexm.Companyid;
+                iCompanyId = Dbase.Companyid;
             }
 
             string Query = Constants.GetStockUnits + SqlString(editdate) + Constants.ExtraQuery;
             Query = Query.Replace(Constants.EndCompany, iCompanyId.ToString());
 
-            return JsonConvert.SerializeObject(UjgumSexm.GetDataTable(Query), Formatting.None);
+            return JsonConvert.SerializeObject(Dbase.GetDataTable(Query), Formatting.None);
         }
         catch (Exception hata)
         {
-            UjgumSexm.Logla("api", hata.ToString());
-            UjgumSexm.ExceptionLog(hata, false);
+            Dbase.Logla("api", hata.ToString());
+            Dbase.ExceptionLog(hata, false);
             return null;
         }
         finally
         {
-            UjgumSexm.HafizaTemizle();
+            Dbase.HafizaTemizle();
         }
     }
 
@@ -108,7 +108,7 @@ public partial class EntegrasyonLib
     {
         try
         {
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
                 ThrowFaultException<CurrentApikey>(Constants.WrongApiKey + ApiKey, HttpStatusCode.NotFound);
                 return Constants.APNotApproved;
@@ -122,23 +122,23 @@ public partial class EntegrasyonLib
             }
             else
             {
-                iCompanyId = UjgumSexm.Companyid;
+                iCompanyId = Dbase.Companyid;
             }
 
             string Query = Constants.GetStockPictures + SqlString(editdate) + Constants.ExtraQuery;
             Query = Query.Replace(Constants.EndCompany, iCompanyId.ToString());
 
-            return JsonConvert.SerializeObject(UjgumSexm.GetDataTable(Query), Formatting.None);
+            return JsonConvert.SerializeObject(Dbase.GetDataTable(Query), Formatting.None);
         }
         catch (Exception hata)
         {
-            UjgumSexm.Logla("api", hata.ToString());
-            UjgumSexm.ExceptionLog(hata, false);
+            Dbase.Logla("api", hata.ToString());
+            Dbase.ExceptionLog(hata, false);
             return null;
         }
         finally
         {
-            UjgumSexm.HafizaTemizle();
+            Dbase.HafizaTemizle();
         }
     }
 
@@ -164,7 +164,7 @@ public partial class EntegrasyonLib
 
             if (gelenveri.Query == "Connect")
             {
-                sonuc = (StiResult)LorvilioLibSrv.StiRapor(gelenveri.CommandJson, gelenveri.DataListJson);
+                sonuc = (StiResult)Dbase.StiRapor(gelenveri.CommandJson, gelenveri.DataListJson);
                 return sonuc;
             }
 
@@ -173,8 +173,8 @@ public partial class EntegrasyonLib
         catch (Exception hata)
         {
             sonuc.HataVar = true;
-            sonuc.HataMesaj = UjgumSexm.ExceptionLog(hata);
-            UjgumSexm.Logla("stisrv", sonuc.HataMesaj);
+            sonuc.HataMesaj = Dbase.ExceptionLog(hata);
+            Dbase.Logla("stisrv", sonuc.HataMesaj);
             return sonuc;
         }
         return sonuc;
@@ -187,14 +187,14 @@ public partial class EntegrasyonLib
     {
         try
         {
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
                 ThrowFaultException<CurrentApikey>(Constants.WrongApiKey + ApiKey, HttpStatusCode.NotFound);
                 return Constants.APNotApproved;
             }
 
-            int iCompanyId = UjgumSexm.Companyid;
-            int iCperiodId = UjgumSexm.Cperiodid;
+            int iCompanyId = Dbase.Companyid;
+            int iCperiodId = Dbase.Cperiodid;
 
             ArrayList Params = new ArrayList();
 
@@ -202,26 +202,26 @@ public partial class EntegrasyonLib
             string ActName = sonEk[1].Substring(0, sonEk[1].Length - 3) ?? "";
 
 
-            int iDoc_Main_SerbestRef = UjgumSexm.GetTableMaxValue(TableName, Constants.SerbestRef, string.Format(Constants.DocMainWhereFormat, ActName, Id));
+            int iDoc_Main_SerbestRef = Dbase.GetTableMaxValue(TableName, Constants.SerbestRef, string.Format(Constants.DocMainWhereFormat, ActName, Id));
 
-            using (DataTable data = UjgumSexm.GetDataTable(string.Format(Constants.DocMainQueryFormat, ActName, iCompanyId, ActName, Id)))
+            using (DataTable data = Dbase.GetDataTable(string.Format(Constants.DocMainQueryFormat, ActName, iCompanyId, ActName, Id)))
             {
-                if (!UjgumSexm.KayitVarmi(data))
+                if (!Dbase.KayitVarmi(data))
                 {
                     ThrowFaultException<GeneralException>(ActName + Constants.NotExistError, HttpStatusCode.NotFound);
                 }
             }
             foreach (var keyvalue in DataKeyValues)
             {
-                UjgumSexm.AddParams(Params, keyvalue.FieldName, keyvalue.Value);
+                Dbase.AddParams(Params, keyvalue.FieldName, keyvalue.Value);
             }
 
-            UjgumSexm.AddParams(Params, ActName + Constants.Ref, Id);
-            UjgumSexm.AddParams(Params, Constants.SerbestRef, iDoc_Main_SerbestRef);
+            Dbase.AddParams(Params, ActName + Constants.Ref, Id);
+            Dbase.AddParams(Params, Constants.SerbestRef, iDoc_Main_SerbestRef);
 
-            UjgumSexm.InsertTable(TableName, Params);
+            Dbase.InsertTable(TableName, Params);
 
-            using (DataTable data = UjgumSexm.GetDataTable(string.Format(Constants.AddRecordUserDefinedTableWhereFormat, TableName, ActName, Id, iDoc_Main_SerbestRef)))
+            using (DataTable data = Dbase.GetDataTable(string.Format(Constants.AddRecordUserDefinedTableWhereFormat, TableName, ActName, Id, iDoc_Main_SerbestRef)))
             {
                 return JsonConvert.SerializeObject(data);
             }
@@ -229,13 +229,13 @@ public partial class EntegrasyonLib
         catch (WebFaultException hata)
         {
             ThrowGeneralFaultException(hata.Message);
-            UjgumSexm.Logla("api", hata.Message);
-            UjgumSexm.ExceptionLog(hata, false);
+            Dbase.Logla("api", hata.Message);
+            Dbase.ExceptionLog(hata, false);
             return null;
         }
         finally
         {
-            UjgumSexm.HafizaTemizle();
+            Dbase.HafizaTemizle();
         }
     }
 
@@ -246,7 +246,7 @@ public partial class EntegrasyonLib
     {
         try
         {
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
                 ThrowFaultException<CurrentApikey>(Constants.WrongApiKey + ApiKey, HttpStatusCode.NotFound);
                 return Constants.APNotApproved;
@@ -261,7 +261,7 @@ public partial class EntegrasyonLib
             }
             else
             {
-                iCompanyId = UjgumSexm.Companyid;
+                iCompanyId = Dbase.Companyid;
             }
 
             if (Cperiodid > 0)
@@ -270,14 +270,14 @@ public partial class EntegrasyonLib
             }
             else
             {
-                iCperiodId = UjgumSexm.Cperiodid;
+                iCperiodId = Dbase.Cperiodid;
             }
 
             if (Query.Substring(0, 6) == Constants.SELECT || Query.Substring(0, 6) == Constants.WITH || (Query.Substring(0, 7) == Constants.SET))
             {
                 Query = Query.Replace(Constants.EndCompany, iCompanyId.ToString());
                 Query = Query.Replace(Constants.EndCPeriod, iCperiodId.ToString());
-                return JsonConvert.SerializeObject(UjgumSexm.GetDataTable(Query), Formatting.None);
+                return JsonConvert.SerializeObject(Dbase.GetDataTable(Query), Formatting.None);
             }
             else
             {
@@ -288,13 +288,13 @@ public partial class EntegrasyonLib
         }
         catch (Exception hata)
         {
-            UjgumSexm.Logla("api", hata.ToString());
-            UjgumSexm.ExceptionLog(hata, false);
+            Dbase.Logla("api", hata.ToString());
+            Dbase.ExceptionLog(hata, false);
             return null;
         }
         finally
         {
-            UjgumSexm.HafizaTemizle();
+            Dbase.HafizaTemizle();
         }
     }
 
@@ -315,18 +315,18 @@ public partial class EntegrasyonLib
         try
         {
             if (LotId == null) LotId = "";
-            if (CompanyId == 0) CompanyId = UjgumSexm.Companyid;
+            if (CompanyId == 0) CompanyId = Dbase.Companyid;
 
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
                 ThrowFaultException<CurrentApikey>(Constants.WrongApiKey + ApiKey, HttpStatusCode.NotFound);
                 return Constants.APNotApproved;
             }
 
-            using (DataTable dtStockList = (DataTable)UjgumSexm.GetDataTable(string.Format(Constants.GetJsonLotInfoQuery, CompanyId, SqlString(LotId))))
+            using (DataTable dtStockList = (DataTable)Dbase.GetDataTable(string.Format(Constants.GetJsonLotInfoQuery, CompanyId, SqlString(LotId))))
             {
 
-                if (UjgumSexm.KayitVarmi(dtStockList))
+                if (Dbase.KayitVarmi(dtStockList))
                 {
                     int SEANSNO = Convert.ToInt32(dtStockList.AsEnumerable().ElementAt(0)[Constants.Seans]);
                     if (SEANSNO > 0)
@@ -358,20 +358,20 @@ public partial class EntegrasyonLib
 
             string query = string.Concat(Constants.GetJsonLotInfo, CompanyId.ToString(), stk_id, lot_seans_id, grade_lKeyne, Constants.GetJsonLotInfo_End);
 
-            DataTable dtLot = (DataTable)UjgumSexm.GetDataTable(query);
+            DataTable dtLot = (DataTable)Dbase.GetDataTable(query);
 
-            UjgumSexm.Logla(query + Constants.WordGap + dtLot.Rows.Count.ToString(), null);
+            Dbase.Logla(query + Constants.WordGap + dtLot.Rows.Count.ToString(), null);
             return JsonConvert.SerializeObject(dtLot, Formatting.None);
         }
         catch (Exception hata)
         {
-            UjgumSexm.Logla("api", hata.ToString());
-            UjgumSexm.ExceptionLog(hata, false);
+            Dbase.Logla("api", hata.ToString());
+            Dbase.ExceptionLog(hata, false);
             return null;
         }
         finally
         {
-            UjgumSexm.HafizaTemizle();
+            Dbase.HafizaTemizle();
         }
     }
 
@@ -380,14 +380,14 @@ public partial class EntegrasyonLib
     {
         string Query = Constants.GetActEx;
 
-        if (ApiKey != UjgumSexm.ProgramSeriNo)
+        if (ApiKey != Dbase.ProgramSeriNo)
         {
             ThrowFaultException<CurrentApikey>(Constants.WrongApiKey + ApiKey, HttpStatusCode.NotFound);
             return Constants.APNotApproved;
         }
 
         if (CompanyId == 0)
-            CompanyId = UjgumSexm.Companyid;
+            CompanyId = Dbase.Companyid;
 
         Query = string.Format(Query, Convert.ToDateTime(StartDate).Date.ToString(), Convert.ToDateTime(EndDate).Date.ToString(), ActId.ToString(), CompanyId.ToString());
         return GetJson(Query, ApiKey, false);
@@ -396,13 +396,13 @@ public partial class EntegrasyonLib
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Boolean UpdateTable(string ApiKey, string Table, string FieldName, string where)
     {
-        if (ApiKey != UjgumSexm.ProgramSeriNo)
+        if (ApiKey != Dbase.ProgramSeriNo)
         {
             ThrowFaultException<CurrentApikey>(Constants.WrongApiKey + ApiKey, HttpStatusCode.NotFound);
             return false;
         }
 
-        if (LorvilioLibSrv.Islet(UjgumSexm.Scripttir(Constants.Update + Table + Constants.Set + FieldName + Constants.BosluK + where, null), Constants.True))
+        if (Dbase.Islet(Dbase.Scripttir(Constants.Update + Table + Constants.Set + FieldName + Constants.BosluK + where, null), Constants.True))
         {
             return true;
 
@@ -413,13 +413,13 @@ public partial class EntegrasyonLib
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Boolean Insert3DScenes(string DesignName, string DesignCode, string WorkCenterId, string ApiKey)
     {
-        if (ApiKey != UjgumSexm.ProgramSeriNo)
+        if (ApiKey != Dbase.ProgramSeriNo)
         {
             ThrowFaultException<CurrentApikey>(Constants.WrongApiKey + ApiKey, HttpStatusCode.NotFound);
             return false;
         }
 
-        if (LorvilioLibSrv.Islet(UjgumSexm.Scripttir(Constants.Insert3DScenes + SqlString(DesignName) + Constants.Insert3DScenes_End + SqlString(DesignCode) + Constants.Insert3DScenes_End + SqlString(WorkCenterId) + Constants.Insert3DScenes_End2, null), Constants.True))
+        if (Dbase.Islet(Dbase.Scripttir(Constants.Insert3DScenes + SqlString(DesignName) + Constants.Insert3DScenes_End + SqlString(DesignCode) + Constants.Insert3DScenes_End + SqlString(WorkCenterId) + Constants.Insert3DScenes_End2, null), Constants.True))
         {
             return true;
         }
@@ -430,13 +430,13 @@ public partial class EntegrasyonLib
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Boolean Delete3DScenes(string DesignName, string ApiKey)
     {
-        if (ApiKey != UjgumSexm.ProgramSeriNo)
+        if (ApiKey != Dbase.ProgramSeriNo)
         {
             ThrowFaultException<CurrentApikey>(Constants.WrongApiKey + ApiKey, HttpStatusCode.NotFound);
             return false;
         }
 
-        if (LorvilioLibSrv.Islet(UjgumSexm.Scripttir(Constants.Delete3DScenes + SqlString(DesignName) + Constants.W1, null), Constants.True))
+        if (Dbase.Islet(Dbase.Scripttir(Constants.Delete3DScenes + SqlString(DesignName) + Constants.W1, null), Constants.True))
         {
             return true;
         }

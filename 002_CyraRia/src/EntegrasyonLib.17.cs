@@ -18,7 +18,7 @@ public partial class EntegrasyonLib
         // company.
         if (companyId == 0)
         {
-            companyId = UjgumSexm.Companyid;
+            companyId = Dbase.Companyid;
         }
 
         // Address links that share this address code in the company are removed first, so
@@ -28,45 +28,45 @@ public partial class EntegrasyonLib
         ArrayList arrayList = new ArrayList();
         // The next id is counted only among this company's addresses, so ids repeat across
         // companies.
-        int addressId = UjgumSexm.GetNextId("Addresses", "AddressId", "CompanyId = " + companyId.ToString());
+        int addressId = Dbase.GetNextId("Addresses", "AddressId", "CompanyId = " + companyId.ToString());
 
-        UjgumSexm.AddParams(arrayList, "CompanyId", companyId);
-        UjgumSexm.AddParams(arrayList, "IsActive", 1);
-        UjgumSexm.AddParams(arrayList, "CustomerId", customerId);
+        Dbase.AddParams(arrayList, "CompanyId", companyId);
+        Dbase.AddParams(arrayList, "IsActive", 1);
+        Dbase.AddParams(arrayList, "CustomerId", customerId);
         // The reference code and name come from the new id. For example, id 17 gives "A17" and
         // "Address 17".
-        UjgumSexm.AddParams(arrayList, "RefCode", "A" + addressId.ToString());
-        UjgumSexm.AddParams(arrayList, "RefName", "Address " + addressId.ToString());
-        UjgumSexm.AddParams(arrayList, "AddressId", addressId);
-        UjgumSexm.AddParams(arrayList, "AddressType", (int)address.AddressType);
-        UjgumSexm.AddParams(arrayList, "City", address.City);
-        UjgumSexm.AddParams(arrayList, "District", address.District);
-        UjgumSexm.AddParams(arrayList, "AddressLine", address.AddressLine);
-        UjgumSexm.AddParams(arrayList, "TaxNumber", address.TaxNumber);
-        UjgumSexm.AddParams(arrayList, "PostalCode", address.PostalCode);
-        UjgumSexm.AddParams(arrayList, "Email", address.Email);
-        UjgumSexm.AddParams(arrayList, "Code", address.Code);
-        UjgumSexm.AddParams(arrayList, "Title", address.Title);
-        UjgumSexm.AddParams(arrayList, "Phone", address.Phone);
-        UjgumSexm.AddParams(arrayList, "Fax", address.Fax);
-        UjgumSexm.AddParams(arrayList, "TaxOffice", address.TaxOffice);
-        UjgumSexm.AddParams(arrayList, "CreateDate", UjgumSexm.ServerDate);
-        UjgumSexm.AddParams(arrayList, "CreatedBy", -505);
+        Dbase.AddParams(arrayList, "RefCode", "A" + addressId.ToString());
+        Dbase.AddParams(arrayList, "RefName", "Address " + addressId.ToString());
+        Dbase.AddParams(arrayList, "AddressId", addressId);
+        Dbase.AddParams(arrayList, "AddressType", (int)address.AddressType);
+        Dbase.AddParams(arrayList, "City", address.City);
+        Dbase.AddParams(arrayList, "District", address.District);
+        Dbase.AddParams(arrayList, "AddressLine", address.AddressLine);
+        Dbase.AddParams(arrayList, "TaxNumber", address.TaxNumber);
+        Dbase.AddParams(arrayList, "PostalCode", address.PostalCode);
+        Dbase.AddParams(arrayList, "Email", address.Email);
+        Dbase.AddParams(arrayList, "Code", address.Code);
+        Dbase.AddParams(arrayList, "Title", address.Title);
+        Dbase.AddParams(arrayList, "Phone", address.Phone);
+        Dbase.AddParams(arrayList, "Fax", address.Fax);
+        Dbase.AddParams(arrayList, "TaxOffice", address.TaxOffice);
+        Dbase.AddParams(arrayList, "CreateDate", Dbase.ServerDate);
+        Dbase.AddParams(arrayList, "CreatedBy", -505);
 
-        UjgumSexm.ValidateParams(arrayList, "Addresses");
+        Dbase.ValidateParams(arrayList, "Addresses");
         // Identity insert is switched on so the explicitly computed AddressId can be written into
         // the identity column.
-        UjgumSexm.ExecuteNonQuery("SET IDENTITY_INSERT Addresses ON", null);
-        UjgumSexm.Insert("Addresses", arrayList);
+        Dbase.ExecuteNonQuery("SET IDENTITY_INSERT Addresses ON", null);
+        Dbase.Insert("Addresses", arrayList);
 
         // The customer row gets the same city, district and line, so the customer always shows the
         // address imported last.
         ArrayList updateParams = new ArrayList();
-        UjgumSexm.AddParams(updateParams, "City", address.City);
-        UjgumSexm.AddParams(updateParams, "District", address.District);
-        UjgumSexm.AddParams(updateParams, "AddressLine", address.AddressLine);
-        UjgumSexm.AddParams(updateParams, "CustomerId", customerId);
-        UjgumSexm.ExecuteNonQuery("UPDATE Customers SET City = @City, District = @District, AddressLine = @AddressLine WHERE CustomerId = @CustomerId", updateParams);
+        Dbase.AddParams(updateParams, "City", address.City);
+        Dbase.AddParams(updateParams, "District", address.District);
+        Dbase.AddParams(updateParams, "AddressLine", address.AddressLine);
+        Dbase.AddParams(updateParams, "CustomerId", customerId);
+        Dbase.ExecuteNonQuery("UPDATE Customers SET City = @City, District = @District, AddressLine = @AddressLine WHERE CustomerId = @CustomerId", updateParams);
 
         return addressId;
     }
@@ -77,7 +77,7 @@ public partial class EntegrasyonLib
     /// </summary>
     private int GetOrCreateDefinition(string code, string name)
     {
-        int definitionId = UjgumSexm.GetIdByValue("Definitions", "Code", code, "DefinitionId");
+        int definitionId = Dbase.GetIdByValue("Definitions", "Code", code, "DefinitionId");
         if (definitionId != 0)
         {
             return definitionId;
@@ -85,20 +85,20 @@ public partial class EntegrasyonLib
 
         // Definition ids are numbered across the whole table, with no company filter, unlike
         // addresses.
-        definitionId = UjgumSexm.GetNextId("Definitions", "DefinitionId", "");
+        definitionId = Dbase.GetNextId("Definitions", "DefinitionId", "");
 
         ArrayList arrayList = new ArrayList();
-        UjgumSexm.AddParams(arrayList, "CompanyId", UjgumSexm.Companyid);
-        UjgumSexm.AddParams(arrayList, "DefinitionId", definitionId);
-        UjgumSexm.AddParams(arrayList, "Code", code);
-        UjgumSexm.AddParams(arrayList, "Name", name);
-        UjgumSexm.AddParams(arrayList, "Type", 2);
-        UjgumSexm.AddParams(arrayList, "GroupId", 3901);
-        UjgumSexm.AddParams(arrayList, "CreatedBy", -505);
-        UjgumSexm.AddParams(arrayList, "CreateDate", DateTime.Now);
+        Dbase.AddParams(arrayList, "CompanyId", Dbase.Companyid);
+        Dbase.AddParams(arrayList, "DefinitionId", definitionId);
+        Dbase.AddParams(arrayList, "Code", code);
+        Dbase.AddParams(arrayList, "Name", name);
+        Dbase.AddParams(arrayList, "Type", 2);
+        Dbase.AddParams(arrayList, "GroupId", 3901);
+        Dbase.AddParams(arrayList, "CreatedBy", -505);
+        Dbase.AddParams(arrayList, "CreateDate", DateTime.Now);
 
-        UjgumSexm.ValidateParams(arrayList, "Definitions");
-        UjgumSexm.Insert("Definitions", arrayList);
+        Dbase.ValidateParams(arrayList, "Definitions");
+        Dbase.Insert("Definitions", arrayList);
 
         return definitionId;
     }
@@ -109,24 +109,24 @@ public partial class EntegrasyonLib
     /// </summary>
     private int GetOrCreateUnit(string _query)
     {
-        int unitId = UjgumSexm.GetIdByValue("Units", "Code", _query, "UnitId");
+        int unitId = Dbase.GetIdByValue("Units", "Code", _query, "UnitId");
         if (unitId != 0)
         {
             return unitId;
         }
 
-        unitId = UjgumSexm.GetNextId("Units", "UnitId", "");
+        unitId = Dbase.GetNextId("Units", "UnitId", "");
 
         ArrayList arrayList = new ArrayList();
-        UjgumSexm.AddParams(arrayList, "CompanyId", UjgumSexm.Companyid);
-        UjgumSexm.AddParams(arrayList, "UnitId", unitId);
-        UjgumSexm.AddParams(arrayList, "Code", _query);
-        UjgumSexm.AddParams(arrayList, "Name", _query);
-        UjgumSexm.AddParams(arrayList, "CreatedBy", -505);
-        UjgumSexm.AddParams(arrayList, "CreateDate", UjgumSexm.ServerDate);
+        Dbase.AddParams(arrayList, "CompanyId", Dbase.Companyid);
+        Dbase.AddParams(arrayList, "UnitId", unitId);
+        Dbase.AddParams(arrayList, "Code", _query);
+        Dbase.AddParams(arrayList, "Name", _query);
+        Dbase.AddParams(arrayList, "CreatedBy", -505);
+        Dbase.AddParams(arrayList, "CreateDate", Dbase.ServerDate);
 
-        UjgumSexm.ValidateParams(arrayList, "Units");
-        UjgumSexm.Insert("Units", arrayList);
+        Dbase.ValidateParams(arrayList, "Units");
+        Dbase.Insert("Units", arrayList);
 
         return unitId;
     }
@@ -144,12 +144,12 @@ public partial class EntegrasyonLib
             {
                 if (!groupIgnore.Contains(row.Table.Columns[i].ToString()))
                 {
-                    UjgumSexm.AddParams(arrayList, row.Table.Columns[i].ToString(), row[i]);
+                    Dbase.AddParams(arrayList, row.Table.Columns[i].ToString(), row[i]);
                 }
             }
             else
             {
-                UjgumSexm.AddParams(arrayList, row.Table.Columns[i].ToString(), row[i]);
+                Dbase.AddParams(arrayList, row.Table.Columns[i].ToString(), row[i]);
             }
         }
         // Null values and values whose text is empty become DBNull, so empty strings are stored as
@@ -227,7 +227,7 @@ public partial class EntegrasyonLib
         }
         catch (Exception exc)
         {
-            UjgumSexm.WriteErrorLog(exc, false, fileName + " xml could not be created");
+            Dbase.WriteErrorLog(exc, false, fileName + " xml could not be created");
         }
     }
 
@@ -261,7 +261,7 @@ public partial class EntegrasyonLib
         }
         catch (Exception exc)
         {
-            UjgumSexm.WriteErrorLog(exc, false, fileName + " xml could not be created");
+            Dbase.WriteErrorLog(exc, false, fileName + " xml could not be created");
         }
     }
 
@@ -295,7 +295,7 @@ public partial class EntegrasyonLib
         }
         catch (Exception exc)
         {
-            UjgumSexm.WriteErrorLog(exc, false, fileName + " xml could not be created");
+            Dbase.WriteErrorLog(exc, false, fileName + " xml could not be created");
         }
     }
 }

@@ -21,9 +21,9 @@ public partial class EntegrasyonLib
 
         // The target quantity is the sum of Quantity over this order's PRODH rows with STATUS 3,
         // within the current company and period.
-        using (var office = UjgumSexm.MyWGetTable("SELECT SUM(H.Quantity) TotalTargetQty FROM dbo.[Lorvilio - RennoRo_Total_21_2_01_001].PRODH H WHERE H.SFWorkOrderNo = '" + safeWorkOrderNo + "' AND H.CompanyId = " + UjgumSexm.Companyid + " AND H.Cperiodid = " + UjgumSexm.Cperiodid + " AND H.STATUS = 3"))
+        using (var office = Dbase.MyWGetTable("SELECT SUM(H.Quantity) TotalTargetQty FROM dbo.[Lorvilio - RennoRo_Total_21_2_01_001].PRODH H WHERE H.SFWorkOrderNo = '" + safeWorkOrderNo + "' AND H.CompanyId = " + Dbase.Companyid + " AND H.Cperiodid = " + Dbase.Cperiodid + " AND H.STATUS = 3"))
         {
-            if (!NotNull(UjgumSexm, office))
+            if (!NotNull(Dbase, office))
             {
                 Console.WriteLine(WorkOrderNo + " nolu iş emri bulunamadı");
             }
@@ -34,15 +34,15 @@ public partial class EntegrasyonLib
         // Lots whose number already appears in SHHP.STHAR for this order (matched on UNVAN1) are
         // left out. Of the selected columns, only ItemCode and LotNo are copied into each produced
         // stock.
-        using (var ProducedStocks = UjgumSexm.MyWGetTable(@"SELECT H.ItemCode,H.LotNo,H.Quantity,STI.BoxQuantity,STI.PalleteQuantity,PI.PalleteCount
+        using (var ProducedStocks = Dbase.MyWGetTable(@"SELECT H.ItemCode,H.LotNo,H.Quantity,STI.BoxQuantity,STI.PalleteQuantity,PI.PalleteCount
 FROM dbo.[Lorvilio - RennoRo_Total_21_2_01_001].PRODH H
 JOIN dbo.[Lorvilio - RennoRo_Total_21_2_01_001].STI ON OfficeID = 6 AND STI.ItemCode = H.ItemCode
 JOIN dbo.PalleteInfo PI ON PI.CompanyID = 6 AND PI.OfficeID = 6 AND PI.PackagePalleteNo = STI.PalleteQuantity
-WHERE H.CompanyId = " + UjgumSexm.Companyid + " AND H.Cperiodid = " + UjgumSexm.Cperiodid + @" 
+WHERE H.CompanyId = " + Dbase.Companyid + " AND H.Cperiodid = " + Dbase.Cperiodid + @" 
 AND H.SFWorkOrderNo = '" + safeWorkOrderNo + @"' AND H.STATUS = 3
-AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01_001].SHHP WHERE SHHP.CompanyId = " + UjgumSexm.Companyid + " AND SHHP.Cperiodid = " + UjgumSexm.Cperiodid + " AND SHHP.UNVAN1 = '" + safeWorkOrderNo + "')"))
+AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01_001].SHHP WHERE SHHP.CompanyId = " + Dbase.Companyid + " AND SHHP.Cperiodid = " + Dbase.Cperiodid + " AND SHHP.UNVAN1 = '" + safeWorkOrderNo + "')"))
         {
-            if (NotNull(UjgumSexm, ProducedStocks))
+            if (NotNull(Dbase, ProducedStocks))
             {
                 foreach (System.Data.DataRow productdataRow in ProducedStocks.Rows)
                 {
@@ -53,7 +53,7 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
                      {
                          ItemCode = productdataRow["ItemCode"].ToString(),
 
-                         LotNo = UjgumSexm.handleEmplid(productdataRow["LotNo"].ToString()),
+                         LotNo = Dbase.handleEmplid(productdataRow["LotNo"].ToString()),
 
                      };
                     result.ProducedStocks.Add(producedStock);
@@ -65,9 +65,9 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
         // The trailing code picks the row set iwSISLIP returns: 20 fills UsedStocks, 21 losses, 22
         // stoppages and 23 runtimes. Only this call passes UretimSTHREKTIPI; the other three pass
         // URETIMHAREKTURU.
-        using (var UsedStocks = UjgumSexm.MyWGetTable("exec iwSISLIP " + UjgumSexm.Companyid + "," + UjgumSexm.Cperiodid + "," + (int)UjgumSexm.UretimSTHREKTIPI + "," + UjgumSexm.Companyid + "," + UjgumSexm.Cperiodid + @",'" + safeWorkOrderNo + "',20"))
+        using (var UsedStocks = Dbase.MyWGetTable("exec iwSISLIP " + Dbase.Companyid + "," + Dbase.Cperiodid + "," + (int)Dbase.UretimSTHREKTIPI + "," + Dbase.Companyid + "," + Dbase.Cperiodid + @",'" + safeWorkOrderNo + "',20"))
         {
-            if (NotNull(UjgumSexm, UsedStocks))
+            if (NotNull(Dbase, UsedStocks))
             {
                 foreach (System.Data.DataRow stockdataRow in UsedStocks.Rows)
                 {
@@ -76,7 +76,7 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
                         ItemCode = stockdataRow["ItemCode"].ToString(),
                         Quantity = stockdataRow["Quantity"].ToString(),
                         FirstYear = stockdataRow["FirstYear"].ToString(),
-                        LotNo = UjgumSexm.handleEmplid(stockdataRow["LOTNO"].ToString()),
+                        LotNo = Dbase.handleEmplid(stockdataRow["LOTNO"].ToString()),
 
                     };
 
@@ -86,9 +86,9 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
         }
 
         // Same procedure and arguments as the other calls; code 21 returns the loss rows.
-        using (var Loows = UjgumSexm.MyWGetTable("exec iwSISLIP " + UjgumSexm.Companyid + "," + UjgumSexm.Cperiodid + "," + (int)UjgumSexm.URETIMHAREKTURU + "," + UjgumSexm.Companyid + "," + UjgumSexm.Cperiodid + @",'" + safeWorkOrderNo + "',21"))
+        using (var Loows = Dbase.MyWGetTable("exec iwSISLIP " + Dbase.Companyid + "," + Dbase.Cperiodid + "," + (int)Dbase.URETIMHAREKTURU + "," + Dbase.Companyid + "," + Dbase.Cperiodid + @",'" + safeWorkOrderNo + "',21"))
         {
-            if (NotNull(UjgumSexm, Loows))
+            if (NotNull(Dbase, Loows))
             {
                 foreach (System.Data.DataRow Lowsdatarow in Loows.Rows)
                 {
@@ -96,7 +96,7 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
                     {
                         PalletNo = Lowsdatarow["PALLETENO"].ToString(),
                         ItemCode = Lowsdatarow["ItemCode"].ToString(),
-                        LotNo = UjgumSexm.handleEmplid(Lowsdatarow["LotNo"].ToString()),
+                        LotNo = Dbase.handleEmplid(Lowsdatarow["LotNo"].ToString()),
                     };
 
                     result.ProductionLoss.Add(obj);
@@ -106,9 +106,9 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
 
 
         // Code 22 returns the stoppage rows.
-        using (var ProductionStoppage = UjgumSexm.MyWGetTable("exec iwSISLIP " + UjgumSexm.Companyid + "," + UjgumSexm.Cperiodid + "," + (int)UjgumSexm.URETIMHAREKTURU + "," + UjgumSexm.Companyid + "," + UjgumSexm.Cperiodid + @",'" + safeWorkOrderNo + "',22"))
+        using (var ProductionStoppage = Dbase.MyWGetTable("exec iwSISLIP " + Dbase.Companyid + "," + Dbase.Cperiodid + "," + (int)Dbase.URETIMHAREKTURU + "," + Dbase.Companyid + "," + Dbase.Cperiodid + @",'" + safeWorkOrderNo + "',22"))
         {
-            if (NotNull(UjgumSexm, ProductionStoppage))
+            if (NotNull(Dbase, ProductionStoppage))
             {
                 foreach (System.Data.DataRow ProductStoppagerow in ProductionStoppage.Rows)
                 {
@@ -116,7 +116,7 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
                     {
                         StoppageCode = ProductStoppagerow["StoppageCode"].ToString(),
                         FirstYear = ProductStoppagerow["FirstYear"].ToString(),
-                        Quantity = UjgumSexm.handleEmplid(ProductStoppagerow["Quantity"].ToString()),
+                        Quantity = Dbase.handleEmplid(ProductStoppagerow["Quantity"].ToString()),
                     };
 
                     result.ProductionStoppage.Add(obj);
@@ -125,16 +125,16 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
         }
 
         // Code 23 returns the employee runtime rows.
-        using (var ProductionEmployeeRuntime = UjgumSexm.MyWGetTable("exec iwSISLIP " + UjgumSexm.Companyid + "," + UjgumSexm.Cperiodid + "," + (int)UjgumSexm.URETIMHAREKTURU + "," + UjgumSexm.Companyid + "," + UjgumSexm.Cperiodid + @",'" + safeWorkOrderNo + "',23"))
+        using (var ProductionEmployeeRuntime = Dbase.MyWGetTable("exec iwSISLIP " + Dbase.Companyid + "," + Dbase.Cperiodid + "," + (int)Dbase.URETIMHAREKTURU + "," + Dbase.Companyid + "," + Dbase.Cperiodid + @",'" + safeWorkOrderNo + "',23"))
         {
-            if (NotNull(UjgumSexm, ProductionEmployeeRuntime))
+            if (NotNull(Dbase, ProductionEmployeeRuntime))
             {
                 foreach (System.Data.DataRow ProductRuntimedatarow in ProductionEmployeeRuntime.Rows)
                 {
                     PFEmployeeRuntime obj = new PFEmployeeRuntime()
                     {
                         EmployeeNo = ProductRuntimedatarow["EmployeeNo"].ToString(),
-                        RuntimeMinute = UjgumSexm.handleEmplid(ProductRuntimedatarow["RuntimeMinute"].ToString()),
+                        RuntimeMinute = Dbase.handleEmplid(ProductRuntimedatarow["RuntimeMinute"].ToString()),
                     };
 
                     result.ProductionEmployeeRuntime.Add(obj);
@@ -165,7 +165,7 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
             {
                 // The order number and the call's answer are logged before the answer is
                 // interpreted, so a failed call is logged too.
-                UjgumSexm.WLogYaz(" Result=" + result.WorkOrderNo + "  Request=" + rtnHttpRslt.Item1 + "  Response=" + rtnHttpRslt.Item2, null);
+                Dbase.WLogYaz(" Result=" + result.WorkOrderNo + "  Request=" + rtnHttpRslt.Item1 + "  Response=" + rtnHttpRslt.Item2, null);
             }
             // Item2 marks a successful call; only then is Item1 read as a ProductionFinishResult.
             if (rtnHttpRslt != null && rtnHttpRslt.Item2)
@@ -190,7 +190,7 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
             // answer threw.
             if (rtnHttpRslt != null)
             {
-                UjgumSexm.WLogYaz(" Result=" + result.WorkOrderNo + "  Request=" + rtnHttpRslt.Item1 + "  Response=" + rtnHttpRslt.Item2, null);
+                Dbase.WLogYaz(" Result=" + result.WorkOrderNo + "  Request=" + rtnHttpRslt.Item1 + "  Response=" + rtnHttpRslt.Item2, null);
             }
             throw e;
         }
@@ -213,7 +213,7 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
             rtnHttpRslt = UpSysService.MakeHttpRequest(mbod.getUpSysApi(mbod.api.LotInfo), JsonObject.ToString(), null, mbod.API_UserName_Password.InOut).Result;
             if (rtnHttpRslt != null)
             {
-                UjgumSexm.WLogYaz(" lotInfo=" + lotInfo.LotNo + "  Request=" + rtnHttpRslt.Item1 + "  Response=" + rtnHttpRslt.Item2, null);
+                Dbase.WLogYaz(" lotInfo=" + lotInfo.LotNo + "  Request=" + rtnHttpRslt.Item1 + "  Response=" + rtnHttpRslt.Item2, null);
             }
             // Item2 marks a successful call; only then is Item1 read as a LotInfoResult.
             if (rtnHttpRslt != null && rtnHttpRslt.Item2)
@@ -237,7 +237,7 @@ AND H.LotNo NOT IN (SELECT SHHP.STHAR FROM dbo.[Lorvilio - RennoRo_Total_21_2_01
         {
             if (rtnHttpRslt != null)
             {
-                UjgumSexm.WLogYaz(" lotInfo=" + lotInfo.LotNo + "  Request=" + rtnHttpRslt.Item1 + "  Response=" + rtnHttpRslt.Item2, null);
+                Dbase.WLogYaz(" lotInfo=" + lotInfo.LotNo + "  Request=" + rtnHttpRslt.Item1 + "  Response=" + rtnHttpRslt.Item2, null);
             }
             throw e;
         }

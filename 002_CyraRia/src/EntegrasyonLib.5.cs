@@ -13,14 +13,14 @@ public partial class EntegrasyonLib
 {
     public int AddStockTransRec(StockTransRecModel newStockTransRec)
     {
-        if (newStockTransRec.ProgramSeriNo != _currentApikey.ProgramSeriNo)
+        if (newStockTransRec.ProgramSeriNo != Dbase.ProgramSeriNo)
         {
             ExceptionHelper.ThrowFaultException<CurrentApikey>("Hatalı Program Seri No: " + newStockTransRec.ProgramSeriNo, System.Net.HttpStatusCode.NotFound);
             return -999;
         }
 
         StockSeriesHelper _stockSeriesHelper = new StockSeriesHelper();
-        _stockSeriesHelper.Apikey = _currentApikey;
+        _stockSeriesHelper.Apikey = Dbase;
 
         try
         {
@@ -32,7 +32,7 @@ public partial class EntegrasyonLib
             }
             else
             {
-                _companyid = _currentApikey.Companyid;
+                _companyid = Dbase.Companyid;
             }
             if (newStockTransRec.CPeriodId > 0)
             {
@@ -40,74 +40,74 @@ public partial class EntegrasyonLib
             }
             else
             {
-                _cperiodid = _currentApikey.Cperiodid;
+                _cperiodid = Dbase.Cperiodid;
             }
 
-            GetSunucuTarihi(_currentApikey);
+            GetSunucuTarihi(Dbase);
 
             ArrayList _sqlParameters = new ArrayList();
 
             int _reciptype = newStockTransRec.ReciptypeId;
             int _reciptypeAmbarNo = newStockTransRec.ReciptypeAmbarId;
 
-            int _topRecId = GetNewId(_currentApikey, "ozetsp", "u_id");
+            int _topRecId = GetNewId(Dbase, "ozetsp", "u_id");
 
-            _reciptype = ToInt(_currentApikey, ExecuteScalar(_currentApikey, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _reciptype + "'"));
-            _reciptypeAmbarNo = ToInt(_currentApikey, ExecuteScalar(_currentApikey, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _reciptypeAmbarNo + "'"));
+            _reciptype = ToInt(Dbase, ExecuteScalar(Dbase, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _reciptype + "'"));
+            _reciptypeAmbarNo = ToInt(Dbase, ExecuteScalar(Dbase, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _reciptypeAmbarNo + "'"));
 
             if (_reciptype == 0 && !string.IsNullOrEmpty(newStockTransRec.ReciptypeName))
             {
-                _reciptype = ToInt(_currentApikey, ExecuteScalarWithParameter("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND belgeaciklamasi = @belgeaciklamasi", "belgeaciklamasi", newStockTransRec.ReciptypeName));
+                _reciptype = ToInt(Dbase, ExecuteScalarWithParameter("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND belgeaciklamasi = @belgeaciklamasi", "belgeaciklamasi", newStockTransRec.ReciptypeName));
 
                 if (_reciptype == -1)
                 {
-                    DevamKontrol(_currentApikey);
+                    DevamKontrol(Dbase);
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("Belge tipi ana tipte olmalıdır", System.Net.HttpStatusCode.NotFound);
                     return -999;
                 }
 
                 if (_reciptype == 0)
                 {
-                    _reciptype = GetNewIdWithFilter(_currentApikey, "MUHASEBEBELGETURLERI", "id", " WHERE hesap_plani_turu = " + _companyid);
-                    AddSqlP(_currentApikey, _sqlParameters, "hesap_plani_turu", _companyid);
-                    AddSqlP(_currentApikey, _sqlParameters, "id", _reciptype);
-                    AddSqlP(_currentApikey, _sqlParameters, "belgeaciklamasi", newStockTransRec.ReciptypeName);
-                    AddSqlP(_currentApikey, _sqlParameters, "kodu", newStockTransRec.ReciptypeName);
-                    AddSqlP(_currentApikey, _sqlParameters, "birimefile", GetUserId(_currentApikey));
-                    AddSqlP(_currentApikey, _sqlParameters, "birimilgi", -505);
-                    Insert(_currentApikey, "MUHASEBEBELGETURLERI", _sqlParameters);
-                    AddEvLog(_currentApikey, "Belge tipi eklendi, Ref: " + newStockTransRec.ReceiptNo + ", Belge Tipi: " + newStockTransRec.ReciptypeName, null);
+                    _reciptype = GetNewIdWithFilter(Dbase, "MUHASEBEBELGETURLERI", "id", " WHERE hesap_plani_turu = " + _companyid);
+                    AddSqlP(Dbase, _sqlParameters, "hesap_plani_turu", _companyid);
+                    AddSqlP(Dbase, _sqlParameters, "id", _reciptype);
+                    AddSqlP(Dbase, _sqlParameters, "belgeaciklamasi", newStockTransRec.ReciptypeName);
+                    AddSqlP(Dbase, _sqlParameters, "kodu", newStockTransRec.ReciptypeName);
+                    AddSqlP(Dbase, _sqlParameters, "birimefile", GetUserId(Dbase));
+                    AddSqlP(Dbase, _sqlParameters, "birimilgi", -505);
+                    Insert(Dbase, "MUHASEBEBELGETURLERI", _sqlParameters);
+                    AddEvLog(Dbase, "Belge tipi eklendi, Ref: " + newStockTransRec.ReceiptNo + ", Belge Tipi: " + newStockTransRec.ReciptypeName, null);
                 }
             }
 
             if (_reciptypeAmbarNo == 0 && !string.IsNullOrEmpty(newStockTransRec.ReciptypeAmbarName))
             {
-                _reciptypeAmbarNo = ToInt(_currentApikey, ExecuteScalarWithParameter("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND belgeaciklamasi = @belgeaciklamasi", "belgeaciklamasi", newStockTransRec.ReciptypeAmbarName));
+                _reciptypeAmbarNo = ToInt(Dbase, ExecuteScalarWithParameter("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND belgeaciklamasi = @belgeaciklamasi", "belgeaciklamasi", newStockTransRec.ReciptypeAmbarName));
 
                 if (_reciptypeAmbarNo == -1)
                 {
-                    DevamKontrol(_currentApikey);
+                    DevamKontrol(Dbase);
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("Belge tipi ana tipte olmalıdır", System.Net.HttpStatusCode.NotFound);
                     return -999;
                 }
 
                 if (_reciptypeAmbarNo == 0)
                 {
-                    _reciptypeAmbarNo = GetNewIdWithFilter(_currentApikey, "MUHASEBEBELGETURLERI", "id", " WHERE hesap_plani_turu = " + _companyid);
+                    _reciptypeAmbarNo = GetNewIdWithFilter(Dbase, "MUHASEBEBELGETURLERI", "id", " WHERE hesap_plani_turu = " + _companyid);
                     _sqlParameters.Clear();
-                    AddSqlP(_currentApikey, _sqlParameters, "hesap_plani_turu", _companyid);
-                    AddSqlP(_currentApikey, _sqlParameters, "id", _reciptypeAmbarNo);
-                    AddSqlP(_currentApikey, _sqlParameters, "belgeaciklamasi", newStockTransRec.ReciptypeAmbarName);
-                    AddSqlP(_currentApikey, _sqlParameters, "kodu", newStockTransRec.ReciptypeAmbarName);
-                    AddSqlP(_currentApikey, _sqlParameters, "birimefile", GetUserId(_currentApikey));
-                    AddSqlP(_currentApikey, _sqlParameters, "birimilgi", -505);
-                    Insert(_currentApikey, "MUHASEBEBELGETURLERI", _sqlParameters);
-                    AddEvLog(_currentApikey, "Belge tipi eklendi, Ref: " + newStockTransRec.ReceiptNo + ", Belge Tipi: " + newStockTransRec.ReciptypeAmbarName, null);
+                    AddSqlP(Dbase, _sqlParameters, "hesap_plani_turu", _companyid);
+                    AddSqlP(Dbase, _sqlParameters, "id", _reciptypeAmbarNo);
+                    AddSqlP(Dbase, _sqlParameters, "belgeaciklamasi", newStockTransRec.ReciptypeAmbarName);
+                    AddSqlP(Dbase, _sqlParameters, "kodu", newStockTransRec.ReciptypeAmbarName);
+                    AddSqlP(Dbase, _sqlParameters, "birimefile", GetUserId(Dbase));
+                    AddSqlP(Dbase, _sqlParameters, "birimilgi", -505);
+                    Insert(Dbase, "MUHASEBEBELGETURLERI", _sqlParameters);
+                    AddEvLog(Dbase, "Belge tipi eklendi, Ref: " + newStockTransRec.ReceiptNo + ", Belge Tipi: " + newStockTransRec.ReciptypeAmbarName, null);
                 }
             }
 
-            DataTable _topRecTable = (DataTable)ToDataTable(_currentApikey, "SELECT * FROM ozetsp WHERE 1 = 2");
-            DataTable _firststocktransprocessTable = (DataTable)ToDataTable(_currentApikey, "SELECT * FROM firststocktransprocess WHERE 1 = 2");
+            DataTable _topRecTable = (DataTable)ToDataTable(Dbase, "SELECT * FROM ozetsp WHERE 1 = 2");
+            DataTable _firststocktransprocessTable = (DataTable)ToDataTable(Dbase, "SELECT * FROM firststocktransprocess WHERE 1 = 2");
 
             if (newStockTransRec.StockTransRecItemList != null && newStockTransRec.StockTransRecItemList.Count > 0)
             {
@@ -121,29 +121,29 @@ public partial class EntegrasyonLib
                     _sqlParameters.Clear();
 
                     _depotId = _item.DepotId;
-                    _depotId = ToInt(_currentApikey, ExecuteScalar(_currentApikey, "SELECT depoid FROM depot WHERE fission = 0 AND hesap_plani_turu = " + _companyid + " AND depoid = " + _depotId));
+                    _depotId = ToInt(Dbase, ExecuteScalar(Dbase, "SELECT depoid FROM depot WHERE fission = 0 AND hesap_plani_turu = " + _companyid + " AND depoid = " + _depotId));
 
                     if (_depotId > 0)
                     {
-                        _warrantyFind = ToBool(_currentApikey, ExecuteScalar(_currentApikey, "SELECT cloned_kod1 FROM depot WHERE fission = 0 AND hesap_plani_turu = " + _companyid + " AND depoid = " + _depotId));
+                        _warrantyFind = ToBool(Dbase, ExecuteScalar(Dbase, "SELECT cloned_kod1 FROM depot WHERE fission = 0 AND hesap_plani_turu = " + _companyid + " AND depoid = " + _depotId));
                     }
                     else
                     {
-                        AddSqlP(_currentApikey, _sqlParameters, "metin5", _item.DepotCode);
-                        DataTable _dt = (DataTable)ToDataTable(_currentApikey, "select * from depot where fission = 0 and hesap_plani_turu = " + _companyid + " and metin5 = @metin5", _sqlParameters);
+                        AddSqlP(Dbase, _sqlParameters, "metin5", _item.DepotCode);
+                        DataTable _dt = (DataTable)ToDataTable(Dbase, "select * from depot where fission = 0 and hesap_plani_turu = " + _companyid + " and metin5 = @metin5", _sqlParameters);
 
-                        if (HasAnyRow(_currentApikey, _dt))
+                        if (HasAnyRow(Dbase, _dt))
                         {
                             _depotId = Convert.ToInt32(_dt.Rows[0]["depoid"].ToString());
-                            _warrantyFind = ToBool(_currentApikey, _dt.Rows[0]["cloned_kod1"]);
+                            _warrantyFind = ToBool(Dbase, _dt.Rows[0]["cloned_kod1"]);
                         }
                         else
                         {
-                            DevamKontrol(_currentApikey);
+                            DevamKontrol(Dbase);
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Veri Tabanınızda Stokta Depo Alanına Girilen Değer Tanımlanması Gerekir. Depo Kodu: " + _item.DepotCode, System.Net.HttpStatusCode.NotFound);
                         }
 
-                        DisposeTable(_currentApikey, _dt);
+                        DisposeTable(Dbase, _dt);
                     }
 
                     if (_warrantyFind == true)
@@ -152,53 +152,53 @@ public partial class EntegrasyonLib
                         {
                             _warehouseId = _item.StockSeriesId;
 
-                            if (ToInt(_currentApikey, ExecuteScalar(_currentApikey, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.StockId.ToString() + "'")) == 0)
+                            if (ToInt(Dbase, ExecuteScalar(Dbase, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.StockId.ToString() + "'")) == 0)
                             {
-                                DevamKontrol(_currentApikey);
+                                DevamKontrol(Dbase);
                                 ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Kodu Bulunamadı, Kodu:" + _item.StockId.ToString(), System.Net.HttpStatusCode.NotFound);
                             }
 
                             ArrayList _stockSeriParameters = new ArrayList();
-                            AddSqlP(_currentApikey, _stockSeriParameters, "hesap_plani_turu", _companyid);
-                            AddSqlP(_currentApikey, _stockSeriParameters, "stokseriid", _warehouseId);
-                            AddSqlP(_currentApikey, _stockSeriParameters, "id", _item.StockId);
-                            AddSqlP(_currentApikey, _stockSeriParameters, "depoid", _depotId);
+                            AddSqlP(Dbase, _stockSeriParameters, "hesap_plani_turu", _companyid);
+                            AddSqlP(Dbase, _stockSeriParameters, "stokseriid", _warehouseId);
+                            AddSqlP(Dbase, _stockSeriParameters, "id", _item.StockId);
+                            AddSqlP(Dbase, _stockSeriParameters, "depoid", _depotId);
 
-                            DataTable _table = (DataTable)ToDataTable(_currentApikey, "SELECT * FROM STOKSERI WHERE hesap_plani_turu = @hesap_plani_turu AND stokseriid = @stokseriid AND id = @id AND depoid = @depoid", _stockSeriParameters);
+                            DataTable _table = (DataTable)ToDataTable(Dbase, "SELECT * FROM STOKSERI WHERE hesap_plani_turu = @hesap_plani_turu AND stokseriid = @stokseriid AND id = @id AND depoid = @depoid", _stockSeriParameters);
 
                             try
                             {
-                                if (HasAnyRow(_currentApikey, _table))
+                                if (HasAnyRow(Dbase, _table))
                                 {
-                                    if (ToDouble(_currentApikey, _table.Rows[0]["miktar"]) < _item.Miktar)
+                                    if (ToDouble(Dbase, _table.Rows[0]["miktar"]) < _item.Miktar)
                                     {
-                                        DevamKontrol(_currentApikey);
+                                        DevamKontrol(Dbase);
                                         ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok miktarı negatife düşüyor Kodu:" + _item.StockSeriesId.ToString(), System.Net.HttpStatusCode.NotFound);
                                     }
                                     else
                                     {
                                         _sqlParameters.Clear();
-                                        AddSqlP(_currentApikey, _sqlParameters, "hesap_plani_turu", _companyid);
-                                        AddSqlP(_currentApikey, _sqlParameters, "kayityili", _cperiodid);
-                                        AddSqlP(_currentApikey, _sqlParameters, "root", 304);
-                                        AddSqlP(_currentApikey, _sqlParameters, "rootid", _topRecId);
-                                        AddSqlP(_currentApikey, _sqlParameters, "rootreceiptitemno", _s);
-                                        AddSqlP(_currentApikey, _sqlParameters, "stokseriid", _warehouseId);
-                                        AddSqlP(_currentApikey, _sqlParameters, "rootreceiptno", newStockTransRec.ReceiptNo);
-                                        AddSqlP(_currentApikey, _sqlParameters, "tarih", newStockTransRec.ReceiptDate);
-                                        AddSqlP(_currentApikey, _sqlParameters, "id", newStockTransRec.ReciptypeAmbarId);
-                                        AddSqlP(_currentApikey, _sqlParameters, "kod2", _item.Miktar);
-                                        AddSqlP(_currentApikey, _sqlParameters, "kod3", _item.Kod3);
-                                        AddSqlP(_currentApikey, _sqlParameters, "kod4", _item.Kod4);
-                                        AddSqlP(_currentApikey, _sqlParameters, "iptal", 0);
-                                        AddSqlP(_currentApikey, _sqlParameters, "depotid", _depotId);
-                                        AddSqlP(_currentApikey, _sqlParameters, "entryexit", 2);
-                                        Insert(_currentApikey, "stockseriestrans", _sqlParameters);
+                                        AddSqlP(Dbase, _sqlParameters, "hesap_plani_turu", _companyid);
+                                        AddSqlP(Dbase, _sqlParameters, "kayityili", _cperiodid);
+                                        AddSqlP(Dbase, _sqlParameters, "root", 304);
+                                        AddSqlP(Dbase, _sqlParameters, "rootid", _topRecId);
+                                        AddSqlP(Dbase, _sqlParameters, "rootreceiptitemno", _s);
+                                        AddSqlP(Dbase, _sqlParameters, "stokseriid", _warehouseId);
+                                        AddSqlP(Dbase, _sqlParameters, "rootreceiptno", newStockTransRec.ReceiptNo);
+                                        AddSqlP(Dbase, _sqlParameters, "tarih", newStockTransRec.ReceiptDate);
+                                        AddSqlP(Dbase, _sqlParameters, "id", newStockTransRec.ReciptypeAmbarId);
+                                        AddSqlP(Dbase, _sqlParameters, "kod2", _item.Miktar);
+                                        AddSqlP(Dbase, _sqlParameters, "kod3", _item.Kod3);
+                                        AddSqlP(Dbase, _sqlParameters, "kod4", _item.Kod4);
+                                        AddSqlP(Dbase, _sqlParameters, "iptal", 0);
+                                        AddSqlP(Dbase, _sqlParameters, "depotid", _depotId);
+                                        AddSqlP(Dbase, _sqlParameters, "entryexit", 2);
+                                        Insert(Dbase, "stockseriestrans", _sqlParameters);
                                     }
                                 }
                                 else
                                 {
-                                    DevamKontrol(_currentApikey);
+                                    DevamKontrol(Dbase);
                                     ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Seri ID Bulunamadı, Kodu:" + _item.StockCode, System.Net.HttpStatusCode.NotFound);
                                 }
                             }
@@ -212,7 +212,7 @@ public partial class EntegrasyonLib
                         }
                         else
                         {
-                            DevamKontrol(_currentApikey);
+                            DevamKontrol(Dbase);
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Seri ID Girilmemiş, Depo Kodu:" + _item.DepotCode, System.Net.HttpStatusCode.NotFound);
                         }
                     }
@@ -237,13 +237,13 @@ public partial class EntegrasyonLib
                     {
                         _itemTable["sourcedepotfile"] = _reciptype;
                     }
-                    else if (ToInt(_currentApikey, ExecuteScalar(_currentApikey, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.SourceDepotId.ToString() + "'")) > 0)
+                    else if (ToInt(Dbase, ExecuteScalar(Dbase, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.SourceDepotId.ToString() + "'")) > 0)
                     {
                         _itemTable["sourcedepotfile"] = _item.SourceDepotId;
                     }
                     else
                     {
-                        DevamKontrol(_currentApikey);
+                        DevamKontrol(Dbase);
                         ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Tablosu Bulunamadı, SourceDeponotu:" + _item.SourceDepotId.ToString(), System.Net.HttpStatusCode.NotFound);
                     }
 
@@ -251,13 +251,13 @@ public partial class EntegrasyonLib
                     {
                         _itemTable["destinationdepotfile"] = _reciptypeAmbarNo;
                     }
-                    else if (ToInt(_currentApikey, ExecuteScalar(_currentApikey, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.StockId.ToString() + "'")) > 0)
+                    else if (ToInt(Dbase, ExecuteScalar(Dbase, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.StockId.ToString() + "'")) > 0)
                     {
                         _itemTable["destinationdepotfile"] = _item.StockId;
                     }
                     else
                     {
-                        DevamKontrol(_currentApikey);
+                        DevamKontrol(Dbase);
                         ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Tablosu Bulunamadı, SourceDeponotu:" + _item.SourceDepotId.ToString(), System.Net.HttpStatusCode.NotFound);
                     }
 
@@ -274,10 +274,10 @@ public partial class EntegrasyonLib
                     _itemTable["metin2"] = _item.Kur;
                     _itemTable["metin3"] = _item.Carpan.ToString();
                     _itemTable["metin4"] = _item.Fiyat2;
-                    _itemTable["irstarihi"] = ToDateTime(_currentApikey, newStockTransRec.ReceiptDate).Date;
+                    _itemTable["irstarihi"] = ToDateTime(Dbase, newStockTransRec.ReceiptDate).Date;
                     _itemTable["irsbirimi"] = _item.Fiyat * _item.Miktar;
                     _itemTable["irsbirimi2"] = _item.Fiyat * _item.Miktar / _item.Kur;
-                    _itemTable["birimefile"] = GetUserId(_currentApikey);
+                    _itemTable["birimefile"] = GetUserId(Dbase);
                     _itemTable["birimilgi"] = -505;
 
                     _firststocktransprocessTable.Rows.Add(_itemTable);
@@ -329,8 +329,8 @@ public partial class EntegrasyonLib
             _topRecItemTable["destinationdepotfile"] = _reciptypeAmbarNo;
             _topRecItemTable["kayityili"] = _cperiodid;
             _topRecItemTable["terminal"] = newStockTransRec.Terminal;
-            _topRecItemTable["tarih"] = ToDateTime(_currentApikey, newStockTransRec.ReceiptDate).Date;
-            _topRecItemTable["ref"] = GetNextRef(_currentApikey, _ref);
+            _topRecItemTable["tarih"] = ToDateTime(Dbase, newStockTransRec.ReceiptDate).Date;
+            _topRecItemTable["ref"] = GetNextRef(Dbase, _ref);
             _topRecItemTable["subeid"] = newStockTransRec.SubeId;
             _topRecItemTable["belgetipi"] = 304;
             _topRecItemTable["oto_kayit"] = (int)newStockTransRec.OtoKayit;
@@ -353,13 +353,13 @@ public partial class EntegrasyonLib
             {
                 if (_topRecTable.Rows[0][_topRecTable.Columns[i].ColumnName].ToString() != "")
                 {
-                    AddSqlP(_currentApikey, _topRecBodyColumnNameList, _topRecTable.Columns[i].ColumnName, _topRecItemTable[_topRecTable.Columns[i].ColumnName]);
+                    AddSqlP(Dbase, _topRecBodyColumnNameList, _topRecTable.Columns[i].ColumnName, _topRecItemTable[_topRecTable.Columns[i].ColumnName]);
                 }
             }
 
-            FilterColumns(_currentApikey, _topRecBodyColumnNameList, "ozetsp");
+            FilterColumns(Dbase, _topRecBodyColumnNameList, "ozetsp");
 
-            Insert(_currentApikey, "ozetsp", _topRecBodyColumnNameList);
+            Insert(Dbase, "ozetsp", _topRecBodyColumnNameList);
 
             ArrayList _topRecBodyColumnNameList2 = new ArrayList();
 
@@ -371,32 +371,32 @@ public partial class EntegrasyonLib
                 {
                     if (_firststocktransprocessTable.Rows[i][_firststocktransprocessTable.Columns[j].ColumnName].ToString() != "")
                     {
-                        AddSqlP(_currentApikey, _topRecBodyColumnNameList2, _firststocktransprocessTable.Columns[j].ColumnName, _firststocktransprocessTable.Rows[i][_firststocktransprocessTable.Columns[j].ColumnName]);
+                        AddSqlP(Dbase, _topRecBodyColumnNameList2, _firststocktransprocessTable.Columns[j].ColumnName, _firststocktransprocessTable.Rows[i][_firststocktransprocessTable.Columns[j].ColumnName]);
                     }
                 }
 
-                Insert(_currentApikey, "firststocktransprocess", _topRecBodyColumnNameList2);
+                Insert(Dbase, "firststocktransprocess", _topRecBodyColumnNameList2);
             }
 
             StockSeriesHelper _firstStockTransStock = new StockSeriesHelper();
-            _firstStockTransStock.Apikey = _currentApikey;
+            _firstStockTransStock.Apikey = Dbase;
 
             for (int i = 0; i < _firststocktransprocessTable.Rows.Count; i++)
             {
-                _firstStockTransStock.DataRow2CreateStockSeriesTrans(304, ObjectToInt(_currentApikey, _topRecItemTable["u_id"]), ObjectToInt(_currentApikey, _firststocktransprocessTable.Rows[i]["receiptitemno"]), false, ObjectToInt(_currentApikey, _topRecItemTable["hesap_plani_turu"]), ObjectToInt(_currentApikey, _topRecItemTable["kayityili"]));
+                _firstStockTransStock.DataRow2CreateStockSeriesTrans(304, ObjectToInt(Dbase, _topRecItemTable["u_id"]), ObjectToInt(Dbase, _firststocktransprocessTable.Rows[i]["receiptitemno"]), false, ObjectToInt(Dbase, _topRecItemTable["hesap_plani_turu"]), ObjectToInt(Dbase, _topRecItemTable["kayityili"]));
 
-                _firstStockTransStock.DataRow2CreateStockSeriesTrans(304, ObjectToInt(_currentApikey, _topRecItemTable["u_id"]), ObjectToInt(_currentApikey, _firststocktransprocessTable.Rows[i]["receiptitemno"]), true, ObjectToInt(_currentApikey, _topRecItemTable["hesap_plani_turu"]), ObjectToInt(_currentApikey, _topRecItemTable["kayityili"]));
+                _firstStockTransStock.DataRow2CreateStockSeriesTrans(304, ObjectToInt(Dbase, _topRecItemTable["u_id"]), ObjectToInt(Dbase, _firststocktransprocessTable.Rows[i]["receiptitemno"]), true, ObjectToInt(Dbase, _topRecItemTable["hesap_plani_turu"]), ObjectToInt(Dbase, _topRecItemTable["kayityili"]));
             }
 
-            CommitTrans(_currentApikey);
+            CommitTrans(Dbase);
 
-            return ObjectToInt(_currentApikey, _topRecItemTable["u_id"]);
+            return ObjectToInt(Dbase, _topRecItemTable["u_id"]);
         }
         catch (Exception ex)
         {
-            AddEvLog(_currentApikey, "Ambar Fişi Eklenmesinde Hata, Ref:" + newStockTransRec.ReceiptNo, null);
+            AddEvLog(Dbase, "Ambar Fişi Eklenmesinde Hata, Ref:" + newStockTransRec.ReceiptNo, null);
             WriteErrorLog(ex.ToString());
-            DevamKontrol(_currentApikey);
+            DevamKontrol(Dbase);
             throw ex;
         }
     }
@@ -404,11 +404,11 @@ public partial class EntegrasyonLib
     private object ExecuteScalarWithParameter(string sql, string parameterName, object value)
     {
         ArrayList _parameters = new ArrayList();
-        AddSqlP(_currentApikey, _parameters, parameterName, value);
-        DataTable _table = (DataTable)ToDataTable(_currentApikey, sql, _parameters);
+        AddSqlP(Dbase, _parameters, parameterName, value);
+        DataTable _table = (DataTable)ToDataTable(Dbase, sql, _parameters);
         try
         {
-            return HasAnyRow(_currentApikey, _table) ? _table.Rows[0][0] : null;
+            return HasAnyRow(Dbase, _table) ? _table.Rows[0][0] : null;
         }
         finally
         {

@@ -24,9 +24,9 @@ public partial class EntegrasyonLib
 
 				// Requests whose customer id differs from this installation's program serial are
 				// refused before any transaction is begun here.
-				if ((newActContacts.follow_by_CommonCustomerID != UjgumSexm.ProgramSeriNo))
+				if ((newActContacts.follow_by_CommonCustomerID != Dbase.ProgramSeriNo))
 				{
-					UjgumSexm.RollbackTransaction ();
+					Dbase.RollbackTransaction ();
 
 					CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format("Girilen calisma ({0}) bir arastima degildir!", newActContacts.follow_by_CommonCustomerID), System.Net.HttpStatusCode.NotFound);
 					return -999;
@@ -41,33 +41,33 @@ public partial class EntegrasyonLib
 				// lookup and the update filter both use that value.
 				if (newActContacts.proj_id <= 0)
 				{
-					Proj_ID = UjgumSexm.Companyid;
+					Proj_ID = Dbase.Companyid;
 				}
 				else
 				{
 					Proj_ID = newActContacts.proj_id;
 				}
 
-				UjgumSexm.BeginTransaction();
+				Dbase.BeginTransaction();
 
-			sonPrjNo = UjgumSexm.GetDataTable("EXEC TIG_GetSonShbActPrjNo" + ' ' + Proj_ID + ',' + newActContacts.work_id + ',' + newActContacts.follow_by_UserID);
+			sonPrjNo = Dbase.GetDataTable("EXEC TIG_GetSonShbActPrjNo" + ' ' + Proj_ID + ',' + newActContacts.work_id + ',' + newActContacts.follow_by_UserID);
 
-					if (UjgumSexm.HasRows(sonPrjNo))
+					if (Dbase.HasRows(sonPrjNo))
 					{
-						retVal = UjgumSexm.ToInt(sonPrjNo.Rows[0]["AKT_ID"]);
+						retVal = Dbase.ToInt(sonPrjNo.Rows[0]["AKT_ID"]);
 						// A number found for this project, work and user means the row exists, so
 						// the update branch is taken instead of an insert.
 						allowed = false;
 					}
 					else
 					{
-						retVal = UjgumSexm.GetNextId("LorvilioCrmActContacts", "AKT_ID");
+						retVal = Dbase.GetNextId("LorvilioCrmActContacts", "AKT_ID");
 						allowed = true;
 					}
 
 				// TOP 0 returns no rows, only the table's columns, giving an empty row with the
 				// right schema.
-				sonPrjNo = UjgumSexm.GetDataTable("SELECT TOP 0 * FROM LorvilioCrmActContacts");
+				sonPrjNo = Dbase.GetDataTable("SELECT TOP 0 * FROM LorvilioCrmActContacts");
 					actRow = sonPrjNo.NewRow ();
 
 				actRow["PROJECT_ID"] = Proj_ID;
@@ -90,9 +90,9 @@ public partial class EntegrasyonLib
 				actRow["actualization_write"] = newActContacts.writeDate;
 				actRow["email_cc"] = newActContacts.email_cc;
 				actRow["send_type"] = newActContacts.send_type;
-				actRow["start_date"] = UjgumSexm.ToDateTime(newActContacts.add_date);
+				actRow["start_date"] = Dbase.ToDateTime(newActContacts.add_date);
 				actRow["timeless_start_date"] = newActContacts.timeless_start_date;
-				actRow["due_date"] = UjgumSexm.ToDateTime(newActContacts.due_date);
+				actRow["due_date"] = Dbase.ToDateTime(newActContacts.due_date);
 				actRow["timeless_due_date"] = newActContacts.timeless_due_date;
 
 				sonPrjNo.Rows.Add(actRow);
@@ -106,35 +106,35 @@ public partial class EntegrasyonLib
 				{
 					if (sonPrjNo.Rows[0][sonPrjNo.Columns[i].ColumnName].ToString() != "")
 					{
-						UjgumSexm.AddParameter(myAL, sonPrjNo.Columns[i].ColumnName, actRow[sonPrjNo.Columns[i].ColumnName]);
+						Dbase.AddParameter(myAL, sonPrjNo.Columns[i].ColumnName, actRow[sonPrjNo.Columns[i].ColumnName]);
 					}
 				}
 
-				UjgumSexm.PrepareParameters(myAL, "LorvilioCrmActContacts");
+				Dbase.PrepareParameters(myAL, "LorvilioCrmActContacts");
 
 				if(allowed == true)
 				{
-					UjgumSexm.Insert("LorvilioCrmActContacts", myAL);
+					Dbase.Insert("LorvilioCrmActContacts", myAL);
 				}
 				else
 				{
 					// The filter uses follow_by_UserID, the same value as the lookup, not the
 					// follow_by field written into the row.
-					UjgumSexm.Update("LorvilioCrmActContacts", myAL, " PROJECT_ID=" + Proj_ID.ToString() + " AND AKT_ID=" + retVal.ToString() + " AND follow_by=" + newActContacts.follow_by_UserID.ToString());
+					Dbase.Update("LorvilioCrmActContacts", myAL, " PROJECT_ID=" + Proj_ID.ToString() + " AND AKT_ID=" + retVal.ToString() + " AND follow_by=" + newActContacts.follow_by_UserID.ToString());
 				}
 
-				UjgumSexm.CommitTransaction();
+				Dbase.CommitTransaction();
 
 				return retVal;
 			}
 
 			catch (Exception ex)
 			{
-				UjgumSexm.WriteLog(string.Format("AddCrmActContacts hata, AKT_ID: {0}", retVal.ToString()), null);
+				Dbase.WriteLog(string.Format("AddCrmActContacts hata, AKT_ID: {0}", retVal.ToString()), null);
 				LogError(ex.Message);
 				// Rolls back whatever was done since BeginTransaction before the exception is
 				// rethrown.
-				UjgumSexm.RollbackTransaction ();
+				Dbase.RollbackTransaction ();
 					throw ex;
 			}
 		}

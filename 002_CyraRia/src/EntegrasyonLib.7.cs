@@ -14,9 +14,9 @@ public partial class EntegrasyonLib
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int AddAgenda(crmAgendaModel newAgenda)
     {
-        if (newAgenda.serino != UjgumSexm.ProgramSeriNo)
+        if (newAgenda.serino != Dbase.ProgramSeriNo)
         {
-            CurrentApikey.CloseSql(UjgumSexm);
+            CurrentApikey.CloseSql(Dbase);
             ExceptionHelper.ThrowFaultException<CurrentApikey>(WebDataHelper.GetMessage(MessageEnum.NecessaryVersion) + "" + newAgenda.serino, HttpStatusCode.NotFound);
             return -999;
         }
@@ -34,25 +34,25 @@ public partial class EntegrasyonLib
             if (newAgenda.Companyid > 0)
                 companyid = newAgenda.Companyid;
             else
-                companyid = UjgumSexm.Companyid;
+                companyid = Dbase.Companyid;
 
-            UjgumSexm.OpenWithSch();
+            Dbase.OpenWithSch();
 
             dtCagenda = new DataTable();
-            dtCagenda = UjgumSexm.GetTable("select kayitno from crmagenda where companyid=" + companyid.ToString() + " and crmuuid=" + newAgenda.crmUuid.ToString());
+            dtCagenda = Dbase.GetTable("select kayitno from crmagenda where companyid=" + companyid.ToString() + " and crmuuid=" + newAgenda.crmUuid.ToString());
 
-            if (UjgumSexm.HasRows(dtCagenda))
+            if (Dbase.HasRows(dtCagenda))
             {
-                insertedkayitno = UjgumSexm.ToInt(dtCagenda.Rows[0]["kayitno"]);
+                insertedkayitno = Dbase.ToInt(dtCagenda.Rows[0]["kayitno"]);
                 basardik = false;
             }
             else
             {
-                insertedkayitno = UjgumSexm.GetNewId("crmagenda", "kayitno");
+                insertedkayitno = Dbase.GetNewId("crmagenda", "kayitno");
                 basardik = true;
             }
 
-            dtCagenda = UjgumSexm.GetTable("select * from crmagenda where 1=0");
+            dtCagenda = Dbase.GetTable("select * from crmagenda where 1=0");
             drNewRow = dtCagenda.NewRow();
 
             drNewRow["companyid"] = companyid;
@@ -60,9 +60,9 @@ public partial class EntegrasyonLib
             drNewRow["ltypeid"] = (Int32)newAgenda.ltypeid;
             drNewRow["activitytype"] = (Int32)newAgenda.activitytype;
             drNewRow["subject"] = newAgenda.subject;
-            drNewRow["processdate"] = UjgumSexm.ToDateTime(newAgenda.processDate).Date;
-            drNewRow["expireddate"] = UjgumSexm.ToDateTime(newAgenda.expireddate);
-            drNewRow["startdate"] = UjgumSexm.ToDateTime(newAgenda.startdate);
+            drNewRow["processdate"] = Dbase.ToDateTime(newAgenda.processDate).Date;
+            drNewRow["expireddate"] = Dbase.ToDateTime(newAgenda.expireddate);
+            drNewRow["startdate"] = Dbase.ToDateTime(newAgenda.startdate);
             drNewRow["personelid"] = newAgenda.personelid;
             drNewRow["firmaid"] = newAgenda.firmaid;
             drNewRow["gorusulenfrmid"] = newAgenda.gorusulenfirmaid;
@@ -73,12 +73,12 @@ public partial class EntegrasyonLib
             drNewRow["krtkodu"] = newAgenda.krtkodu;
             drNewRow["durum"] = newAgenda.durum;
             drNewRow["closeprocess"] = newAgenda.closeprocess;
-            drNewRow["closedate"] = UjgumSexm.ToDateTime(newAgenda.closedate);
+            drNewRow["closedate"] = Dbase.ToDateTime(newAgenda.closedate);
             drNewRow["sonrakiilem"] = newAgenda.sonrakiilem;
             drNewRow["insertuserid"] = newAgenda.insertuserid;
-            drNewRow["insertdate"] = UjgumSexm.ToDateTime(newAgenda.insertdate);
+            drNewRow["insertdate"] = Dbase.ToDateTime(newAgenda.insertdate);
             drNewRow["edituserid"] = newAgenda.edituserid;
-            drNewRow["editdate"] = UjgumSexm.ToDateTime(newAgenda.editdate);
+            drNewRow["editdate"] = Dbase.ToDateTime(newAgenda.editdate);
             drNewRow["kurumid"] = newAgenda.kurumid;
 
             dtCagenda.Rows.Add(drNewRow);
@@ -88,25 +88,25 @@ public partial class EntegrasyonLib
             for (int i = 0; i < dtCagenda.Columns.Count; i++)
             {
                 if (dtCagenda.Rows[0][dtCagenda.Columns[i].ColumnName].ToString() != "")
-                    UjgumSexm.AddParam(sqlList, dtCagenda.Columns[i].ColumnName, drNewRow[dtCagenda.Columns[i].ColumnName]);
+                    Dbase.AddParam(sqlList, dtCagenda.Columns[i].ColumnName, drNewRow[dtCagenda.Columns[i].ColumnName]);
             }
 
-            UjgumSexm.PrepareParams(sqlList, "crmagenda");
+            Dbase.PrepareParams(sqlList, "crmagenda");
 
             if (basardik)
-                UjgumSexm.InsertRecord("crmagenda", sqlList);
+                Dbase.InsertRecord("crmagenda", sqlList);
             else
-                UjgumSexm.UpdateRecord("crmagenda", sqlList, " companyid=" + companyid.ToString() + " and kayitno=" + insertedkayitno.ToString());
+                Dbase.UpdateRecord("crmagenda", sqlList, " companyid=" + companyid.ToString() + " and kayitno=" + insertedkayitno.ToString());
 
-            UjgumSexm.CloseSql();
+            Dbase.CloseSql();
 
             return insertedkayitno;
         }
         catch (Exception ex)
         {
-            UjgumSexm.WriteLog("AddAgenda crmUuid: " + newAgenda.crmUuid.ToString(), ex);
+            Dbase.WriteLog("AddAgenda crmUuid: " + newAgenda.crmUuid.ToString(), ex);
             SetLastError(ex.Message);
-            CurrentApikey.CloseSql(UjgumSexm);
+            CurrentApikey.CloseSql(Dbase);
             throw ex;
         }
     }

@@ -12,9 +12,9 @@ public partial class EntegrasyonLib
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int AddInvoice(InvoiceModel newInvoice)
     {
-        if (newInvoice.ApiKey != libSrv.ProgramSeriNo)
+        if (newInvoice.ApiKey != Dbase.ProgramSeriNo)
         {
-            libSrv.CancelDBChanges();
+            Dbase.CancelDBChanges();
             ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Concat(ResourceString(1694), newInvoice.ApiKey), HttpStatusCode.NotFound);
             return -999;
         }
@@ -28,7 +28,7 @@ public partial class EntegrasyonLib
             }
             else
             {
-                companyId = libSrv.Companyid;
+                companyId = Dbase.Companyid;
             }
 
             if (newInvoice.Cperiodid > 0)
@@ -37,54 +37,54 @@ public partial class EntegrasyonLib
             }
             else
             {
-                periodId = libSrv.Cperiodid;
+                periodId = Dbase.Cperiodid;
             }
 
-            libSrv.BeginDBChanges();
+            Dbase.BeginDBChanges();
 
             var fatFat_Master = new ArrayList();
             int lastFat_Fatno = 0;
             int adresId = 0;
-            int depotId = libSrv.vdepotid;
+            int depotId = Dbase.vdepotid;
             int paymentDays = 0;
             bool isNewInvoice = false;
             bool isEInvoiceUser = false;
 
-            var cariId = libSrv.ToInt(libSrv.ExecuteScalar(string.Concat(new string[] { ResourceString(1802), companyId.ToString(), ResourceString(24448), SqlText(newInvoice.CurrentAccountCode), ResourceString(1688) })));
+            var cariId = Dbase.ToInt(Dbase.ExecuteScalar(string.Concat(new string[] { ResourceString(1802), companyId.ToString(), ResourceString(24448), SqlText(newInvoice.CurrentAccountCode), ResourceString(1688) })));
             if (cariId == -1 || cariId == 0)
             {
-                libSrv.CancelDBChanges();
+                Dbase.CancelDBChanges();
                 ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>(string.Concat(ResourceString(29318), newInvoice.CurrentAccountCode), HttpStatusCode.NotFound);
             }
             else if (string.IsNullOrWhiteSpace(newInvoice.TaxNumber))
             {
-                var cariData = libSrv.DBTable(string.Concat(ResourceString(35596), companyId.ToString(), ResourceString(3284), cariId.ToString()));
+                var cariData = Dbase.DBTable(string.Concat(ResourceString(35596), companyId.ToString(), ResourceString(3284), cariId.ToString()));
                 newInvoice.TaxNumber = cariData.Rows[0][ResourceString(24722)].ToString();
                 newInvoice.TaxOffice = cariData.Rows[0][ResourceString(24700)].ToString();
                 newInvoice.Title = cariData.Rows[0][ResourceString(35732)].ToString();
-                isEInvoiceUser = libSrv.ToBool(cariData.Rows[0][ResourceString(24934)]);
+                isEInvoiceUser = Dbase.ToBool(cariData.Rows[0][ResourceString(24934)]);
             }
 
-            lastFat_Fatno = libSrv.ToInt(libSrv.ExecuteScalar(string.Concat(new string[] { ResourceString(35750), companyId.ToString(), ResourceString(10884), periodId.ToString(), ResourceString(10922), SqlText(newInvoice.DocumentNumber), ResourceString(1688) })));
+            lastFat_Fatno = Dbase.ToInt(Dbase.ExecuteScalar(string.Concat(new string[] { ResourceString(35750), companyId.ToString(), ResourceString(10884), periodId.ToString(), ResourceString(10922), SqlText(newInvoice.DocumentNumber), ResourceString(1688) })));
 
             if (lastFat_Fatno == -1)
             {
-                libSrv.CancelDBChanges();
+                Dbase.CancelDBChanges();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>(ResourceString(25574), HttpStatusCode.NotFound);
                 return -999;
             }
 
-            paymentDays = libSrv.ToInt(libSrv.ExecuteScalar(string.Concat(ResourceString(29516), companyId.ToString(), ResourceString(29612), cariId.ToString())));
+            paymentDays = Dbase.ToInt(Dbase.ExecuteScalar(string.Concat(ResourceString(29516), companyId.ToString(), ResourceString(29612), cariId.ToString())));
 
             if (lastFat_Fatno == 0)
             {
                 isNewInvoice = true;
-                lastFat_Fatno = libSrv.NextId(ResourceString(3158), ResourceString(2322));
+                lastFat_Fatno = Dbase.NextId(ResourceString(3158), ResourceString(2322));
             }
 
             if (newInvoice.DeliveryAddress != null)
             {
-                adresId = libSrv.ToInt(libSrv.ExecuteScalar(string.Concat(new string[]
+                adresId = Dbase.ToInt(Dbase.ExecuteScalar(string.Concat(new string[]
                 {
                     ResourceString(29644), companyId.ToString(),
                     ResourceString(29756), ((int)newInvoice.DeliveryAddress.Id).ToString(),
@@ -98,7 +98,7 @@ public partial class EntegrasyonLib
                 })));
                 if (adresId == -1)
                 {
-                    libSrv.CancelDBChanges();
+                    Dbase.CancelDBChanges();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>(ResourceString(25574), HttpStatusCode.NotFound);
                     return -999;
                 }
@@ -111,25 +111,25 @@ public partial class EntegrasyonLib
 
             if (depotId <= 0 && !string.IsNullOrWhiteSpace(newInvoice.DepotName))
             {
-                depotId = libSrv.ToInt(libSrv.ExecuteScalar(string.Concat(new string[] { ResourceString(25410), companyId.ToString(), ResourceString(25538), SqlText(newInvoice.DepotName), ResourceString(1688) })));
+                depotId = Dbase.ToInt(Dbase.ExecuteScalar(string.Concat(new string[] { ResourceString(25410), companyId.ToString(), ResourceString(25538), SqlText(newInvoice.DepotName), ResourceString(1688) })));
                 if (depotId == -1)
                 {
-                    libSrv.CancelDBChanges();
+                    Dbase.CancelDBChanges();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>(ResourceString(25574), HttpStatusCode.NotFound);
                     return -999;
                 }
 
                 if (depotId == 0)
                 {
-                    depotId = libSrv.NextId(ResourceString(25620), ResourceString(8638), string.Concat(ResourceString(7790), companyId.ToString()));
-                    libSrv.AddField(fatFat_Master, ResourceString(2344), companyId);
-                    libSrv.AddField(fatFat_Master, ResourceString(8638), depotId);
-                    libSrv.AddField(fatFat_Master, ResourceString(25634), newInvoice.DepotName);
-                    libSrv.AddField(fatFat_Master, ResourceString(25652), newInvoice.DepotName);
-                    libSrv.AddField(fatFat_Master, ResourceString(2738), libSrv.getDefaultRadaBirim());
-                    libSrv.AddField(fatFat_Master, ResourceString(2762), -505);
-                    libSrv.DBInsertData(ResourceString(25620), fatFat_Master);
-                    libSrv.WriteLog(string.Concat(ResourceString(25674), newInvoice.DocumentNumber, ResourceString(25786), newInvoice.DepotName), null);
+                    depotId = Dbase.NextId(ResourceString(25620), ResourceString(8638), string.Concat(ResourceString(7790), companyId.ToString()));
+                    Dbase.AddField(fatFat_Master, ResourceString(2344), companyId);
+                    Dbase.AddField(fatFat_Master, ResourceString(8638), depotId);
+                    Dbase.AddField(fatFat_Master, ResourceString(25634), newInvoice.DepotName);
+                    Dbase.AddField(fatFat_Master, ResourceString(25652), newInvoice.DepotName);
+                    Dbase.AddField(fatFat_Master, ResourceString(2738), Dbase.getDefaultRadaBirim());
+                    Dbase.AddField(fatFat_Master, ResourceString(2762), -505);
+                    Dbase.DBInsertData(ResourceString(25620), fatFat_Master);
+                    Dbase.WriteLog(string.Concat(ResourceString(25674), newInvoice.DocumentNumber, ResourceString(25786), newInvoice.DepotName), null);
                 }
             }
 
@@ -137,13 +137,13 @@ public partial class EntegrasyonLib
             {
                 foreach (var queryId in new[] { 35850, 35938, 25814, 36022, 36106 })
                 {
-                    libSrv.ExecuteNonQuery(string.Concat(new string[] { ResourceString(queryId), companyId.ToString(), ResourceString(10884), periodId.ToString(), ResourceString(30030), ((int)newInvoice.Type).ToString(), ResourceString(30058), lastFat_Fatno.ToString() }), null);
+                    Dbase.ExecuteNonQuery(string.Concat(new string[] { ResourceString(queryId), companyId.ToString(), ResourceString(10884), periodId.ToString(), ResourceString(30030), ((int)newInvoice.Type).ToString(), ResourceString(30058), lastFat_Fatno.ToString() }), null);
                 }
-                libSrv.ExecuteNonQuery(string.Concat(new string[] { ResourceString(36188), companyId.ToString(), ResourceString(10884), periodId.ToString(), ResourceString(11452), lastFat_Fatno.ToString() }), null);
+                Dbase.ExecuteNonQuery(string.Concat(new string[] { ResourceString(36188), companyId.ToString(), ResourceString(10884), periodId.ToString(), ResourceString(11452), lastFat_Fatno.ToString() }), null);
             }
 
-            var invoiceMasterData = libSrv.DBTable(ResourceString(36276));
-            var invoiceItemsData = libSrv.DBTable(ResourceString(36346));
+            var invoiceMasterData = Dbase.DBTable(ResourceString(36276));
+            var invoiceItemsData = Dbase.DBTable(ResourceString(36346));
 
             if (newInvoice.InvoiceItemList != null && newInvoice.InvoiceItemList.Count() > 0)
             {
@@ -157,10 +157,10 @@ public partial class EntegrasyonLib
 
                     if ((int)item.ItemType == 0)
                     {
-                        var stockData = libSrv.DBTable(string.Concat(new string[] { ResourceString(30332), companyId.ToString(), ResourceString(8290), SqlText(item.StockCode), ResourceString(1688) }));
-                        if (!libSrv.HasRows(stockData))
+                        var stockData = Dbase.DBTable(string.Concat(new string[] { ResourceString(30332), companyId.ToString(), ResourceString(8290), SqlText(item.StockCode), ResourceString(1688) }));
+                        if (!Dbase.HasRows(stockData))
                         {
-                            libSrv.CancelDBChanges();
+                            Dbase.CancelDBChanges();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>(string.Concat(ResourceString(26660), item.StockCode), HttpStatusCode.NotFound);
                         }
                         else
@@ -168,14 +168,14 @@ public partial class EntegrasyonLib
                             stockId = Convert.ToInt32(stockData.Rows[0][ResourceString(4218)].ToString());
                             lastPrice = item.UnitPrice;
                         }
-                        libSrv.DisposeTable(stockData);
+                        Dbase.DisposeTable(stockData);
                     }
                     else
                     {
-                        var serviceData = libSrv.DBTable(string.Concat(new string[] { ResourceString(36424), companyId.ToString(), ResourceString(36528), SqlText(item.StockCode), ResourceString(1688) }));
-                        if (!libSrv.HasRows(serviceData))
+                        var serviceData = Dbase.DBTable(string.Concat(new string[] { ResourceString(36424), companyId.ToString(), ResourceString(36528), SqlText(item.StockCode), ResourceString(1688) }));
+                        if (!Dbase.HasRows(serviceData))
                         {
-                            libSrv.CancelDBChanges();
+                            Dbase.CancelDBChanges();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>(string.Concat(ResourceString(26660), item.StockCode), HttpStatusCode.NotFound);
                         }
                         else
@@ -183,7 +183,7 @@ public partial class EntegrasyonLib
                             serviceId = Convert.ToInt32(serviceData.Rows[0][ResourceString(7116)].ToString());
                             lastPrice = item.UnitPrice;
                         }
-                        libSrv.DisposeTable(serviceData);
+                        Dbase.DisposeTable(serviceData);
                     }
 
                     item.CurrencyPrice = item.Price;
@@ -200,7 +200,7 @@ public partial class EntegrasyonLib
                     rowDeliveryNote[ResourceString(2322)] = lastFat_Fatno;
                     rowDeliveryNote[ResourceString(4218)] = stockId;
                     rowDeliveryNote[ResourceString(7116)] = serviceId;
-                    rowDeliveryNote[ResourceString(4528)] = Convert.ToInt32(libSrv.ExecuteScalar(string.Format(ResourceString(36566), companyId, stockId)));
+                    rowDeliveryNote[ResourceString(4528)] = Convert.ToInt32(Dbase.ExecuteScalar(string.Format(ResourceString(36566), companyId, stockId)));
                     rowDeliveryNote[ResourceString(8638)] = depotId;
                     rowDeliveryNote[ResourceString(2344)] = companyId;
                     rowDeliveryNote[ResourceString(2366)] = periodId;
@@ -239,7 +239,7 @@ public partial class EntegrasyonLib
                     rowDeliveryNote[ResourceString(2664)] = Convert.ToDateTime(newInvoice.InvoiceDate).Date;
                     rowDeliveryNote[ResourceString(2702)] = roundAmount(item.Price * item.Quantity);
                     rowDeliveryNote[ResourceString(2716)] = roundAmount(item.Price * item.Quantity / item.ExchangeRate);
-                    rowDeliveryNote[ResourceString(2738)] = libSrv.getDefaultRadaBirim();
+                    rowDeliveryNote[ResourceString(2738)] = Dbase.getDefaultRadaBirim();
                     rowDeliveryNote[ResourceString(2762)] = -505;
                     invoiceItemsData.Rows.Add(rowDeliveryNote);
                     invoiceItemsData.AcceptChanges();
@@ -247,7 +247,7 @@ public partial class EntegrasyonLib
                 }
             }
 
-            var priceListValue = Convert.ToString(libSrv.ExecuteScalar(string.Concat(new string[] { ResourceString(27854), companyId.ToString(), ResourceString(27970), SqlText(newInvoice.PriceListCode), ResourceString(1688) })));
+            var priceListValue = Convert.ToString(Dbase.ExecuteScalar(string.Concat(new string[] { ResourceString(27854), companyId.ToString(), ResourceString(27970), SqlText(newInvoice.PriceListCode), ResourceString(1688) })));
             fatFat_Master.Clear();
             if ((int)newInvoice.CurrencyType == 0)
             {
@@ -257,7 +257,7 @@ public partial class EntegrasyonLib
             var headerRow = invoiceMasterData.NewRow();
             if (string.IsNullOrWhiteSpace(newInvoice.DocumentNumber) && newInvoice.SeriesNo > 0d)
             {
-                newInvoice.DocumentNumber = libSrv.GetNextDocumentNumber((int)newInvoice.Type, newInvoice.Companyid, (int)newInvoice.SeriesNo);
+                newInvoice.DocumentNumber = Dbase.GetNextDocumentNumber((int)newInvoice.Type, newInvoice.Companyid, (int)newInvoice.SeriesNo);
             }
 
             var invoiceDate = Convert.ToDateTime(newInvoice.InvoiceDate).Date;
@@ -279,7 +279,7 @@ public partial class EntegrasyonLib
             headerRow[ResourceString(2664)] = invoiceDate;
             headerRow[ResourceString(2684)] = newInvoice.ExchangeRate;
             headerRow[ResourceString(2644)] = newInvoice.CurrencyType.ToString();
-            headerRow[ResourceString(2388)] = libSrv.ToDouble(priceListValue);
+            headerRow[ResourceString(2388)] = Dbase.ToDouble(priceListValue);
             headerRow[ResourceString(2572)] = newInvoice.CostCenter;
             headerRow[ResourceString(24144)] = newInvoice.DocumentTime;
             headerRow[ResourceString(24172)] = newInvoice.ProjectCode;
@@ -312,7 +312,7 @@ public partial class EntegrasyonLib
             headerRow[ResourceString(31230)] = newInvoice.IsExport;
             headerRow[ResourceString(31252)] = newInvoice.WithholdingRate;
             headerRow[ResourceString(31288)] = newInvoice.WithholdingCode;
-            headerRow[ResourceString(31322)] = libSrv.ParseValue(newInvoice.DeliveryDate);
+            headerRow[ResourceString(31322)] = Dbase.ParseValue(newInvoice.DeliveryDate);
             headerRow[ResourceString(31354)] = newInvoice.Notes;
 
             if (!string.IsNullOrWhiteSpace(newInvoice.EInvoiceScenario) && string.IsNullOrWhiteSpace(newInvoice.EInvoiceProfile))
@@ -325,7 +325,7 @@ public partial class EntegrasyonLib
             {
                 if (newInvoice.SeriesNo == 0d)
                 {
-                    libSrv.setEBelgeOffLineNumber(headerRow, (int)newInvoice.Type, companyId, newInvoice.EDocumentPrefix, newInvoice.DocumentNumber, !string.IsNullOrWhiteSpace(newInvoice.EInvoiceProfile) ? newInvoice.EInvoiceProfile : newInvoice.TaxNumber, isEInvoiceUser);
+                    Dbase.setEBelgeOffLineNumber(headerRow, (int)newInvoice.Type, companyId, newInvoice.EDocumentPrefix, newInvoice.DocumentNumber, !string.IsNullOrWhiteSpace(newInvoice.EInvoiceProfile) ? newInvoice.EInvoiceProfile : newInvoice.TaxNumber, isEInvoiceUser);
                 }
             }
 
@@ -363,18 +363,18 @@ public partial class EntegrasyonLib
                 var columnName = invoiceMasterData.Columns[col].ColumnName;
                 if (invoiceMasterData.Rows[0][columnName].ToString() != "")
                 {
-                    libSrv.AddField(fatFat_Array, columnName, headerRow[columnName]);
+                    Dbase.AddField(fatFat_Array, columnName, headerRow[columnName]);
                 }
             }
 
-            libSrv.CheckFields(fatFat_Array, ResourceString(3158));
+            Dbase.CheckFields(fatFat_Array, ResourceString(3158));
             if (!isNewInvoice)
             {
-                libSrv.DBUpdateData(ResourceString(3158), fatFat_Array, string.Concat(new string[] { ResourceString(7790), companyId.ToString(), ResourceString(10884), periodId.ToString(), ResourceString(11452), lastFat_Fatno.ToString() }));
+                Dbase.DBUpdateData(ResourceString(3158), fatFat_Array, string.Concat(new string[] { ResourceString(7790), companyId.ToString(), ResourceString(10884), periodId.ToString(), ResourceString(11452), lastFat_Fatno.ToString() }));
             }
             else
             {
-                libSrv.DBInsertData(ResourceString(3158), fatFat_Array);
+                Dbase.DBInsertData(ResourceString(3158), fatFat_Array);
             }
 
             fatFat_Array = new ArrayList();
@@ -386,39 +386,39 @@ public partial class EntegrasyonLib
                     var columnName = invoiceItemsData.Columns[col].ColumnName;
                     if (invoiceItemsData.Rows[row][columnName].ToString() != "")
                     {
-                        libSrv.AddField(fatFat_Array, columnName, invoiceItemsData.Rows[row][columnName]);
+                        Dbase.AddField(fatFat_Array, columnName, invoiceItemsData.Rows[row][columnName]);
                     }
                 }
 
-                libSrv.DBInsertData(ResourceString(37034), fatFat_Array);
+                Dbase.DBInsertData(ResourceString(37034), fatFat_Array);
             }
 
             var stokHesapla_Flag = new StokHesapla();
-            stokHesapla_Flag.Lib = libSrv;
+            stokHesapla_Flag.Lib = Dbase;
 
-            stokHesapla_Flag.CalculateInvoice(headerRow, (int)newInvoice.Type, libSrv.ToDouble(headerRow[ResourceString(2702)]));
+            stokHesapla_Flag.CalculateInvoice(headerRow, (int)newInvoice.Type, Dbase.ToDouble(headerRow[ResourceString(2702)]));
 
             for (int row = 0; row < invoiceItemsData.Rows.Count; row++)
             {
                 if (invoiceItemsData.Rows[row][ResourceString(36690)].ToString() == ResourceString(4616))
                 {
-                    stokHesapla_Flag.UpdateStock((int)newInvoice.Type, libSrv.GetInt(headerRow[ResourceString(2322)]), libSrv.GetInt(invoiceItemsData.Rows[row][ResourceString(2850)]), false, libSrv.GetInt(headerRow[ResourceString(2344)]), libSrv.GetInt(headerRow[ResourceString(2366)]));
+                    stokHesapla_Flag.UpdateStock((int)newInvoice.Type, Dbase.GetInt(headerRow[ResourceString(2322)]), Dbase.GetInt(invoiceItemsData.Rows[row][ResourceString(2850)]), false, Dbase.GetInt(headerRow[ResourceString(2344)]), Dbase.GetInt(headerRow[ResourceString(2366)]));
                 }
                 else
                 {
-                    stokHesapla_Flag.UpdateService(ResourceString(3158), (int)newInvoice.Type, libSrv.GetInt(headerRow[ResourceString(2322)]), libSrv.GetInt(invoiceItemsData.Rows[row][ResourceString(7116)]), libSrv.GetInt(headerRow[ResourceString(2344)]), libSrv.GetInt(headerRow[ResourceString(2366)]));
+                    stokHesapla_Flag.UpdateService(ResourceString(3158), (int)newInvoice.Type, Dbase.GetInt(headerRow[ResourceString(2322)]), Dbase.GetInt(invoiceItemsData.Rows[row][ResourceString(7116)]), Dbase.GetInt(headerRow[ResourceString(2344)]), Dbase.GetInt(headerRow[ResourceString(2366)]));
                 }
             }
 
-            libSrv.CommitDBChanges();
+            Dbase.CommitDBChanges();
 
-            return libSrv.GetInt(headerRow[ResourceString(2322)]);
+            return Dbase.GetInt(headerRow[ResourceString(2322)]);
         }
         catch (Exception ex)
         {
-            libSrv.WriteLog(string.Concat(ResourceString(37060), newInvoice.DocumentNumber), ex);
+            Dbase.WriteLog(string.Concat(ResourceString(37060), newInvoice.DocumentNumber), ex);
             setErrorMessage(ex.Message);
-            libSrv.CancelDBChanges();
+            Dbase.CancelDBChanges();
             throw;
         }
     }

@@ -21,9 +21,9 @@ public partial class EntegrasyonLib
         StockLotTrans stockLotInfo;
         int result = 0;
 
-        if (newStockReceipt.ApiKey != libSrv.ProgramSeriNo)
+        if (newStockReceipt.ApiKey != Dbase.ProgramSeriNo)
         {
-            libSrv.RollbackTransaction();
+            Dbase.RollbackTransaction();
             ExceptionHelper.ThrowFaultException<CurrentApikey>(
                 "Geçersiz ApiKey! Program seri no = " + newStockReceipt.ApiKey,
                 HttpStatusCode.NotFound
@@ -42,7 +42,7 @@ public partial class EntegrasyonLib
             }
             else
             {
-                companyId = libSrv.Companyid;
+                companyId = Dbase.Companyid;
             }
 
             if (newStockReceipt.cperiodid > 0)
@@ -51,17 +51,17 @@ public partial class EntegrasyonLib
             }
             else
             {
-                cperiodId = libSrv.Cperiodid;
+                cperiodId = Dbase.Cperiodid;
             }
 
-            libSrv.BeginTransaction();
+            Dbase.BeginTransaction();
 
             ArrayList instDbParams = new ArrayList();
 
             int actid = 0,
                 rootId = 0,
                 addressId = 0,
-                depotId = libSrv.vdepotid;
+                depotId = Dbase.vdepotid;
 
             #region Set Act
 
@@ -72,18 +72,18 @@ public partial class EntegrasyonLib
             requests.Add(newStockReceipt.actid.ToString());
             requests.Add("");
 
-            if ((actid = libSrv.SelectToInt32(libSrv.ExecuteScalar(string.Concat(requests)))) == -1 || actid == 0)
+            if ((actid = Dbase.SelectToInt32(Dbase.ExecuteScalar(string.Concat(requests)))) == -1 || actid == 0)
             {
-                libSrv.RollbackTransaction();
+                Dbase.RollbackTransaction();
 
                 ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Cari bulunamadı: " + newStockReceipt.actid.ToString(), HttpStatusCode.NotFound);
             }
 
-            libSrv.SelectToInt32(
-                                       libSrv.ExecuteScalar(string.Format("Accounts.FindCurrentActid,{0},1,0,{1}", companyId, actid))
+            Dbase.SelectToInt32(
+                                       Dbase.ExecuteScalar(string.Format("Accounts.FindCurrentActid,{0},1,0,{1}", companyId, actid))
                                        );
 
-            rootId = libSrv.GetNewId("Amnesty.StockMovements", "RootId");
+            rootId = Dbase.GetNewId("Amnesty.StockMovements", "RootId");
 
             if (newStockReceipt.Address != null)
             {
@@ -104,9 +104,9 @@ public partial class EntegrasyonLib
                 requests.Add(EscapeSql(newStockReceipt.Address.Street));
                 requests.Add("0");
 
-                if ((addressId = libSrv.SelectToInt32(libSrv.ExecuteScalar(string.Concat(requests)))) == -1)
+                if ((addressId = Dbase.SelectToInt32(Dbase.ExecuteScalar(string.Concat(requests)))) == -1)
                 {
-                    libSrv.RollbackTransaction();
+                    Dbase.RollbackTransaction();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("Cari hesaba ait adres bulunamadı!", HttpStatusCode.NotFound);
                     return -999;
                 }
@@ -119,8 +119,8 @@ public partial class EntegrasyonLib
 
             #endregion Set Act
 
-            DataTable dtStockMovements = (DataTable)libSrv.GetDataTable("StockMovements");
-            DataTable dtGeciciStockMovements = (DataTable)libSrv.GetDataTable("TmpPrtStockMovements");
+            DataTable dtStockMovements = (DataTable)Dbase.GetDataTable("StockMovements");
+            DataTable dtGeciciStockMovements = (DataTable)Dbase.GetDataTable("TmpPrtStockMovements");
 
             if (newStockReceipt.StockReceiptItemList != null && newStockReceipt.StockReceiptItemList.Count > 0)
             {
@@ -136,22 +136,22 @@ public partial class EntegrasyonLib
 
                     if (item.unit == "KUTU")
                     {
-                        DataTable dtVatBaseId = (DataTable)libSrv.GetDataTable("0;VatBase;VatBaseId;" + companyId.ToString() + ";1=1 AND VatRate=" + item.stockId.ToString() + "");
+                        DataTable dtVatBaseId = (DataTable)Dbase.GetDataTable("0;VatBase;VatBaseId;" + companyId.ToString() + ";1=1 AND VatRate=" + item.stockId.ToString() + "");
 
 
-                        if (libSrv.IsDataSetHaveRecord(dtVatBaseId))
+                        if (Dbase.IsDataSetHaveRecord(dtVatBaseId))
                         {
                             vatBaseId = Convert.ToInt32(dtVatBaseId.Rows[0]["VatBaseId"].ToString());
                             Convert.ToDecimal(item.vat.Value);
-                            useStockLots = libSrv.ConvertToBoolean(dtVatBaseId.Rows[0]["StockLotTracking"]);
+                            useStockLots = Dbase.ConvertToBoolean(dtVatBaseId.Rows[0]["StockLotTracking"]);
                         }
                         else
                         {
-                            libSrv.RollbackTransaction();
+                            Dbase.RollbackTransaction();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok kartı bulunamadı : " + item.stockId.ToString(), HttpStatusCode.NotFound);
                         }
 
-                        libSrv.ResetServerTable(dtVatBaseId);
+                        Dbase.ResetServerTable(dtVatBaseId);
                     }
                     else
                     {
@@ -161,21 +161,21 @@ public partial class EntegrasyonLib
                         requests.Add(";ExchangeCode=");
                         requests.Add(item.exprevid.ToString());
                         requests.Add("");
-                        DataTable dtCurrExcTypeId = (DataTable)libSrv.GetDataTable(string.Concat(requests));
+                        DataTable dtCurrExcTypeId = (DataTable)Dbase.GetDataTable(string.Concat(requests));
 
-                        if (libSrv.IsDataSetHaveRecord(dtCurrExcTypeId))
+                        if (Dbase.IsDataSetHaveRecord(dtCurrExcTypeId))
                         {
                             currExcTypeId = Convert.ToInt32(dtCurrExcTypeId.Rows[0]["ExchangeTypeId"].ToString());
                             Convert.ToDecimal(item.vat.Value);
                         }
                         else
                         {
-                            libSrv.RollbackTransaction();
+                            Dbase.RollbackTransaction();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok kartı bulunamadı : " + item.stockId.ToString(), HttpStatusCode.NotFound);
                         }
 
 
-                        libSrv.ResetServerTable(dtCurrExcTypeId);
+                        Dbase.ResetServerTable(dtCurrExcTypeId);
                     }
                     item.currprice = item.price;
 
@@ -216,12 +216,12 @@ public partial class EntegrasyonLib
                     row["currexc"] = item.currexc;
                     row["exprevid"] = item.currencycode.ToString();
                     row["currprice"] = item.currprice;
-                    row["duedate"] = libSrv.FormatDate(newStockReceipt.ltrans).Date;
+                    row["duedate"] = Dbase.FormatDate(newStockReceipt.ltrans).Date;
                     row["total"] = item.total;
                     row["currtotal"] = item.currtotal;
-                    row["paydate"] = libSrv.FormatDate(item.paydocdate);
+                    row["paydate"] = Dbase.FormatDate(item.paydocdate);
                     row["insertuserid"] = item.insertuserid;
-                    row["creationdate"] = libSrv.FormatDate(item.creationdate);
+                    row["creationdate"] = Dbase.FormatDate(item.creationdate);
                     row["edituserid"] = item.edituserid;
                     dtGeciciStockMovements.Rows.Add(row);
 
@@ -251,7 +251,7 @@ public partial class EntegrasyonLib
                             stockSeriesInfo.WarrantyEnd = Convert.ToDateTime(newStockReceipt.ltrans).AddYears(2).Date;
                             stockSeriesInfo.ActId = newStockReceipt.actid.Value;
 
-                            new IntegrationHelpers.StockPostingService { LibSrv = libSrv }.SaveStockSeriesTrans(stockSeriesInfo);
+                            new IntegrationHelpers.StockPostingService { LibSrv = Dbase }.SaveStockSeriesTrans(stockSeriesInfo);
                         }
                     }
 
@@ -260,24 +260,24 @@ public partial class EntegrasyonLib
                         if (item.StockLotsId > 0)
                         {
                             ArrayList array = new ArrayList();
-                            libSrv.AddInstDbParamList(array, "CompanyId", companyId);
-                            libSrv.AddInstDbParamList(array, "StockLotsId", item.StockLotsId);
-                            libSrv.AddInstDbParamList(array, "DepotId", item.depotid);
-                            libSrv.AddInstDbParamList(array, "VatBaseId", vatBaseId);
-                            DataTable dtStockLots = (DataTable)libSrv.GetDataTableByParams("Amnesty.StockLots", array);
+                            Dbase.AddInstDbParamList(array, "CompanyId", companyId);
+                            Dbase.AddInstDbParamList(array, "StockLotsId", item.StockLotsId);
+                            Dbase.AddInstDbParamList(array, "DepotId", item.depotid);
+                            Dbase.AddInstDbParamList(array, "VatBaseId", vatBaseId);
+                            DataTable dtStockLots = (DataTable)Dbase.GetDataTableByParams("Amnesty.StockLots", array);
                             try
                             {
-                                if (!libSrv.IsDataSetHaveRecord(dtStockLots))
+                                if (!Dbase.IsDataSetHaveRecord(dtStockLots))
                                 {
-                                    libSrv.RollbackTransaction();
+                                    Dbase.RollbackTransaction();
 
                                     ExceptionHelper.ThrowFaultException<StockNotFoundException>(
                                     "Stok kartı miktarı yeterli değil : " + item.StockLotsId.ToString(),
                                     HttpStatusCode.NotFound);
                                 }
-                                else if (libSrv.ConvertDecimalToInt32(dtStockLots.Rows[0]["BalQuantity"]) < item.quantity)
+                                else if (Dbase.ConvertDecimalToInt32(dtStockLots.Rows[0]["BalQuantity"]) < item.quantity)
                                 {
-                                    libSrv.RollbackTransaction();
+                                    Dbase.RollbackTransaction();
                                     ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok kartı miktarı yeterli değil : " + item.StockLotsId.ToString(), HttpStatusCode.NotFound);
                                 }
                                 else
@@ -294,9 +294,9 @@ public partial class EntegrasyonLib
                                     stockLotInfo.RootReceiptItemNo = index;
                                     stockLotInfo.StockLotsId = item.StockLotsId;
                                     stockLotInfo.unitIdTrans = item.stockId;
-                                    stockLotInfo.TransDate = libSrv.FormatDate(newStockReceipt.ltrans).Date;
+                                    stockLotInfo.TransDate = Dbase.FormatDate(newStockReceipt.ltrans).Date;
 
-                                    new IntegrationHelpers.StockPostingService { LibSrv = libSrv }.SaveStockLotTrans(stockLotInfo);
+                                    new IntegrationHelpers.StockPostingService { LibSrv = Dbase }.SaveStockLotTrans(stockLotInfo);
                                 }
                             }
                             finally
@@ -309,7 +309,7 @@ public partial class EntegrasyonLib
                         }
                         else
                         {
-                            libSrv.RollbackTransaction();
+                            Dbase.RollbackTransaction();
 
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>(
                                 "Stok Kartina Ait Kdv Tipi Bulunamadı",
@@ -327,7 +327,7 @@ public partial class EntegrasyonLib
             requests.Add(",0,");
             requests.Add(newStockReceipt.employeeid.ToString());
             requests.Add("");
-            Convert.ToInt32(libSrv.ExecuteScalar(string.Concat(requests)));
+            Convert.ToInt32(Dbase.ExecuteScalar(string.Concat(requests)));
 
             instDbParams.Clear();
 
@@ -365,9 +365,9 @@ public partial class EntegrasyonLib
             rowMovements["AddressId"] = newStockReceipt.addressid;
             rowMovements["DeliveryAddressId"] = newStockReceipt.deliveryaddressid;
             rowMovements["receipttype"] = newStockReceipt.receipttype;
-            rowMovements["tdate"] = libSrv.FormatDate(newStockReceipt.ltrans).Date;
-            rowMovements["odate"] = libSrv.FormatDate(newStockReceipt.ddate).Date;
-            rowMovements["duedate"] = libSrv.FormatDate(newStockReceipt.docdate).Date;
+            rowMovements["tdate"] = Dbase.FormatDate(newStockReceipt.ltrans).Date;
+            rowMovements["odate"] = Dbase.FormatDate(newStockReceipt.ddate).Date;
+            rowMovements["duedate"] = Dbase.FormatDate(newStockReceipt.docdate).Date;
             rowMovements["currexc"] = newStockReceipt.currexc;
             rowMovements["exprevid"] = newStockReceipt.currencycode;
             rowMovements["Employeeid"] = newStockReceipt.employeeid;
@@ -382,9 +382,9 @@ public partial class EntegrasyonLib
             rowMovements["useertargettype"] = newStockReceipt.useertargettype;
             rowMovements["sid"] = newStockReceipt.sid;
             rowMovements["breaktotal"] = newStockReceipt.breaktotal;
-            rowMovements["creationdate"] = libSrv.FormatDate(newStockReceipt.creationdate);
+            rowMovements["creationdate"] = Dbase.FormatDate(newStockReceipt.creationdate);
             rowMovements["edituserid"] = newStockReceipt.edituserid;
-            rowMovements["paydate"] = libSrv.FormatDate(newStockReceipt.paydocdate);
+            rowMovements["paydate"] = Dbase.FormatDate(newStockReceipt.paydocdate);
             rowMovements["insertuserid"] = newStockReceipt.insertuserid;
 
             if (depotId > 0)
@@ -407,12 +407,12 @@ public partial class EntegrasyonLib
             {
                 if (dtStockMovements.Rows[0][dtStockMovements.Columns[i].ColumnName].ToString() != "")
                 {
-                    libSrv.AddInstDbParamList(list, dtStockMovements.Columns[i].ColumnName, rowMovements[dtStockMovements.Columns[i].ColumnName]);
+                    Dbase.AddInstDbParamList(list, dtStockMovements.Columns[i].ColumnName, rowMovements[dtStockMovements.Columns[i].ColumnName]);
                 }
             }
-            libSrv.InstallNewDbParamList(list, "Amnesty.StockMovements");
+            Dbase.InstallNewDbParamList(list, "Amnesty.StockMovements");
 
-            libSrv.InsertData("Amnesty.StockMovements", list);
+            Dbase.InsertData("Amnesty.StockMovements", list);
 
             list = new ArrayList();
             for (int i = 0; i < dtGeciciStockMovements.Rows.Count; i++)
@@ -422,19 +422,19 @@ public partial class EntegrasyonLib
                 {
                     if (dtGeciciStockMovements.Rows[i][dtGeciciStockMovements.Columns[j].ColumnName].ToString() != "")
                     {
-                        libSrv.AddInstDbParamList(list, dtGeciciStockMovements.Columns[j].ColumnName,
+                        Dbase.AddInstDbParamList(list, dtGeciciStockMovements.Columns[j].ColumnName,
                             dtGeciciStockMovements.Rows[i][dtGeciciStockMovements.Columns[j].ColumnName]);
                     }
                 }
-                libSrv.InsertData("Amnesty.TmpPrtStockMovements", list);
+                Dbase.InsertData("Amnesty.TmpPrtStockMovements", list);
             }
 
             IntegrationHelpers.StockPostingService integratedService = new IntegrationHelpers.StockPostingService();
-            integratedService.LibSrv = libSrv;
+            integratedService.LibSrv = Dbase;
 
             integratedService.PostReceipt(
                                         rowMovements, newStockReceipt.transtype.Value,
-                                        libSrv.ConvertDecimalToInt32(rowMovements["total"]));
+                                        Dbase.ConvertDecimalToInt32(rowMovements["total"]));
 
             for (int i = 0; i < dtGeciciStockMovements.Rows.Count; i++)
             {
@@ -442,11 +442,11 @@ public partial class EntegrasyonLib
                 {
                     integratedService.PostStockLine(
                                                 newStockReceipt.transtype.Value,
-                                                libSrv.ConvertFormattedDecimalStringToInt32(rowMovements["RootId"]),
-                                                libSrv.ConvertFormattedDecimalStringToInt32(dtGeciciStockMovements.Rows[i]["sidrecordno"]),
+                                                Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["RootId"]),
+                                                Dbase.ConvertFormattedDecimalStringToInt32(dtGeciciStockMovements.Rows[i]["sidrecordno"]),
                                                 false,
-                                                libSrv.ConvertFormattedDecimalStringToInt32(rowMovements["CompanyId"]),
-                                                libSrv.ConvertFormattedDecimalStringToInt32(rowMovements["CPeriodId"])
+                                                Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["CompanyId"]),
+                                                Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["CPeriodId"])
                                                 );
                 }
                 else
@@ -454,23 +454,23 @@ public partial class EntegrasyonLib
                     integratedService.PostCurrentLine(
                                                         "StockCurrents",
                                                         newStockReceipt.transtype.Value,
-                                                        libSrv.ConvertFormattedDecimalStringToInt32(rowMovements["RootId"]),
-                                                        libSrv.ConvertFormattedDecimalStringToInt32(dtGeciciStockMovements.Rows[i]["ExchangeTypeId"]),
-                                                        libSrv.ConvertFormattedDecimalStringToInt32(rowMovements["CompanyId"]),
-                                                        libSrv.ConvertFormattedDecimalStringToInt32(rowMovements["CPeriodId"]));
+                                                        Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["RootId"]),
+                                                        Dbase.ConvertFormattedDecimalStringToInt32(dtGeciciStockMovements.Rows[i]["ExchangeTypeId"]),
+                                                        Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["CompanyId"]),
+                                                        Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["CPeriodId"]));
 
                 }
             }
 
-            libSrv.CommitTransaction();
+            Dbase.CommitTransaction();
 
-            result = libSrv.ConvertFormattedDecimalStringToInt32(rowMovements["RootId"]);
+            result = Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["RootId"]);
         }
         catch (Exception ex)
         {
-            libSrv.LogError("AddStockMovementsNew:(" + newStockReceipt.docno, ex);
+            Dbase.LogError("AddStockMovementsNew:(" + newStockReceipt.docno, ex);
             this.WriteLog(ex.ToString());
-            libSrv.RollbackTransaction();
+            Dbase.RollbackTransaction();
             throw ex;
         }
 

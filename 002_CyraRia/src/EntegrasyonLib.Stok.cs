@@ -33,18 +33,18 @@ public partial class EntegrasyonLib
             }
             else
             {
-                companyid = UjgumSexm.Companyid;
+                companyid = Dbase.Companyid;
             }
 
             // The code is matched within one company. Single quotes are doubled so a code
             // containing one stays inside the literal, and a null code is matched as empty.
-            pDrSmfal1 = UjgumSexm.GetDataTable("select * from TBLSTOKLAR where companyid=" + companyid.ToString() + " and CARIKOD='" + (stockItem.StockNo ?? "").Replace("'", "''") + "'");
+            pDrSmfal1 = Dbase.GetDataTable("select * from TBLSTOKLAR where companyid=" + companyid.ToString() + " and CARIKOD='" + (stockItem.StockNo ?? "").Replace("'", "''") + "'");
 
             if (pDrSmfal1 != null && pDrSmfal1.Rows.Count > 0)
             {
                 // On a match the existing STOKID is kept, so the update targets this card and the
                 // unit rows hang off the same id.
-                StokID = UjgumSexm.StrToInt(pDrSmfal1.Rows[0]["STOKID"].ToString());
+                StokID = Dbase.StrToInt(pDrSmfal1.Rows[0]["STOKID"].ToString());
 
                 if (stockItem.StockNo != pDrSmfal1.Rows[0]["CARIKOD"].ToString()) KayitTipi = 2;
                 if (stockItem.StockName != pDrSmfal1.Rows[0]["CARIADI"].ToString()) KayitTipi = 2;
@@ -71,21 +71,21 @@ public partial class EntegrasyonLib
             {
                 //Yeni kayıt olsun mu?
                 KayitTipi = 1;
-                StokID = UjgumSexm.GetTableMaxValue("TBLSTOKLAR", "STOKID", "");
+                StokID = Dbase.GetTableMaxValue("TBLSTOKLAR", "STOKID", "");
             }
 
             ArrayList pList = new ArrayList();
-            UjgumSexm.AddParams(pList, "COMPANYID", companyid);
-            UjgumSexm.AddParams(pList, "STOKID", StokID);
-            UjgumSexm.AddParams(pList, "CARIKOD", stockItem.StockNo);
+            Dbase.AddParams(pList, "COMPANYID", companyid);
+            Dbase.AddParams(pList, "STOKID", StokID);
+            Dbase.AddParams(pList, "CARIKOD", stockItem.StockNo);
 
-            UjgumSexm.AddParams(pList, "HAMKOD", stockItem.TransCode);
+            Dbase.AddParams(pList, "HAMKOD", stockItem.TransCode);
 
-            UjgumSexm.AddParams(pList, "CARIADI", stockItem.StockName);
-            UjgumSexm.AddParams(pList, "BIRIMID", UnitSettingAt(stockItem.UnitName, companyid));
-            UjgumSexm.AddParams(pList, "SUBECODE", "");
+            Dbase.AddParams(pList, "CARIADI", stockItem.StockName);
+            Dbase.AddParams(pList, "BIRIMID", UnitSettingAt(stockItem.UnitName, companyid));
+            Dbase.AddParams(pList, "SUBECODE", "");
 
-            UjgumSexm.AddParams(pList, "CARITIP", (int)stockItem.StockType);
+            Dbase.AddParams(pList, "CARITIP", (int)stockItem.StockType);
 
             // Empty options are left out of the parameter list, so an update keeps the option
             // already stored on the card.
@@ -94,59 +94,59 @@ public partial class EntegrasyonLib
                 // GrupKontrol runs before the option is written, so the card can name a value the
                 // option group already holds.
                 GrupKontrol("OPSPOZISYONCARIKOD", "OPSIYON1", stockItem.Option1, companyid);
-                UjgumSexm.AddParams(pList, "OPSIYON1", stockItem.Option1);
+                Dbase.AddParams(pList, "OPSIYON1", stockItem.Option1);
             }
             if (!string.IsNullOrEmpty(stockItem.Option2))
             {
                 GrupKontrol("OPSPOZISYONCARIKOD", "OPSIYON2", stockItem.Option2, companyid);
-                UjgumSexm.AddParams(pList, "OPSIYON2", stockItem.Option2);
+                Dbase.AddParams(pList, "OPSIYON2", stockItem.Option2);
             }
             if (!string.IsNullOrEmpty(stockItem.Option3))
             {
                 GrupKontrol("OPSPOZISYONCARIKOD", "OPSIYON3", stockItem.Option3, companyid);
-                UjgumSexm.AddParams(pList, "OPSIYON3", stockItem.Option3);
+                Dbase.AddParams(pList, "OPSIYON3", stockItem.Option3);
             }
 
             //Aktif Pasif kontrolleri
-            UjgumSexm.AddParams(pList, "SILINDI", stockItem.Status ? 2 : 3);
+            Dbase.AddParams(pList, "SILINDI", stockItem.Status ? 2 : 3);
 
             if (stockItem.FollowLot.HasValue)
             {
-                UjgumSexm.AddParams(pList, "LOTTAKIP", stockItem.FollowLot);
+                Dbase.AddParams(pList, "LOTTAKIP", stockItem.FollowLot);
             }
             else
             {
                 // A missing FollowLot is written as false, so a feed that omits it switches lot
                 // tracking off on an existing card.
-                UjgumSexm.AddParams(pList, "LOTTAKIP", false);
+                Dbase.AddParams(pList, "LOTTAKIP", false);
             }
 
             if (KayitTipi > 0)
             {
                 if (KayitTipi == 1)
                 {
-                    UjgumSexm.AddParams(pList, "EKLEMETARIHI", UjgumSexm.GetDateTime());
-                    UjgumSexm.AddParams(pList, "EKLEYENKUL", -505);
+                    Dbase.AddParams(pList, "EKLEMETARIHI", Dbase.GetDateTime());
+                    Dbase.AddParams(pList, "EKLEYENKUL", -505);
 
                     //Varsayılan değerler atanır.
-                    UjgumSexm.ParamVarsayilanDegerAt(pList, "TBLSTOKLAR");
+                    Dbase.ParamVarsayilanDegerAt(pList, "TBLSTOKLAR");
 
-                    UjgumSexm.InsertTable("TBLSTOKLAR", pList);
-                    UjgumSexm.WriteLog("Stok Kartı Oluşturuldu: " + stockItem.StockNo, null);
+                    Dbase.InsertTable("TBLSTOKLAR", pList);
+                    Dbase.WriteLog("Stok Kartı Oluşturuldu: " + stockItem.StockNo, null);
                 }
                 else
                 {
-                    UjgumSexm.AddParams(pList, "DEGISTIRMETARIHI", UjgumSexm.GetDateTime());
-                    UjgumSexm.AddParams(pList, "DEGISTIREN", -505);
-                    UjgumSexm.UpdateTable("TBLSTOKLAR", pList, "STOKID=" + StokID.ToString());
-                    UjgumSexm.WriteLog("Stok Kartı Bilgileri Güncellendi. " + stockItem.StockNo, null);
+                    Dbase.AddParams(pList, "DEGISTIRMETARIHI", Dbase.GetDateTime());
+                    Dbase.AddParams(pList, "DEGISTIREN", -505);
+                    Dbase.UpdateTable("TBLSTOKLAR", pList, "STOKID=" + StokID.ToString());
+                    Dbase.WriteLog("Stok Kartı Bilgileri Güncellendi. " + stockItem.StockNo, null);
                 }
 
             }
 
             // Unit rows are read after the card is written and use the final StokID, which for a
             // new card is the one just inserted.
-            KujbYX9Dv = UjgumSexm.GetDataTable("select * from TBLSTOKBIRIMLERI where companyid=" + companyid.ToString() + " AND STOKID=" + StokID.ToString());
+            KujbYX9Dv = Dbase.GetDataTable("select * from TBLSTOKBIRIMLERI where companyid=" + companyid.ToString() + " AND STOKID=" + StokID.ToString());
             KayitTipi = 0;
 
             //UnitName2
@@ -163,15 +163,15 @@ public partial class EntegrasyonLib
                         // Factors are read back as floats and compared with FloatKarsilastir
                         // instead of an exact match, so a tiny stored rounding gap does not force
                         // an update.
-                        if (!UjgumSexm.FloatKarsilastir(stockItem.Unit2Mult, UjgumSexm.StrToFloat(KujbYX9Dv.Rows[i]["CARPAN"].ToString()), 5))
+                        if (!Dbase.FloatKarsilastir(stockItem.Unit2Mult, Dbase.StrToFloat(KujbYX9Dv.Rows[i]["CARPAN"].ToString()), 5))
                             KayitTipi = 2;
-                        else if (!UjgumSexm.FloatKarsilastir(stockItem.Unit2Div, UjgumSexm.StrToFloat(KujbYX9Dv.Rows[i]["BOLEN"].ToString()), 5))
+                        else if (!Dbase.FloatKarsilastir(stockItem.Unit2Div, Dbase.StrToFloat(KujbYX9Dv.Rows[i]["BOLEN"].ToString()), 5))
                             KayitTipi = 2;
                         else
                             KayitTipi = 0;
 
                         // An update passes the row's SIRA so that the same unit row is changed.
-                        if (KayitTipi == 2) StokBirimKontrol(StokID, stockItem.UnitName2, stockItem.Unit2Mult, stockItem.Unit2Div, UjgumSexm.StrToInt(KujbYX9Dv.Rows[i]["SIRA"].ToString()), Process.Update, companyid);
+                        if (KayitTipi == 2) StokBirimKontrol(StokID, stockItem.UnitName2, stockItem.Unit2Mult, stockItem.Unit2Div, Dbase.StrToInt(KujbYX9Dv.Rows[i]["SIRA"].ToString()), Process.Update, companyid);
                     }
                 }
             }
@@ -189,14 +189,14 @@ public partial class EntegrasyonLib
                 {
                     if (stockItem.UnitName3 == KujbYX9Dv.Rows[i]["STOKBIRIM"].ToString())
                     {
-                        if (!UjgumSexm.FloatKarsilastir(stockItem.Unit3Mult, UjgumSexm.StrToFloat(KujbYX9Dv.Rows[i]["CARPAN"].ToString()), 5))
+                        if (!Dbase.FloatKarsilastir(stockItem.Unit3Mult, Dbase.StrToFloat(KujbYX9Dv.Rows[i]["CARPAN"].ToString()), 5))
                             KayitTipi = 2;
-                        else if (!UjgumSexm.FloatKarsilastir(stockItem.Unit3Div, UjgumSexm.StrToFloat(KujbYX9Dv.Rows[i]["BOLEN"].ToString()), 5))
+                        else if (!Dbase.FloatKarsilastir(stockItem.Unit3Div, Dbase.StrToFloat(KujbYX9Dv.Rows[i]["BOLEN"].ToString()), 5))
                             KayitTipi = 2;
                         else
                             KayitTipi = 0;
 
-                        if (KayitTipi == 2) StokBirimKontrol(StokID, stockItem.UnitName3, stockItem.Unit3Mult, stockItem.Unit3Div, UjgumSexm.StrToInt(KujbYX9Dv.Rows[i]["SIRA"].ToString()), Process.Update, companyid);
+                        if (KayitTipi == 2) StokBirimKontrol(StokID, stockItem.UnitName3, stockItem.Unit3Mult, stockItem.Unit3Div, Dbase.StrToInt(KujbYX9Dv.Rows[i]["SIRA"].ToString()), Process.Update, companyid);
                     }
                 }
             }
@@ -208,11 +208,11 @@ public partial class EntegrasyonLib
         }
         catch (System.Data.SqlClient.SqlException ex)
         {
-            UjgumSexm.WriteLog("TREXERP>SQL Hatası, Sipariş transfer işlemi : " + ex.Message, ex);
+            Dbase.WriteLog("TREXERP>SQL Hatası, Sipariş transfer işlemi : " + ex.Message, ex);
         }
         catch (Exception ex)
         {
-            UjgumSexm.WriteLog("TREXERP>Sipariş transfer işlemi : " + ex.Message, ex);
+            Dbase.WriteLog("TREXERP>Sipariş transfer işlemi : " + ex.Message, ex);
         }
         finally
         {

@@ -39,7 +39,7 @@ public partial class EntegrasyonLib
                 #region Check ProgramSeriNo
                 // Validates the caller's key against the program serial number before any work is
                 // done. A failing check throws a fault with HTTP 404.
-                if (Check_NetXSeriNo(Convert_SevkModel_To_CurrentApikey(newSevkModel), LorvilioLibSrv.ProgramSeriNo))
+                if (Check_NetXSeriNo(Convert_SevkModel_To_CurrentApikey(newSevkModel), Dbase.ProgramSeriNo))
                 {
                     CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Geçersiz Seri Nosu! " + Convert_SevkModel_To_CurrentApikey(newSevkModel), System.Net.HttpStatusCode.NotFound);
                 }
@@ -51,7 +51,7 @@ public partial class EntegrasyonLib
                 // above, so a null model fails there first.
                 if (newSevkModel == null) { newRuleError("Belge eklenirken hata!"); }
 
-                DT = LorvilioLibSrv.NetbiReadQuery("SELECT * FROM Companies WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID));
+                DT = Dbase.NetbiReadQuery("SELECT * FROM Companies WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID));
                 try
                 {
                     // DovizVar is true when the company query returns usable rows. It later
@@ -64,7 +64,7 @@ public partial class EntegrasyonLib
                         DT.Dispose();
                 }
                 // Flushes cached lookups so the ActId reads below see current values.
-                LorvilioLibSrv.FlushLookUp();
+                Dbase.FlushLookUp();
 
                 #region Check Root and Id
                 Fatura = null;
@@ -103,7 +103,7 @@ public partial class EntegrasyonLib
                         // Root.
                         if (Fatura.actid != Convert.ToInt32(R.RECEIPTID)) 
                         {
-                            i = LorvilioLibSrv.NetbiGetLookUpActId("InvSaleInvoice", "ActId");
+                            i = Dbase.NetbiGetLookUpActId("InvSaleInvoice", "ActId");
                             Root = 101;
                             Fatura.LogicalRef = i.ToString();
                         }
@@ -124,7 +124,7 @@ public partial class EntegrasyonLib
                         }
                         if (Fatura.actid != Convert.ToInt32(R.RECEIPTID))
                         {
-                            i = LorvilioLibSrv.NetbiGetLookUpActId("SalesDeliveryNote", "ActId");
+                            i = Dbase.NetbiGetLookUpActId("SalesDeliveryNote", "ActId");
                             Root = 102;
                             Fatura.LogicalRef = i.ToString();
                         }
@@ -138,10 +138,10 @@ public partial class EntegrasyonLib
                     // The looked-up value is stored in extrefid and then compared with currency
                     // ids, so it acts as the document currency code. An empty result becomes "xx",
                     // which then has to be found in CURR or the call fails.
-                    Fatura.extrefid = (string)LorvilioLibSrv.NetbiLOOKUP("SELECT ExtRef FROM Bb2Tb2 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND ActId=" + Convert.ToInt32(R.RECEIPTID));
+                    Fatura.extrefid = (string)Dbase.NetbiLOOKUP("SELECT ExtRef FROM Bb2Tb2 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND ActId=" + Convert.ToInt32(R.RECEIPTID));
                     // result picks between the two invoice numbering series below: true gives
                     // salestype 4 and false gives salestype 5.
-                    result = (bool)LorvilioLibSrv.NetbiLOOKUP("SELECT ExtRef2 FROM ExtRef2Tb2 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND ActId=" + Convert.ToInt32(R.RECEIPTID));
+                    result = (bool)Dbase.NetbiLOOKUP("SELECT ExtRef2 FROM ExtRef2Tb2 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND ActId=" + Convert.ToInt32(R.RECEIPTID));
                     if (Fatura.extrefid == "")
                     {
                         Fatura.extrefid = "xx";
@@ -169,7 +169,7 @@ public partial class EntegrasyonLib
 
                     // Series settings per company, Root and user. Which column is read depends on
                     // DovizVar, result and Root.
-                    DT = LorvilioLibSrv.NetbiReadQuery("SELECT * FROM DocSeries WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root + " AND UserId=" + Convert.ToInt32(newSevkModel.USERID));
+                    DT = Dbase.NetbiReadQuery("SELECT * FROM DocSeries WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root + " AND UserId=" + Convert.ToInt32(newSevkModel.USERID));
                     try
                     {
                         if (DataTableConrol(LorvilioLibSrv, DT))
@@ -181,12 +181,12 @@ public partial class EntegrasyonLib
                                 Fatura.DocSeriesId = Convert.ToInt32(DT.Rows[0]["Column3944"]);
                                 if (Root != 102)
                                 {
-                                    Fatura.FicheNo = LorvilioLibSrv.NetbiLOOKUP("InvSaleInvoice", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
+                                    Fatura.FicheNo = Dbase.NetbiLOOKUP("InvSaleInvoice", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
                                     ((InvoiceAll)Fatura).salestype = 0;
                                 }
                                 else
                                 {
-                                    Fatura.FicheNo = LorvilioLibSrv.NetbiLOOKUP("SalesDeliveryNote", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
+                                    Fatura.FicheNo = Dbase.NetbiLOOKUP("SalesDeliveryNote", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
                                 }
                                 Fatura.DocTrackingNr = Fatura.FicheNo;
                             }
@@ -265,11 +265,11 @@ public partial class EntegrasyonLib
                             // lookup. salestype is set to 0 only for invoices.
                             if (Root != 102)
                             {
-                                Fatura.FicheNo = LorvilioLibSrv.NetbiLOOKUP("InvSaleInvoice", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
+                                Fatura.FicheNo = Dbase.NetbiLOOKUP("InvSaleInvoice", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
                             }
                             else
                             {
-                                Fatura.FicheNo = LorvilioLibSrv.NetbiLOOKUP("SalesDeliveryNote", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
+                                Fatura.FicheNo = Dbase.NetbiLOOKUP("SalesDeliveryNote", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
                             }
                             Fatura.DocTrackingNr = Fatura.FicheNo;
                             if (isInvoice(newSevkModel))
@@ -286,19 +286,19 @@ public partial class EntegrasyonLib
 
                     Fatura.CPeriodId = Convert.ToInt32(newSevkModel.PERIODID);
                     Fatura.CompanyId = Convert.ToInt32(newSevkModel.COMPANYID);
-                    Fatura.Date = LorvilioLibSrv.ProgramDate.ToString();
+                    Fatura.Date = Dbase.ProgramDate.ToString();
                     // LogicalRef is written again from i, the ActId taken for this receipt.
                     Fatura.LogicalRef = i.ToString();
                     Fatura.transtype = (System.Int16)Root;
-                    Fatura.TransDate = LorvilioLibSrv.ProgramDate.ToString();
+                    Fatura.TransDate = Dbase.ProgramDate.ToString();
                     Fatura.insertuserid = Convert.ToInt32(newSevkModel.USERID);
                     Fatura.edituserid = Convert.ToInt32(newSevkModel.USERID);
-                    Fatura.TransTime = LorvilioLibSrv.ProgramTime.ToString();
+                    Fatura.TransTime = Dbase.ProgramTime.ToString();
                     Fatura.status = 2;
                     // Staff defaults for the user. employeeid is copied to every line, and
                     // delivery notes also take the despatching employee, pay term and shipping
                     // agent.
-                    DT = LorvilioLibSrv.NetbiReadQuery("SELECT * FROM EXtRef2Th2_3 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND UserId=" + Convert.ToInt32(newSevkModel.USERID));
+                    DT = Dbase.NetbiReadQuery("SELECT * FROM EXtRef2Th2_3 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND UserId=" + Convert.ToInt32(newSevkModel.USERID));
                     try
                     {
                         if (DataTableConrol(LorvilioLibSrv, DT))
@@ -324,14 +324,14 @@ public partial class EntegrasyonLib
                     InstLogo4Netbi _logo = new InstLogo4Netbi();
                     _logo.LorvilioLogoIns = LorvilioLibSrv;
                     ArrayList _pList = new ArrayList();
-                    LorvilioLibSrv.NetbiAddParameter(_pList, "CompanyId", Convert.ToInt32(newSevkModel.COMPANYID));
-                    LorvilioLibSrv.NetbiAddParameter(_pList, "PeriodId", Convert.ToInt32(newSevkModel.PERIODID));
-                    LorvilioLibSrv.NetbiAddParameter(_pList, "ActId", R.RECEIPTID);
-                    LorvilioLibSrv.NetbiAddParameter(_pList, "RootReceiptItemNo", R.ITEMNO);
-                    LorvilioLibSrv.NetbiAddParameter(_pList, "StockSeriesNo", R.SERINO);
+                    Dbase.NetbiAddParameter(_pList, "CompanyId", Convert.ToInt32(newSevkModel.COMPANYID));
+                    Dbase.NetbiAddParameter(_pList, "PeriodId", Convert.ToInt32(newSevkModel.PERIODID));
+                    Dbase.NetbiAddParameter(_pList, "ActId", R.RECEIPTID);
+                    Dbase.NetbiAddParameter(_pList, "RootReceiptItemNo", R.ITEMNO);
+                    Dbase.NetbiAddParameter(_pList, "StockSeriesNo", R.SERINO);
                     // Reads stock movements for this receipt line and serial number. Each row can
                     // produce lines in several external depots.
-                    using (DataTable _pDs = LorvilioLibSrv.NetbiReadQueryP("GetStockSeriesTrans", _pList))
+                    using (DataTable _pDs = Dbase.NetbiReadQueryP("GetStockSeriesTrans", _pList))
                     {
                         for (int pdti = 0; pdti < _pDs.Rows.Count; pdti++)
                         {
@@ -340,12 +340,12 @@ public partial class EntegrasyonLib
                             // The column names do not match the targets, for example stockid comes
                             // from RootReceiptItemNo and depotid from StockSeriesNo. These ints
                             // are what the EXTDEPOT matching below compares against.
-                            stockid = LorvilioLibSrv.NetbiToInt(_pDs.Rows[pdti]["RootReceiptItemNo"]);
-                            unitid = LorvilioLibSrv.NetbiToInt(_pDs.Rows[pdti]["Quantity"]);
-                            depotid = LorvilioLibSrv.NetbiToInt(_pDs.Rows[pdti]["StockSeriesNo"]);
-                            PropDamageCount = LorvilioLibSrv.NetbiToDouble(_pDs.Rows[pdti]["Column2144"]);
+                            stockid = Dbase.NetbiToInt(_pDs.Rows[pdti]["RootReceiptItemNo"]);
+                            unitid = Dbase.NetbiToInt(_pDs.Rows[pdti]["Quantity"]);
+                            depotid = Dbase.NetbiToInt(_pDs.Rows[pdti]["StockSeriesNo"]);
+                            PropDamageCount = Dbase.NetbiToDouble(_pDs.Rows[pdti]["Column2144"]);
                             GrossAmountVatIncl = Convert_ToDouble(_pDs.Rows[pdti]["Column2150"]);
-                            StockSeriesTrans_Status = IsThisTrue(LorvilioLibSrv.NetbiToInt(_pDs.Rows[pdti]["Column2155"]));
+                            StockSeriesTrans_Status = IsThisTrue(Dbase.NetbiToInt(_pDs.Rows[pdti]["Column2155"]));
                             double initialValue = 1.0;
                             string currCode = _pDs.Rows[pdti]["CurrCode"].ToString();
                             // A per-row currency rate, defaulting to 1.0. A matching currency
@@ -374,7 +374,7 @@ public partial class EntegrasyonLib
 
                             // The quantity still to allocate from this movement row. It is reduced
                             // as depot entries are used up.
-                            double mProcessQuantity = LorvilioLibSrv.NetbiToDouble(_pDs.Rows[pdti]["ProcessQuantity"]);
+                            double mProcessQuantity = Dbase.NetbiToDouble(_pDs.Rows[pdti]["ProcessQuantity"]);
                             for (int ix = 0; ix < newSevkModel.EXTDEPOT.Count; ix++) {
                                 for (int jx = 0; jx < newSevkModel.EXTDEPOT[ix].stockArr.Count; jx++)
                                 {
@@ -498,7 +498,7 @@ public partial class EntegrasyonLib
                                         // row when more come back. Each is IndRate * AveragePrice
                                         // / Column4842. A zero in Column4842 makes the double
                                         // division infinite or NaN.
-                                        using (DataTable _gdt = LorvilioLibSrv.NetbiReadQuery(string.Format("AdvancedAveragePrice {0},{1}", Convert.ToInt32(newSevkModel.COMPANYID), curArr.STOCKID)))
+                                        using (DataTable _gdt = Dbase.NetbiReadQuery(string.Format("AdvancedAveragePrice {0},{1}", Convert.ToInt32(newSevkModel.COMPANYID), curArr.STOCKID)))
                                         {
                                             if (DataTableConrol(LorvilioLibSrv, _gdt))
                                             {
@@ -591,21 +591,21 @@ public partial class EntegrasyonLib
                 }
 
                 #endregion
-                LorvilioLibSrv.NetbiFlushLookUp();
+                Dbase.NetbiFlushLookUp();
                 return ("Belgenelerin Eklenmesi Tamamlandı!");
             }
             catch (System.ServiceModel.Web.WebFaultException hex)
             {
                 // The lock is released here and again in finally. newRuleError may throw a new
                 // fault first, so the rethrow below is not always reached.
-                LorvilioLibSrv.NetbiLogException("tlArfDnmL", hex);
-                LorvilioLibSrv.NetbiUnlockLookUp();
+                Dbase.NetbiLogException("tlArfDnmL", hex);
+                Dbase.NetbiUnlockLookUp();
                 newRuleError(hex.Message);
                 throw hex;
             }
             finally
             {
-                LorvilioLibSrv.NetbiUnlockLookUp();
+                Dbase.NetbiUnlockLookUp();
             }
         }
 

@@ -28,9 +28,9 @@ public partial class EntegrasyonLib
 
         try
         {
-            if (newactreceipt.APIKey != UjgumSexm.ProgramSeriNo)
+            if (newactreceipt.APIKey != Dbase.ProgramSeriNo)
             {
-                RollbackTransaction(UjgumSexm);
+                RollbackTransaction(Dbase);
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("Apikey bulunamadı:" + newactreceipt.APIKey, HttpStatusCode.NotFound);
                 WriteErrorLog("Apikey bulunamadı:" + newactreceipt.APIKey);
                 return DecodeString(1740);
@@ -42,7 +42,7 @@ public partial class EntegrasyonLib
             }
             else
             {
-                companyid = UjgumSexm.Companyid;
+                companyid = Dbase.Companyid;
             }
 
             if (newactreceipt.periodid > 0)
@@ -51,7 +51,7 @@ public partial class EntegrasyonLib
             }
             else
             {
-                perodid = UjgumSexm.Cperiodid;
+                perodid = Dbase.Cperiodid;
             }
 
             tableactrans = DecodeString(1752);
@@ -63,18 +63,18 @@ public partial class EntegrasyonLib
                 tableactrans = DecodeString(1776);
             }
 
-            BeginTransaction(UjgumSexm);
+            BeginTransaction(Dbase);
 
             sourceindex = newactreceipt.current;
 
             if (sourceindex == 0)
             {
-                sourceindex = ToInt(UjgumSexm, GetFirstValue(SelectTable(UjgumSexm, string.Concat(new string[] { DecodeString(1802), companyid.ToString(), DecodeString(1886), EscapeSqlValue(newactreceipt.currentcode), DecodeString(1688) }))));
+                sourceindex = ToInt(Dbase, GetFirstValue(SelectTable(Dbase, string.Concat(new string[] { DecodeString(1802), companyid.ToString(), DecodeString(1886), EscapeSqlValue(newactreceipt.currentcode), DecodeString(1688) }))));
             }
 
             if (sourceindex == 0)
             {
-                RollbackTransaction(UjgumSexm);
+                RollbackTransaction(Dbase);
                 ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Cari bulunamadı:" + newactreceipt.currentcode, HttpStatusCode.NotFound);
                 return DecodeString(1740);
             }
@@ -96,108 +96,108 @@ public partial class EntegrasyonLib
                 if ((newactreceipt.transtype == ActReceiptModel.TransType.NakitOdeme)
                     || (newactreceipt.transtype == ActReceiptModel.TransType.NakitTahsilat))
                 {
-                    accountindex = ToInt(UjgumSexm, GetFirstValue(SelectTable(UjgumSexm, string.Concat(new string[] { DecodeString(1994), companyid.ToString(), DecodeString(2082), EscapeSqlValue(newactreceipt.cashcode), DecodeString(1688) }))));
+                    accountindex = ToInt(Dbase, GetFirstValue(SelectTable(Dbase, string.Concat(new string[] { DecodeString(1994), companyid.ToString(), DecodeString(2082), EscapeSqlValue(newactreceipt.cashcode), DecodeString(1688) }))));
                 }
                 else
                 {
-                    accountindex = ToInt(UjgumSexm, GetFirstValue(SelectTable(UjgumSexm, string.Concat(new string[] { DecodeString(2112), companyid.ToString(), DecodeString(2200), EscapeSqlValue(newactreceipt.bankcode), DecodeString(1688) }))));
+                    accountindex = ToInt(Dbase, GetFirstValue(SelectTable(Dbase, string.Concat(new string[] { DecodeString(2112), companyid.ToString(), DecodeString(2200), EscapeSqlValue(newactreceipt.bankcode), DecodeString(1688) }))));
                 }
             }
 
             if (accountindex == 0)
             {
-                RollbackTransaction(UjgumSexm);
+                RollbackTransaction(Dbase);
                 ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>(DecodeString(2230) + newactreceipt.cashcode + DecodeString(2314) + newactreceipt.bankcode, HttpStatusCode.NotFound);
                 return DecodeString(1740);
             }
 
-            fisno = GetNextFicheNo(UjgumSexm, tableactrans, "ficheno");
+            fisno = GetNextFicheNo(Dbase, tableactrans, "ficheno");
 
             parameters = new ArrayList();
-            AddParameter(UjgumSexm, parameters, DecodeString(2344), companyid);
-            AddParameter(UjgumSexm, parameters, DecodeString(2366), perodid);
-            AddParameter(UjgumSexm, parameters, DecodeString(2388), newactreceipt.branch);
-            AddParameter(UjgumSexm, parameters, "transtype", (int)newactreceipt.transtype);
-            AddParameter(UjgumSexm, parameters, DecodeString(2434), ParseDate(UjgumSexm, newactreceipt.date).Date);
+            AddParameter(Dbase, parameters, DecodeString(2344), companyid);
+            AddParameter(Dbase, parameters, DecodeString(2366), perodid);
+            AddParameter(Dbase, parameters, DecodeString(2388), newactreceipt.branch);
+            AddParameter(Dbase, parameters, "transtype", (int)newactreceipt.transtype);
+            AddParameter(Dbase, parameters, DecodeString(2434), ParseDate(Dbase, newactreceipt.date).Date);
 
             if ((newactreceipt.transtype == ActReceiptModel.TransType.NakitOdeme)
                 || (newactreceipt.transtype == ActReceiptModel.TransType.NakitTahsilat))
             {
-                AddParameter(UjgumSexm, parameters, "source_cash", accountindex);
+                AddParameter(Dbase, parameters, "source_cash", accountindex);
             }
             else
             {
-                AddParameter(UjgumSexm, parameters, "bank", accountindex);
+                AddParameter(Dbase, parameters, "bank", accountindex);
             }
 
             if (tableactrans == DecodeString(1776))
             {
                 if (newactreceipt.transtype == ActReceiptModel.TransType.KKartiTahsilat)
                 {
-                    AddParameter(UjgumSexm, parameters, DecodeString(2488), newactreceipt.comission);
+                    AddParameter(Dbase, parameters, DecodeString(2488), newactreceipt.comission);
                 }
 
-                AddParameter(UjgumSexm, parameters, DecodeString(2510), newactreceipt.description);
-                WriteLog(UjgumSexm, newactreceipt.description, null);
+                AddParameter(Dbase, parameters, DecodeString(2510), newactreceipt.description);
+                WriteLog(Dbase, newactreceipt.description, null);
             }
 
-            AddParameter(UjgumSexm, parameters, "ficheno", fisno);
-            AddParameter(UjgumSexm, parameters, DecodeString(2532), newactreceipt.reference);
-            AddParameter(UjgumSexm, parameters, "current", sourceindex);
-            AddParameter(UjgumSexm, parameters, DecodeString(2572), newactreceipt.detail);
-            AddParameter(UjgumSexm, parameters, DecodeString(2598), newactreceipt.docnumber);
-            AddParameter(UjgumSexm, parameters, DecodeString(2620), newactreceipt.docnumber);
-            AddParameter(UjgumSexm, parameters, DecodeString(2644), newactreceipt.currency.ToString());
-            AddParameter(UjgumSexm, parameters, DecodeString(2664), ParseDate(UjgumSexm, newactreceipt.date).Date);
-            AddParameter(UjgumSexm, parameters, DecodeString(2684), newactreceipt.amount);
-            AddParameter(UjgumSexm, parameters, DecodeString(2702), newactreceipt.rate);
-            AddParameter(UjgumSexm, parameters, DecodeString(2716), newactreceipt.specialcode);
-            AddParameter(UjgumSexm, parameters, DecodeString(2738), ToDbDate(UjgumSexm, newactreceipt.insertdate));
-            AddParameter(UjgumSexm, parameters, "insertuserid", newactreceipt.insertuserid);
-            AddParameter(UjgumSexm, parameters, DecodeString(2790), ToDbDate(UjgumSexm, newactreceipt.editdate));
-            AddParameter(UjgumSexm, parameters, "edituserid", newactreceipt.edituserid);
-            AddParameter(UjgumSexm, parameters, DecodeString(2834), newactreceipt.approved ? 2 : 3);
+            AddParameter(Dbase, parameters, "ficheno", fisno);
+            AddParameter(Dbase, parameters, DecodeString(2532), newactreceipt.reference);
+            AddParameter(Dbase, parameters, "current", sourceindex);
+            AddParameter(Dbase, parameters, DecodeString(2572), newactreceipt.detail);
+            AddParameter(Dbase, parameters, DecodeString(2598), newactreceipt.docnumber);
+            AddParameter(Dbase, parameters, DecodeString(2620), newactreceipt.docnumber);
+            AddParameter(Dbase, parameters, DecodeString(2644), newactreceipt.currency.ToString());
+            AddParameter(Dbase, parameters, DecodeString(2664), ParseDate(Dbase, newactreceipt.date).Date);
+            AddParameter(Dbase, parameters, DecodeString(2684), newactreceipt.amount);
+            AddParameter(Dbase, parameters, DecodeString(2702), newactreceipt.rate);
+            AddParameter(Dbase, parameters, DecodeString(2716), newactreceipt.specialcode);
+            AddParameter(Dbase, parameters, DecodeString(2738), ToDbDate(Dbase, newactreceipt.insertdate));
+            AddParameter(Dbase, parameters, "insertuserid", newactreceipt.insertuserid);
+            AddParameter(Dbase, parameters, DecodeString(2790), ToDbDate(Dbase, newactreceipt.editdate));
+            AddParameter(Dbase, parameters, "edituserid", newactreceipt.edituserid);
+            AddParameter(Dbase, parameters, DecodeString(2834), newactreceipt.approved ? 2 : 3);
 
-            InsertRecord(UjgumSexm, tableactrans, parameters);
+            InsertRecord(Dbase, tableactrans, parameters);
 
             parameters.Clear();
-            AddParameter(UjgumSexm, parameters, DecodeString(2344), companyid);
-            AddParameter(UjgumSexm, parameters, DecodeString(2366), perodid);
-            AddParameter(UjgumSexm, parameters, DecodeString(2388), newactreceipt.branch);
-            AddParameter(UjgumSexm, parameters, "ficheno", fisno);
-            AddParameter(UjgumSexm, parameters, DecodeString(2850), 1);
+            AddParameter(Dbase, parameters, DecodeString(2344), companyid);
+            AddParameter(Dbase, parameters, DecodeString(2366), perodid);
+            AddParameter(Dbase, parameters, DecodeString(2388), newactreceipt.branch);
+            AddParameter(Dbase, parameters, "ficheno", fisno);
+            AddParameter(Dbase, parameters, DecodeString(2850), 1);
 
             if (tableactrans == DecodeString(1776))
             {
-                AddParameter(UjgumSexm, parameters, "current", sourceindex);
+                AddParameter(Dbase, parameters, "current", sourceindex);
             }
             else if ((newactreceipt.transtype == ActReceiptModel.TransType.NakitOdeme)
                 || (newactreceipt.transtype == ActReceiptModel.TransType.NakitTahsilat))
             {
-                AddParameter(UjgumSexm, parameters, "source_cash", accountindex);
+                AddParameter(Dbase, parameters, "source_cash", accountindex);
             }
             else
             {
-                AddParameter(UjgumSexm, parameters, "bank", accountindex);
+                AddParameter(Dbase, parameters, "bank", accountindex);
             }
 
-            AddParameter(UjgumSexm, parameters, DecodeString(2572), newactreceipt.detail);
-            AddParameter(UjgumSexm, parameters, DecodeString(2644), newactreceipt.currency.ToString());
-            AddParameter(UjgumSexm, parameters, DecodeString(2684), newactreceipt.amount);
-            AddParameter(UjgumSexm, parameters, DecodeString(2664), ParseDate(UjgumSexm, newactreceipt.date).Date);
-            AddParameter(UjgumSexm, parameters, DecodeString(2702), newactreceipt.rate);
-            AddParameter(UjgumSexm, parameters, DecodeString(2716), newactreceipt.specialcode);
-            AddParameter(UjgumSexm, parameters, DecodeString(2738), ToDbDate(UjgumSexm, newactreceipt.insertdate));
-            AddParameter(UjgumSexm, parameters, "insertuserid", newactreceipt.insertuserid);
-            AddParameter(UjgumSexm, parameters, DecodeString(2790), ToDbDate(UjgumSexm, newactreceipt.editdate));
-            AddParameter(UjgumSexm, parameters, "edituserid", newactreceipt.edituserid);
+            AddParameter(Dbase, parameters, DecodeString(2572), newactreceipt.detail);
+            AddParameter(Dbase, parameters, DecodeString(2644), newactreceipt.currency.ToString());
+            AddParameter(Dbase, parameters, DecodeString(2684), newactreceipt.amount);
+            AddParameter(Dbase, parameters, DecodeString(2664), ParseDate(Dbase, newactreceipt.date).Date);
+            AddParameter(Dbase, parameters, DecodeString(2702), newactreceipt.rate);
+            AddParameter(Dbase, parameters, DecodeString(2716), newactreceipt.specialcode);
+            AddParameter(Dbase, parameters, DecodeString(2738), ToDbDate(Dbase, newactreceipt.insertdate));
+            AddParameter(Dbase, parameters, "insertuserid", newactreceipt.insertuserid);
+            AddParameter(Dbase, parameters, DecodeString(2790), ToDbDate(Dbase, newactreceipt.editdate));
+            AddParameter(Dbase, parameters, "edituserid", newactreceipt.edituserid);
 
-            InsertRecord(UjgumSexm, tableactrans + DecodeString(2866), parameters);
+            InsertRecord(Dbase, tableactrans + DecodeString(2866), parameters);
 
-            CommitTransaction(UjgumSexm);
+            CommitTransaction(Dbase);
 
             trans = new ReceiptJobs.Poster();
-            trans.Lib = UjgumSexm;
+            trans.Lib = Dbase;
 
             if (newactreceipt.transtype != ActReceiptModel.TransType.GelenHavaleBank)
             {
@@ -214,15 +214,15 @@ public partial class EntegrasyonLib
                 trans.PostBank(tableactrans, (int)newactreceipt.transtype, fisno, companyid, perodid);
             }
 
-            WriteLog(UjgumSexm, DecodeString(2878) + fisno.ToString(), null);
+            WriteLog(Dbase, DecodeString(2878) + fisno.ToString(), null);
 
             result = fisno.ToString();
         }
         catch (Exception ex)
         {
-            RollbackTransaction(UjgumSexm);
+            RollbackTransaction(Dbase);
 
-            LogException(UjgumSexm, ex, false, "AddReceipt. Dekont detayı: " + newactreceipt.docnumber);
+            LogException(Dbase, ex, false, "AddReceipt. Dekont detayı: " + newactreceipt.docnumber);
 
             WriteErrorLog(ex.ToString());
 

@@ -27,9 +27,9 @@ namespace CyraRia.WinSvc
             DataTable dtStockByRef = null, dtStockByCode = null;
             bool returnValue = false;
 
-            if (newOrder.ProgramSeriNo != ULorvilioLibSrv.ProgramSeriNo)
+            if (newOrder.ProgramSeriNo != Dbase.ProgramSeriNo)
             {
-                ULorvilioLibSrv.CloseSesion();
+                Dbase.CloseSesion();
                 Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Invalid program serial number: " + newOrder.ProgramSeriNo, HttpStatusCode.NotFound);
                 return false;
             }
@@ -38,54 +38,54 @@ namespace CyraRia.WinSvc
             {
                 int Companyid = 0, Cperiodid = 0;
 
-                if (newOrder.Companyid > 0) Companyid = newOrder.Companyid; else Companyid = ULorvilioLibSrv.Companyid;
-                if (newOrder.Cperiodid > 0) Cperiodid = newOrder.Cperiodid; else Cperiodid = ULorvilioLibSrv.Cperiodid;
+                if (newOrder.Companyid > 0) Companyid = newOrder.Companyid; else Companyid = Dbase.Companyid;
+                if (newOrder.Cperiodid > 0) Cperiodid = newOrder.Cperiodid; else Cperiodid = Dbase.Cperiodid;
 
-                ULorvilioLibSrv.OpenSesion();
+                Dbase.OpenSesion();
 
                 ArrayList ArrOrfiche = new ArrayList();
-                int currentId = 0, currentaddrid = 0, vdepotid = ULorvilioLibSrv.vdepotid, deliveryDays = 0;
+                int currentId = 0, currentaddrid = 0, vdepotid = Dbase.vdepotid, deliveryDays = 0;
                 bool newLogicalRef = false;
 
-                int CurrentClCardId = ULorvilioLibSrv.ObjToInt(ULorvilioLibSrv.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT LOGICALREF FROM CLCARD WHERE COMPANYREF = ", Companyid.ToString(), " AND CODE = '", EscapeSql(newOrder.AccountNo), "'" })));
+                int CurrentClCardId = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT LOGICALREF FROM CLCARD WHERE COMPANYREF = ", Companyid.ToString(), " AND CODE = '", EscapeSql(newOrder.AccountNo), "'" })));
                 if (CurrentClCardId == -1 || CurrentClCardId == 0)
                 {
-                    ULorvilioLibSrv.CloseSesion();
+                    Dbase.CloseSesion();
                     Helper.ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Account not found: " + newOrder.AccountNo, HttpStatusCode.NotFound);
                 }
 
                 if (newOrder.KeyField == KeyField.Code)
                 {
-                    currentId = ULorvilioLibSrv.ObjToInt(ULorvilioLibSrv.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT ORFICHEREF FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND FICHENO = '", EscapeSql(newOrder.OrderNo), "'" })));
+                    currentId = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT ORFICHEREF FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND FICHENO = '", EscapeSql(newOrder.OrderNo), "'" })));
                 }
                 else if (newOrder.KeyField == KeyField.TransCode)
                 {
-                    currentId = ULorvilioLibSrv.ObjToInt(ULorvilioLibSrv.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT ORFICHEREF FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND DDOCODENUMER = '", EscapeSql(newOrder.ExternalNo), "'" })));
+                    currentId = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT ORFICHEREF FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND DDOCODENUMER = '", EscapeSql(newOrder.ExternalNo), "'" })));
                 }
 
                 if (currentId == -1)
                 {
-                    ULorvilioLibSrv.CloseSesion();
+                    Dbase.CloseSesion();
                     return false;
                 }
 
-                deliveryDays = ULorvilioLibSrv.ObjToInt(ULorvilioLibSrv.SQLEXEC_Scalar(String.Concat("SELECT DELIVERYDAYS FROM CLCARD WHERE COMPANYREF = ", Companyid.ToString(), " AND LOGICALREF = ", CurrentClCardId.ToString())));
+                deliveryDays = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat("SELECT DELIVERYDAYS FROM CLCARD WHERE COMPANYREF = ", Companyid.ToString(), " AND LOGICALREF = ", CurrentClCardId.ToString())));
 
                 if (currentId == 0)
                 {
                     newLogicalRef = true;
-                    currentId = ULorvilioLibSrv.GetNewRef("ORFICHE", "ORFICHEREF");
+                    currentId = Dbase.GetNewRef("ORFICHE", "ORFICHEREF");
                 }
 
                 if (newOrder.Address != null)
                 {
-                    currentaddrid = ULorvilioLibSrv.ObjToInt(ULorvilioLibSrv.SQLEXEC_Scalar(String.Concat(new String[]
+                    currentaddrid = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat(new String[]
                                     {
                                         "SELECT LOGICALREF FROM SHIPINFO WHERE COMPANYREF = ", Companyid.ToString(), " AND ADDRTYPE = ", ((int)newOrder.Address.AddressType).ToString(), " AND ADDRESS1 LIKE '%", EscapeSql(newOrder.Address.AddressText), "%' AND CITY = '", EscapeSql(newOrder.Address.City), "' AND TOWN LIKE '%", EscapeSql(newOrder.Address.Town), "%' AND DISTRICT LIKE '%", EscapeSql(newOrder.Address.District), "%' AND POSTCODE LIKE '%", EscapeSql(newOrder.Address.PostCode), "%' AND COUNTRY = '", EscapeSql(newOrder.Address.Country), "'"
                                     })));
                     if (currentaddrid == -1)
                     {
-                        ULorvilioLibSrv.CloseSesion();
+                        Dbase.CloseSesion();
                         return false;
                     }
                     else if (currentaddrid == 0)
@@ -95,32 +95,32 @@ namespace CyraRia.WinSvc
                 }
                 if (vdepotid <= 0 && !String.IsNullOrWhiteSpace(newOrder.DepotNo))
                 {
-                    vdepotid = ULorvilioLibSrv.ObjToInt(ULorvilioLibSrv.SQLEXEC_Scalar(String.Concat(new String[]
+                    vdepotid = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat(new String[]
                                     {
                                         "SELECT VDEPOTID FROM KSCARD WHERE COMPANYREF = ", Companyid.ToString(), " AND CODE = '", EscapeSql(newOrder.DepotNo), "'"
                                     })));
                     if (vdepotid == -1)
                     {
-                        ULorvilioLibSrv.CloseSesion();
+                        Dbase.CloseSesion();
                         return false;
                     }
                     else if (vdepotid == 0)
                     {
-                        vdepotid = ULorvilioLibSrv.GetNewRef("KSCARD", "VDEPOTID", "COMPANYREF = " + Companyid.ToString());
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "COMPANYREF", Companyid);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "VDEPOTID", vdepotid);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "CODE", newOrder.DepotNo);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "DEFINITION_", newOrder.DepotNo);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "CREATEDBY", ULorvilioLibSrv.ClientID);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "CREATEDSOURCE", -505);
-                        ULorvilioLibSrv.SQLEXEC_INSERT("KSCARD", ArrOrfiche);
-                        ULorvilioLibSrv.WriteLog(String.Concat("Order ", newOrder.OrderNo, " depot created: ", newOrder.DepotNo), null);
+                        vdepotid = Dbase.GetNewRef("KSCARD", "VDEPOTID", "COMPANYREF = " + Companyid.ToString());
+                        Dbase.AddParameter(ArrOrfiche, "COMPANYREF", Companyid);
+                        Dbase.AddParameter(ArrOrfiche, "VDEPOTID", vdepotid);
+                        Dbase.AddParameter(ArrOrfiche, "CODE", newOrder.DepotNo);
+                        Dbase.AddParameter(ArrOrfiche, "DEFINITION_", newOrder.DepotNo);
+                        Dbase.AddParameter(ArrOrfiche, "CREATEDBY", Dbase.ClientID);
+                        Dbase.AddParameter(ArrOrfiche, "CREATEDSOURCE", -505);
+                        Dbase.SQLEXEC_INSERT("KSCARD", ArrOrfiche);
+                        Dbase.WriteLog(String.Concat("Order ", newOrder.OrderNo, " depot created: ", newOrder.DepotNo), null);
                     }
                 }
 
                 if (!newLogicalRef)
                 {
-                    ULorvilioLibSrv.SQLEXEC_EXEC(String.Concat(new String[] { "DELETE FROM ORFLINE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }), null);
+                    Dbase.SQLEXEC_EXEC(String.Concat(new String[] { "DELETE FROM ORFLINE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }), null);
                 }
 
                 #endregion
@@ -139,10 +139,10 @@ namespace CyraRia.WinSvc
 
                         if (currentItem.StockRef > 0)
                         {
-                            dtStockByRef = ULorvilioLibSrv.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ITEMS WHERE COMPANYREF = ", Companyid.ToString(), " AND STOCKREF = '", currentItem.StockRef.ToString(), "'" }));
-                            if (!ULorvilioLibSrv.HasRows(dtStockByRef))
+                            dtStockByRef = Dbase.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ITEMS WHERE COMPANYREF = ", Companyid.ToString(), " AND STOCKREF = '", currentItem.StockRef.ToString(), "'" }));
+                            if (!Dbase.HasRows(dtStockByRef))
                             {
-                                ULorvilioLibSrv.CloseSesion();
+                                Dbase.CloseSesion();
                                 Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock not found: " + currentItem.StockRef.ToString(), HttpStatusCode.NotFound);
                             }
                             else
@@ -150,16 +150,16 @@ namespace CyraRia.WinSvc
                                 stockRef = Helper.Helper.StrToInt(dtStockByRef.Rows[0]["STOCKREF"].ToString());
                                 stockVatRate = Helper.Helper.StrToDouble(dtStockByRef.Rows[0]["VAT"].ToString());
                             }
-                            ULorvilioLibSrv.DisposeTable(dtStockByRef);
+                            Dbase.DisposeTable(dtStockByRef);
                         }
                         else
                         {
-                            dtStockByCode = ULorvilioLibSrv.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ITEMS WHERE COMPANYREF = ", Companyid.ToString(), " AND CODE = '", EscapeSql(currentItem.StockCode), "'" }));
-                            if (!ULorvilioLibSrv.HasRows(dtStockByCode))
+                            dtStockByCode = Dbase.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ITEMS WHERE COMPANYREF = ", Companyid.ToString(), " AND CODE = '", EscapeSql(currentItem.StockCode), "'" }));
+                            if (!Dbase.HasRows(dtStockByCode))
                             {
                                 if (currentItem.StockCode.Length != 0 || currentItem.Description1.Length <= 0)
                                 {
-                                    ULorvilioLibSrv.CloseSesion();
+                                    Dbase.CloseSesion();
                                     Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock code not found: " + currentItem.StockCode, HttpStatusCode.NotFound);
                                 }
                                 else
@@ -172,7 +172,7 @@ namespace CyraRia.WinSvc
                                 stockRef = Helper.Helper.StrToInt(dtStockByCode.Rows[0]["STOCKREF"].ToString());
                                 stockVatRate = Helper.Helper.StrToDouble(dtStockByCode.Rows[0]["VAT"].ToString());
                             }
-                            ULorvilioLibSrv.DisposeTable(dtStockByCode);
+                            Dbase.DisposeTable(dtStockByCode);
                         }
 
                         currentItem.RemainingAmount = currentItem.Amount;
@@ -181,63 +181,63 @@ namespace CyraRia.WinSvc
                         else
                             currentItem.Price = currentItem.CurrencyPrice * currentItem.ExchangeRate;
 
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "COMPANYREF", Companyid);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "CPERIODREF", Cperiodid);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "ORFICHEREF", currentId);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "LINEREF", ULorvilioLibSrv.GetNewRef("ORFLINE", "LINEREF", String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() })));
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "STOCKREF", stockRef);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "DDOCODENUMER", currentItem.ExternalNo);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "VARIANTCODE", currentItem.VariantCode);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "STOCKREF", stockRef);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "VDEPOTID", vdepotid);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "PRICE", currentItem.Price);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "UNITCODE", currentItem.UnitCode);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "LINETYPE", currentItem.LineType);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "AMOUNT", currentItem.Amount);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "ACTIVE", true);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "CLOSED", 0);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "DISCPER1", currentItem.Discount1);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "DISCPER2", currentItem.Discount2);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "DISCPER3", currentItem.Discount3);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "DISCPER4", currentItem.Discount4);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "DISCPER5", currentItem.Discount5);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "DISCPER6", currentItem.Discount6);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "VAT", currentItem.VatRate > 0f ? currentItem.VatRate : stockVatRate);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "VATINC", currentItem.VatIncluded);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "VATINC", currentItem.VatIncluded);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "VATINC", currentItem.VatIncluded);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "ORDERSTATUS", (int)currentItem.LineStatus);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "EXPLANATION1", currentItem.Description1);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "EXPLANATION3", currentItem.Description3);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "RC_RATE", currentItem.ExchangeRate);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "CURRENCY", currentItem.Currency.ToString());
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "CURRENCYPRICE", currentItem.CurrencyPrice);
+                        Dbase.AddParameter(ArrOrfiche, "COMPANYREF", Companyid);
+                        Dbase.AddParameter(ArrOrfiche, "CPERIODREF", Cperiodid);
+                        Dbase.AddParameter(ArrOrfiche, "ORFICHEREF", currentId);
+                        Dbase.AddParameter(ArrOrfiche, "LINEREF", Dbase.GetNewRef("ORFLINE", "LINEREF", String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() })));
+                        Dbase.AddParameter(ArrOrfiche, "STOCKREF", stockRef);
+                        Dbase.AddParameter(ArrOrfiche, "DDOCODENUMER", currentItem.ExternalNo);
+                        Dbase.AddParameter(ArrOrfiche, "VARIANTCODE", currentItem.VariantCode);
+                        Dbase.AddParameter(ArrOrfiche, "STOCKREF", stockRef);
+                        Dbase.AddParameter(ArrOrfiche, "VDEPOTID", vdepotid);
+                        Dbase.AddParameter(ArrOrfiche, "PRICE", currentItem.Price);
+                        Dbase.AddParameter(ArrOrfiche, "UNITCODE", currentItem.UnitCode);
+                        Dbase.AddParameter(ArrOrfiche, "LINETYPE", currentItem.LineType);
+                        Dbase.AddParameter(ArrOrfiche, "AMOUNT", currentItem.Amount);
+                        Dbase.AddParameter(ArrOrfiche, "ACTIVE", true);
+                        Dbase.AddParameter(ArrOrfiche, "CLOSED", 0);
+                        Dbase.AddParameter(ArrOrfiche, "DISCPER1", currentItem.Discount1);
+                        Dbase.AddParameter(ArrOrfiche, "DISCPER2", currentItem.Discount2);
+                        Dbase.AddParameter(ArrOrfiche, "DISCPER3", currentItem.Discount3);
+                        Dbase.AddParameter(ArrOrfiche, "DISCPER4", currentItem.Discount4);
+                        Dbase.AddParameter(ArrOrfiche, "DISCPER5", currentItem.Discount5);
+                        Dbase.AddParameter(ArrOrfiche, "DISCPER6", currentItem.Discount6);
+                        Dbase.AddParameter(ArrOrfiche, "VAT", currentItem.VatRate > 0f ? currentItem.VatRate : stockVatRate);
+                        Dbase.AddParameter(ArrOrfiche, "VATINC", currentItem.VatIncluded);
+                        Dbase.AddParameter(ArrOrfiche, "VATINC", currentItem.VatIncluded);
+                        Dbase.AddParameter(ArrOrfiche, "VATINC", currentItem.VatIncluded);
+                        Dbase.AddParameter(ArrOrfiche, "ORDERSTATUS", (int)currentItem.LineStatus);
+                        Dbase.AddParameter(ArrOrfiche, "EXPLANATION1", currentItem.Description1);
+                        Dbase.AddParameter(ArrOrfiche, "EXPLANATION3", currentItem.Description3);
+                        Dbase.AddParameter(ArrOrfiche, "RC_RATE", currentItem.ExchangeRate);
+                        Dbase.AddParameter(ArrOrfiche, "CURRENCY", currentItem.Currency.ToString());
+                        Dbase.AddParameter(ArrOrfiche, "CURRENCYPRICE", currentItem.CurrencyPrice);
                         if (currentItem.DeliveryDate != "")
                         {
-                            ULorvilioLibSrv.AddParameter(ArrOrfiche, "DUEDATE", Convert.ToDateTime(currentItem.DeliveryDate).Date);
+                            Dbase.AddParameter(ArrOrfiche, "DUEDATE", Convert.ToDateTime(currentItem.DeliveryDate).Date);
                         }
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "ORDERDATE", Convert.ToDateTime(newOrder.OrderDate).Date);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "TOTAL", currentItem.Amount * currentItem.Price);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "CURRENCYTOTAL", currentItem.Amount * currentItem.Price / currentItem.ExchangeRate);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "CREATEDBY", ULorvilioLibSrv.ClientID);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "CREATEDSOURCE", -505);
-                        ULorvilioLibSrv.AddParameter(ArrOrfiche, "DUEDATE", Convert.ToDateTime(currentItem.DeliveryDate).Date);
-                        ULorvilioLibSrv.SQLEXEC_INSERT("ORFLINE", ArrOrfiche);
-                        ULorvilioLibSrv.WriteLog(String.Concat(new String[] { "Order ", newOrder.OrderNo, " line added: ", currentItem.StockCode, " price: ", currentItem.Price.ToString() }), null);
+                        Dbase.AddParameter(ArrOrfiche, "ORDERDATE", Convert.ToDateTime(newOrder.OrderDate).Date);
+                        Dbase.AddParameter(ArrOrfiche, "TOTAL", currentItem.Amount * currentItem.Price);
+                        Dbase.AddParameter(ArrOrfiche, "CURRENCYTOTAL", currentItem.Amount * currentItem.Price / currentItem.ExchangeRate);
+                        Dbase.AddParameter(ArrOrfiche, "CREATEDBY", Dbase.ClientID);
+                        Dbase.AddParameter(ArrOrfiche, "CREATEDSOURCE", -505);
+                        Dbase.AddParameter(ArrOrfiche, "DUEDATE", Convert.ToDateTime(currentItem.DeliveryDate).Date);
+                        Dbase.SQLEXEC_INSERT("ORFLINE", ArrOrfiche);
+                        Dbase.WriteLog(String.Concat(new String[] { "Order ", newOrder.OrderNo, " line added: ", currentItem.StockCode, " price: ", currentItem.Price.ToString() }), null);
                     }
                 }
 
-                string currencyRef = Convert.ToString(ULorvilioLibSrv.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT LOGICALREF FROM DOVIZTIPI WHERE COMPANYREF = ", Companyid.ToString(), " AND DOVIZ_CINSI = '", EscapeSql(newOrder.CurrencyCode), "'" })));
+                string currencyRef = Convert.ToString(Dbase.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT LOGICALREF FROM DOVIZTIPI WHERE COMPANYREF = ", Companyid.ToString(), " AND DOVIZ_CINSI = '", EscapeSql(newOrder.CurrencyCode), "'" })));
                 ArrOrfiche.Clear();
                 if (newOrder.CurrencyType == CurrencyType.TL)
                 {
                     newOrder.ExchangeRate = 1d;
                 }
 
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "FICHENO", newOrder.OrderNo);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "DDOCODENUMER", newOrder.ExternalNo);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CLIENTREF", CurrentClCardId);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CLOSED", 0);
+                Dbase.AddParameter(ArrOrfiche, "FICHENO", newOrder.OrderNo);
+                Dbase.AddParameter(ArrOrfiche, "DDOCODENUMER", newOrder.ExternalNo);
+                Dbase.AddParameter(ArrOrfiche, "CLIENTREF", CurrentClCardId);
+                Dbase.AddParameter(ArrOrfiche, "CLOSED", 0);
                 if (!String.IsNullOrWhiteSpace(newOrder.Notes))
                 {
                     Model.NotesModel notes = new Model.NotesModel();
@@ -245,55 +245,55 @@ namespace CyraRia.WinSvc
                     notes.Note = newOrder.Notes;
                     notes.Companyid = Companyid;
                     notes.Cperiodid = Cperiodid;
-                    ULorvilioLibSrv.AddParameter(ArrOrfiche, "NOTESREF", AddNotes(notes));
+                    Dbase.AddParameter(ArrOrfiche, "NOTESREF", AddNotes(notes));
                 }
-                ULorvilioLibSrv.WriteLog("Order note: " + newOrder.Notes, null);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "SOURCEINDEX", 5000);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "SALESMANREF", newOrder.SalesmanRef);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "DATE_", Convert.ToDateTime(newOrder.OrderDate).Date);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "SHIPDATE", Convert.ToDateTime(newOrder.OrderDate).Date.AddDays(deliveryDays));
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "DUEDATE", Convert.ToDateTime(newOrder.OrderDate).Date);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "ORDERDATE", Convert.ToDateTime(newOrder.OrderDate).Date);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "RC_RATE", newOrder.ExchangeRate);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CURRENCY", newOrder.CurrencyType.ToString());
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "STATUS", newOrder.ApprovalStatus);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CUST_ACCEPTED", newOrder.CustAccepted);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CUST_ORDER_TYPE", newOrder.CustOrderType);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "PROJECTREF", ULorvilioLibSrv.GetProjectRef(newOrder.ProjectCode));
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "PURCHRECEIVINGFICHEREF", newOrder.PurchReceivingFicheRef);
+                Dbase.WriteLog("Order note: " + newOrder.Notes, null);
+                Dbase.AddParameter(ArrOrfiche, "SOURCEINDEX", 5000);
+                Dbase.AddParameter(ArrOrfiche, "SALESMANREF", newOrder.SalesmanRef);
+                Dbase.AddParameter(ArrOrfiche, "DATE_", Convert.ToDateTime(newOrder.OrderDate).Date);
+                Dbase.AddParameter(ArrOrfiche, "SHIPDATE", Convert.ToDateTime(newOrder.OrderDate).Date.AddDays(deliveryDays));
+                Dbase.AddParameter(ArrOrfiche, "DUEDATE", Convert.ToDateTime(newOrder.OrderDate).Date);
+                Dbase.AddParameter(ArrOrfiche, "ORDERDATE", Convert.ToDateTime(newOrder.OrderDate).Date);
+                Dbase.AddParameter(ArrOrfiche, "RC_RATE", newOrder.ExchangeRate);
+                Dbase.AddParameter(ArrOrfiche, "CURRENCY", newOrder.CurrencyType.ToString());
+                Dbase.AddParameter(ArrOrfiche, "STATUS", newOrder.ApprovalStatus);
+                Dbase.AddParameter(ArrOrfiche, "CUST_ACCEPTED", newOrder.CustAccepted);
+                Dbase.AddParameter(ArrOrfiche, "CUST_ORDER_TYPE", newOrder.CustOrderType);
+                Dbase.AddParameter(ArrOrfiche, "PROJECTREF", Dbase.GetProjectRef(newOrder.ProjectCode));
+                Dbase.AddParameter(ArrOrfiche, "PURCHRECEIVINGFICHEREF", newOrder.PurchReceivingFicheRef);
                 if (!String.IsNullOrWhiteSpace(currencyRef))
                 {
-                    ULorvilioLibSrv.AddParameter(ArrOrfiche, "CURRENCYREF", Helper.Helper.StrToInt(currencyRef));
+                    Dbase.AddParameter(ArrOrfiche, "CURRENCYREF", Helper.Helper.StrToInt(currencyRef));
                 }
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CUSTORDERNO", newOrder.CustOrderNo);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CUSTORDERDATE", newOrder.CustOrderDate);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "EXTENREF", newOrder.ExtenRef);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "EXPLANATION1", newOrder.Description1);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "EXPLANATION2", newOrder.Description2);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "EXPLANATION3", newOrder.Description3);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "TRCODE", 103);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "DELIVERYDAYS", deliveryDays);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "ORDERSTATUS", (int)newOrder.OrderStatus);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CAPIBLOCK_CREATEDBY", newOrder.CreatedBy);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CAPIBLOCK_MODIFIEDBY", newOrder.ModifiedBy);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CAPIBLOCK_CREADEDDATE", newOrder.CreatedDate);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CAPIBLOCK_MODIFIEDDATE", newOrder.ModifiedDate);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "TOTALVAT", newOrder.TotalVAT);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "VAT_EXCEPTION_REASON", newOrder.VatExceptionReason);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "WITHHOLDING_CODE", newOrder.WithholdingCode);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "VAT_WITHHOLDINGS_DONE", newOrder.VatWithholdingsDone);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "PROVOVAT_DONE", newOrder.ProvOVATDone);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "BILLED", newOrder.Billed);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "GENEXCTYPE", newOrder.GenExcTyp);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "VATEXRATE", newOrder.VatExRate);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "VATEXPRPART", newOrder.VatExPrPart);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "PURCHBRID", newOrder.PurchBranchRef);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "AFFECTORDERFICHEREF", newOrder.PurchBranchRef);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "STATUS", newOrder.ApprovalStatus);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CUST_ACCEPTED", newOrder.CustAccepted);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CUST_ORDER_TYPE", newOrder.CustOrderType);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "PROJECTREF", ULorvilioLibSrv.GetProjectRef(newOrder.ProjectCode));
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "PURCHRECEIVINGFICHEREF", newOrder.PurchReceivingFicheRef);
+                Dbase.AddParameter(ArrOrfiche, "CUSTORDERNO", newOrder.CustOrderNo);
+                Dbase.AddParameter(ArrOrfiche, "CUSTORDERDATE", newOrder.CustOrderDate);
+                Dbase.AddParameter(ArrOrfiche, "EXTENREF", newOrder.ExtenRef);
+                Dbase.AddParameter(ArrOrfiche, "EXPLANATION1", newOrder.Description1);
+                Dbase.AddParameter(ArrOrfiche, "EXPLANATION2", newOrder.Description2);
+                Dbase.AddParameter(ArrOrfiche, "EXPLANATION3", newOrder.Description3);
+                Dbase.AddParameter(ArrOrfiche, "TRCODE", 103);
+                Dbase.AddParameter(ArrOrfiche, "DELIVERYDAYS", deliveryDays);
+                Dbase.AddParameter(ArrOrfiche, "ORDERSTATUS", (int)newOrder.OrderStatus);
+                Dbase.AddParameter(ArrOrfiche, "CAPIBLOCK_CREATEDBY", newOrder.CreatedBy);
+                Dbase.AddParameter(ArrOrfiche, "CAPIBLOCK_MODIFIEDBY", newOrder.ModifiedBy);
+                Dbase.AddParameter(ArrOrfiche, "CAPIBLOCK_CREADEDDATE", newOrder.CreatedDate);
+                Dbase.AddParameter(ArrOrfiche, "CAPIBLOCK_MODIFIEDDATE", newOrder.ModifiedDate);
+                Dbase.AddParameter(ArrOrfiche, "TOTALVAT", newOrder.TotalVAT);
+                Dbase.AddParameter(ArrOrfiche, "VAT_EXCEPTION_REASON", newOrder.VatExceptionReason);
+                Dbase.AddParameter(ArrOrfiche, "WITHHOLDING_CODE", newOrder.WithholdingCode);
+                Dbase.AddParameter(ArrOrfiche, "VAT_WITHHOLDINGS_DONE", newOrder.VatWithholdingsDone);
+                Dbase.AddParameter(ArrOrfiche, "PROVOVAT_DONE", newOrder.ProvOVATDone);
+                Dbase.AddParameter(ArrOrfiche, "BILLED", newOrder.Billed);
+                Dbase.AddParameter(ArrOrfiche, "GENEXCTYPE", newOrder.GenExcTyp);
+                Dbase.AddParameter(ArrOrfiche, "VATEXRATE", newOrder.VatExRate);
+                Dbase.AddParameter(ArrOrfiche, "VATEXPRPART", newOrder.VatExPrPart);
+                Dbase.AddParameter(ArrOrfiche, "PURCHBRID", newOrder.PurchBranchRef);
+                Dbase.AddParameter(ArrOrfiche, "AFFECTORDERFICHEREF", newOrder.PurchBranchRef);
+                Dbase.AddParameter(ArrOrfiche, "STATUS", newOrder.ApprovalStatus);
+                Dbase.AddParameter(ArrOrfiche, "CUST_ACCEPTED", newOrder.CustAccepted);
+                Dbase.AddParameter(ArrOrfiche, "CUST_ORDER_TYPE", newOrder.CustOrderType);
+                Dbase.AddParameter(ArrOrfiche, "PROJECTREF", Dbase.GetProjectRef(newOrder.ProjectCode));
+                Dbase.AddParameter(ArrOrfiche, "PURCHRECEIVINGFICHEREF", newOrder.PurchReceivingFicheRef);
 
                 double TotalAmount = 0d, TotalCurrency = 0d;
 
@@ -306,60 +306,60 @@ namespace CyraRia.WinSvc
                     }
                 }
 
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "TOTAL", TotalAmount);
-                ULorvilioLibSrv.AddParameter(ArrOrfiche, "CURRENCYTOTAL", TotalCurrency);
+                Dbase.AddParameter(ArrOrfiche, "TOTAL", TotalAmount);
+                Dbase.AddParameter(ArrOrfiche, "CURRENCYTOTAL", TotalCurrency);
 
                 if (vdepotid > 0)
                 {
-                    ULorvilioLibSrv.AddParameter(ArrOrfiche, "VDEPOTID", vdepotid);
+                    Dbase.AddParameter(ArrOrfiche, "VDEPOTID", vdepotid);
                 }
 
                 if (currentaddrid > 0)
                 {
-                    ULorvilioLibSrv.AddParameter(ArrOrfiche, "SHIPINFOREF", currentaddrid);
+                    Dbase.AddParameter(ArrOrfiche, "SHIPINFOREF", currentaddrid);
                 }
 
                 if (newLogicalRef)
                 {
-                    ULorvilioLibSrv.AddParameter(ArrOrfiche, "COMPANYREF", Companyid);
-                    ULorvilioLibSrv.AddParameter(ArrOrfiche, "CPERIODREF", Cperiodid);
-                    ULorvilioLibSrv.AddParameter(ArrOrfiche, "ORFICHEREF", currentId);
-                    ULorvilioLibSrv.AddParameter(ArrOrfiche, "CREATEDBY", ULorvilioLibSrv.ClientID);
-                    ULorvilioLibSrv.AddParameter(ArrOrfiche, "CREATEDSOURCE", -505);
-                    ULorvilioLibSrv.SQLEXEC_INSERT("ORFICHE", ArrOrfiche);
-                    ULorvilioLibSrv.WriteLog("Order inserted: " + newOrder.OrderNo, null);
+                    Dbase.AddParameter(ArrOrfiche, "COMPANYREF", Companyid);
+                    Dbase.AddParameter(ArrOrfiche, "CPERIODREF", Cperiodid);
+                    Dbase.AddParameter(ArrOrfiche, "ORFICHEREF", currentId);
+                    Dbase.AddParameter(ArrOrfiche, "CREATEDBY", Dbase.ClientID);
+                    Dbase.AddParameter(ArrOrfiche, "CREATEDSOURCE", -505);
+                    Dbase.SQLEXEC_INSERT("ORFICHE", ArrOrfiche);
+                    Dbase.WriteLog("Order inserted: " + newOrder.OrderNo, null);
                 }
                 else
                 {
-                    ULorvilioLibSrv.AddParameter(ArrOrfiche, "MODIFIEDBY", ULorvilioLibSrv.ClientID);
-                    ULorvilioLibSrv.AddParameter(ArrOrfiche, "MODIFIEDSOURCE", -505);
-                    ULorvilioLibSrv.SQLEXEC_UPDATE("ORFICHE", ArrOrfiche, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
-                    ULorvilioLibSrv.WriteLog("Order updated: " + newOrder.OrderNo, null);
+                    Dbase.AddParameter(ArrOrfiche, "MODIFIEDBY", Dbase.ClientID);
+                    Dbase.AddParameter(ArrOrfiche, "MODIFIEDSOURCE", -505);
+                    Dbase.SQLEXEC_UPDATE("ORFICHE", ArrOrfiche, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
+                    Dbase.WriteLog("Order updated: " + newOrder.OrderNo, null);
                 }
 
-                dtbl = ULorvilioLibSrv.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
-                dtbl2 = ULorvilioLibSrv.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ORFLINE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
+                dtbl = Dbase.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
+                dtbl2 = Dbase.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ORFLINE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
                 DataRow headerRow = dtbl.Rows[0];
                 BaslikHesapla(ref headerRow, ref dtbl2);
                 ArrParams = RowToParameters(headerRow, new List<string> { "COMPANYREF", "CPERIODREF", "ORFICHEREF" });
-                ULorvilioLibSrv.SQLEXEC_UPDATE("ORFICHE", ArrParams, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
+                Dbase.SQLEXEC_UPDATE("ORFICHE", ArrParams, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
 
                 foreach (DataRow dr in dtbl2.Rows)
                 {
                     ArrParams = RowToParameters(dr, new List<string> { "COMPANYREF", "CPERIODREF", "ORFICHEREF", "LINEREF" });
-                    ULorvilioLibSrv.SQLEXEC_UPDATE("ORFLINE", ArrParams, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString(), " AND LINEREF = ", Helper.Helper.StrToInt(dr["LINEREF"].ToString()).ToString() }));
+                    Dbase.SQLEXEC_UPDATE("ORFLINE", ArrParams, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString(), " AND LINEREF = ", Helper.Helper.StrToInt(dr["LINEREF"].ToString()).ToString() }));
                 }
 
                 dtbl.Dispose();
                 dtbl2.Dispose();
-                ULorvilioLibSrv.CommitSesion();
+                Dbase.CommitSesion();
                 returnValue = true;
             }
             catch (Exception ex)
             {
-                ULorvilioLibSrv.WriteLog("Order could not be saved: " + newOrder.OrderNo, ex);
+                Dbase.WriteLog("Order could not be saved: " + newOrder.OrderNo, ex);
                 SetLastError(ex.Message);
-                ULorvilioLibSrv.CloseSesion();
+                Dbase.CloseSesion();
                 throw ex;
             }
 

@@ -19,9 +19,9 @@ namespace CyraRia.WinSvc
         {
 
             #region Res
-            if (newOrder.ApiKey != LorvilioSrvLib.ProgramSeriNo)
+            if (newOrder.ApiKey != Dbase.ProgramSeriNo)
             {
-                LorvilioSrvLib.Rollback();
+                Dbase.Rollback();
                 ThrowFaultException<CurrentApikey>("Geçersiz api anahtarı: " + newOrder.ApiKey, HttpStatusCode.NotFound);
                 return -999;
             }
@@ -38,7 +38,7 @@ namespace CyraRia.WinSvc
                 }
                 else
                 {
-                    companyid = LorvilioSrvLib.Companyid;
+                    companyid = Dbase.Companyid;
                 }
                 if (newOrder.FirmPeriodId > 0)
                 {
@@ -46,13 +46,13 @@ namespace CyraRia.WinSvc
                 }
                 else
                 {
-                    firmperiod = LorvilioSrvLib.Cperiodid;
+                    firmperiod = Dbase.Cperiodid;
                 }
-                LorvilioSrvLib.BeginTransaction();
+                Dbase.BeginTransaction();
                 ArrayList alParameters = new ArrayList();
                 int orderRecId = 0;
                 int delivery_addrid = 0;
-                int reasonId = LorvilioSrvLib.vdepotid;
+                int reasonId = Dbase.vdepotid;
                 if (newOrder.ReasonId > 0)
                 {
                     reasonId = newOrder.ReasonId;
@@ -62,7 +62,7 @@ namespace CyraRia.WinSvc
                 bool newRecord = false;
                 if (newOrder.CustomerId == 0)
                 {
-                    uniqueId = LorvilioSrvLib.GetInt(LorvilioSrvLib.ExecuteScalar(string.Concat(new string[]
+                    uniqueId = Dbase.GetInt(Dbase.ExecuteScalar(string.Concat(new string[]
                     {
                         "select customer_recid from " + FormConstants.T_CURRENTACC + " (nolock) where deleted=0 and m_cari_recid =",
                         companyid.ToString(),
@@ -72,14 +72,14 @@ namespace CyraRia.WinSvc
                     })));
                     if (uniqueId == -1 || uniqueId == 0)
                     {
-                        LorvilioSrvLib.Rollback();
+                        Dbase.Rollback();
                         ThrowFaultException<CurrentAccountNotFoundException>("Kimlik numarasıyla kayıtlı firma - tedarikçi bulunamadı: " + newOrder.IdentityNum, HttpStatusCode.NotFound);
                     }
 
                 }
                 else
                 {
-                    uniqueId = LorvilioSrvLib.GetInt(LorvilioSrvLib.ExecuteScalar(string.Concat(new string[]
+                    uniqueId = Dbase.GetInt(Dbase.ExecuteScalar(string.Concat(new string[]
                     {
                         "select customer_recid from " + FormConstants.T_CURRENTACC + " (nolock) where deleted=0 and m_cari_recid =",
                         companyid.ToString(),
@@ -89,12 +89,12 @@ namespace CyraRia.WinSvc
                     })));
                     if (uniqueId == -1 || uniqueId == 0)
                     {
-                        LorvilioSrvLib.Rollback();
+                        Dbase.Rollback();
                         ThrowFaultException<CurrentAccountNotFoundException>("Nolu firma - tedarikçi bulunamadı: " + newOrder.CustomerId.ToString(), HttpStatusCode.NotFound);
                     }
                 }
 
-                orderRecId = LorvilioSrvLib.GetInt(LorvilioSrvLib.ExecuteScalar(string.Concat(new string[]
+                orderRecId = Dbase.GetInt(Dbase.ExecuteScalar(string.Concat(new string[]
                 {
                     "select b_order_recid from " + FormConstants.T_STOCKORDER + " (nolock) where deleted=0 and m_cari_recid =",
                     companyid.ToString(),
@@ -106,12 +106,12 @@ namespace CyraRia.WinSvc
                 })));
                 if (orderRecId == -1)
                 {
-                    LorvilioSrvLib.Rollback();
+                    Dbase.Rollback();
                     ThrowFaultException<CurrentApikey>("Kayıt bilgisi alınamadı.", HttpStatusCode.NotFound);
                     return -999;
                 }
 
-                paymentDay = LorvilioSrvLib.GetInt(LorvilioSrvLib.ExecuteScalar(string.Concat(
+                paymentDay = Dbase.GetInt(Dbase.ExecuteScalar(string.Concat(
                     "select isnull(payment_day,0) from " + FormConstants.T_CURRENTACC + " (nolock) where m_cari_recid =",
                     companyid.ToString(),
                     " and customer_recid =",
@@ -119,13 +119,13 @@ namespace CyraRia.WinSvc
                 if (orderRecId == 0)
                 {
                     newRecord = true;
-                    orderRecId = LorvilioSrvLib.GetNewRecId(FormConstants.T_STOCKORDER, "b_order_recid");
+                    orderRecId = Dbase.GetNewRecId(FormConstants.T_STOCKORDER, "b_order_recid");
                 }
 
                 //adres bilgileri
                 if (newOrder.InvoiceAddress != null)
                 {
-                    delivery_addrid = LorvilioSrvLib.GetInt(LorvilioSrvLib.ExecuteScalar(string.Concat(new string[]
+                    delivery_addrid = Dbase.GetInt(Dbase.ExecuteScalar(string.Concat(new string[]
                     {
                         "select addrid from " + FormConstants.T_ADDRESS + " (nolock) where deleted=0 and m_customer_recid =",
                         companyid.ToString(),
@@ -147,7 +147,7 @@ namespace CyraRia.WinSvc
                     })));
                     if (delivery_addrid == -1)
                     {
-                        LorvilioSrvLib.Rollback();
+                        Dbase.Rollback();
                         ThrowFaultException<CurrentApikey>("Kayıt bilgisi alınamadı.", HttpStatusCode.NotFound);
                         return -999;
                     }
@@ -158,7 +158,7 @@ namespace CyraRia.WinSvc
                 }
                 if (reasonId <= 0 && !string.IsNullOrEmpty(newOrder.OrderReason))
                 {
-                    reasonId = LorvilioSrvLib.GetInt(LorvilioSrvLib.ExecuteScalar(string.Concat(new string[]
+                    reasonId = Dbase.GetInt(Dbase.ExecuteScalar(string.Concat(new string[]
                     {
                         "select srvreason_recid from " + FormConstants.T_CNF_SERVICE_REASON + " (nolock) where deleted=0 and m_cari_recid =",
                         companyid.ToString(),
@@ -168,26 +168,26 @@ namespace CyraRia.WinSvc
                     })));
                     if (reasonId == -1)
                     {
-                        LorvilioSrvLib.Rollback();
+                        Dbase.Rollback();
                         ThrowFaultException<CurrentApikey>("Kayıt bilgisi alınamadı.", HttpStatusCode.NotFound);
                         return -999;
                     }
                     if (reasonId == 0)
                     {
-                        reasonId = LorvilioSrvLib.GetNewRecId(FormConstants.T_CNF_SERVICE_REASON, "srvreason_recid", string.Concat(" where m_cari_recid =", companyid.ToString()));
-                        LorvilioSrvLib.AddParameter(alParameters, "m_cari_recid", companyid);
-                        LorvilioSrvLib.AddParameter(alParameters, "srvreason_recid", reasonId);
-                        LorvilioSrvLib.AddParameter(alParameters, "srvreason_definition_", newOrder.OrderReason);
-                        LorvilioSrvLib.AddParameter(alParameters, "srvreason_definition_2_", newOrder.OrderReason);
-                        LorvilioSrvLib.AddParameter(alParameters, "ins_user", LorvilioSrvLib.UserId);
-                        LorvilioSrvLib.AddParameter(alParameters, "ins_source", -505);
-                        LorvilioSrvLib.Insert(FormConstants.T_CNF_SERVICE_REASON, alParameters);
-                        LorvilioSrvLib.AddLog(string.Concat("Sipariş nedeni eklendi. Sipariş no:", newOrder.OrderNo, " Neden:", newOrder.OrderReason), null);
+                        reasonId = Dbase.GetNewRecId(FormConstants.T_CNF_SERVICE_REASON, "srvreason_recid", string.Concat(" where m_cari_recid =", companyid.ToString()));
+                        Dbase.AddParameter(alParameters, "m_cari_recid", companyid);
+                        Dbase.AddParameter(alParameters, "srvreason_recid", reasonId);
+                        Dbase.AddParameter(alParameters, "srvreason_definition_", newOrder.OrderReason);
+                        Dbase.AddParameter(alParameters, "srvreason_definition_2_", newOrder.OrderReason);
+                        Dbase.AddParameter(alParameters, "ins_user", Dbase.UserId);
+                        Dbase.AddParameter(alParameters, "ins_source", -505);
+                        Dbase.Insert(FormConstants.T_CNF_SERVICE_REASON, alParameters);
+                        Dbase.AddLog(string.Concat("Sipariş nedeni eklendi. Sipariş no:", newOrder.OrderNo, " Neden:", newOrder.OrderReason), null);
                     }
                 }
                 if (!newRecord)
                 {
-                    LorvilioSrvLib.ExecuteSQL(string.Concat(new string[]
+                    Dbase.ExecuteSQL(string.Concat(new string[]
                     {
                         "delete from B_ORDERROW where m_cari_recid =",
                         companyid.ToString(),
@@ -210,7 +210,7 @@ namespace CyraRia.WinSvc
                         alParameters.Clear();
                         if (orderItem.StockId <= 0)
                         {
-                            DataTable dtProduct = (DataTable)LorvilioSrvLib.GetDataSQL(string.Concat(new string[]
+                            DataTable dtProduct = (DataTable)Dbase.GetDataSQL(string.Concat(new string[]
                             {
                                 "select stock_recid, sale_price, unit_recid from " + FormConstants.T_CNF_STOCKCARD + " (nolock) where deleted=0 and m_cari_recid =",
                                 companyid.ToString(),
@@ -218,7 +218,7 @@ namespace CyraRia.WinSvc
                                 SqlText(orderItem.ProductNo),
                                 "'"
                             }));
-                            if (LorvilioSrvLib.HasRows(dtProduct))
+                            if (Dbase.HasRows(dtProduct))
                             {
                                 cardRecId = Convert.ToInt32(dtProduct.Rows[0]["stock_recid"].ToString());
                                 cardPrice = Convert.ToDouble(dtProduct.Rows[0]["sale_price"].ToString());
@@ -226,20 +226,20 @@ namespace CyraRia.WinSvc
                             }
                             else if (!string.IsNullOrEmpty(orderItem.ProductNo) || string.IsNullOrEmpty(orderItem.Description))
                             {
-                                LorvilioSrvLib.Rollback();
+                                Dbase.Rollback();
                                 ThrowFaultException<StockNotFoundException>("Malzeme bulunamadı: " + orderItem.ProductNo, HttpStatusCode.NotFound);
                             }
                             else
                             {
                                 cardRecId = 0;
                             }
-                            LorvilioSrvLib.ClearTable(dtProduct);
+                            Dbase.ClearTable(dtProduct);
                         }
                         else
                         {
                             if (orderItem.ItemType == "Malzeme")
                             {
-                                DataTable dtStock = (DataTable)LorvilioSrvLib.GetDataSQL(string.Concat(new string[]
+                                DataTable dtStock = (DataTable)Dbase.GetDataSQL(string.Concat(new string[]
                                 {
                                     "select stock_recid, sale_price, unit_recid from " + FormConstants.T_CNF_STOCKCARD + " (nolock) where deleted=0 and m_cari_recid =",
                                     companyid.ToString(),
@@ -247,9 +247,9 @@ namespace CyraRia.WinSvc
                                     orderItem.StockId.ToString(),
                                     "'"
                                 }));
-                                if (!LorvilioSrvLib.HasRows(dtStock))
+                                if (!Dbase.HasRows(dtStock))
                                 {
-                                    LorvilioSrvLib.Rollback();
+                                    Dbase.Rollback();
                                     ThrowFaultException<StockNotFoundException>("Nolu stok bulunamadı: " + orderItem.StockId.ToString(), HttpStatusCode.NotFound);
                                 }
                                 else
@@ -258,11 +258,11 @@ namespace CyraRia.WinSvc
                                     cardPrice = Convert.ToDouble(dtStock.Rows[0]["sale_price"].ToString());
                                     unitRecId = Convert.ToInt32(dtStock.Rows[0]["unit_recid"].ToString());
                                 }
-                                LorvilioSrvLib.ClearTable(dtStock);
+                                Dbase.ClearTable(dtStock);
                             }
                             if (orderItem.ItemType == "Hizmet")
                             {
-                                DataTable dtService = (DataTable)LorvilioSrvLib.GetDataSQL(string.Concat(new string[]
+                                DataTable dtService = (DataTable)Dbase.GetDataSQL(string.Concat(new string[]
                                 {
                                     "select service_recid, price, unit_recid from SERVICECARD (nolock) where deleted=0 and m_cari_recid =",
                                     companyid.ToString(),
@@ -270,9 +270,9 @@ namespace CyraRia.WinSvc
                                     orderItem.StockId.ToString(),
                                     "'"
                                 }));
-                                if (!LorvilioSrvLib.HasRows(dtService))
+                                if (!Dbase.HasRows(dtService))
                                 {
-                                    LorvilioSrvLib.Rollback();
+                                    Dbase.Rollback();
                                     ThrowFaultException<StockNotFoundException>("Nolu stok bulunamadı: " + orderItem.StockId.ToString(), HttpStatusCode.NotFound);
                                 }
                                 else
@@ -281,7 +281,7 @@ namespace CyraRia.WinSvc
                                     cardPrice = Convert.ToDouble(dtService.Rows[0]["price"].ToString());
                                     unitRecId = Convert.ToInt32(dtService.Rows[0]["unit_recid"].ToString());
                                 }
-                                LorvilioSrvLib.ClearTable(dtService);
+                                Dbase.ClearTable(dtService);
                             }
                         }
 
@@ -295,63 +295,63 @@ namespace CyraRia.WinSvc
                             orderItem.Price = orderItem.CurrencyPrice * orderItem.CurrencyRate;
                         }
 
-                        LorvilioSrvLib.AddParameter(alParameters, "m_cari_recid", companyid);
-                        LorvilioSrvLib.AddParameter(alParameters, "firmaperiod_recid", firmperiod);
-                        LorvilioSrvLib.AddParameter(alParameters, "b_order_recid", orderRecId);
-                        LorvilioSrvLib.AddParameter(alParameters, "rowid", rowId);
-                        LorvilioSrvLib.AddParameter(alParameters, "stock_recid", cardRecId);
-                        LorvilioSrvLib.AddParameter(alParameters, "item_type", orderItem.ItemType);
+                        Dbase.AddParameter(alParameters, "m_cari_recid", companyid);
+                        Dbase.AddParameter(alParameters, "firmaperiod_recid", firmperiod);
+                        Dbase.AddParameter(alParameters, "b_order_recid", orderRecId);
+                        Dbase.AddParameter(alParameters, "rowid", rowId);
+                        Dbase.AddParameter(alParameters, "stock_recid", cardRecId);
+                        Dbase.AddParameter(alParameters, "item_type", orderItem.ItemType);
                         if (orderItem.ItemType == "Malzeme")
                         {
-                            LorvilioSrvLib.AddParameter(alParameters, "card_recid", cardRecId);
+                            Dbase.AddParameter(alParameters, "card_recid", cardRecId);
                         }
                         if (orderItem.ItemType == "Hizmet")
                         {
-                            LorvilioSrvLib.AddParameter(alParameters, "card_recid", cardRecId);
-                            LorvilioSrvLib.AddParameter(alParameters, "stock_recid", 0);
-                            LorvilioSrvLib.AddParameter(alParameters, "service_recid", cardRecId);
+                            Dbase.AddParameter(alParameters, "card_recid", cardRecId);
+                            Dbase.AddParameter(alParameters, "stock_recid", 0);
+                            Dbase.AddParameter(alParameters, "service_recid", cardRecId);
                         }
-                        LorvilioSrvLib.AddParameter(alParameters, "note", orderItem.Note);
-                        LorvilioSrvLib.AddParameter(alParameters, "srvreason_recid", reasonId);
-                        LorvilioSrvLib.AddParameter(alParameters, "unit_recid", unitRecId);
-                        LorvilioSrvLib.AddParameter(alParameters, "quantity", orderItem.Quantity);
-                        LorvilioSrvLib.AddParameter(alParameters, "vatrate", orderItem.VatRate);
-                        LorvilioSrvLib.AddParameter(alParameters, "vatamount", orderItem.VatAmount);
-                        LorvilioSrvLib.AddParameter(alParameters, "net_price", orderItem.Price);
-                        LorvilioSrvLib.AddParameter(alParameters, "discount1_rate", orderItem.Discount1Rate);
-                        LorvilioSrvLib.AddParameter(alParameters, "discount1_amount", orderItem.Discount1Amount);
-                        LorvilioSrvLib.AddParameter(alParameters, "discount2_rate", orderItem.Discount2Rate);
-                        LorvilioSrvLib.AddParameter(alParameters, "discount2_amount", orderItem.Discount2Amount);
-                        LorvilioSrvLib.AddParameter(alParameters, "discount3_rate", orderItem.Discount3Rate);
-                        LorvilioSrvLib.AddParameter(alParameters, "discount3_amount", orderItem.Discount3Amount);
-                        LorvilioSrvLib.AddParameter(alParameters, "budget_id", orderItem.BudgetId);
-                        LorvilioSrvLib.AddParameter(alParameters, "price", orderItem.ListPrice > 0f ? orderItem.ListPrice : cardPrice);
-                        LorvilioSrvLib.AddParameter(alParameters, "quantity_2_", orderItem.Quantity2);
-                        LorvilioSrvLib.AddParameter(alParameters, "special_code1", orderItem.SpecialCode1);
-                        LorvilioSrvLib.AddParameter(alParameters, "special_code2", orderItem.SpecialCode2);
-                        LorvilioSrvLib.AddParameter(alParameters, "special_code3", orderItem.SpecialCode3);
-                        LorvilioSrvLib.AddParameter(alParameters, "special_code4", orderItem.SpecialCode4);
-                        LorvilioSrvLib.AddParameter(alParameters, "special_code5", orderItem.SpecialCode5);
-                        LorvilioSrvLib.AddParameter(alParameters, "special_code6", orderItem.SpecialCode6);
-                        LorvilioSrvLib.AddParameter(alParameters, "status", (int)orderItem.OrderRowState);
-                        LorvilioSrvLib.AddParameter(alParameters, "description", orderItem.Description);
-                        LorvilioSrvLib.AddParameter(alParameters, "special_code", orderItem.SpecialCode);
-                        LorvilioSrvLib.AddParameter(alParameters, "currency_rate", orderItem.CurrencyRate);
-                        LorvilioSrvLib.AddParameter(alParameters, "currency", orderItem.Currency.ToString());
-                        LorvilioSrvLib.AddParameter(alParameters, "currency_price", orderItem.CurrencyPrice);
-                        LorvilioSrvLib.AddParameter(alParameters, "budget_id", orderItem.BudgetId);
+                        Dbase.AddParameter(alParameters, "note", orderItem.Note);
+                        Dbase.AddParameter(alParameters, "srvreason_recid", reasonId);
+                        Dbase.AddParameter(alParameters, "unit_recid", unitRecId);
+                        Dbase.AddParameter(alParameters, "quantity", orderItem.Quantity);
+                        Dbase.AddParameter(alParameters, "vatrate", orderItem.VatRate);
+                        Dbase.AddParameter(alParameters, "vatamount", orderItem.VatAmount);
+                        Dbase.AddParameter(alParameters, "net_price", orderItem.Price);
+                        Dbase.AddParameter(alParameters, "discount1_rate", orderItem.Discount1Rate);
+                        Dbase.AddParameter(alParameters, "discount1_amount", orderItem.Discount1Amount);
+                        Dbase.AddParameter(alParameters, "discount2_rate", orderItem.Discount2Rate);
+                        Dbase.AddParameter(alParameters, "discount2_amount", orderItem.Discount2Amount);
+                        Dbase.AddParameter(alParameters, "discount3_rate", orderItem.Discount3Rate);
+                        Dbase.AddParameter(alParameters, "discount3_amount", orderItem.Discount3Amount);
+                        Dbase.AddParameter(alParameters, "budget_id", orderItem.BudgetId);
+                        Dbase.AddParameter(alParameters, "price", orderItem.ListPrice > 0f ? orderItem.ListPrice : cardPrice);
+                        Dbase.AddParameter(alParameters, "quantity_2_", orderItem.Quantity2);
+                        Dbase.AddParameter(alParameters, "special_code1", orderItem.SpecialCode1);
+                        Dbase.AddParameter(alParameters, "special_code2", orderItem.SpecialCode2);
+                        Dbase.AddParameter(alParameters, "special_code3", orderItem.SpecialCode3);
+                        Dbase.AddParameter(alParameters, "special_code4", orderItem.SpecialCode4);
+                        Dbase.AddParameter(alParameters, "special_code5", orderItem.SpecialCode5);
+                        Dbase.AddParameter(alParameters, "special_code6", orderItem.SpecialCode6);
+                        Dbase.AddParameter(alParameters, "status", (int)orderItem.OrderRowState);
+                        Dbase.AddParameter(alParameters, "description", orderItem.Description);
+                        Dbase.AddParameter(alParameters, "special_code", orderItem.SpecialCode);
+                        Dbase.AddParameter(alParameters, "currency_rate", orderItem.CurrencyRate);
+                        Dbase.AddParameter(alParameters, "currency", orderItem.Currency.ToString());
+                        Dbase.AddParameter(alParameters, "currency_price", orderItem.CurrencyPrice);
+                        Dbase.AddParameter(alParameters, "budget_id", orderItem.BudgetId);
                         if (orderItem.DeliveryDate != "")
                         {
                             object deliveryDate = orderItem.DeliveryDate;
-                            LorvilioSrvLib.AddParameter(alParameters, "deliverydate", deliveryDate == null ? (DateTime?)null : Convert.ToDateTime(deliveryDate).Date);
+                            Dbase.AddParameter(alParameters, "deliverydate", deliveryDate == null ? (DateTime?)null : Convert.ToDateTime(deliveryDate).Date);
                         }
-                        LorvilioSrvLib.AddParameter(alParameters, "date_", Convert.ToDateTime(newOrder.OrderDate).Date);
-                        LorvilioSrvLib.AddParameter(alParameters, "amount", orderItem.Price * orderItem.Quantity);
-                        LorvilioSrvLib.AddParameter(alParameters, "currency_amount", orderItem.Price * orderItem.Quantity / orderItem.CurrencyRate);
-                        LorvilioSrvLib.AddParameter(alParameters, "ins_user", LorvilioSrvLib.UserId);
-                        LorvilioSrvLib.AddParameter(alParameters, "ins_source", -505);
-                        LorvilioSrvLib.Insert("B_ORDERROW", alParameters);
-                        LorvilioSrvLib.AddLog(string.Concat(new string[]
+                        Dbase.AddParameter(alParameters, "date_", Convert.ToDateTime(newOrder.OrderDate).Date);
+                        Dbase.AddParameter(alParameters, "amount", orderItem.Price * orderItem.Quantity);
+                        Dbase.AddParameter(alParameters, "currency_amount", orderItem.Price * orderItem.Quantity / orderItem.CurrencyRate);
+                        Dbase.AddParameter(alParameters, "ins_user", Dbase.UserId);
+                        Dbase.AddParameter(alParameters, "ins_source", -505);
+                        Dbase.Insert("B_ORDERROW", alParameters);
+                        Dbase.AddLog(string.Concat(new string[]
                         {
                             "Sipariş satırı eklendi. Sipariş no:",
                             newOrder.OrderNo,
@@ -362,7 +362,7 @@ namespace CyraRia.WinSvc
                         }), null);
                     }
                 }
-                string salesmanRecId = Convert.ToString(LorvilioSrvLib.ExecuteScalar(string.Concat(new string[]
+                string salesmanRecId = Convert.ToString(Dbase.ExecuteScalar(string.Concat(new string[]
                 {
                     "select salesman_recid from SALESMAN (nolock) where deleted=0 and m_cari_recid =",
                     companyid.ToString(),
@@ -375,54 +375,54 @@ namespace CyraRia.WinSvc
                 {
                     newOrder.Currency = 1d;
                 }
-                LorvilioSrvLib.AddParameter(alParameters, "docno", newOrder.OrderNo);
-                LorvilioSrvLib.AddParameter(alParameters, "ficheno", newOrder.OrderNo);
-                LorvilioSrvLib.AddParameter(alParameters, "note", newOrder.Note);
-                LorvilioSrvLib.AddParameter(alParameters, "customer_recid", uniqueId);
-                LorvilioSrvLib.AddParameter(alParameters, "trcode", 5000);
-                LorvilioSrvLib.AddParameter(alParameters, "order_type", newOrder.OrderType);
-                LorvilioSrvLib.AddParameter(alParameters, "docdate", Convert.ToDateTime(newOrder.OrderDate).Date);
-                LorvilioSrvLib.AddParameter(alParameters, "duedate", Convert.ToDateTime(newOrder.OrderDate).Date.AddDays((double)paymentDay));
-                LorvilioSrvLib.AddParameter(alParameters, "deliverydate", Convert.ToDateTime(newOrder.OrderDate).Date);
-                LorvilioSrvLib.AddParameter(alParameters, "date_", Convert.ToDateTime(newOrder.OrderDate).Date);
-                LorvilioSrvLib.AddParameter(alParameters, "currency_rate", newOrder.CurrencyRate);
-                LorvilioSrvLib.AddParameter(alParameters, "currency", newOrder.Currency.ToString());
+                Dbase.AddParameter(alParameters, "docno", newOrder.OrderNo);
+                Dbase.AddParameter(alParameters, "ficheno", newOrder.OrderNo);
+                Dbase.AddParameter(alParameters, "note", newOrder.Note);
+                Dbase.AddParameter(alParameters, "customer_recid", uniqueId);
+                Dbase.AddParameter(alParameters, "trcode", 5000);
+                Dbase.AddParameter(alParameters, "order_type", newOrder.OrderType);
+                Dbase.AddParameter(alParameters, "docdate", Convert.ToDateTime(newOrder.OrderDate).Date);
+                Dbase.AddParameter(alParameters, "duedate", Convert.ToDateTime(newOrder.OrderDate).Date.AddDays((double)paymentDay));
+                Dbase.AddParameter(alParameters, "deliverydate", Convert.ToDateTime(newOrder.OrderDate).Date);
+                Dbase.AddParameter(alParameters, "date_", Convert.ToDateTime(newOrder.OrderDate).Date);
+                Dbase.AddParameter(alParameters, "currency_rate", newOrder.CurrencyRate);
+                Dbase.AddParameter(alParameters, "currency", newOrder.Currency.ToString());
                 if (!string.IsNullOrEmpty(salesmanRecId))
                 {
-                    LorvilioSrvLib.AddParameter(alParameters, "salesman_recid", Convert.ToInt32(salesmanRecId));
+                    Dbase.AddParameter(alParameters, "salesman_recid", Convert.ToInt32(salesmanRecId));
                 }
-                LorvilioSrvLib.AddParameter(alParameters, "description", newOrder.Description);
-                LorvilioSrvLib.AddParameter(alParameters, "project_code", newOrder.ProjectCode);
-                LorvilioSrvLib.AddParameter(alParameters, "special_code", newOrder.SpecialCode);
-                LorvilioSrvLib.AddParameter(alParameters, "payment_type", newOrder.PaymentType);
-                LorvilioSrvLib.AddParameter(alParameters, "payment_day", paymentDay);
-                LorvilioSrvLib.AddParameter(alParameters, "shipping_agent", newOrder.ShippingAgent);
-                LorvilioSrvLib.AddParameter(alParameters, "trading_group", newOrder.TradingGroup);
-                LorvilioSrvLib.AddParameter(alParameters, "auth_code", newOrder.AuthCode);
-                LorvilioSrvLib.AddParameter(alParameters, "status", (int)newOrder.OrderState);
-                LorvilioSrvLib.AddParameter(alParameters, "budget_id", newOrder.BudgetId);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_text6_", newOrder.CnfText6);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_cds10_", newOrder.CnfCsd10);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_text7_", newOrder.CnfText7);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_text8_", newOrder.CnfText8);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_text9_", newOrder.CnfText9);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_text10_", newOrder.CnfText10);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_date2_", newOrder.CnfDate2);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_date3_", newOrder.CnfDate3);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_date4_", newOrder.CnfDate4);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_date5_", newOrder.CnfDate5);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_date6_", newOrder.CnfDate6);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_n8_", newOrder.Cnf8);
-                LorvilioSrvLib.AddParameter(alParameters, "cnf_wh_n9_", newOrder.Cnf9);
-                LorvilioSrvLib.AddParameter(alParameters, "shipping_info", newOrder.ShippingInfo);
-                LorvilioSrvLib.AddParameter(alParameters, "shipping_info_2_", newOrder.ShippingInfo);
-                LorvilioSrvLib.AddParameter(alParameters, "extra14", newOrder.Extra14);
-                LorvilioSrvLib.AddParameter(alParameters, "extra15", newOrder.Extra15);
-                LorvilioSrvLib.AddParameter(alParameters, "extra16", newOrder.Extra16);
-                LorvilioSrvLib.AddParameter(alParameters, "warehouse_recid", LorvilioSrvLib.GetWarehouseRecId(newOrder.WarehouseCode));
-                LorvilioSrvLib.AddParameter(alParameters, "extra17", newOrder.Extra17);
-                LorvilioSrvLib.AddParameter(alParameters, "stopaj", Convert.ToDouble((object)newOrder.Stopaj));
-                LorvilioSrvLib.AddParameter(alParameters, "stopaj_rate", Convert.ToDouble((object)newOrder.StopajRate));
+                Dbase.AddParameter(alParameters, "description", newOrder.Description);
+                Dbase.AddParameter(alParameters, "project_code", newOrder.ProjectCode);
+                Dbase.AddParameter(alParameters, "special_code", newOrder.SpecialCode);
+                Dbase.AddParameter(alParameters, "payment_type", newOrder.PaymentType);
+                Dbase.AddParameter(alParameters, "payment_day", paymentDay);
+                Dbase.AddParameter(alParameters, "shipping_agent", newOrder.ShippingAgent);
+                Dbase.AddParameter(alParameters, "trading_group", newOrder.TradingGroup);
+                Dbase.AddParameter(alParameters, "auth_code", newOrder.AuthCode);
+                Dbase.AddParameter(alParameters, "status", (int)newOrder.OrderState);
+                Dbase.AddParameter(alParameters, "budget_id", newOrder.BudgetId);
+                Dbase.AddParameter(alParameters, "cnf_wh_text6_", newOrder.CnfText6);
+                Dbase.AddParameter(alParameters, "cnf_wh_cds10_", newOrder.CnfCsd10);
+                Dbase.AddParameter(alParameters, "cnf_wh_text7_", newOrder.CnfText7);
+                Dbase.AddParameter(alParameters, "cnf_wh_text8_", newOrder.CnfText8);
+                Dbase.AddParameter(alParameters, "cnf_wh_text9_", newOrder.CnfText9);
+                Dbase.AddParameter(alParameters, "cnf_wh_text10_", newOrder.CnfText10);
+                Dbase.AddParameter(alParameters, "cnf_wh_date2_", newOrder.CnfDate2);
+                Dbase.AddParameter(alParameters, "cnf_wh_date3_", newOrder.CnfDate3);
+                Dbase.AddParameter(alParameters, "cnf_wh_date4_", newOrder.CnfDate4);
+                Dbase.AddParameter(alParameters, "cnf_wh_date5_", newOrder.CnfDate5);
+                Dbase.AddParameter(alParameters, "cnf_wh_date6_", newOrder.CnfDate6);
+                Dbase.AddParameter(alParameters, "cnf_wh_n8_", newOrder.Cnf8);
+                Dbase.AddParameter(alParameters, "cnf_wh_n9_", newOrder.Cnf9);
+                Dbase.AddParameter(alParameters, "shipping_info", newOrder.ShippingInfo);
+                Dbase.AddParameter(alParameters, "shipping_info_2_", newOrder.ShippingInfo);
+                Dbase.AddParameter(alParameters, "extra14", newOrder.Extra14);
+                Dbase.AddParameter(alParameters, "extra15", newOrder.Extra15);
+                Dbase.AddParameter(alParameters, "extra16", newOrder.Extra16);
+                Dbase.AddParameter(alParameters, "warehouse_recid", Dbase.GetWarehouseRecId(newOrder.WarehouseCode));
+                Dbase.AddParameter(alParameters, "extra17", newOrder.Extra17);
+                Dbase.AddParameter(alParameters, "stopaj", Convert.ToDouble((object)newOrder.Stopaj));
+                Dbase.AddParameter(alParameters, "stopaj_rate", Convert.ToDouble((object)newOrder.StopajRate));
                 if (!string.IsNullOrEmpty(newOrder.Notes))
                 {
                     NotesModel notes = new NotesModel();
@@ -430,9 +430,9 @@ namespace CyraRia.WinSvc
                     notes.Note = newOrder.Notes;
                     notes.FirmId = companyid;
                     notes.FirmPeriodId = firmperiod;
-                    LorvilioSrvLib.AddParameter(alParameters, "notes_recid", AddNotes(notes));
+                    Dbase.AddParameter(alParameters, "notes_recid", AddNotes(notes));
                 }
-                LorvilioSrvLib.AddLog("Sipariş notu: " + newOrder.Notes, null);
+                Dbase.AddLog("Sipariş notu: " + newOrder.Notes, null);
                 double totalAmount = 0d;
                 double currencyTotal = 0d;
                 if (newOrder.OrderItemList != null)
@@ -443,16 +443,16 @@ namespace CyraRia.WinSvc
                         currencyTotal += orderItem.CurrencyPrice * orderItem.Quantity;
                     }
                 }
-                LorvilioSrvLib.AddParameter(alParameters, "amount", totalAmount);
-                LorvilioSrvLib.AddParameter(alParameters, "currency_amount", currencyTotal - Convert.ToDouble((object)newOrder.Stopaj));
+                Dbase.AddParameter(alParameters, "amount", totalAmount);
+                Dbase.AddParameter(alParameters, "currency_amount", currencyTotal - Convert.ToDouble((object)newOrder.Stopaj));
                 if (reasonId > 0)
                 {
-                    LorvilioSrvLib.AddParameter(alParameters, "srvreason_recid", reasonId);
+                    Dbase.AddParameter(alParameters, "srvreason_recid", reasonId);
                 }
                 if (delivery_addrid > 0)
                 {
-                    LorvilioSrvLib.AddParameter(alParameters, "delivery_addrid", delivery_addrid);
-                    LorvilioSrvLib.AddParameter(alParameters, "invoice_addrid", delivery_addrid);
+                    Dbase.AddParameter(alParameters, "delivery_addrid", delivery_addrid);
+                    Dbase.AddParameter(alParameters, "invoice_addrid", delivery_addrid);
                 }
                 string whereClause = string.Concat(new string[]
                 {
@@ -465,47 +465,47 @@ namespace CyraRia.WinSvc
                 });
                 if (newRecord)
                 {
-                    LorvilioSrvLib.AddParameter(alParameters, "m_cari_recid", companyid);
-                    LorvilioSrvLib.AddParameter(alParameters, "firmaperiod_recid", firmperiod);
-                    LorvilioSrvLib.AddParameter(alParameters, "b_order_recid", orderRecId);
-                    LorvilioSrvLib.AddParameter(alParameters, "ins_user", LorvilioSrvLib.UserId);
-                    LorvilioSrvLib.AddParameter(alParameters, "ins_source", -505);
-                    LorvilioSrvLib.Insert(FormConstants.T_STOCKORDER, alParameters);
-                    LorvilioSrvLib.AddLog("Sipariş eklendi. Sipariş no:" + newOrder.OrderNo, null);
+                    Dbase.AddParameter(alParameters, "m_cari_recid", companyid);
+                    Dbase.AddParameter(alParameters, "firmaperiod_recid", firmperiod);
+                    Dbase.AddParameter(alParameters, "b_order_recid", orderRecId);
+                    Dbase.AddParameter(alParameters, "ins_user", Dbase.UserId);
+                    Dbase.AddParameter(alParameters, "ins_source", -505);
+                    Dbase.Insert(FormConstants.T_STOCKORDER, alParameters);
+                    Dbase.AddLog("Sipariş eklendi. Sipariş no:" + newOrder.OrderNo, null);
                 }
                 else
                 {
-                    LorvilioSrvLib.AddParameter(alParameters, "upd_user", LorvilioSrvLib.UserId);
-                    LorvilioSrvLib.AddParameter(alParameters, "upd_source", -505);
-                    LorvilioSrvLib.Update(FormConstants.T_STOCKORDER, alParameters, whereClause);
-                    LorvilioSrvLib.AddLog("Sipariş güncellendi. Sipariş no:" + newOrder.OrderNo, null);
+                    Dbase.AddParameter(alParameters, "upd_user", Dbase.UserId);
+                    Dbase.AddParameter(alParameters, "upd_source", -505);
+                    Dbase.Update(FormConstants.T_STOCKORDER, alParameters, whereClause);
+                    Dbase.AddLog("Sipariş güncellendi. Sipariş no:" + newOrder.OrderNo, null);
                 }
                 #endregion
 
-                DataTable dtOrder = (DataTable)LorvilioSrvLib.GetDataSQL("select * from " + FormConstants.T_STOCKORDER + " (nolock)" + whereClause);
-                DataTable dtRows = (DataTable)LorvilioSrvLib.GetDataSQL("select * from B_ORDERROW (nolock)" + whereClause);
+                DataTable dtOrder = (DataTable)Dbase.GetDataSQL("select * from " + FormConstants.T_STOCKORDER + " (nolock)" + whereClause);
+                DataTable dtRows = (DataTable)Dbase.GetDataSQL("select * from B_ORDERROW (nolock)" + whereClause);
                 DataRow orderRow = dtOrder.Rows[0];
                 BaslikHesapla(ref orderRow, ref dtRows);
                 ArrayList updateParameters = GetParameters(orderRow, new List<string>() { "m_cari_recid", "firmaperiod_recid", "b_order_recid" });
-                LorvilioSrvLib.Update(FormConstants.T_STOCKORDER, updateParameters, whereClause);
+                Dbase.Update(FormConstants.T_STOCKORDER, updateParameters, whereClause);
                 foreach (DataRow rowItem in dtRows.Rows)
                 {
                     updateParameters = GetParameters(rowItem, new List<string>() { "m_cari_recid", "firmaperiod_recid", "b_order_recid", "rowid" });
-                    LorvilioSrvLib.Update("B_ORDERROW", updateParameters, whereClause + " and rowid =" + Convert.ToInt32(rowItem["rowid"].ToString()).ToString());
+                    Dbase.Update("B_ORDERROW", updateParameters, whereClause + " and rowid =" + Convert.ToInt32(rowItem["rowid"].ToString()).ToString());
                 }
                 dtOrder.Dispose();
                 dtRows.Dispose();
-                LorvilioSrvLib.Commit();
-                LorvilioSrvLib.AddHistory(103, 1, orderRecId, companyid);
+                Dbase.Commit();
+                Dbase.AddHistory(103, 1, orderRecId, companyid);
                 return orderRecId;
 
 
             }
             catch (Exception ex)
             {
-                LorvilioSrvLib.AddLog("Sipariş kaydedilirken hata oluştu. Sipariş no:" + newOrder.OrderNo, ex);
+                Dbase.AddLog("Sipariş kaydedilirken hata oluştu. Sipariş no:" + newOrder.OrderNo, ex);
                 WriteError(ex.Message);
-                LorvilioSrvLib.Rollback();
+                Dbase.Rollback();
                 throw ex;
             }
         }

@@ -14,8 +14,8 @@ namespace CyraRia.WinSvc
 		{
 			try
 			{
-				this.dtteknikKontrolTanim = (DataTable)DbProcCaller.DbProcSelect(this.UserInfo, "pr_ProsesTanimSel Where ProsesUygunlukTanimId='" + EntegrasyonLib.EscapeSql(Definition.Header.MalzemeKodu) + "'");
-				if (!Functions.IsTableEmpty(this.UserInfo, this.dtteknikKontrolTanim))
+				this.dtteknikKontrolTanim = (DataTable)DbProcCaller.DbProcSelect(this.Dbase, "pr_ProsesTanimSel Where ProsesUygunlukTanimId='" + EntegrasyonLib.EscapeSql(Definition.Header.MalzemeKodu) + "'");
+				if (!Functions.IsTableEmpty(this.Dbase, this.dtteknikKontrolTanim))
 				{
 					int label1Index = -1;
 					int label2Index = -1;
@@ -29,13 +29,13 @@ namespace CyraRia.WinSvc
 					List<TechControlDefRecord> existingRecords = new List<TechControlDefRecord>();
 					// Only the stock row with FarkliSurum=0 for this SiparisNo is used. If several
 					// rows match, the first one wins.
-					DataTable stockTable = (DataTable)DbProcCaller.DbProcSelect(this.UserInfo, "pr_StokSel Where CompanyId=" + this.UserInfo.Companyid.ToString() + " and ParcaId='" + EntegrasyonLib.EscapeSql(Definition.Header.SiparisNo) + "' and FarkliSurum=0");
-					if (!Functions.IsTableEmpty(this.UserInfo, stockTable))
+					DataTable stockTable = (DataTable)DbProcCaller.DbProcSelect(this.Dbase, "pr_StokSel Where CompanyId=" + this.Dbase.Companyid.ToString() + " and ParcaId='" + EntegrasyonLib.EscapeSql(Definition.Header.SiparisNo) + "' and FarkliSurum=0");
+					if (!Functions.IsTableEmpty(this.Dbase, stockTable))
 					{
 						// The stock row's StokKontrolTanimId is inserted unquoted, so the template
 						// is looked up by that id.
-						DataTable templateItems = (DataTable)DbProcCaller.DbProcSelect(this.UserInfo, "pr_StokKontrolTanimPoziSelect Where CompanyId=" + this.UserInfo.Companyid.ToString() + " and StokKontrolTanimId=" + stockTable.Rows[0]["StokKontrolTanimId"].ToString() + "");
-						if (!Functions.IsTableEmpty(this.UserInfo, templateItems))
+						DataTable templateItems = (DataTable)DbProcCaller.DbProcSelect(this.Dbase, "pr_StokKontrolTanimPoziSelect Where CompanyId=" + this.Dbase.Companyid.ToString() + " and StokKontrolTanimId=" + stockTable.Rows[0]["StokKontrolTanimId"].ToString() + "");
+						if (!Functions.IsTableEmpty(this.Dbase, templateItems))
 						{
 							DataTable stockContDefItems;
 							int itemIndex;
@@ -58,7 +58,7 @@ namespace CyraRia.WinSvc
 									templatePos++;
 								}
 							}
-							DataTable stockContDefTable = (DataTable)DbProcCaller.DbProcSelect(this.UserInfo, "pr_StokKontrolTanimSel Where CompanyId=" + this.UserInfo.Companyid.ToString() + " and ParcaId=" + Definition.Header.ParcaId.ToString() + "");
+							DataTable stockContDefTable = (DataTable)DbProcCaller.DbProcSelect(this.Dbase, "pr_StokKontrolTanimSel Where CompanyId=" + this.Dbase.Companyid.ToString() + " and ParcaId=" + Definition.Header.ParcaId.ToString() + "");
 							double numberValue;
 							// With no control header for this ParcaId, one is created from the
 							// stock row and given a fresh id. Its positions are then built from
@@ -66,21 +66,21 @@ namespace CyraRia.WinSvc
 							if (stockContDefTable.Rows.Count == 0)
 							{
 								DataRow headerRow = stockContDefTable.NewRow();
-								stockContDefId = this.GetNewId(this.UserInfo, "pr_StokKontrolTanimSel", "StokKontrolTanimId", "");
-								Functions.GetNewDataRow(this.UserInfo, stockTable, stockContDefTable, stockTable.Rows[0], headerRow);
+								stockContDefId = this.GetNewId(this.Dbase, "pr_StokKontrolTanimSel", "StokKontrolTanimId", "");
+								Functions.GetNewDataRow(this.Dbase, stockTable, stockContDefTable, stockTable.Rows[0], headerRow);
 								headerRow["ParcaId"] = Definition.Header.ParcaId;
 								headerRow["StokKontrolTanimId"] = stockContDefId;
 								headerRow["EkleyenKullaniciId"] = -486;
-								headerRow["KayitTarihi"] = this.GetServerDate(this.UserInfo);
+								headerRow["KayitTarihi"] = this.GetServerDate(this.Dbase);
 								stockContDefTable.Rows.Add(headerRow);
 								// Each row is accepted right after it is added. Rows reach the
 								// database only through the TableColl and TableDBControl calls
 								// that follow.
 								headerRow.AcceptChanges();
 								columnList.Clear();
-								columnList = (ArrayList)this.TableColl(this.UserInfo, stockContDefTable, "pr_StokKontrolTanimSel", 0);
-								this.TableDBControl(this.UserInfo, "pr_StokKontrolTanimSel", columnList);
-								stockContDefItems = (DataTable)DbProcCaller.DbProcSelect(this.UserInfo, "pr_StokKontrolTanimPoziSelect Where CompanyId=" + this.UserInfo.Companyid.ToString() + " and StokKontrolTanimId=" + stockContDefId.ToString());
+								columnList = (ArrayList)this.TableColl(this.Dbase, stockContDefTable, "pr_StokKontrolTanimSel", 0);
+								this.TableDBControl(this.Dbase, "pr_StokKontrolTanimSel", columnList);
+								stockContDefItems = (DataTable)DbProcCaller.DbProcSelect(this.Dbase, "pr_StokKontrolTanimPoziSelect Where CompanyId=" + this.Dbase.Companyid.ToString() + " and StokKontrolTanimId=" + stockContDefId.ToString());
 								int position = 1;
 								// LABEL001 and LABEL002 template rows are not copied directly;
 								// only their index is kept. They are expanded once per detail
@@ -98,11 +98,11 @@ namespace CyraRia.WinSvc
 									else
 									{
 										DataRow dataRow = stockContDefItems.NewRow();
-										Functions.GetNewDataRow(this.UserInfo, templateItems, stockContDefItems, templateItems.Rows[rowIndex], dataRow);
+										Functions.GetNewDataRow(this.Dbase, templateItems, stockContDefItems, templateItems.Rows[rowIndex], dataRow);
 										dataRow["StokKontrolTanimId"] = stockContDefId;
 										dataRow["StokKontrolTanimPos"] = position;
 										dataRow["EkleyenKullaniciId"] = -486;
-										dataRow["KayitTarihi"] = this.GetServerDate(this.UserInfo);
+										dataRow["KayitTarihi"] = this.GetServerDate(this.Dbase);
 										// Each date tag appends its incoming date to the template
 										// text and also keeps the raw value in BelgeNo. The change
 										// check later reads BelgeNo, so both paths must fill it
@@ -141,7 +141,7 @@ namespace CyraRia.WinSvc
 									foreach (TechControlDefinitionDetail current in Definition.TechContDefDetailList)
 									{
 										DataRow dataRow = stockContDefItems.NewRow();
-										Functions.GetNewDataRow(this.UserInfo, templateItems, stockContDefItems, templateItems.Rows[label1Index], dataRow);
+										Functions.GetNewDataRow(this.Dbase, templateItems, stockContDefItems, templateItems.Rows[label1Index], dataRow);
 										dataRow["StokKontrolTanimId"] = stockContDefId;
 										dataRow["StokKontrolTanimPos"] = position;
 										dataRow["SurecTanimi"] = current.LREI_BestandenMake;
@@ -150,7 +150,7 @@ namespace CyraRia.WinSvc
 										dataRow["UstLimit"] = current.UstLimit;
 										dataRow["HedefDeger"] = current.HedefDeger;
 										dataRow["EkleyenKullaniciId"] = -486;
-										dataRow["KayitTarihi"] = this.GetServerDate(this.UserInfo);
+										dataRow["KayitTarihi"] = this.GetServerDate(this.Dbase);
 										stockContDefItems.Rows.Add(dataRow);
 										stockContDefItems.AcceptChanges();
 										position++;
@@ -161,7 +161,7 @@ namespace CyraRia.WinSvc
 									foreach (TechControlDefinitionDetail current2 in Definition.TechContDefDetailList)
 									{
 										DataRow dataRow = stockContDefItems.NewRow();
-										Functions.GetNewDataRow(this.UserInfo, templateItems, stockContDefItems, templateItems.Rows[label2Index], dataRow);
+										Functions.GetNewDataRow(this.Dbase, templateItems, stockContDefItems, templateItems.Rows[label2Index], dataRow);
 										dataRow["StokKontrolTanimId"] = stockContDefId;
 										dataRow["StokKontrolTanimPos"] = position;
 										dataRow["SurecTanimi"] = current2.LREI_BestandenMake;
@@ -170,7 +170,7 @@ namespace CyraRia.WinSvc
 										dataRow["UstLimit"] = current2.UstLimit;
 										dataRow["HedefDeger"] = current2.HedefDeger;
 										dataRow["EkleyenKullaniciId"] = -486;
-										dataRow["KayitTarihi"] = this.GetServerDate(this.UserInfo);
+										dataRow["KayitTarihi"] = this.GetServerDate(this.Dbase);
 										stockContDefItems.Rows.Add(dataRow);
 										stockContDefItems.AcceptChanges();
 										position++;
@@ -181,22 +181,22 @@ namespace CyraRia.WinSvc
 								for (int rowIndex = 0; rowIndex < stockContDefItems.Rows.Count; rowIndex++)
 								{
 									columnList.Clear();
-									columnList = (ArrayList)this.TableColl(this.UserInfo, stockContDefItems, "pr_StokKontrolTanimPoziSelect", rowIndex);
-									this.TableDBControl(this.UserInfo, "pr_StokKontrolTanimPoziSelect", columnList);
+									columnList = (ArrayList)this.TableColl(this.Dbase, stockContDefItems, "pr_StokKontrolTanimPoziSelect", rowIndex);
+									this.TableDBControl(this.Dbase, "pr_StokKontrolTanimPoziSelect", columnList);
 								}
 							}
 							else
 							{
-								stockContDefId = this.StrToInt(this.UserInfo, stockContDefTable.Rows[0]["StokKontrolTanimId"].ToString());
+								stockContDefId = this.StrToInt(this.Dbase, stockContDefTable.Rows[0]["StokKontrolTanimId"].ToString());
 								// The header is deleted by CompanyId, ParcaId and id before its
 								// positions are read. The positions are still queried by header id
 								// afterwards.
-								this.DbProcStr(this.UserInfo, "Delete from StokKontrolTanim where CompanyId=" + this.UserInfo.Companyid.ToString() + " and ParcaId=" + Definition.Header.ParcaId.ToString() + " and StokKontrolTanimId=" + stockContDefId.ToString(), null);
-								stockContDefItems = (DataTable)DbProcCaller.DbProcSelect(this.UserInfo, "pr_StokKontrolTanimPoziSelect Where CompanyId=" + this.UserInfo.Companyid.ToString() + " and StokKontrolTanimId=" + stockContDefId.ToString());
-								if (Functions.IsTableEmpty(this.UserInfo, stockContDefItems))
+								this.DbProcStr(this.Dbase, "Delete from StokKontrolTanim where CompanyId=" + this.Dbase.Companyid.ToString() + " and ParcaId=" + Definition.Header.ParcaId.ToString() + " and StokKontrolTanimId=" + stockContDefId.ToString(), null);
+								stockContDefItems = (DataTable)DbProcCaller.DbProcSelect(this.Dbase, "pr_StokKontrolTanimPoziSelect Where CompanyId=" + this.Dbase.Companyid.ToString() + " and StokKontrolTanimId=" + stockContDefId.ToString());
+								if (Functions.IsTableEmpty(this.Dbase, stockContDefItems))
 								{
 									// This second delete matches on CompanyId and id only.
-									this.DbProcStr(this.UserInfo, "Delete from StokKontrolTanim where CompanyId=" + this.UserInfo.Companyid.ToString() + " and StokKontrolTanimId=" + stockContDefId.ToString(), null);
+									this.DbProcStr(this.Dbase, "Delete from StokKontrolTanim where CompanyId=" + this.Dbase.Companyid.ToString() + " and StokKontrolTanimId=" + stockContDefId.ToString(), null);
 									// The header row was found but has no positions, so it is
 									// deleted and the method runs again. On that pass the header
 									// query returns no rows and the create branch rebuilds
@@ -356,7 +356,7 @@ namespace CyraRia.WinSvc
 									// All positions of this header are deleted and rewritten from
 									// the template. A change in any single row therefore replaces
 									// every row.
-									this.DbProcStr(this.UserInfo, "Delete from StokKontrolTanimPozisyon where StokKontrolTanimId=" + stockContDefId.ToString(), null);
+									this.DbProcStr(this.Dbase, "Delete from StokKontrolTanimPozisyon where StokKontrolTanimId=" + stockContDefId.ToString(), null);
 									// Creator id and creation date are read from row 0 before the
 									// table is cleared, so the rebuilt rows keep them. Row 0
 									// always exists here because an empty position table already
@@ -382,11 +382,11 @@ namespace CyraRia.WinSvc
 										else
 										{
 											DataRow dataRow = stockContDefItems.NewRow();
-											Functions.GetNewDataRow(this.UserInfo, templateItems, stockContDefItems, templateItems.Rows[rowIndex], dataRow);
+											Functions.GetNewDataRow(this.Dbase, templateItems, stockContDefItems, templateItems.Rows[rowIndex], dataRow);
 											dataRow["StokKontrolTanimId"] = stockContDefId;
 											dataRow["StokKontrolTanimPos"] = position;
 											dataRow["DegisiklikYapanKullaniciId"] = -486;
-											dataRow["DegisiklikTarihi"] = this.GetServerDate(this.UserInfo);
+											dataRow["DegisiklikTarihi"] = this.GetServerDate(this.Dbase);
 											// The creator id read back is stored negated. For
 											// example, a stored -486 is written back as 486.
 											dataRow["EkleyenKullaniciId"] = -createdUserId;
@@ -428,7 +428,7 @@ namespace CyraRia.WinSvc
 										foreach (TechControlDefinitionDetail current3 in Definition.TechContDefDetailList)
 										{
 											DataRow dataRow = stockContDefItems.NewRow();
-											Functions.GetNewDataRow(this.UserInfo, templateItems, stockContDefItems, templateItems.Rows[label1Index], dataRow);
+											Functions.GetNewDataRow(this.Dbase, templateItems, stockContDefItems, templateItems.Rows[label1Index], dataRow);
 											dataRow["StokKontrolTanimId"] = stockContDefId;
 											dataRow["StokKontrolTanimPos"] = position;
 											dataRow["SurecTanimi"] = current3.LREI_BestandenMake;
@@ -439,7 +439,7 @@ namespace CyraRia.WinSvc
 											dataRow["EkleyenKullaniciId"] = -createdUserId;
 											dataRow["KayitTarihi"] = createdDate;
 											dataRow["DegisiklikYapanKullaniciId"] = -486;
-											dataRow["DegisiklikTarihi"] = this.GetServerDate(this.UserInfo);
+											dataRow["DegisiklikTarihi"] = this.GetServerDate(this.Dbase);
 											stockContDefItems.Rows.Add(dataRow);
 											stockContDefItems.AcceptChanges();
 											position++;
@@ -450,7 +450,7 @@ namespace CyraRia.WinSvc
 										foreach (TechControlDefinitionDetail current4 in Definition.TechContDefDetailList)
 										{
 											DataRow dataRow = stockContDefItems.NewRow();
-											Functions.GetNewDataRow(this.UserInfo, templateItems, stockContDefItems, templateItems.Rows[label2Index], dataRow);
+											Functions.GetNewDataRow(this.Dbase, templateItems, stockContDefItems, templateItems.Rows[label2Index], dataRow);
 											dataRow["StokKontrolTanimId"] = stockContDefId;
 											dataRow["StokKontrolTanimPos"] = position;
 											dataRow["SurecTanimi"] = current4.LREI_BestandenMake;
@@ -461,7 +461,7 @@ namespace CyraRia.WinSvc
 											dataRow["EkleyenKullaniciId"] = -createdUserId;
 											dataRow["KayitTarihi"] = createdDate;
 											dataRow["DegisiklikYapanKullaniciId"] = -486;
-											dataRow["DegisiklikTarihi"] = this.GetServerDate(this.UserInfo);
+											dataRow["DegisiklikTarihi"] = this.GetServerDate(this.Dbase);
 											stockContDefItems.Rows.Add(dataRow);
 											stockContDefItems.AcceptChanges();
 											position++;
@@ -470,27 +470,27 @@ namespace CyraRia.WinSvc
 									for (int rowIndex = 0; rowIndex < stockContDefItems.Rows.Count; rowIndex++)
 									{
 										columnList.Clear();
-										columnList = (ArrayList)this.TableColl(this.UserInfo, stockContDefItems, "pr_StokKontrolTanimPoziSelect", rowIndex);
-										this.TableDBControl(this.UserInfo, "pr_StokKontrolTanimPoziSelect", columnList);
+										columnList = (ArrayList)this.TableColl(this.Dbase, stockContDefItems, "pr_StokKontrolTanimPoziSelect", rowIndex);
+										this.TableDBControl(this.Dbase, "pr_StokKontrolTanimPoziSelect", columnList);
 									}
 								}
 							}
 							// Reaching this point counts as success whether or not anything was
 							// changed.
-							this.WriteLog(this.UserInfo, "TekKod:" + Definition.Header.MalzemeKodu + ", İş Emri:" + Definition.Header.SiparisNo, null);
+							this.WriteLog(this.Dbase, "TekKod:" + Definition.Header.MalzemeKodu + ", İş Emri:" + Definition.Header.SiparisNo, null);
 							this.SetTransferResult(Definition, true);
 							return true;
 						}
 						// A stock row exists but its control template has no positions.
-						this.WriteLog(this.UserInfo, Definition.Header.MalzemeKodu + ", İş Emri:" + Definition.Header.SiparisNo + ", Kontrol Tanimi Yok.", null);
+						this.WriteLog(this.Dbase, Definition.Header.MalzemeKodu + ", İş Emri:" + Definition.Header.SiparisNo + ", Kontrol Tanimi Yok.", null);
 						this.SetTransferResult(Definition, false);
 						return false;
 					}
-					this.WriteLog(this.UserInfo, Definition.Header.MalzemeKodu + ", İş Emri:" + Definition.Header.SiparisNo + ", Stok Kaydi Yok.", null);
+					this.WriteLog(this.Dbase, Definition.Header.MalzemeKodu + ", İş Emri:" + Definition.Header.SiparisNo + ", Stok Kaydi Yok.", null);
 					this.SetTransferResult(Definition, false);
 					return false;
 				}
-				this.WriteLog(this.UserInfo, Definition.Header.MalzemeKodu + "Prosesi Tanimlanmamis.", null);
+				this.WriteLog(this.Dbase, Definition.Header.MalzemeKodu + "Prosesi Tanimlanmamis.", null);
 				this.SetTransferResult(Definition, false);
 				return false;
 			}
@@ -499,7 +499,7 @@ namespace CyraRia.WinSvc
 				// Any exception, including one from the recursive call, is logged and reported as
 				// a failed transfer rather than thrown on.
 				this.LogError((string)this.GetExceptionError(ex));
-				this.ProcessException(this.UserInfo, ex, false, "");
+				this.ProcessException(this.Dbase, ex, false, "");
 				this.SetTransferResult(Definition, false);
 				return false;
 			}

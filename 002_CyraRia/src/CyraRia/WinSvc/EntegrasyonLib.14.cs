@@ -28,7 +28,7 @@ namespace CyraRia.WinSvc
             try
             {
                 string ret = "";
-                if (ApiKey != UjgumSexm.ProgramSeriNo)
+                if (ApiKey != Dbase.ProgramSeriNo)
                 {
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound);
                     return null;
@@ -61,7 +61,7 @@ namespace CyraRia.WinSvc
 
                     Query =  Query+ wh;
                     
-                    DataTable dt = (DataTable)UjgumSexm.GetData(Query);
+                    DataTable dt = (DataTable)Dbase.GetData(Query);
 
                     if (dt.Columns.Contains("PHOTO"))
                     {
@@ -77,7 +77,7 @@ namespace CyraRia.WinSvc
                                 try
                                 {
                                     Bitmap img = new Bitmap(new MemoryStream(ImgApos));
-                                    dt.Rows[i]["PHOTO"] = UjgumSexm.ImageToByte(UjgumSexm.ResizeImage(img, 1024, 768));
+                                    dt.Rows[i]["PHOTO"] = Dbase.ImageToByte(Dbase.ResizeImage(img, 1024, 768));
                                 }
                                 catch
                                 {
@@ -86,7 +86,7 @@ namespace CyraRia.WinSvc
                         }
                     }
 
-                    UjgumSexm.LogDataInsert(Query, null);
+                    Dbase.LogDataInsert(Query, null);
                     if (ReturnShema)
                     {
                         for (int i = 0; i <dt.Columns.Count; i++)
@@ -122,12 +122,12 @@ namespace CyraRia.WinSvc
             {
                 ErrorHelper.Set(x.Message);
                 GeneralHelper.ErrorExceptionShow(x.Message);
-                UjgumSexm.LogDataInsert(x, false, "");
+                Dbase.LogDataInsert(x, false, "");
                 throw new Exception(x.Message); ;
             }
             finally
             {
-                UjgumSexm.AmDisp();
+                Dbase.AmDisp();
             }
 
         }
@@ -135,18 +135,18 @@ namespace CyraRia.WinSvc
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string GetDataJSON3(string Query, string ApiKey)
         {
-            if (ApiKey != UjgumSexm.ProgramSeriNo) { ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound); return "Hata"; }
+            if (ApiKey != Dbase.ProgramSeriNo) { ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound); return "Hata"; }
             var setting = new Serialization.DataTableConverter();
-            return Newtonsoft.Json.JsonConvert.SerializeObject(UjgumSexm.GetData(Query), setting);
+            return Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetData(Query), setting);
         }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public string ExecuteSQL3(string strSQL, string ApiKey)
         {
-            if (ApiKey != UjgumSexm.ProgramSeriNo) { ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound); return "Hata"; }
+            if (ApiKey != Dbase.ProgramSeriNo) { ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound); return "Hata"; }
             try
             {
-                return UjgumSexm.ExecuteSQL(strSQL, null);
+                return Dbase.ExecuteSQL(strSQL, null);
             }
             catch (Exception x)
             {
@@ -160,7 +160,7 @@ namespace CyraRia.WinSvc
             {
 
                 string ret = "";
-                if (ApiKey != UjgumSexm.ProgramSeriNo)
+                if (ApiKey != Dbase.ProgramSeriNo)
                 {
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound);
                     return "Hata";
@@ -193,7 +193,7 @@ namespace CyraRia.WinSvc
 
                     Query = Query + wh;
 
-                    DataTable dt = (DataTable)UjgumSexm.GetData(Query);
+                    DataTable dt = (DataTable)Dbase.GetData(Query);
 
                     if (dt.Columns.Contains("PHOTO"))
                     {
@@ -209,7 +209,7 @@ namespace CyraRia.WinSvc
                                 try
                                 {
                                     Bitmap img = new Bitmap(new MemoryStream(ImgApos));
-                                    dt.Rows[i]["PHOTO"] = UjgumSexm.ImageToByte(UjgumSexm.ResizeImage(img, 800, 600));
+                                    dt.Rows[i]["PHOTO"] = Dbase.ImageToByte(Dbase.ResizeImage(img, 800, 600));
                                 }
                                 catch
                                 {
@@ -219,7 +219,7 @@ namespace CyraRia.WinSvc
                     }
 
 
-                    UjgumSexm.LogDataInsert(Query, null);
+                    Dbase.LogDataInsert(Query, null);
                     if (ReturnShema)
                     {
                         for (int i = 0; i < dt.Columns.Count; i++)
@@ -258,12 +258,12 @@ namespace CyraRia.WinSvc
             {
                 ErrorHelper.Set(x.Message);
                 GeneralHelper.ErrorExceptionShow(x.Message);
-                UjgumSexm.LogDataInsert(x, false, "");
+                Dbase.LogDataInsert(x, false, "");
                 throw new Exception(x.Message); ;
             }
             finally
             {
-                UjgumSexm.AmDisp();
+                Dbase.AmDisp();
             }
 
         }
@@ -281,7 +281,7 @@ namespace CyraRia.WinSvc
             {
                 if (_FirmaID == 0)
                 {
-                    _FirmaID = UjgumSexm.Companyid;
+                    _FirmaID = Dbase.Companyid;
                 }
                 if (_Lat == -1.0)
                 {
@@ -300,40 +300,40 @@ namespace CyraRia.WinSvc
                     _Long = 1.0;
                 }
                 ArrayList arrayList = new ArrayList();
-                UjgumSexm.AddParameter(arrayList, "FIRMAID", _FirmaID);
-                UjgumSexm.AddParameter(arrayList, "ID", _ID);
-                UjgumSexm.AddParameter(arrayList, "FISNO", GetPLUNO(_Fisno, _FirmaID));
+                Dbase.AddParameter(arrayList, "FIRMAID", _FirmaID);
+                Dbase.AddParameter(arrayList, "ID", _ID);
+                Dbase.AddParameter(arrayList, "FISNO", GetPLUNO(_Fisno, _FirmaID));
                 if (_Process == Process.Serisil)
                 {
-                    UjgumSexm.AddParameter(arrayList, "SER", UjgumSexm.ProcessExe("Evrak", "SER", "FIRMAID=" + _FirmaID.ToString() + " AND ID=" + _ID.ToString()));
+                    Dbase.AddParameter(arrayList, "SER", Dbase.ProcessExe("Evrak", "SER", "FIRMAID=" + _FirmaID.ToString() + " AND ID=" + _ID.ToString()));
                 }
                 else
                 {
-                    UjgumSexm.AddParameter(arrayList, "SER", _Status);
+                    Dbase.AddParameter(arrayList, "SER", _Status);
                 }
-                UjgumSexm.AddParameter(arrayList, "LAT", _Lat);
-                UjgumSexm.AddParameter(arrayList, "LONG", _Long);
+                Dbase.AddParameter(arrayList, "LAT", _Lat);
+                Dbase.AddParameter(arrayList, "LONG", _Long);
                 if (_Process == Process.Serisil)
                 {
-                    UjgumSexm.AddParameter(arrayList, "CUID", UjgumSexm.Identity());
-                    UjgumSexm.AddParameter(arrayList, "CDATE", -505);
-                    UjgumSexm.NotificationScopeProcedureRead("Evrak", arrayList);
+                    Dbase.AddParameter(arrayList, "CUID", Dbase.Identity());
+                    Dbase.AddParameter(arrayList, "CDATE", -505);
+                    Dbase.NotificationScopeProcedureRead("Evrak", arrayList);
                 }
                 else
                 {
-                    UjgumSexm.AddParameter(arrayList, "UID", UjgumSexm.Identity());
-                    UjgumSexm.AddParameter(arrayList, "UDATE", -505);
-                    UjgumSexm.NotificationScopeProcedure("Evrak", arrayList, "FIRMAID=" + UjgumSexm.Companyid.ToString() + " AND ID=" + _ID.ToString() + " AND SER=" + _Status.ToString());
+                    Dbase.AddParameter(arrayList, "UID", Dbase.Identity());
+                    Dbase.AddParameter(arrayList, "UDATE", -505);
+                    Dbase.NotificationScopeProcedure("Evrak", arrayList, "FIRMAID=" + Dbase.Companyid.ToString() + " AND ID=" + _ID.ToString() + " AND SER=" + _Status.ToString());
                 }
             }
             catch (SqlException ex)
             {
-                UjgumSexm.LogDataInsert("Evraklar SqlException: " + ex.Message + " ID: " + _ID.ToString() + " Fisno: " + _Fisno + " Lat: " + _Lat.ToString() + " Long: " + _Long.ToString() + " Status: " + _Status.ToString(), ex);
+                Dbase.LogDataInsert("Evraklar SqlException: " + ex.Message + " ID: " + _ID.ToString() + " Fisno: " + _Fisno + " Lat: " + _Lat.ToString() + " Long: " + _Long.ToString() + " Status: " + _Status.ToString(), ex);
                 
             }
             catch (Exception ex2)
             {
-                UjgumSexm.LogDataInsert("Evraklar Exception: " + ex2.Message + " ID: " + _ID.ToString() + " Fisno: " + _Fisno + " Lat: " + _Lat.ToString() + " Long: " + _Long.ToString() + " Status: " + _Status.ToString(), ex2);
+                Dbase.LogDataInsert("Evraklar Exception: " + ex2.Message + " ID: " + _ID.ToString() + " Fisno: " + _Fisno + " Lat: " + _Lat.ToString() + " Long: " + _Long.ToString() + " Status: " + _Status.ToString(), ex2);
                 
             }
         }
@@ -344,25 +344,25 @@ namespace CyraRia.WinSvc
             DataTable dataTable = default(DataTable);
             if (_Id == 0)
             {
-                _Id = UjgumSexm.Companyid;
+                _Id = Dbase.Companyid;
             }
             if (_List == "")
             {
                 return 0;
             }
-            dataTable = (DataTable)UjgumSexm.GetData("SELECT FISNO FROM PLU WHERE FIRMAID=" + _Id.ToString() + " AND FICHENO='" + (_List ?? "").Replace("'", "''") + "'");
+            dataTable = (DataTable)Dbase.GetData("SELECT FISNO FROM PLU WHERE FIRMAID=" + _Id.ToString() + " AND FICHENO='" + (_List ?? "").Replace("'", "''") + "'");
             if (dataTable.Rows.Count > 0)
             {
                 return Convert.ToInt32(dataTable.Rows[0]["FISNO"].ToString());
             }
-            int pluNo = UjgumSexm.ProcessExe("PLU", "FISNO", "");
+            int pluNo = Dbase.ProcessExe("PLU", "FISNO", "");
             ArrayList arrayList = new ArrayList();
-            UjgumSexm.AddParameter(arrayList, "FIRMAID", _Id);
-            UjgumSexm.AddParameter(arrayList, "FISNO", pluNo);
-            UjgumSexm.AddParameter(arrayList, "FICHENO", _List);
-            UjgumSexm.AddParameter(arrayList, "CDATE", -8);
-            UjgumSexm.AddParameter(arrayList, "CUID", UjgumSexm.Identity());
-            UjgumSexm.NotificationScopeProcedureRead("PLU", arrayList);
+            Dbase.AddParameter(arrayList, "FIRMAID", _Id);
+            Dbase.AddParameter(arrayList, "FISNO", pluNo);
+            Dbase.AddParameter(arrayList, "FICHENO", _List);
+            Dbase.AddParameter(arrayList, "CDATE", -8);
+            Dbase.AddParameter(arrayList, "CUID", Dbase.Identity());
+            Dbase.NotificationScopeProcedureRead("PLU", arrayList);
             return pluNo;
         }
 
@@ -372,13 +372,13 @@ namespace CyraRia.WinSvc
             DataTable dataTable = default(DataTable);
             if (_Companyid == 0)
             {
-                _Companyid = UjgumSexm.Companyid;
+                _Companyid = Dbase.Companyid;
             }
             if (_List == "")
             {
                 return 0;
             }
-            dataTable = (DataTable)UjgumSexm.GetData("SELECT * FROM [dbo].[GET_ALQUERY_POINT_LIST]('" + _Companyid.ToString() + "','\\','0','0','0','0','0','0','0','0','1') WHERE KOD='" + (_List ?? "").Replace("'", "''") + "'");
+            dataTable = (DataTable)Dbase.GetData("SELECT * FROM [dbo].[GET_ALQUERY_POINT_LIST]('" + _Companyid.ToString() + "','\\','0','0','0','0','0','0','0','0','1') WHERE KOD='" + (_List ?? "").Replace("'", "''") + "'");
             if (!(dataTable.Rows.Count > 0))
             {
                 return 0;

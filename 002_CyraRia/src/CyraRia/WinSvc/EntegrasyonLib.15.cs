@@ -172,9 +172,9 @@ namespace CyraRia.WinSvc
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal double PercentageOf(object amount, double rate)
         {
-            // The amount is converted to text first and parsed with the UjgumSexm field before the
+            // The amount is converted to text first and parsed with the Dbase field before the
             // percentage is taken. A null amount throws.
-            return Percentage(yuxeOD6hETwSpj6dU3L(UjgumSexm, amount.ToString()), rate);
+            return Percentage(yuxeOD6hETwSpj6dU3L(Dbase, amount.ToString()), rate);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -25,17 +25,17 @@ namespace CyraRia.WinSvc
             ArrayList plnNR;
             int cavity, multiplier;
 
-            dtPlan = lorvilioLib.myMsSql("q12568" + workOrder.WorkOrderID.ToString() + "q12832");
-            dtOperation = lorvilioLib.myMsSql("q12876" + lorvilioLib.Companyid.ToString() + "q12978"
+            dtPlan = Dbase.myMsSql("q12568" + workOrder.WorkOrderID.ToString() + "q12832");
+            dtOperation = Dbase.myMsSql("q12876" + Dbase.Companyid.ToString() + "q12978"
                 + workOrder.OperationID.ToString() + "q13026");
-            dtTypetransfer = lorvilioLib.myMsSql("q13110" + lorvilioLib.Companyid.ToString() + "q12978"
+            dtTypetransfer = Dbase.myMsSql("q13110" + Dbase.Companyid.ToString() + "q12978"
                 + workOrder.OperationID.ToString());
             // planFlag is false when no plan row exists yet, and it is written back into the
             // header below.
             planFlag = dtPlan.Rows.Count > 0 && dtPlan.Rows[0]["p13212"].ToString() == "v312";
             if (dtTypetransfer.Rows.Count > 0)
             {
-                transferType = lorvilioLib.ToInt(dtTypetransfer.Rows[0]["p13230"].ToString());
+                transferType = Dbase.ToInt(dtTypetransfer.Rows[0]["p13230"].ToString());
             }
             if (transferType == 0)
             {
@@ -44,17 +44,17 @@ namespace CyraRia.WinSvc
             }
             if (dtOperation.Rows.Count > 0)
             {
-                bagliPlan = lorvilioLib.ToInt(dtOperation.Rows[0]["planpid"].ToString());
+                bagliPlan = Dbase.ToInt(dtOperation.Rows[0]["planpid"].ToString());
             }
 
-            cycleTime = lorvilioLib.ToDouble(workOrder.CycleTime.ToString());
+            cycleTime = Dbase.ToDouble(workOrder.CycleTime.ToString());
             // A positive UstSisDuration overrides the order's own cycle time for every value below
             // that uses cycleTime, including durations and rates.
             if (UstSisDuration > 0)
             {
                 cycleTime = UstSisDuration;
             }
-            setupTime = lorvilioLib.ToDouble(workOrder.SetupTime.ToString());
+            setupTime = Dbase.ToDouble(workOrder.SetupTime.ToString());
             unitRate = 0;
             cycleRate = unitRate;
             //Cycle time hesapla : Motor bir saatin (3600 sn) kaç çevrim yapabildiği
@@ -87,64 +87,64 @@ namespace CyraRia.WinSvc
                 // An existing plan row for this work order is updated under its own id. Otherwise
                 // a new id is taken from t13262 and the row is inserted.
                 planMode = 2;
-                Planpid = lorvilioLib.ToInt(dtPlan.Rows[0]["planpid"].ToString());
+                Planpid = Dbase.ToInt(dtPlan.Rows[0]["planpid"].ToString());
             }
             else
             {
                 planMode = 1;
-                Planpid = lorvilioLib.GetNewId("t13262", "planpid", "");
+                Planpid = Dbase.GetNewId("t13262", "planpid", "");
             }
 
-            lorvilioLib.AddParam(plnNR, "companyid", lorvilioLib.Companyid);
-            lorvilioLib.AddParam(plnNR, "planpid", Planpid);
-            lorvilioLib.AddParam(plnNR, "p13294", Planpid);
+            Dbase.AddParam(plnNR, "companyid", Dbase.Companyid);
+            Dbase.AddParam(plnNR, "planpid", Planpid);
+            Dbase.AddParam(plnNR, "p13294", Planpid);
             if (!string.IsNullOrEmpty(workOrder.LotNumber))
             {
-                lorvilioLib.AddParam(plnNR, "job_lotno", workOrder.LotNumber);
+                Dbase.AddParam(plnNR, "job_lotno", workOrder.LotNumber);
             }
             else
             {
                 // An empty lot number on the order falls back to the main stock's lot number.
-                lorvilioLib.AddParam(plnNR, "job_lotno", workOrder.Stock.LotNumber);
+                Dbase.AddParam(plnNR, "job_lotno", workOrder.Stock.LotNumber);
             }
-            lorvilioLib.AddParam(plnNR, "orderrecordnumber", workOrder.WorkOrderID);
-            lorvilioLib.AddParam(plnNR, "p13336", bagliPlan);
-            lorvilioLib.AddParam(plnNR, "p2850", 2);
+            Dbase.AddParam(plnNR, "orderrecordnumber", workOrder.WorkOrderID);
+            Dbase.AddParam(plnNR, "p13336", bagliPlan);
+            Dbase.AddParam(plnNR, "p2850", 2);
             // Total duration in days: 30 s cycle × 100 pieces + 600 s setup = 3600 s, and 3600 /
             // 86400 ≈ 0.0417. The same value goes into civrim.
-            lorvilioLib.AddParam(plnNR, "p11394", (cycleTime * workOrder.Quantity + setupTime) / 86400d);
-            lorvilioLib.AddParam(plnNR, "setupduration", setupTime);
-            lorvilioLib.AddParam(plnNR, "civrim", (cycleTime * workOrder.Quantity + setupTime) / 86400d);
-            lorvilioLib.AddParam(plnNR, "p11330", workOrder.Unit);
-            lorvilioLib.AddParam(plnNR, "p11352", workOrder.Description);
-            lorvilioLib.AddParam(plnNR, "p13414", 7);
-            lorvilioLib.AddParam(plnNR, "p13440", 2);
-            lorvilioLib.AddParam(plnNR, "p13460", workOrder.OrderCode);
-            lorvilioLib.AddParam(plnNR, "p11092", workOrder.OperationID);
-            valueId = lorvilioLib.GetIntValue("t11032", "p11092", "", "p13490");
+            Dbase.AddParam(plnNR, "p11394", (cycleTime * workOrder.Quantity + setupTime) / 86400d);
+            Dbase.AddParam(plnNR, "setupduration", setupTime);
+            Dbase.AddParam(plnNR, "civrim", (cycleTime * workOrder.Quantity + setupTime) / 86400d);
+            Dbase.AddParam(plnNR, "p11330", workOrder.Unit);
+            Dbase.AddParam(plnNR, "p11352", workOrder.Description);
+            Dbase.AddParam(plnNR, "p13414", 7);
+            Dbase.AddParam(plnNR, "p13440", 2);
+            Dbase.AddParam(plnNR, "p13460", workOrder.OrderCode);
+            Dbase.AddParam(plnNR, "p11092", workOrder.OperationID);
+            valueId = Dbase.GetIntValue("t11032", "p11092", "", "p13490");
             if (valueId > 0)
             {
-                lorvilioLib.AddParam(plnNR, "p13490", valueId);
+                Dbase.AddParam(plnNR, "p13490", valueId);
             }
-            lorvilioLib.AddParam(plnNR, "qcycletime", cycleTime);
-            lorvilioLib.AddParam(plnNR, "cavity", 1);
+            Dbase.AddParam(plnNR, "qcycletime", cycleTime);
+            Dbase.AddParam(plnNR, "cavity", 1);
             // The raw multiplier is written here only when positive. The defaulted value (0
             // becomes 1) is written separately below as p11434.
             if (workOrder.Multiplier > 0)
             {
-                lorvilioLib.AddParam(plnNR, "p13568", workOrder.Multiplier);
+                Dbase.AddParam(plnNR, "p13568", workOrder.Multiplier);
             }
-            lorvilioLib.AddParam(plnNR, "p13596", 1);
-            lorvilioLib.AddParam(plnNR, "p11124", workOrder.DueDate);
-            lorvilioLib.AddParam(plnNR, "p11370", workOrder.Priority);
-            lorvilioLib.AddParam(plnNR, "stockcode", workOrder.Stock.StockID);
-            lorvilioLib.AddParam(plnNR, "PlanQty", workOrder.Quantity);
-            lorvilioLib.AddParam(plnNR, "p4906", workOrder.StartDate);
-            lorvilioLib.AddParam(plnNR, "p4934", workOrder.MachineCode);
-            lorvilioLib.AddParam(plnNR, "p11302", workOrder.EndDate);
-            lorvilioLib.AddParam(plnNR, "p11994", 0);
-            lorvilioLib.AddParam(plnNR, "p13212", planFlag);
-            lorvilioLib.AddParam(plnNR, "p13618", workOrder.IsUrgent ? 2 : 3);
+            Dbase.AddParam(plnNR, "p13596", 1);
+            Dbase.AddParam(plnNR, "p11124", workOrder.DueDate);
+            Dbase.AddParam(plnNR, "p11370", workOrder.Priority);
+            Dbase.AddParam(plnNR, "stockcode", workOrder.Stock.StockID);
+            Dbase.AddParam(plnNR, "PlanQty", workOrder.Quantity);
+            Dbase.AddParam(plnNR, "p4906", workOrder.StartDate);
+            Dbase.AddParam(plnNR, "p4934", workOrder.MachineCode);
+            Dbase.AddParam(plnNR, "p11302", workOrder.EndDate);
+            Dbase.AddParam(plnNR, "p11994", 0);
+            Dbase.AddParam(plnNR, "p13212", planFlag);
+            Dbase.AddParam(plnNR, "p13618", workOrder.IsUrgent ? 2 : 3);
 
             cavity = workOrder.Cavity;
             multiplier = workOrder.Multiplier;
@@ -156,8 +156,8 @@ namespace CyraRia.WinSvc
             {
                 cavity = 1;
             }
-            lorvilioLib.AddParam(plnNR, "p11414", cavity);
-            lorvilioLib.AddParam(plnNR, "p11434", multiplier);
+            Dbase.AddParam(plnNR, "p11414", cavity);
+            Dbase.AddParam(plnNR, "p11434", multiplier);
             if (transferType == 7603 || transferType == 7604 || transferType == 7606)
             {
                 if (cavity > 1)
@@ -170,15 +170,15 @@ namespace CyraRia.WinSvc
                     unitRate *= cavity / multiplier;
                 }
             }
-            lorvilioLib.AddParam(plnNR, "p13640", cycleRate);
-            lorvilioLib.AddParam(plnNR, "p13660", 0);
-            lorvilioLib.AddParam(plnNR, "p13682", unitRate);
-            lorvilioLib.AddParam(plnNR, "p13230", transferType);
-            lorvilioLib.AddParam(plnNR, "p2762", -505);
-            lorvilioLib.AddParam(plnNR, "p2738", DateTime.Now);
+            Dbase.AddParam(plnNR, "p13640", cycleRate);
+            Dbase.AddParam(plnNR, "p13660", 0);
+            Dbase.AddParam(plnNR, "p13682", unitRate);
+            Dbase.AddParam(plnNR, "p13230", transferType);
+            Dbase.AddParam(plnNR, "p2762", -505);
+            Dbase.AddParam(plnNR, "p2738", DateTime.Now);
             // PrepareParams runs before the key removal below, so keys it adds can still be
             // stripped for updates.
-            lorvilioLib.PrepareParams(plnNR, "t13262");
+            Dbase.PrepareParams(plnNR, "t13262");
 
             // For an existing plan these keys are removed after PrepareParams, so the update
             // leaves those columns as they are and they are only set on insert.
@@ -204,41 +204,41 @@ namespace CyraRia.WinSvc
 
             if (planMode != 1)
             {
-                lorvilioLib.UpdateRecord("t13262", plnNR, "q7790" + lorvilioLib.Companyid.ToString() + "q13786" + Planpid.ToString());
+                Dbase.UpdateRecord("t13262", plnNR, "q7790" + Dbase.Companyid.ToString() + "q13786" + Planpid.ToString());
             }
             else
             {
-                lorvilioLib.InsertRecord("t13262", plnNR);
+                Dbase.InsertRecord("t13262", plnNR);
             }
 
             // The list is reused for the detail row. Clear first, so that no header key leaks into
             // t14054.
             plnNR.Clear();
-            lorvilioLib.AddParam(plnNR, "companyid", lorvilioLib.Companyid);
-            lorvilioLib.AddParam(plnNR, "planpid", Planpid);
-            lorvilioLib.AddParam(plnNR, "stockcode", workOrder.Stock.StockID);
-            lorvilioLib.AddParam(plnNR, "job_lotno", "");
-            lorvilioLib.AddParam(plnNR, "orderrecordnumber", workOrder.WorkOrderID);
-            lorvilioLib.AddParam(plnNR, "undeliveredqty", 0);
-            lorvilioLib.AddParam(plnNR, "serialno", 0);
-            lorvilioLib.AddParam(plnNR, "PlanQty", workOrder.Quantity);
-            lorvilioLib.AddParam(plnNR, "p4906", workOrder.StartDate);
-            lorvilioLib.AddParam(plnNR, "p4934", workOrder.MachineCode);
-            lorvilioLib.AddParam(plnNR, "p13836", workOrder.Stock.StockCode);
-            lorvilioLib.AddParam(plnNR, "p13856", workOrder.Stock.StockName);
-            lorvilioLib.AddParam(plnNR, "cavity", cavity);
-            lorvilioLib.AddParam(plnNR, "p13568", multiplier);
-            lorvilioLib.AddParam(plnNR, "qcycletime", cycleTime);
-            lorvilioLib.AddParam(plnNR, "p11092", 0);
-            lorvilioLib.AddParam(plnNR, "p13876", 0);
+            Dbase.AddParam(plnNR, "companyid", Dbase.Companyid);
+            Dbase.AddParam(plnNR, "planpid", Planpid);
+            Dbase.AddParam(plnNR, "stockcode", workOrder.Stock.StockID);
+            Dbase.AddParam(plnNR, "job_lotno", "");
+            Dbase.AddParam(plnNR, "orderrecordnumber", workOrder.WorkOrderID);
+            Dbase.AddParam(plnNR, "undeliveredqty", 0);
+            Dbase.AddParam(plnNR, "serialno", 0);
+            Dbase.AddParam(plnNR, "PlanQty", workOrder.Quantity);
+            Dbase.AddParam(plnNR, "p4906", workOrder.StartDate);
+            Dbase.AddParam(plnNR, "p4934", workOrder.MachineCode);
+            Dbase.AddParam(plnNR, "p13836", workOrder.Stock.StockCode);
+            Dbase.AddParam(plnNR, "p13856", workOrder.Stock.StockName);
+            Dbase.AddParam(plnNR, "cavity", cavity);
+            Dbase.AddParam(plnNR, "p13568", multiplier);
+            Dbase.AddParam(plnNR, "qcycletime", cycleTime);
+            Dbase.AddParam(plnNR, "p11092", 0);
+            Dbase.AddParam(plnNR, "p13876", 0);
             // A detail row matches on company, plan, work order and stock. A match is updated in
             // place using its existing p2850 value, so rerunning the transfer does not duplicate
             // rows.
-            dtDetail = lorvilioLib.myMsSql("q13900" + lorvilioLib.Companyid.ToString() + "q13786" + Planpid.ToString()
+            dtDetail = Dbase.myMsSql("q13900" + Dbase.Companyid.ToString() + "q13786" + Planpid.ToString()
                 + "q14012" + workOrder.WorkOrderID.ToString() + "q9290" + workOrder.Stock.StockID.ToString());
             if (dtDetail.Rows.Count > 0)
             {
-                lorvilioLib.UpdateRecord("t14054", plnNR, "q14090" + lorvilioLib.Companyid.ToString() + "q13786" + Planpid.ToString()
+                Dbase.UpdateRecord("t14054", plnNR, "q14090" + Dbase.Companyid.ToString() + "q13786" + Planpid.ToString()
                     + "q14012" + workOrder.WorkOrderID.ToString() + "q14120" + dtDetail.Rows[0]["p2850"].ToString());
             }
             else
@@ -246,17 +246,17 @@ namespace CyraRia.WinSvc
                 // A new detail row takes its p2850 from the query on this plan, or 1 when that
                 // query returns nothing. The query runs again for each stock, so it can see rows
                 // inserted earlier in the same call.
-                dtStock = lorvilioLib.myMsSql("q14152" + lorvilioLib.Companyid.ToString() + "q13786" + Planpid.ToString());
+                dtStock = Dbase.myMsSql("q14152" + Dbase.Companyid.ToString() + "q13786" + Planpid.ToString());
                 if (dtStock.Rows.Count > 0)
                 {
-                    lorvilioLib.AddParam(plnNR, "p2850", lorvilioLib.ToInt(dtStock.Rows[0]["p14328"].ToString()));
+                    Dbase.AddParam(plnNR, "p2850", Dbase.ToInt(dtStock.Rows[0]["p14328"].ToString()));
                 }
                 else
                 {
-                    lorvilioLib.AddParam(plnNR, "p2850", 1);
+                    Dbase.AddParam(plnNR, "p2850", 1);
                 }
-                lorvilioLib.PrepareParams(plnNR, "t14054");
-                lorvilioLib.InsertRecord("t14054", plnNR);
+                Dbase.PrepareParams(plnNR, "t14054");
+                Dbase.InsertRecord("t14054", plnNR);
             }
 
             // A null list of additional stocks is skipped. Duplicate stock ids in the list update
@@ -270,43 +270,43 @@ namespace CyraRia.WinSvc
                     cavity = item.Cavity != 0 ? item.Cavity : -1;
                     multiplier = item.Multiplier != 0 ? item.Multiplier : 1;
                     plnNR.Clear();
-                    lorvilioLib.AddParam(plnNR, "companyid", lorvilioLib.Companyid);
-                    lorvilioLib.AddParam(plnNR, "planpid", Planpid);
-                    lorvilioLib.AddParam(plnNR, "stockcode", item.StockID);
-                    lorvilioLib.AddParam(plnNR, "job_lotno", "");
-                    lorvilioLib.AddParam(plnNR, "orderrecordnumber", workOrder.WorkOrderID);
-                    lorvilioLib.AddParam(plnNR, "undeliveredqty", 0);
-                    lorvilioLib.AddParam(plnNR, "serialno", 0);
-                    lorvilioLib.AddParam(plnNR, "PlanQty", workOrder.Quantity);
-                    lorvilioLib.AddParam(plnNR, "p4906", workOrder.StartDate);
-                    lorvilioLib.AddParam(plnNR, "p4934", workOrder.MachineCode);
-                    lorvilioLib.AddParam(plnNR, "p13836", item.StockCode);
-                    lorvilioLib.AddParam(plnNR, "p13856", item.StockName);
-                    lorvilioLib.AddParam(plnNR, "cavity", cavity);
-                    lorvilioLib.AddParam(plnNR, "p13568", multiplier);
-                    lorvilioLib.AddParam(plnNR, "qcycletime", cycleTime);
-                    lorvilioLib.AddParam(plnNR, "p11092", 0);
-                    lorvilioLib.AddParam(plnNR, "p13876", 0);
-                    dtDetail = lorvilioLib.myMsSql("q13900" + lorvilioLib.Companyid.ToString() + "q13786" + Planpid.ToString()
+                    Dbase.AddParam(plnNR, "companyid", Dbase.Companyid);
+                    Dbase.AddParam(plnNR, "planpid", Planpid);
+                    Dbase.AddParam(plnNR, "stockcode", item.StockID);
+                    Dbase.AddParam(plnNR, "job_lotno", "");
+                    Dbase.AddParam(plnNR, "orderrecordnumber", workOrder.WorkOrderID);
+                    Dbase.AddParam(plnNR, "undeliveredqty", 0);
+                    Dbase.AddParam(plnNR, "serialno", 0);
+                    Dbase.AddParam(plnNR, "PlanQty", workOrder.Quantity);
+                    Dbase.AddParam(plnNR, "p4906", workOrder.StartDate);
+                    Dbase.AddParam(plnNR, "p4934", workOrder.MachineCode);
+                    Dbase.AddParam(plnNR, "p13836", item.StockCode);
+                    Dbase.AddParam(plnNR, "p13856", item.StockName);
+                    Dbase.AddParam(plnNR, "cavity", cavity);
+                    Dbase.AddParam(plnNR, "p13568", multiplier);
+                    Dbase.AddParam(plnNR, "qcycletime", cycleTime);
+                    Dbase.AddParam(plnNR, "p11092", 0);
+                    Dbase.AddParam(plnNR, "p13876", 0);
+                    dtDetail = Dbase.myMsSql("q13900" + Dbase.Companyid.ToString() + "q13786" + Planpid.ToString()
                         + "q14012" + workOrder.WorkOrderID.ToString() + "q9290" + item.StockID.ToString());
                     if (dtDetail.Rows.Count > 0)
                     {
-                        lorvilioLib.UpdateRecord("t14054", plnNR, "q14090" + lorvilioLib.Companyid.ToString() + "q13786" + Planpid.ToString()
+                        Dbase.UpdateRecord("t14054", plnNR, "q14090" + Dbase.Companyid.ToString() + "q13786" + Planpid.ToString()
                             + "q14012" + workOrder.WorkOrderID.ToString() + "q14120" + dtDetail.Rows[0]["p2850"].ToString());
                         // Once an existing row is updated, skip the insert path for this stock.
                         continue;
                     }
-                    dtStock = lorvilioLib.myMsSql("q14152" + lorvilioLib.Companyid.ToString() + "q13786" + Planpid.ToString());
+                    dtStock = Dbase.myMsSql("q14152" + Dbase.Companyid.ToString() + "q13786" + Planpid.ToString());
                     if (dtStock.Rows.Count > 0)
                     {
-                        lorvilioLib.AddParam(plnNR, "p2850", lorvilioLib.ToInt(dtStock.Rows[0]["p14328"].ToString()));
+                        Dbase.AddParam(plnNR, "p2850", Dbase.ToInt(dtStock.Rows[0]["p14328"].ToString()));
                     }
                     else
                     {
-                        lorvilioLib.AddParam(plnNR, "p2850", 1);
+                        Dbase.AddParam(plnNR, "p2850", 1);
                     }
-                    lorvilioLib.PrepareParams(plnNR, "t14054");
-                    lorvilioLib.InsertRecord("t14054", plnNR);
+                    Dbase.PrepareParams(plnNR, "t14054");
+                    Dbase.InsertRecord("t14054", plnNR);
                 }
             }
             return Planpid;

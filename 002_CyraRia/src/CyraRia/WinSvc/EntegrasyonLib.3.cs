@@ -26,9 +26,9 @@ namespace CyraRia.WinSvc
                 DataTable DtStoppage;
                 DataTable DtEmployeeRuntime;
 
-                using (Dt = UjgumSexm.CreateDataTable($@"SELECT ID,FISHNO FROM PRODUCTION (nOlock) WHERE ID={receiptId} AND COMPANYID={UjgumSexm.Companyid} AND CPERIODID={UjgumSexm.Cperiodid} AND ISDELETED=0"))
+                using (Dt = Dbase.CreateDataTable($@"SELECT ID,FISHNO FROM PRODUCTION (nOlock) WHERE ID={receiptId} AND COMPANYID={Dbase.Companyid} AND CPERIODID={Dbase.Cperiodid} AND ISDELETED=0"))
                 {
-                    if (!UjgumSexm.CreateDataTable(Dt))
+                    if (!Dbase.CreateDataTable(Dt))
                         Console.WriteLine(receiptId.ToString() + " numaralı üretim fişi bulunamadı.");
                     productionEnd.TransactionCode = Dt.Rows[0]["ID"].ToString();
                     productionEnd.ReceiptNumber = Dt.Rows[0]["FISHNO"].ToString();
@@ -37,7 +37,7 @@ namespace CyraRia.WinSvc
                 // Produced and consumed lines share one table and are told apart by TFLINETYPE:
                 // '0' is produced here, '1' is consumed below. This query matches the receipt id
                 // against both FISHID and PRODUCTIONID.
-                using (DtProduced = UjgumSexm.CreateDataTable($@"
+                using (DtProduced = Dbase.CreateDataTable($@"
                 Select BARCODE,RECEIPTQUANTITY,STOCKCODE 
                 FROM PRODUCTIONRESULTCONSUMPTED(nOlock)
                 WHERE FISHID={receiptId} AND TFLINETYPE='0' AND ISDELETED=0 AND PRODUCTIONID={receiptId}"))
@@ -45,7 +45,7 @@ namespace CyraRia.WinSvc
                     // When the check fails, the produced list is left as it was, so the record can
                     // still go on with no produced stocks. The other sections below follow the
                     // same rule.
-                    if (UjgumSexm.CreateDataTable(DtProduced))
+                    if (Dbase.CreateDataTable(DtProduced))
                     {
                        
                     foreach (DataRow dr in DtProduced.Rows)
@@ -54,7 +54,7 @@ namespace CyraRia.WinSvc
                         {
                             Barcode = dr["BARCODE"].ToString(),
                             ReceiptQuantity = dr["RECEIPTQUANTITY"].ToString(),
-                            StockCode = UjgumSexm.GetStDescV2(dr["STOCKCODE"].ToString())
+                            StockCode = Dbase.GetStDescV2(dr["STOCKCODE"].ToString())
                         };
                         productionEnd.ProducedStocks.Add(produceReceipt);
                     }
@@ -63,12 +63,12 @@ namespace CyraRia.WinSvc
 
                 // Unlike the produced query, this one filters by company and period and not by
                 // PRODUCTIONID.
-                using (DtUsed = UjgumSexm.CreateDataTable($@"
+                using (DtUsed = Dbase.CreateDataTable($@"
                 Select BARCODE,UNITCODE,RECEIPTQUANTITY,USEDSTOCKCODE
                 FROM PRODUCTIONRESULTCONSUMPTED(nOlock)
-                WHERE COMPANYID={UjgumSexm.Companyid} AND CPERIODID={UjgumSexm.Cperiodid} AND TFLINETYPE='1' AND ISDELETED=0 AND FISHID={receiptId}"))
+                WHERE COMPANYID={Dbase.Companyid} AND CPERIODID={Dbase.Cperiodid} AND TFLINETYPE='1' AND ISDELETED=0 AND FISHID={receiptId}"))
                 {
-                if (UjgumSexm.CreateDataTable(DtUsed))
+                if (Dbase.CreateDataTable(DtUsed))
                 {
                    
                     foreach (DataRow dr in DtUsed.Rows)
@@ -77,17 +77,17 @@ namespace CyraRia.WinSvc
                         usedStock.Barcode = dr["BARCODE"].ToString();
                         usedStock.UnitCode = dr["UNITCODE"].ToString();
                         usedStock.ReceiptQuantity = dr["RECEIPTQUANTITY"].ToString();
-                        usedStock.StockCode = UjgumSexm.GetStDescV2(dr["USEDSTOCKCODE"].ToString());
+                        usedStock.StockCode = Dbase.GetStDescV2(dr["USEDSTOCKCODE"].ToString());
                         productionEnd.UsedStocks.Add(usedStock);
                     }
                 }
                 }
 
-                using (DtLosses = UjgumSexm.CreateDataTable($@"
+                using (DtLosses = Dbase.CreateDataTable($@"
                 SELECT * FROM PRODUCTIONLOSSDETAIL (nOlock)
-                WHERE COMPANYID={UjgumSexm.Companyid} AND CPERIODID={UjgumSexm.Cperiodid} AND ISDELETED=0 AND TFLINETYPE='0' AND FISHID={receiptId}"))
+                WHERE COMPANYID={Dbase.Companyid} AND CPERIODID={Dbase.Cperiodid} AND ISDELETED=0 AND TFLINETYPE='0' AND FISHID={receiptId}"))
                 {
-                if (UjgumSexm.CreateDataTable(DtLosses))
+                if (Dbase.CreateDataTable(DtLosses))
                 {
 
                     foreach (DataRow dr in DtLosses.Rows)
@@ -95,18 +95,18 @@ namespace CyraRia.WinSvc
                         PFLoss loss = new PFLoss();
                         loss.LossCode = dr["LOSSCODE"].ToString();
                         loss.Barcode = dr["BARCODE"].ToString();
-                        loss.StockCode = UjgumSexm.GetStDescV2(dr["STOCKCODE"].ToString());
+                        loss.StockCode = Dbase.GetStDescV2(dr["STOCKCODE"].ToString());
                         productionEnd.ProductionLoss.Add(loss);
                     }
                 }
                 }
 
                 // Stoppages are the TFLINETYPE '2' rows of PRODUCTIONDETAIL.
-                using (DtStoppage = UjgumSexm.CreateDataTable($@"
+                using (DtStoppage = Dbase.CreateDataTable($@"
 SELECT * FROM PRODUCTIONDETAIL (nOlock)
-WHERE COMPANYID={UjgumSexm.Companyid} AND CPERIODID={UjgumSexm.Cperiodid} AND FISHID={receiptId} AND ISDELETED=0 AND TFLINETYPE='2'"))
+WHERE COMPANYID={Dbase.Companyid} AND CPERIODID={Dbase.Cperiodid} AND FISHID={receiptId} AND ISDELETED=0 AND TFLINETYPE='2'"))
                 {
-                if (UjgumSexm.CreateDataTable(DtStoppage))
+                if (Dbase.CreateDataTable(DtStoppage))
                 {
                     foreach (DataRow dr in DtStoppage.Rows)
                     {
@@ -115,30 +115,30 @@ WHERE COMPANYID={UjgumSexm.Companyid} AND CPERIODID={UjgumSexm.Cperiodid} AND FI
                         // Dates pass through FormatDateTime before Convert.ToDateTime, which
                         // throws a FormatException on text it cannot parse. Such an exception ends
                         // the whole method, not just this row.
-                        stop.StartDate = Convert.ToDateTime(UjgumSexm.FormatDateTime(dr["STARTDATE"].ToString()));
-                        stop.EndDate = Convert.ToDateTime(UjgumSexm.FormatDateTime(dr["ENDDATE"].ToString()));
+                        stop.StartDate = Convert.ToDateTime(Dbase.FormatDateTime(dr["STARTDATE"].ToString()));
+                        stop.EndDate = Convert.ToDateTime(Dbase.FormatDateTime(dr["ENDDATE"].ToString()));
                         // The stop code is translated with the same GetStDescV2 lookup used for
                         // stock codes.
-                        stop.RuntimeCode = UjgumSexm.GetStDescV2(dr["STOPCODE"].ToString());
+                        stop.RuntimeCode = Dbase.GetStDescV2(dr["STOPCODE"].ToString());
                         productionEnd.ProductionStoppage.Add(stop);
                     }
                 }
                 }
 
-                using (DtEmployeeRuntime = UjgumSexm.CreateDataTable($@"
+                using (DtEmployeeRuntime = Dbase.CreateDataTable($@"
 SELECT * FROM PRODUCTIONEMPLOYEEDETAIL (nOlock)
-WHERE COMPANYID={UjgumSexm.Companyid} AND CPERIODID={UjgumSexm.Cperiodid} AND FISHID={receiptId} AND ISDELETED=0"))
+WHERE COMPANYID={Dbase.Companyid} AND CPERIODID={Dbase.Cperiodid} AND FISHID={receiptId} AND ISDELETED=0"))
                 {
-                if (UjgumSexm.CreateDataTable(DtEmployeeRuntime))
+                if (Dbase.CreateDataTable(DtEmployeeRuntime))
                 {
                     foreach (DataRow dr in DtEmployeeRuntime.Rows)
                     {
                         PFEmployeeRuntime employeeRuntime = new PFEmployeeRuntime();
                         // RuntimeCode takes the employee detail row's own ID.
                         employeeRuntime.RuntimeCode = dr["ID"].ToString();
-                        employeeRuntime.StartDate = Convert.ToDateTime(UjgumSexm.FormatDateTime(dr["STARTDATE"].ToString()));
-                        employeeRuntime.EndDate = Convert.ToDateTime(UjgumSexm.FormatDateTime(dr["ENDDATE"].ToString()));
-                        employeeRuntime.EmployeeCode = UjgumSexm.GetStDescV2(dr["EMPLOYEECODE"].ToString());
+                        employeeRuntime.StartDate = Convert.ToDateTime(Dbase.FormatDateTime(dr["STARTDATE"].ToString()));
+                        employeeRuntime.EndDate = Convert.ToDateTime(Dbase.FormatDateTime(dr["ENDDATE"].ToString()));
+                        employeeRuntime.EmployeeCode = Dbase.GetStDescV2(dr["EMPLOYEECODE"].ToString());
                         productionEnd.ProductionEmployeeRuntime.Add(employeeRuntime);
                     }
                 }

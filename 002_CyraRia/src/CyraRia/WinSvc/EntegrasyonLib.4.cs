@@ -31,9 +31,9 @@ namespace CyraRia.WinSvc
 		/// <returns></returns>
 		public string AddAct(CyraRia.WinSvc.Model.ActModel newAct)
         {
-            if (newAct.Apikey != UjgumSexm.ProgramSeriNo)
+            if (newAct.Apikey != Dbase.ProgramSeriNo)
             {
-                UjgumSexm.Close();
+                Dbase.Close();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("Servis calistirilamadi" + newAct.Apikey, HttpStatusCode.NotFound);
                 return "-1";
             }
@@ -48,7 +48,7 @@ namespace CyraRia.WinSvc
                 }
                 else
                 {
-                    Companyid = UjgumSexm.Companyid;
+                    Companyid = Dbase.Companyid;
                 }
 
                 bool update = true;
@@ -56,11 +56,11 @@ namespace CyraRia.WinSvc
                 if (currentact == 0)
                 {
 
-                    currentact = UjgumSexm.ToLong(UjgumSexm.XML_IN("SELECT id FROM EntegrasyonTable WHERE Companyid=" + Companyid + " AND UnvanAdi='" + (newAct.UnvanAdi ?? "").Replace("'", "''") + "'"));
+                    currentact = Dbase.ToLong(Dbase.XML_IN("SELECT id FROM EntegrasyonTable WHERE Companyid=" + Companyid + " AND UnvanAdi='" + (newAct.UnvanAdi ?? "").Replace("'", "''") + "'"));
                 }
                 else
                 {
-                    currentact = UjgumSexm.ToLong(UjgumSexm.XML_IN("SELECT id FROM EntegrasyonTable WHERE Companyid=" + Companyid + " AND id=" + newAct.Id));
+                    currentact = Dbase.ToLong(Dbase.XML_IN("SELECT id FROM EntegrasyonTable WHERE Companyid=" + Companyid + " AND id=" + newAct.Id));
                 }
 
                 if (currentact == -1)
@@ -72,11 +72,11 @@ namespace CyraRia.WinSvc
                 else if (currentact == 0)
                 {
                     update = false;
-                    currentact = UjgumSexm.XML_INS("EntegrasyonTable", "id", "Companyid=" + Companyid);
+                    currentact = Dbase.XML_INS("EntegrasyonTable", "id", "Companyid=" + Companyid);
                 }
 
                 ArrayList AraArray = new ArrayList();
-                UjgumSexm.padd(AraArray, "Companyid", Companyid);
+                Dbase.padd(AraArray, "Companyid", Companyid);
 
                 if (currentact == 0)
                 {
@@ -85,69 +85,69 @@ namespace CyraRia.WinSvc
                     return "-1";
                 }
 
-                UjgumSexm.padd(AraArray, "TipId", (int)newAct.TipId);
-                UjgumSexm.padd(AraArray, "UnvanAdi", newAct.UnvanAdi);
-                UjgumSexm.padd(AraArray, "Ekleyen", newAct.Ekleyen);
-                UjgumSexm.padd(AraArray, "Tarih", newAct.Tarih);
-                UjgumSexm.padd(AraArray, "MikroId", newAct.MikroId);
-                UjgumSexm.padd(AraArray, "Guid", newAct.Guid);
-                UjgumSexm.padd(AraArray, "AnaYetkiGrubuID", newAct.AnaYetkiGrubuID);
-                UjgumSexm.padd(AraArray, "VKN", newAct.VKN);
-                UjgumSexm.padd(AraArray, "TCKN", newAct.TCKN);
-                UjgumSexm.padd(AraArray, "UnvaniKisaAdi", newAct.UnvaniKisaAdi);
-                UjgumSexm.padd(AraArray, "UnvanSoyadi", newAct.UnvanSoyadi);
-                UjgumSexm.padd(AraArray, "SirketAciklama", newAct.SirketAciklama);
-                UjgumSexm.padd(AraArray, "CK", newAct.CK);
-                UjgumSexm.padd(AraArray, "TCGBMukellefTipi", newAct.TCGBMukellefTipi);
-                UjgumSexm.padd(AraArray, "TelNo", newAct.TelNo);
-                UjgumSexm.padd(AraArray, "TelNo2", newAct.TelNo2);
-                UjgumSexm.padd(AraArray, "AltPlasiyerID", newAct.AltPlasiyerID);
-                UjgumSexm.padd(AraArray, "EPostaAdresi", newAct.EPostaAdresi);
-                UjgumSexm.padd(AraArray, "EPostaAdresi2", newAct.EPostaAdresi2);
-                UjgumSexm.padd(AraArray, "WebAdresi", newAct.WebAdresi);
-                UjgumSexm.padd(AraArray, "FaxNumarasi", newAct.FaxNumarasi);
-                UjgumSexm.padd(AraArray, "VergiDairesi", newAct.VergiDairesi);
-                UjgumSexm.padd(AraArray, "BakiyeTipi", newAct.BakiyeTipi);
-                UjgumSexm.padd(AraArray, "GrupKodu", string.IsNullOrWhiteSpace(newAct.GrupKodu) ? "ETICARI" : newAct.GrupKodu);
-                UjgumSexm.padd(AraArray, "Enlem", newAct.Enlem);
-                UjgumSexm.padd(AraArray, "Boylam", newAct.Boylam);
-                UjgumSexm.padd(AraArray, "ZiyaretPeriyodu", newAct.ZiyaretPeriyodu);
-                UjgumSexm.padd(AraArray, "PlasiyerKodu", newAct.PlasiyerKodu);
-                UjgumSexm.padd(AraArray, "OdemePlani", newAct.OdemePlani);
-                UjgumSexm.padd(AraArray, "IrsaliyeKismiSevk", newAct.IrsaliyeKismiSevk);
-                UjgumSexm.padd(AraArray, "Aktif", newAct.Aktif == true ? 2 : 3);
+                Dbase.padd(AraArray, "TipId", (int)newAct.TipId);
+                Dbase.padd(AraArray, "UnvanAdi", newAct.UnvanAdi);
+                Dbase.padd(AraArray, "Ekleyen", newAct.Ekleyen);
+                Dbase.padd(AraArray, "Tarih", newAct.Tarih);
+                Dbase.padd(AraArray, "MikroId", newAct.MikroId);
+                Dbase.padd(AraArray, "Guid", newAct.Guid);
+                Dbase.padd(AraArray, "AnaYetkiGrubuID", newAct.AnaYetkiGrubuID);
+                Dbase.padd(AraArray, "VKN", newAct.VKN);
+                Dbase.padd(AraArray, "TCKN", newAct.TCKN);
+                Dbase.padd(AraArray, "UnvaniKisaAdi", newAct.UnvaniKisaAdi);
+                Dbase.padd(AraArray, "UnvanSoyadi", newAct.UnvanSoyadi);
+                Dbase.padd(AraArray, "SirketAciklama", newAct.SirketAciklama);
+                Dbase.padd(AraArray, "CK", newAct.CK);
+                Dbase.padd(AraArray, "TCGBMukellefTipi", newAct.TCGBMukellefTipi);
+                Dbase.padd(AraArray, "TelNo", newAct.TelNo);
+                Dbase.padd(AraArray, "TelNo2", newAct.TelNo2);
+                Dbase.padd(AraArray, "AltPlasiyerID", newAct.AltPlasiyerID);
+                Dbase.padd(AraArray, "EPostaAdresi", newAct.EPostaAdresi);
+                Dbase.padd(AraArray, "EPostaAdresi2", newAct.EPostaAdresi2);
+                Dbase.padd(AraArray, "WebAdresi", newAct.WebAdresi);
+                Dbase.padd(AraArray, "FaxNumarasi", newAct.FaxNumarasi);
+                Dbase.padd(AraArray, "VergiDairesi", newAct.VergiDairesi);
+                Dbase.padd(AraArray, "BakiyeTipi", newAct.BakiyeTipi);
+                Dbase.padd(AraArray, "GrupKodu", string.IsNullOrWhiteSpace(newAct.GrupKodu) ? "ETICARI" : newAct.GrupKodu);
+                Dbase.padd(AraArray, "Enlem", newAct.Enlem);
+                Dbase.padd(AraArray, "Boylam", newAct.Boylam);
+                Dbase.padd(AraArray, "ZiyaretPeriyodu", newAct.ZiyaretPeriyodu);
+                Dbase.padd(AraArray, "PlasiyerKodu", newAct.PlasiyerKodu);
+                Dbase.padd(AraArray, "OdemePlani", newAct.OdemePlani);
+                Dbase.padd(AraArray, "IrsaliyeKismiSevk", newAct.IrsaliyeKismiSevk);
+                Dbase.padd(AraArray, "Aktif", newAct.Aktif == true ? 2 : 3);
                 if (!string.IsNullOrWhiteSpace(newAct.CariBlokeKodu))
-                    UjgumSexm.padd(AraArray, "CariBlokeKodu", newAct.CariBlokeKodu);
+                    Dbase.padd(AraArray, "CariBlokeKodu", newAct.CariBlokeKodu);
                 if (update)
                 {
                     if (string.IsNullOrWhiteSpace(newAct.SentToERPDate))
                     {
-                        newAct.SentToERPDate = UjgumSexm.Now().ToString();
+                        newAct.SentToERPDate = Dbase.Now().ToString();
                     }
-                    UjgumSexm.padd(AraArray, "SentToERPDate", UjgumSexm.ToDateTime(newAct.SentToERPDate));
-                    UjgumSexm.padd(AraArray, "Guncelleyen", newAct.Guncelleyen);
+                    Dbase.padd(AraArray, "SentToERPDate", Dbase.ToDateTime(newAct.SentToERPDate));
+                    Dbase.padd(AraArray, "Guncelleyen", newAct.Guncelleyen);
 
-                    UjgumSexm.XML_UPD("EntegrasyonTable", AraArray, "Companyid=" + Companyid + " and id='" + currentact + "'");
-                    UjgumSexm.logExecute("Cari guncellendi: " + newAct.UnvanAdi, null);
+                    Dbase.XML_UPD("EntegrasyonTable", AraArray, "Companyid=" + Companyid + " and id='" + currentact + "'");
+                    Dbase.logExecute("Cari guncellendi: " + newAct.UnvanAdi, null);
                 }
                 else
                 {
                     if (string.IsNullOrWhiteSpace(newAct.EklemeTarihi))
                     {
-                        newAct.EklemeTarihi = UjgumSexm.Now().ToString();
+                        newAct.EklemeTarihi = Dbase.Now().ToString();
                     }
-                    UjgumSexm.padd(AraArray, "id", currentact);
-                    UjgumSexm.padd(AraArray, "EklemeTarihi", UjgumSexm.ToDateTime(newAct.EklemeTarihi));
-                    UjgumSexm.padd(AraArray, "KayitYapan", newAct.KayitYapan);
+                    Dbase.padd(AraArray, "id", currentact);
+                    Dbase.padd(AraArray, "EklemeTarihi", Dbase.ToDateTime(newAct.EklemeTarihi));
+                    Dbase.padd(AraArray, "KayitYapan", newAct.KayitYapan);
 
-                    UjgumSexm.ColumnCheck(AraArray, "EntegrasyonTable");
-                    UjgumSexm.XML_INSERT("EntegrasyonTable", AraArray);
-                    UjgumSexm.logExecute("Cari eklendi: " + newAct.UnvanAdi, null);
+                    Dbase.ColumnCheck(AraArray, "EntegrasyonTable");
+                    Dbase.XML_INSERT("EntegrasyonTable", AraArray);
+                    Dbase.logExecute("Cari eklendi: " + newAct.UnvanAdi, null);
                 }
 
                 if (newAct.AddressList != null && newAct.AddressList.Count() > 0)
                 {
-                    UjgumSexm.XML_EXE("DELETE FROM EntegrasyonTable_ActAdress Where Companyid=" + Companyid + " and ActId=" + currentact + "", null);
+                    Dbase.XML_EXE("DELETE FROM EntegrasyonTable_ActAdress Where Companyid=" + Companyid + " and ActId=" + currentact + "", null);
 
                     foreach (var item in newAct.AddressList)
                     {

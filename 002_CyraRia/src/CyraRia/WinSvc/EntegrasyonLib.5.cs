@@ -28,7 +28,7 @@ namespace CyraRia.WinSvc
             DataRow dataRow = null;
             // The key must match exactly. Any other value, including null, raises a fault before
             // any connection or number is taken.
-            if (newStockCount.ApiKey != UjgumSexm.ProgramSeriNo)
+            if (newStockCount.ApiKey != Dbase.ProgramSeriNo)
             {
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("Bu kullanıcı apikey yetkisi vardır." + newStockCount.ApiKey, HttpStatusCode.NotFound);
                 return -999;
@@ -44,17 +44,17 @@ namespace CyraRia.WinSvc
                 }
                 else
                 {
-                    num = UjgumSexm.Companyid;
+                    num = Dbase.Companyid;
                 }
-                UjgumSexm.ConnOpen();
+                Dbase.ConnOpen();
                 ArrayList arrayList = new ArrayList();
                 // The number is taken once, before any rows are built, so the header and all of
                 // its lines share the same FIS_ID.
-                int num3 = UjgumSexm.GetNextFisNo("SAYIM", "FIS_ID");
+                int num3 = Dbase.GetNextFisNo("SAYIM", "FIS_ID");
                 // The query "0=1" returns no rows, only the column layout, so NewRow gives rows
                 // shaped like the table.
-                DataTable dataTable = (DataTable)UjgumSexm.NewDataRow("select * from SAYIM where 0=1");
-                DataTable dataTable2 = (DataTable)UjgumSexm.NewDataRow("select * from SAYIM_ITEM where 0=1");
+                DataTable dataTable = (DataTable)Dbase.NewDataRow("select * from SAYIM where 0=1");
+                DataTable dataTable2 = (DataTable)Dbase.NewDataRow("select * from SAYIM_ITEM where 0=1");
                 // A null or empty item list still saves a header with no lines.
                 if (newStockCount.StockCountItemList != null && newStockCount.StockCountItemList.Count() > 0)
                 {
@@ -69,23 +69,23 @@ namespace CyraRia.WinSvc
                         num4 = item.StokId;
                         // Only a stock that is active ('A') in the chosen depot passes. A result
                         // of zero or less means it was not found.
-                        num4 = UjgumSexm.GetStokID(UjgumSexm.DbStr("select so.stok_id from stk_stok so where so.stok_durum='A' and so.ambar_id=" + num.ToString() + " and so.stok_id=" + num4.ToString()));
+                        num4 = Dbase.GetStokID(Dbase.DbStr("select so.stok_id from stk_stok so where so.stok_durum='A' and so.ambar_id=" + num.ToString() + " and so.stok_id=" + num4.ToString()));
                         if (num4 <= 0)
                         {
                             // The connection is closed before the fault is thrown, so an unknown
                             // product stops the whole count before anything is written.
-                            UjgumSexm.ConnClose();
+                            Dbase.ConnClose();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok bulunamadı. StokId=" + item.StokId.ToString(), HttpStatusCode.NotFound);
                         }
                         else
                         {
-                            flag2 = UjgumSexm.StokKavMiktarKontrol(UjgumSexm.DbStr("so.ambar_id=" + num.ToString() + " and so.stok_id=" + num4.ToString()));
+                            flag2 = Dbase.StokKavMiktarKontrol(Dbase.DbStr("so.ambar_id=" + num.ToString() + " and so.stok_id=" + num4.ToString()));
                         }
                         // When the depot keeps this stock by variant, each line must name a
                         // StokKavId above zero.
                         if (flag2 && item.StokKavId <= 0)
                         {
-                            UjgumSexm.ConnClose();
+                            Dbase.ConnClose();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok varyantı bulunamadı. StokId=" + item.StokId.ToString(), HttpStatusCode.NotFound);
                         }
                         dataRow = (DataRow)dataTable2.NewRow();
@@ -110,7 +110,7 @@ namespace CyraRia.WinSvc
                         dataRow["A_FIYAT"] = item.AlisFiyati;
                         dataRow["PLASIYER_ID"] = item.PlasiyerId;
                         dataRow["BIRLIK"] = item.BirimCins;
-                        dataRow["TARIH"] = UjgumSexm.GetDate(item.FisTarihi);
+                        dataRow["TARIH"] = Dbase.GetDate(item.FisTarihi);
                         dataRow["ALIS_BIRIMFIYAT_KOD"] = item.BirimFiyatKod;
                         dataRow["STOK_FIYATLAR_ID"] = item.StokFiyatlarId;
                         dataRow["KAYIT_FIS_ID"] = item.KayitFisId;
@@ -118,9 +118,9 @@ namespace CyraRia.WinSvc
                         dataRow["CINSI"] = item.Cinsi;
                         dataRow["SAAT"] = item.Saat;
                         dataRow["KULLANICI"] = item.UserId;
-                        dataRow["KAYIT_TARIHI"] = UjgumSexm.GetDate(item.CreatedDate);
+                        dataRow["KAYIT_TARIHI"] = Dbase.GetDate(item.CreatedDate);
                         dataRow["DURUM"] = item.Status;
-                        dataRow["GUNCELLEME_TARIHI"] = UjgumSexm.GetDate(item.UpdatedDate);
+                        dataRow["GUNCELLEME_TARIHI"] = Dbase.GetDate(item.UpdatedDate);
                         dataRow["IADEMI"] = item.Iademi;
                         dataTable2.Rows.Add(dataRow);
                         dataTable2.AcceptChanges();
@@ -131,13 +131,13 @@ namespace CyraRia.WinSvc
                 dataRow = (DataRow)dataTable.NewRow();
                 dataRow["AMBAR_ID"] = newStockCount.BranchId;
                 dataRow["FIS_ID"] = num3;
-                dataRow["SAYIM_TARIHI"] = UjgumSexm.GetDate(newStockCount.CountDate).Date;
+                dataRow["SAYIM_TARIHI"] = Dbase.GetDate(newStockCount.CountDate).Date;
                 dataRow["ACIKLAMA"] = newStockCount.Description;
                 dataRow["REYON_KODU"] = newStockCount.ReyonKodu;
                 dataRow["KULLANICI"] = newStockCount.UserId;
-                dataRow["KAYIT_TARIHI"] = UjgumSexm.GetDate(newStockCount.CreatedDate);
+                dataRow["KAYIT_TARIHI"] = Dbase.GetDate(newStockCount.CreatedDate);
                 dataRow["DURUM"] = newStockCount.Status;
-                dataRow["GUNCELLEME_TARIHI"] = UjgumSexm.GetDate(newStockCount.UpdatedDate);
+                dataRow["GUNCELLEME_TARIHI"] = Dbase.GetDate(newStockCount.UpdatedDate);
                 dataTable.Rows.Add(dataRow);
                 dataTable.AcceptChanges();
                 ArrayList arrayList2 = new ArrayList();
@@ -147,11 +147,11 @@ namespace CyraRia.WinSvc
                     // list, so unset DBNull columns are not sent.
                     if (dataTable.Rows[0][dataTable.Columns[i].ColumnName].ToString() != "")
                     {
-                        UjgumSexm.Add2Insert(arrayList2, dataTable.Columns[i].ColumnName, dataRow[dataTable.Columns[i].ColumnName]);
+                        Dbase.Add2Insert(arrayList2, dataTable.Columns[i].ColumnName, dataRow[dataTable.Columns[i].ColumnName]);
                     }
                 }
-                UjgumSexm.InsertSQL(arrayList2, "SAYIM");
-                UjgumSexm.UpdateSQLNoWhereStrFormat("SAYIM", arrayList2);
+                Dbase.InsertSQL(arrayList2, "SAYIM");
+                Dbase.UpdateSQLNoWhereStrFormat("SAYIM", arrayList2);
                 arrayList2 = new ArrayList();
                 // The list is cleared for each line, so each SAYIM_ITEM write carries only that
                 // line's columns.
@@ -162,21 +162,21 @@ namespace CyraRia.WinSvc
                     {
                         if (dataTable2.Rows[j][dataTable2.Columns[k].ColumnName].ToString() != "")
                         {
-                            UjgumSexm.Add2Insert(arrayList2, dataTable2.Columns[k].ColumnName, dataTable2.Rows[j][dataTable2.Columns[k].ColumnName]);
+                            Dbase.Add2Insert(arrayList2, dataTable2.Columns[k].ColumnName, dataTable2.Rows[j][dataTable2.Columns[k].ColumnName]);
                         }
                     }
-                    UjgumSexm.UpdateSQLNoWhereStrFormat("SAYIM_ITEM", arrayList2);
+                    Dbase.UpdateSQLNoWhereStrFormat("SAYIM_ITEM", arrayList2);
                 }
-                new AppManager().LorvilioLibSrv = UjgumSexm;
-                UjgumSexm.Faturaduzelt();
+                new AppManager().LorvilioLibSrv = Dbase;
+                Dbase.Faturaduzelt();
                 // The caller gets back the shared count number that was taken at the start.
-                return UjgumSexm.ToInt(dataRow["FIS_ID"]);
+                return Dbase.ToInt(dataRow["FIS_ID"]);
             }
             catch (Exception ex)
             {
-                UjgumSexm.StokSayimSil("Exception occurred on StockCountTransaction.AddStockCount, ex.Message=" + JsonConvert.SerializeObject((object)newStockCount).ToString(), null);
+                Dbase.StokSayimSil("Exception occurred on StockCountTransaction.AddStockCount, ex.Message=" + JsonConvert.SerializeObject((object)newStockCount).ToString(), null);
                 GunlukYaz(ex.ToString());
-                UjgumSexm.ConnClose();
+                Dbase.ConnClose();
                 throw ex;
             }
         }
@@ -190,15 +190,15 @@ namespace CyraRia.WinSvc
         private double GetStokMiktar(int ambarId, int stokKavId, int reyonKodu, int stokId)
         {
             ArrayList arrayList = new ArrayList();
-            UjgumSexm.Add2Insert(arrayList, "AMBAR_ID", ambarId);
-            UjgumSexm.Add2Insert(arrayList, "STOK_KAV_ID", stokKavId);
-            UjgumSexm.Add2Insert(arrayList, "REYON_KODU", reyonKodu);
-            UjgumSexm.Add2Insert(arrayList, "STOK_ID", stokId);
-            using (DataTable dataTable = (DataTable)UjgumSexm.GetDataTable("sp_StokKavMiktar", arrayList))
+            Dbase.Add2Insert(arrayList, "AMBAR_ID", ambarId);
+            Dbase.Add2Insert(arrayList, "STOK_KAV_ID", stokKavId);
+            Dbase.Add2Insert(arrayList, "REYON_KODU", reyonKodu);
+            Dbase.Add2Insert(arrayList, "STOK_ID", stokId);
+            using (DataTable dataTable = (DataTable)Dbase.GetDataTable("sp_StokKavMiktar", arrayList))
             {
-                if (UjgumSexm.HasRecord(dataTable))
+                if (Dbase.HasRecord(dataTable))
                 {
-                    return UjgumSexm.ToDouble(dataTable.Rows[0]["KMIktar"]);
+                    return Dbase.ToDouble(dataTable.Rows[0]["KMIktar"]);
                 }
                 return 0.0;
             }

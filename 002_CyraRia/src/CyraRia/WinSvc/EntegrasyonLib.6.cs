@@ -15,9 +15,9 @@ namespace CyraRia.WinSvc
 
         public int AddDelivery(DeliveryModel newDelivery)
         {
-            if (this.context.ProgramSeriNo != newDelivery.ProgramSeriNo)
+            if (this.Dbase.ProgramSeriNo != newDelivery.ProgramSeriNo)
             {
-                context.ELicens();
+                Dbase.ELicens();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("Geçersiz Program Seri No : " + newDelivery.ProgramSeriNo, HttpStatusCode.NotFound);
                 return -999;
             }
@@ -35,47 +35,47 @@ namespace CyraRia.WinSvc
 
                 if (newDelivery.Companyid > 0) companyid = newDelivery.Companyid;
                 else
-                    companyid = context.Companyid;
+                    companyid = Dbase.Companyid;
 
                 if (newDelivery.Cperiodid > 0) cperiodid = newDelivery.Cperiodid;
                 else
-                    cperiodid = context.Cperiodid;
+                    cperiodid = Dbase.Cperiodid;
 
-                context.MustLogin();
+                Dbase.MustLogin();
                 sqlList = new ArrayList();
 
-                informationNumber = 0; addressid = 0; depotId = context.vdepotid; paymentDays = 0;
+                informationNumber = 0; addressid = 0; depotId = Dbase.vdepotid; paymentDays = 0;
                 isNewTrans = false;
 
-                cariId = context.getIntValue(context.selectOneValue("select Id from CustomersSuppliers where Companyid=" + companyid + " and Code='" + EscapeSqlValue(newDelivery.CurrentAccount) + "'"));
+                cariId = Dbase.getIntValue(Dbase.selectOneValue("select Id from CustomersSuppliers where Companyid=" + companyid + " and Code='" + EscapeSqlValue(newDelivery.CurrentAccount) + "'"));
 
                 if (cariId == -1 || cariId == 0)
                 {
-                    context.ELicens();
+                    Dbase.ELicens();
                     ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("CurrentAccount, " + newDelivery.CurrentAccount, HttpStatusCode.NotFound);
                 }
 
-                informationNumber = context.getIntValue(context.selectOneValue("select InformationNumber from LorvilioConnectDespatch where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and Receiptno='" + EscapeSqlValue(newDelivery.ExternalId) + "'"));
+                informationNumber = Dbase.getIntValue(Dbase.selectOneValue("select InformationNumber from LorvilioConnectDespatch where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and Receiptno='" + EscapeSqlValue(newDelivery.ExternalId) + "'"));
 
                 if (informationNumber == -1)
                 {
-                    context.ELicens();
+                    Dbase.ELicens();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("Kayıt Bulunamadı!", HttpStatusCode.NotFound);
                     return -999;
                 }
 
-                paymentDays = context.getIntValue(context.selectOneValue("select PaymentDays from CustomersSuppliers where Companyid=" + companyid + " and Id=" + cariId));
+                paymentDays = Dbase.getIntValue(Dbase.selectOneValue("select PaymentDays from CustomersSuppliers where Companyid=" + companyid + " and Id=" + cariId));
 
                 if (informationNumber == 0)
                 {
                     isNewTrans = true;
-                    informationNumber = context.getIncNumber("LorvilioConnectDespatch", "InformationNumber");
+                    informationNumber = Dbase.getIncNumber("LorvilioConnectDespatch", "InformationNumber");
                 }
 
                 //Adresi varsa adresini bulalım..
                 if (newDelivery.DeliveryAddress != null)
                 {
-                    addressid = context.getIntValue(context.selectOneValue("select Id from Addresses where Companyid=" + companyid +
+                    addressid = Dbase.getIntValue(Dbase.selectOneValue("select Id from Addresses where Companyid=" + companyid +
                         " and AddressType=" + ((int)newDelivery.DeliveryAddress.AddressType).ToString() +
                         " and Title='" + EscapeSqlValue(newDelivery.DeliveryAddress.Title) +
                         "' and Address1='" + EscapeSqlValue(newDelivery.DeliveryAddress.Address1) +
@@ -86,7 +86,7 @@ namespace CyraRia.WinSvc
                         "' "));
                     if (addressid == -1)
                     {
-                        context.ELicens();
+                        Dbase.ELicens();
                         ExceptionHelper.ThrowFaultException<CurrentApikey>("Kayıt Bulunamadı!", HttpStatusCode.NotFound);
                         return -999;
                     }
@@ -96,35 +96,35 @@ namespace CyraRia.WinSvc
 
                 if (depotId <= 0 && !string.IsNullOrEmpty(newDelivery.WarehouseId))
                 {
-                    depotId = context.getIntValue(context.selectOneValue("select vdepotid from Warehouses where Companyid=" + companyid + " and WarehouseCode='" + EscapeSqlValue(newDelivery.WarehouseId) + "'"));
+                    depotId = Dbase.getIntValue(Dbase.selectOneValue("select vdepotid from Warehouses where Companyid=" + companyid + " and WarehouseCode='" + EscapeSqlValue(newDelivery.WarehouseId) + "'"));
                     if (depotId == -1)
                     {
-                        context.ELicens();
+                        Dbase.ELicens();
                         ExceptionHelper.ThrowFaultException<CurrentApikey>("Kayıt Bulunamadı!", HttpStatusCode.NotFound);
                         return -999;
                     }
                     if (depotId == 0)
                     {
-                        depotId = context.getIncNumber("Warehouses", "vdepotid", "where Companyid=" + companyid);
-                        context.addField(sqlList, "Companyid", companyid);
-                        context.addField(sqlList, "vdepotid", depotId);
-                        context.addField(sqlList, "WarehouseCode", newDelivery.WarehouseId);
-                        context.addField(sqlList, "WarehouseName", newDelivery.WarehouseId);
-                        context.addField(sqlList, "UserMaster", context.InterfaceUserId);
-                        context.addField(sqlList, "Recstatus", -505);
-                        context.insertRecord("Warehouses", sqlList);
-                        context.eventLog("Yeni depo eklendi. ExternalId : " + newDelivery.ExternalId + ", Depo : " + newDelivery.WarehouseId, null);
+                        depotId = Dbase.getIncNumber("Warehouses", "vdepotid", "where Companyid=" + companyid);
+                        Dbase.addField(sqlList, "Companyid", companyid);
+                        Dbase.addField(sqlList, "vdepotid", depotId);
+                        Dbase.addField(sqlList, "WarehouseCode", newDelivery.WarehouseId);
+                        Dbase.addField(sqlList, "WarehouseName", newDelivery.WarehouseId);
+                        Dbase.addField(sqlList, "UserMaster", Dbase.InterfaceUserId);
+                        Dbase.addField(sqlList, "Recstatus", -505);
+                        Dbase.insertRecord("Warehouses", sqlList);
+                        Dbase.eventLog("Yeni depo eklendi. ExternalId : " + newDelivery.ExternalId + ", Depo : " + newDelivery.WarehouseId, null);
                     }
                 }
 
                 if (!isNewTrans)
                 {
-                    context.execSql("delete from StockTransactions where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and Ftirsip=" + ((int)newDelivery.DeliveryType).ToString() + " and Ficheno=" + informationNumber, null);
-                    context.execSql("delete from LorvilioConnectDespatchLines where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and InformationNumber=" + informationNumber, null);
+                    Dbase.execSql("delete from StockTransactions where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and Ftirsip=" + ((int)newDelivery.DeliveryType).ToString() + " and Ficheno=" + informationNumber, null);
+                    Dbase.execSql("delete from LorvilioConnectDespatchLines where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and InformationNumber=" + informationNumber, null);
                 }
 
-                dtLorvilioConnectDespatch = (DataTable)context.execSqlGetDataTable("select * from LorvilioConnectDespatch where Id is NULL");
-                dtLorvilioConnectDespatchLines = (DataTable)context.execSqlGetDataTable("select * from LorvilioConnectDespatchLines where Id is NULL");
+                dtLorvilioConnectDespatch = (DataTable)Dbase.execSqlGetDataTable("select * from LorvilioConnectDespatch where Id is NULL");
+                dtLorvilioConnectDespatchLines = (DataTable)Dbase.execSqlGetDataTable("select * from LorvilioConnectDespatchLines where Id is NULL");
 
                 #region SATIRLAR
                 if (newDelivery.DeliveryItemList != null && newDelivery.DeliveryItemList.Count() > 0)
@@ -135,19 +135,19 @@ namespace CyraRia.WinSvc
                     foreach (DeliveryItem deliveryItem in newDelivery.DeliveryItemList)
                     {
                         sqlList.Clear();
-                        DataTable dtItems = (DataTable)context.execSqlGetDataTable("select Itemref from Items where Companyid=" + companyid + " and Code='" + EscapeSqlValue(deliveryItem.ProductCode) + "'");
+                        DataTable dtItems = (DataTable)Dbase.execSqlGetDataTable("select Itemref from Items where Companyid=" + companyid + " and Code='" + EscapeSqlValue(deliveryItem.ProductCode) + "'");
 
-                        if (context.hasRecord(dtItems))
+                        if (Dbase.hasRecord(dtItems))
                         {
                             itemId = int.Parse(dtItems.Rows[0]["Itemref"].ToString());
                             lastVatRate = deliveryItem.VatRate;
                         }
                         else
                         {
-                            context.ELicens();
+                            Dbase.ELicens();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok hareket dağıtımı beklemede" + "|" + deliveryItem.ProductCode, HttpStatusCode.NotFound);
                         }
-                        context.removeDataTable(dtItems);
+                        Dbase.removeDataTable(dtItems);
 
                         deliveryItem.ExchangePrice = deliveryItem.Price;
                         if ((int)deliveryItem.Currency == 0)
@@ -182,7 +182,7 @@ namespace CyraRia.WinSvc
                         drLorvilioConnectDespatchLines["Vdate"] = Convert.ToDateTime(newDelivery.DeliveryTime).Date;
                         drLorvilioConnectDespatchLines["TotalValue"] = deliveryItem.Price * deliveryItem.Amount;
                         drLorvilioConnectDespatchLines["netTotalValue"] = deliveryItem.Price * deliveryItem.Amount / deliveryItem.ExchangeRate;
-                        drLorvilioConnectDespatchLines["UserMaster"] = context.InterfaceUserId;
+                        drLorvilioConnectDespatchLines["UserMaster"] = Dbase.InterfaceUserId;
                         drLorvilioConnectDespatchLines["Recstatus"] = -505;
 
                         dtLorvilioConnectDespatchLines.Rows.Add(drLorvilioConnectDespatchLines);
@@ -192,7 +192,7 @@ namespace CyraRia.WinSvc
                 }
                 #endregion
 
-                paymentPlan = Convert.ToString(context.selectOneValue("select Id from PaymentPlans where Companyid=" + companyid + " and Code='" + EscapeSqlValue(newDelivery.PaymentCode) + "'"));
+                paymentPlan = Convert.ToString(Dbase.selectOneValue("select Id from PaymentPlans where Companyid=" + companyid + " and Code='" + EscapeSqlValue(newDelivery.PaymentCode) + "'"));
                 sqlList.Clear();
                 if ((int)newDelivery.Currency == 0)
                     newDelivery.ExchangeAmount = 1d;
@@ -216,7 +216,7 @@ namespace CyraRia.WinSvc
                 drLorvilioConnectDespatch["Vdate"] = Convert.ToDateTime(newDelivery.DeliveryTime).Date;
                 drLorvilioConnectDespatch["Rate"] = newDelivery.ExchangeAmount;
                 drLorvilioConnectDespatch["CyCode"] = newDelivery.Currency.ToString();
-                drLorvilioConnectDespatch["PayCode"] = context.getValueForNull(paymentPlan);
+                drLorvilioConnectDespatch["PayCode"] = Dbase.getValueForNull(paymentPlan);
                 drLorvilioConnectDespatch["SendDate"] = newDelivery.SendDate;
                 drLorvilioConnectDespatch["Docode"] = newDelivery.DocumentCode;
                 drLorvilioConnectDespatch["GondericiAltUnvani1"] = newDelivery.Uxcode1;
@@ -225,7 +225,7 @@ namespace CyraRia.WinSvc
                 drLorvilioConnectDespatch["EBelgeIl"] = newDelivery.SendToCity;
                 drLorvilioConnectDespatch["EBelgeIlce"] = newDelivery.SendToTown;
                 drLorvilioConnectDespatch["ReceipttypeId"] = (int)newDelivery.DeliveryType;
-                drLorvilioConnectDespatch["UserMaster"] = context.InterfaceUserId;
+                drLorvilioConnectDespatch["UserMaster"] = Dbase.InterfaceUserId;
                 drLorvilioConnectDespatch["PayTime"] = paymentDays;
                 drLorvilioConnectDespatch["CsTypeCode"] = (int)newDelivery.CsTypeCode;
                 drLorvilioConnectDespatch["ConfirmPublic"] = 0;
@@ -246,7 +246,7 @@ namespace CyraRia.WinSvc
                 drLorvilioConnectDespatch["Shipment_Date"] = newDelivery.SevkTarihi;
                 drLorvilioConnectDespatch["ProductionDateTime"] = newDelivery.ProductionDate;
                 drLorvilioConnectDespatch["CargoTaxNumber"] = newDelivery.CargoTaxNumber;
-                drLorvilioConnectDespatch["ExchangePrice"] = context.getExchPrice(newDelivery.ReportCurrency);
+                drLorvilioConnectDespatch["ExchangePrice"] = Dbase.getExchPrice(newDelivery.ReportCurrency);
                 drLorvilioConnectDespatch["Explanation"] = newDelivery.Explanation;
                 #endregion
 
@@ -274,7 +274,7 @@ namespace CyraRia.WinSvc
 
                 if (newDelivery.DeliveryType == DeliveryType.Satis || newDelivery.DeliveryType == DeliveryType.SatinalmaIade)
                 {
-                    context.setEBelgeOffLineNumber(drLorvilioConnectDespatch, (int)newDelivery.DeliveryType, companyid, newDelivery.WaybillItemType, newDelivery.ExternalId, "", false);
+                    Dbase.setEBelgeOffLineNumber(drLorvilioConnectDespatch, (int)newDelivery.DeliveryType, companyid, newDelivery.WaybillItemType, newDelivery.ExternalId, "", false);
                 }
 
                 newTotal = 0;
@@ -307,17 +307,17 @@ namespace CyraRia.WinSvc
                 {
                     if (dtLorvilioConnectDespatch.Rows[0][dtLorvilioConnectDespatch.Columns[col].ColumnName].ToString() != "")
                     {
-                        context.addField(fieldList, dtLorvilioConnectDespatch.Columns[col].ColumnName, drLorvilioConnectDespatch[dtLorvilioConnectDespatch.Columns[col].ColumnName]);
+                        Dbase.addField(fieldList, dtLorvilioConnectDespatch.Columns[col].ColumnName, drLorvilioConnectDespatch[dtLorvilioConnectDespatch.Columns[col].ColumnName]);
                     }
                 }
-                context.prepareFieldList(fieldList, "LorvilioConnectDespatch");
+                Dbase.prepareFieldList(fieldList, "LorvilioConnectDespatch");
                 if (!isNewTrans)
                 {
-                    context.updateRecord("LorvilioConnectDespatch", fieldList, "where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and InformationNumber=" + informationNumber);
+                    Dbase.updateRecord("LorvilioConnectDespatch", fieldList, "where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and InformationNumber=" + informationNumber);
                 }
                 else
                 {
-                    context.insertRecord("LorvilioConnectDespatch", fieldList);
+                    Dbase.insertRecord("LorvilioConnectDespatch", fieldList);
                 }
 
                 fieldList = new ArrayList();
@@ -328,32 +328,32 @@ namespace CyraRia.WinSvc
                     {
                         if (dtLorvilioConnectDespatchLines.Rows[row][dtLorvilioConnectDespatchLines.Columns[col].ColumnName].ToString() != "")
                         {
-                            context.addField(fieldList, dtLorvilioConnectDespatchLines.Columns[col].ColumnName, dtLorvilioConnectDespatchLines.Rows[row][dtLorvilioConnectDespatchLines.Columns[col].ColumnName]);
+                            Dbase.addField(fieldList, dtLorvilioConnectDespatchLines.Columns[col].ColumnName, dtLorvilioConnectDespatchLines.Rows[row][dtLorvilioConnectDespatchLines.Columns[col].ColumnName]);
                         }
                     }
-                    context.insertRecord("LorvilioConnectDespatchLines", fieldList);
+                    Dbase.insertRecord("LorvilioConnectDespatchLines", fieldList);
                 }
 
                 StockMovementService stockMovement = new StockMovementService();
-                stockMovement.Context = context;
+                stockMovement.Context = Dbase;
                 for (int row = 0; row < dtLorvilioConnectDespatchLines.Rows.Count; row++)
                 {
                     stockMovement.CreateMovement((int)newDelivery.DeliveryType,
-                        context.toInt(drLorvilioConnectDespatch["InformationNumber"]),
-                        context.toInt(dtLorvilioConnectDespatchLines.Rows[row]["Cindexno"]),
+                        Dbase.toInt(drLorvilioConnectDespatch["InformationNumber"]),
+                        Dbase.toInt(dtLorvilioConnectDespatchLines.Rows[row]["Cindexno"]),
                         false,
-                        context.toInt(drLorvilioConnectDespatch["Companyid"]),
-                        context.toInt(drLorvilioConnectDespatch["Cperiodid"]));
+                        Dbase.toInt(drLorvilioConnectDespatch["Companyid"]),
+                        Dbase.toInt(drLorvilioConnectDespatch["Cperiodid"]));
                 }
-                context.ExecActivity();
+                Dbase.ExecActivity();
 
-                return context.toInt(drLorvilioConnectDespatch["InformationNumber"]);
+                return Dbase.toInt(drLorvilioConnectDespatch["InformationNumber"]);
             }
             catch (Exception e)
             {
-                context.eventLog("AddDelivery Hata : " + newDelivery.ExternalId + e.Message, null);
+                Dbase.eventLog("AddDelivery Hata : " + newDelivery.ExternalId + e.Message, null);
                 this.eventLogWrite(e.Message);
-                context.ELicens();
+                Dbase.ELicens();
                 throw e;
             }
         }

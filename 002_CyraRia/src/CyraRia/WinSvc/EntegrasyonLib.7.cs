@@ -28,9 +28,9 @@ namespace CyraRia.WinSvc
         {
             // The caller's SystemKey must equal the program serial number; the rollback runs
             // before any BeginTransaction in this method.
-            if (newContacts.SystemKey != UjgumSexm.ProgramSeriNo)
+            if (newContacts.SystemKey != Dbase.ProgramSeriNo)
             {
-                UjgumSexm.RollbackTransaction();
+                Dbase.RollbackTransaction();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(Logger.GetMessage(1694), newContacts.SystemKey), HttpStatusCode.NotFound);
                 // Not reached, since the fault is thrown on the line above.
                 return -999;
@@ -54,31 +54,31 @@ namespace CyraRia.WinSvc
                 }
                 else
                 {
-                    companyId = UjgumSexm.Companyid;
+                    companyId = Dbase.Companyid;
                 }
 
-                UjgumSexm.BeginTransaction();
+                Dbase.BeginTransaction();
 
                 moduleTable = new DataTable();
                 // Only the first matching row is used; if several rows share the same company and
                 // remote id, the rest are ignored.
-                moduleTable = (DataTable)UjgumSexm.GetModuleRecords("select id from pdk_contact where companyid=" + companyId.ToString() + " and remote_id=" + newContacts.remoteId.ToString());
-                if (UjgumSexm.HasRecords(moduleTable))
+                moduleTable = (DataTable)Dbase.GetModuleRecords("select id from pdk_contact where companyid=" + companyId.ToString() + " and remote_id=" + newContacts.remoteId.ToString());
+                if (Dbase.HasRecords(moduleTable))
                 {
-                    recordId = UjgumSexm.Convert_to_Int(moduleTable.Rows[0]["id"]);
+                    recordId = Dbase.Convert_to_Int(moduleTable.Rows[0]["id"]);
                     newRecord = false;
                 }
                 else
                 {
                     // A new id is taken only when no row exists for this company and remote id, so
                     // a resend of the same remote id updates rather than duplicates.
-                    recordId = UjgumSexm.GetNewId("pdk_contact", "id");
+                    recordId = Dbase.GetNewId("pdk_contact", "id");
                     newRecord = true;
                 }
 
                 // "top 0" returns no rows, only the table schema, so the new row gets the column
                 // types of pdk_contact.
-                moduleTable = (DataTable)UjgumSexm.GetModuleRecords("select top 0 * from pdk_contact");
+                moduleTable = (DataTable)Dbase.GetModuleRecords("select top 0 * from pdk_contact");
                 dr = moduleTable.NewRow();
 
                 dr["companyid"] = companyId;
@@ -103,7 +103,7 @@ namespace CyraRia.WinSvc
                 dr["contactid"] = newContacts.contactid;
                 dr["modifiedby_remote_id"] = newContacts.modifiedby_remote_id;
                 // Only the date part is kept; the time of day is dropped.
-                dr["modifiedon_date"] = UjgumSexm.GetMSSQLDate(newContacts.modifiedon_date).Date;
+                dr["modifiedon_date"] = Dbase.GetMSSQLDate(newContacts.modifiedon_date).Date;
                 dr["contractid_remoteid"] = newContacts.contractid_remoteid;
                 dr["taxOffice"] = newContacts.taxOffice;
 
@@ -131,7 +131,7 @@ namespace CyraRia.WinSvc
                 dr["seviye"] = newContacts.seviye;
                 dr["fathername"] = newContacts.fathername;
                 dr["country2_remoteid"] = newContacts.country2_remoteid;
-                dr["dateofbirth"] = UjgumSexm.GetMSSQLDate(newContacts.dateofbirth).Date;
+                dr["dateofbirth"] = Dbase.GetMSSQLDate(newContacts.dateofbirth).Date;
                 dr["height"] = newContacts.height;
                 dr["weight"] = newContacts.weight;
                 dr["consent"] = newContacts.consent;
@@ -165,33 +165,33 @@ namespace CyraRia.WinSvc
                     // clearing it.
                     if (moduleTable.Rows[0][columnName].ToString() != "")
                     {
-                        UjgumSexm.AddColumnValue(arrayColumn, columnName, dr[columnName]);
+                        Dbase.AddColumnValue(arrayColumn, columnName, dr[columnName]);
                     }
                 }
 
                 // System columns are added after the field values.
-                UjgumSexm.AddSystemColumns(arrayColumn, "pdk_contact");
+                Dbase.AddSystemColumns(arrayColumn, "pdk_contact");
 
                 if (newRecord)
                 {
-                    UjgumSexm.InsertRecord("pdk_contact", arrayColumn);
+                    Dbase.InsertRecord("pdk_contact", arrayColumn);
                 }
                 else
                 {
                     // The update is limited to the same company and id that the lookup found.
-                    UjgumSexm.UpdateRecord("pdk_contact", arrayColumn, "companyid=" + companyId.ToString() + " and id=" + recordId.ToString());
+                    Dbase.UpdateRecord("pdk_contact", arrayColumn, "companyid=" + companyId.ToString() + " and id=" + recordId.ToString());
                 }
 
-                UjgumSexm.CommitTransaction();
+                Dbase.CommitTransaction();
                 return recordId;
             }
             catch (System.Exception ex)
             {
                 // The remote id is logged so a failed record can be traced back to the sales
                 // system.
-                UjgumSexm.WriteErrorLog(string.Format(Logger.GetMessage(33888), newContacts.remoteId.ToString()), ex);
+                Dbase.WriteErrorLog(string.Format(Logger.GetMessage(33888), newContacts.remoteId.ToString()), ex);
                 Log(ex.Message);
-                UjgumSexm.RollbackTransaction();
+                Dbase.RollbackTransaction();
                 // Rethrowing with "throw ex" resets the stack trace to this line; the rollback
                 // runs first so no partial write stays open.
                 throw ex;

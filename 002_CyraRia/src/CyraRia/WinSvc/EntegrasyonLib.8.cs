@@ -25,15 +25,15 @@ namespace CyraRia.WinSvc
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int AddDeliveryNew(DeliveryAll newDelivery, bool isNew = false, int GeldiGiYer = 0)
         {
-            if (newDelivery.ApiKey != this.LorvilioLib.ProgramSeriNo)
+            if (newDelivery.ApiKey != this.Dbase.ProgramSeriNo)
             {
-                this.LorvilioLib.RollbackTransaction();
+                this.Dbase.RollbackTransaction();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("api-key-not-found|" + newDelivery.ApiKey, HttpStatusCode.NotFound);
                 return -999;
             }
-            this.LorvilioLib.ValidateModel(newDelivery);
+            this.Dbase.ValidateModel(newDelivery);
             for (int index = 0; index < newDelivery.DeliveryItemList.Count; ++index)
-                this.LorvilioLib.ValidateModel(newDelivery.DeliveryItemList[index]);
+                this.Dbase.ValidateModel(newDelivery.DeliveryItemList[index]);
             try
             {
                 int Cperiodid1 = 0;
@@ -41,35 +41,35 @@ namespace CyraRia.WinSvc
                 if (newDelivery.companyid > 0)
                     Cperiodid1 = newDelivery.companyid;
                 else
-                    Cperiodid1 = this.LorvilioLib.Companyid;
+                    Cperiodid1 = this.Dbase.Companyid;
                 if (newDelivery.cperiodid > 0)
                     StokEkliMi1 = newDelivery.cperiodid;
                 else
-                    StokEkliMi1 = this.LorvilioLib.Cperiodid;
-                this.LorvilioLib.ProgramCheck();
+                    StokEkliMi1 = this.Dbase.Cperiodid;
+                this.Dbase.ProgramCheck();
                 ArrayList _progFields = new ArrayList();
                 int num1 = Convert.ToInt32(newDelivery.id);
                 int Depo3 = 0;
-                int depoid = this.LorvilioLib.vdepotid;
+                int depoid = this.Dbase.vdepotid;
                 bool flag = isNew;
-                int int32 = this.LorvilioLib.GetIntValue(this.LorvilioLib.ExecuteScalar("SELECT TOP 1 dbo.cari.carihesid FROM cari WITH (NOLOCK) WHERE (dbo.cari.FIRMNR = " + Cperiodid1.ToString() + ") AND dbo.cari.cariid = " + newDelivery.actid.ToString() + " "));
+                int int32 = this.Dbase.GetIntValue(this.Dbase.ExecuteScalar("SELECT TOP 1 dbo.cari.carihesid FROM cari WITH (NOLOCK) WHERE (dbo.cari.FIRMNR = " + Cperiodid1.ToString() + ") AND dbo.cari.cariid = " + newDelivery.actid.ToString() + " "));
                 if (int32 == -1 || int32 == 0)
                 {
-                    this.LorvilioLib.RollbackTransaction();
+                    this.Dbase.RollbackTransaction();
                     ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Current Account is Not exist! id: " + newDelivery.actid.ToString(), HttpStatusCode.NotFound);
                 }
-                this.LorvilioLib.GetIntValue(this.LorvilioLib.ExecuteScalar("select TOP 1 caritipi from dbo.cari with(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND caritipi=" + int32.ToString()));
+                this.Dbase.GetIntValue(this.Dbase.ExecuteScalar("select TOP 1 caritipi from dbo.cari with(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND caritipi=" + int32.ToString()));
                 if (num1 == 0)
                 {
                     flag = true;
-                    num1 = this.LorvilioLib.GenerateNewRef("firmalar", "FATIRSNO");
+                    num1 = this.Dbase.GenerateNewRef("firmalar", "FATIRSNO");
                 }
                 if (newDelivery.DeliveryAddress != null)
                 {
-                    Depo3 = this.LorvilioLib.GetIntValue(this.LorvilioLib.ExecuteScalar("SELECT TOP 1 carponid FROM dbo.carponlar WITH(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND caritipi=" + newDelivery.DeliveryAddress.ActId.ToString() + " AND kod='" + EscapeSql(newDelivery.DeliveryAddress.Name) + "' AND kod2='" + EscapeSql(newDelivery.DeliveryAddress.District) + "' AND kod3='" + EscapeSql(newDelivery.DeliveryAddress.City) + "' AND kod4='" + EscapeSql(newDelivery.DeliveryAddress.Country) + "' AND kod5='" + EscapeSql(newDelivery.DeliveryAddress.PostCode) + "' "));
+                    Depo3 = this.Dbase.GetIntValue(this.Dbase.ExecuteScalar("SELECT TOP 1 carponid FROM dbo.carponlar WITH(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND caritipi=" + newDelivery.DeliveryAddress.ActId.ToString() + " AND kod='" + EscapeSql(newDelivery.DeliveryAddress.Name) + "' AND kod2='" + EscapeSql(newDelivery.DeliveryAddress.District) + "' AND kod3='" + EscapeSql(newDelivery.DeliveryAddress.City) + "' AND kod4='" + EscapeSql(newDelivery.DeliveryAddress.Country) + "' AND kod5='" + EscapeSql(newDelivery.DeliveryAddress.PostCode) + "' "));
                     if (Depo3 == -1)
                     {
-                        this.LorvilioLib.RollbackTransaction();
+                        this.Dbase.RollbackTransaction();
                         ExceptionHelper.ThrowFaultException<CurrentApikey>("api-d-not-found", HttpStatusCode.NotFound);
                         return -999;
                     }
@@ -78,12 +78,12 @@ namespace CyraRia.WinSvc
                 }
                 if (!flag)
                 {
-                    this.LorvilioLib.ExecuteNonQuery("DELETE FROM dbo.firmalar WHERE firmnr = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND faturatip=" + newDelivery.transtype.Value.ToString() + " AND faturano=" + num1.ToString(), null);
-                    this.LorvilioLib.ExecuteNonQuery("DELETE FROM dbo.cari WHERE FIRMNR = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND faturatip=" + newDelivery.transtype.Value.ToString() + " AND faturano=" + num1.ToString(), null);
-                    this.LorvilioLib.ExecuteNonQuery("DELETE FROM dbo.stok_bag_hesap WHERE firmnr = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND fatirsid=" + num1.ToString(), null);
+                    this.Dbase.ExecuteNonQuery("DELETE FROM dbo.firmalar WHERE firmnr = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND faturatip=" + newDelivery.transtype.Value.ToString() + " AND faturano=" + num1.ToString(), null);
+                    this.Dbase.ExecuteNonQuery("DELETE FROM dbo.cari WHERE FIRMNR = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND faturatip=" + newDelivery.transtype.Value.ToString() + " AND faturano=" + num1.ToString(), null);
+                    this.Dbase.ExecuteNonQuery("DELETE FROM dbo.stok_bag_hesap WHERE firmnr = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND fatirsid=" + num1.ToString(), null);
                 }
-                DataTable dataTable1 = (DataTable)this.LorvilioLib.GetTable("SELECT TOP 0 * FROM dbo.firmalar");
-                DataTable table1 = (DataTable)this.LorvilioLib.GetTable("SELECT TOP 0 * FROM SYSARP.ficheSatirlari");
+                DataTable dataTable1 = (DataTable)this.Dbase.GetTable("SELECT TOP 0 * FROM dbo.firmalar");
+                DataTable table1 = (DataTable)this.Dbase.GetTable("SELECT TOP 0 * FROM SYSARP.ficheSatirlari");
                 if (newDelivery.DeliveryItemList != null && newDelivery.DeliveryItemList.Count > 0)
                 {
                     int num2 = 0;
@@ -95,32 +95,32 @@ namespace CyraRia.WinSvc
                         _progFields.Clear();
                         if (deliveryAllItem.stocktypelines == "SERI")
                         {
-                            DataTable table2 = (DataTable)this.LorvilioLib.GetTable("SELECT TOP 1 dbo.stok.stokid, dbo.stok.P1 FROM dbo.stok WITH(NOLOCK) WHERE dbo.stok.FIRMNR = " + Cperiodid1.ToString() + " AND dbo.stok.stokid=" + deliveryAllItem.stockid.ToString() + " ");
-                            if (this.LorvilioLib.IsNotNullDataTable(table2))
+                            DataTable table2 = (DataTable)this.Dbase.GetTable("SELECT TOP 1 dbo.stok.stokid, dbo.stok.P1 FROM dbo.stok WITH(NOLOCK) WHERE dbo.stok.FIRMNR = " + Cperiodid1.ToString() + " AND dbo.stok.stokid=" + deliveryAllItem.stockid.ToString() + " ");
+                            if (this.Dbase.IsNotNullDataTable(table2))
                             {
                                 num2 = Convert.ToInt32(table2.Rows[0]["stokid"].ToString());
-                                flag2 = this.LorvilioLib.GetNullableValue<bool>(table2.Rows[0]["P1"]);
+                                flag2 = this.Dbase.GetNullableValue<bool>(table2.Rows[0]["P1"]);
                             }
                             else
                             {
-                                this.LorvilioLib.RollbackTransaction();
+                                this.Dbase.RollbackTransaction();
                                 ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock is Not exist! id: " + deliveryAllItem.stockid.ToString(), HttpStatusCode.NotFound);
                             }
-                            this.LorvilioLib.GetTableClose(table2);
+                            this.Dbase.GetTableClose(table2);
                         }
                         else
                         {
-                            DataTable table2 = (DataTable)this.LorvilioLib.GetTable("SELECT TOP 1 * FROM dbo.KALEM with (NOLOCK) WHERE dbo.KALEM.firmnr = " + Cperiodid1.ToString() + " AND dbo.KALEM.KALEMID=" + deliveryAllItem.exprevid.ToString() + " ");
-                            if (this.LorvilioLib.IsNotNullDataTable(table2))
+                            DataTable table2 = (DataTable)this.Dbase.GetTable("SELECT TOP 1 * FROM dbo.KALEM with (NOLOCK) WHERE dbo.KALEM.firmnr = " + Cperiodid1.ToString() + " AND dbo.KALEM.KALEMID=" + deliveryAllItem.exprevid.ToString() + " ");
+                            if (this.Dbase.IsNotNullDataTable(table2))
                             {
                                 num3 = Convert.ToInt32(table2.Rows[0]["KALEMID"].ToString());
                             }
                             else
                             {
-                                this.LorvilioLib.RollbackTransaction();
+                                this.Dbase.RollbackTransaction();
                                 ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock is Not exist! id: " + deliveryAllItem.stockid.ToString(), HttpStatusCode.NotFound);
                             }
-                            this.LorvilioLib.GetTableClose(table2);
+                            this.Dbase.GetTableClose(table2);
                         }
                         deliveryAllItem.baseunitamount = deliveryAllItem.unitamount;
                         if (deliveryAllItem.currencycode == "TL")
@@ -140,7 +140,7 @@ namespace CyraRia.WinSvc
                         dataRow["F1"] = (object)deliveryAllItem.discountrate;
                         dataRow["FT"] = (object)deliveryAllItem.discounttotal;
                         dataRow["KDV2"] = deliveryAllItem.description;
-                        dataRow["USD"] = (object)this.LorvilioLib.GetNullableValue<double>((object)deliveryAllItem.usdamount);
+                        dataRow["USD"] = (object)this.Dbase.GetNullableValue<double>((object)deliveryAllItem.usdamount);
                         dataRow["UNITID"] = (object)deliveryAllItem.unitid;
                         dataRow["BAKIYE"] = deliveryAllItem.stocktypelines == "SERI" ? "SERI" : "VE";
                         dataRow["STHAR_KDVSIZ"] = (object)deliveryAllItem.taxprivatetotal;
@@ -157,12 +157,12 @@ namespace CyraRia.WinSvc
                         dataRow["DOVFIATI"] = (object)deliveryAllItem.conversionrate;
                         dataRow["DOVTIPI"] = deliveryAllItem.currencycode.ToString();
                         dataRow["FIRMFIYATI"] = (object)deliveryAllItem.packageprice;
-                        dataRow["SEVKTARIHI"] = (object)this.LorvilioLib.GetNullableValue<DateTime>(newDelivery.transdate).Date;
+                        dataRow["SEVKTARIHI"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.transdate).Date;
                         dataRow["ACIK1"] = (object)deliveryAllItem.totalprice;
                         dataRow["ACIK2"] = (object)deliveryAllItem.totalcurrencyprice;
-                        dataRow["TARIH_ZAMAN"] = (object)this.LorvilioLib.GetNullableValue<DateTime>(deliveryAllItem.insertdate);
+                        dataRow["TARIH_ZAMAN"] = (object)this.Dbase.GetNullableValue<DateTime>(deliveryAllItem.insertdate);
                         dataRow["SLIP_OZELKOD"] = (object)deliveryAllItem.insertuserid;
-                        dataRow["EDITTARIH"] = (object)this.LorvilioLib.GetNullableValue<DateTime>(deliveryAllItem.editdate);
+                        dataRow["EDITTARIH"] = (object)this.Dbase.GetNullableValue<DateTime>(deliveryAllItem.editdate);
                         dataRow["EDITID"] = (object)deliveryAllItem.edituserid;
                         table1.Rows.Add(dataRow);
                         table1.AcceptChanges();
@@ -186,7 +186,7 @@ namespace CyraRia.WinSvc
                                 seriesTrans.WarrantyStart = Convert.ToDateTime(newDelivery.transdate).Date;
                                 seriesTrans.WarrantyEnd = Convert.ToDateTime(newDelivery.transdate).AddYears(2).Date;
                                 seriesTrans.ActId = newDelivery.actid.Value;
-                                new StockTransService() { Lib = this.LorvilioLib }.AddSeriesTrans(seriesTrans);
+                                new StockTransService() { Lib = this.Dbase }.AddSeriesTrans(seriesTrans);
                             }
                         }
                         if (flag2 && deliveryAllItem.uselot)
@@ -194,18 +194,18 @@ namespace CyraRia.WinSvc
                             if (deliveryAllItem.stocklotsid > 0)
                             {
                                 ArrayList lotFields = new ArrayList();
-                                this.LorvilioLib.AddHashTable(lotFields, "FIRMNR", (object)Cperiodid1);
-                                this.LorvilioLib.AddHashTable(lotFields, "STOKLOTID", (object)deliveryAllItem.stocklotsid);
-                                this.LorvilioLib.AddHashTable(lotFields, "depoid", (object)deliveryAllItem.depotid);
-                                this.LorvilioLib.AddHashTable(lotFields, "stokid", (object)num2);
-                                DataTable lotTable = (DataTable)this.LorvilioLib.GetTableByFields("STOKLOT", lotFields);
+                                this.Dbase.AddHashTable(lotFields, "FIRMNR", (object)Cperiodid1);
+                                this.Dbase.AddHashTable(lotFields, "STOKLOTID", (object)deliveryAllItem.stocklotsid);
+                                this.Dbase.AddHashTable(lotFields, "depoid", (object)deliveryAllItem.depotid);
+                                this.Dbase.AddHashTable(lotFields, "stokid", (object)num2);
+                                DataTable lotTable = (DataTable)this.Dbase.GetTableByFields("STOKLOT", lotFields);
                                 try
                                 {
-                                    if (this.LorvilioLib.IsNotNullDataTable(lotTable))
+                                    if (this.Dbase.IsNotNullDataTable(lotTable))
                                     {
-                                        if (this.LorvilioLib.GetNullableValue<double>(lotTable.Rows[0]["KALANMIKTAR"]) < deliveryAllItem.amount)
+                                        if (this.Dbase.GetNullableValue<double>(lotTable.Rows[0]["KALANMIKTAR"]) < deliveryAllItem.amount)
                                         {
-                                            this.LorvilioLib.RollbackTransaction();
+                                            this.Dbase.RollbackTransaction();
                                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock lot is Not exist! id: " + deliveryAllItem.stocklotsid.ToString(), HttpStatusCode.NotFound);
                                         }
                                         else
@@ -221,13 +221,13 @@ namespace CyraRia.WinSvc
                                             lotTrans.RootReceiptItemNo = index1;
                                             lotTrans.StockLotsId = deliveryAllItem.stocklotsid;
                                             lotTrans.unitIdTrans = deliveryAllItem.stockid;
-                                            lotTrans.TransDate = this.LorvilioLib.GetDateTime(newDelivery.transdate).Date;
-                                            new StockTransService() { Lib = this.LorvilioLib }.AddLotTrans(lotTrans);
+                                            lotTrans.TransDate = this.Dbase.GetDateTime(newDelivery.transdate).Date;
+                                            new StockTransService() { Lib = this.Dbase }.AddLotTrans(lotTrans);
                                         }
                                     }
                                     else
                                     {
-                                        this.LorvilioLib.RollbackTransaction();
+                                        this.Dbase.RollbackTransaction();
                                         ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock lot is Not exist! id: " + deliveryAllItem.stocklotsid.ToString(), HttpStatusCode.NotFound);
                                     }
                                 }
@@ -239,14 +239,14 @@ namespace CyraRia.WinSvc
                             }
                             else
                             {
-                                this.LorvilioLib.RollbackTransaction();
+                                this.Dbase.RollbackTransaction();
                                 ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock lot is Not exist!", HttpStatusCode.NotFound);
                             }
                         }
                         ++index1;
                     }
                 }
-                this.LorvilioLib.ExecuteScalar("SELECT TOP 1 personelid FROM dbo.personel WITH(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND personelid=" + newDelivery.employeeid.ToString() + " ");
+                this.Dbase.ExecuteScalar("SELECT TOP 1 personelid FROM dbo.personel WITH(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND personelid=" + newDelivery.employeeid.ToString() + " ");
                 _progFields.Clear();
                 if (newDelivery.currencycode == "TL")
                     newDelivery.conversionrate = 1.0;
@@ -255,7 +255,7 @@ namespace CyraRia.WinSvc
                     if (newDelivery.transtype == 102)
                     {
                         string seri = "IRS";
-                        string receiptNo = (string)this.LorvilioLib.GetNewReceiptNo(newDelivery.transtype.Value, newDelivery.companyid, newDelivery.receiptserie, seri);
+                        string receiptNo = (string)this.Dbase.GetNewReceiptNo(newDelivery.transtype.Value, newDelivery.companyid, newDelivery.receiptserie, seri);
                         if (!string.IsNullOrEmpty(receiptNo))
                         {
                             newDelivery.receiptno = receiptNo;
@@ -299,12 +299,12 @@ namespace CyraRia.WinSvc
                 dr1["ODEMEPLANI"] = (object)newDelivery.paymentplanid;
                 dr1["PROJEID"] = (object)newDelivery.projectid;
                 dr1["PROJEKOD"] = newDelivery.projectcode;
-                dr1["ODUTARIH"] = (object)this.LorvilioLib.GetNullableValue<DateTime>(newDelivery.duedate);
+                dr1["ODUTARIH"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.duedate);
                 dr1["UZUNAC"] = newDelivery.paymenttypename;
                 dr1["SUBEID"] = (object)newDelivery.branchid;
-                dr1["TARIH"] = (object)this.LorvilioLib.GetNullableValue<DateTime>(newDelivery.transdate).Date;
-                dr1["IRSTARIHI"] = (object)this.LorvilioLib.GetNullableValue<DateTime>(newDelivery.waybilldate).Date;
-                dr1["SEVKTARIHI"] = (object)this.LorvilioLib.GetNullableValue<DateTime>(newDelivery.shipmentdate).Date;
+                dr1["TARIH"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.transdate).Date;
+                dr1["IRSTARIHI"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.waybilldate).Date;
+                dr1["SEVKTARIHI"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.shipmentdate).Date;
                 dr1["DOVFIATI"] = (object)newDelivery.conversionrate;
                 dr1["DOVTIPI"] = newDelivery.currencycode;
                 dr1["KAR"] = (object)newDelivery.employeeid;
@@ -319,9 +319,9 @@ namespace CyraRia.WinSvc
                 dr1["ACIK11"] = newDelivery.note2;
                 dr1["NF5"] = (object)newDelivery.sid;
                 dr1["OzelKod3"] = (object)newDelivery.sourceid;
-                dr1["EDITTARIH"] = (object)this.LorvilioLib.GetNullableValue<DateTime>(newDelivery.editdate);
+                dr1["EDITTARIH"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.editdate);
                 dr1["EDITID"] = (object)newDelivery.edituserid;
-                dr1["TARIH_ZAMAN"] = (object)this.LorvilioLib.GetNullableValue<DateTime>(newDelivery.insertdate);
+                dr1["TARIH_ZAMAN"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.insertdate);
                 dr1["SLIP_OZELKOD"] = (object)newDelivery.insertuserid;
                 if (GeldiGiYer == 1)
                 {
@@ -350,13 +350,13 @@ namespace CyraRia.WinSvc
                 for (int index = 0; index < dataTable1.Columns.Count; ++index)
                 {
                     if (dataTable1.Rows[0][dataTable1.Columns[index].ColumnName].ToString() != "")
-                        this.LorvilioLib.AddHashTable(arraylist, dataTable1.Columns[index].ColumnName, dr1[dataTable1.Columns[index].ColumnName]);
+                        this.Dbase.AddHashTable(arraylist, dataTable1.Columns[index].ColumnName, dr1[dataTable1.Columns[index].ColumnName]);
                 }
-                this.LorvilioLib.HashTableCopyUpper(arraylist, "firmalar");
+                this.Dbase.HashTableCopyUpper(arraylist, "firmalar");
                 if (!flag)
-                    this.LorvilioLib.PostHashTableTranstype("firmalar", arraylist, " WHERE firmnr=" + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND fatirsid=" + num1.ToString());
+                    this.Dbase.PostHashTableTranstype("firmalar", arraylist, " WHERE firmnr=" + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND fatirsid=" + num1.ToString());
                 else
-                    this.LorvilioLib.PostHashTable("firmalar", arraylist);
+                    this.Dbase.PostHashTable("firmalar", arraylist);
                 ArrayList _fields1 = new ArrayList();
                 for (int index = 0; index < table1.Rows.Count; ++index)
                 {
@@ -364,27 +364,27 @@ namespace CyraRia.WinSvc
                     for (int index2 = 0; index2 < table1.Columns.Count; ++index2)
                     {
                         if (table1.Rows[index][table1.Columns[index2].ColumnName].ToString() != "")
-                            this.LorvilioLib.AddHashTable(_fields1, table1.Columns[index2].ColumnName, table1.Rows[index][table1.Columns[index2].ColumnName]);
+                            this.Dbase.AddHashTable(_fields1, table1.Columns[index2].ColumnName, table1.Rows[index][table1.Columns[index2].ColumnName]);
                     }
-                    this.LorvilioLib.PostHashTable("SYSARP.ficheSatirlari", _fields1);
+                    this.Dbase.PostHashTable("SYSARP.ficheSatirlari", _fields1);
                 }
                 StockTransService stockTransService = new StockTransService();
-                stockTransService.Lib = this.LorvilioLib;
+                stockTransService.Lib = this.Dbase;
                 for (int index = 0; index < table1.Rows.Count; ++index)
                 {
                     if (table1.Rows[index]["BAKIYE"].ToString() == "SERI")
-                        stockTransService.SeriEkleGuncelle(newDelivery.transtype.Value, this.LorvilioLib.GetNullableValue<int>(dr1["FATIRSNO"]), this.LorvilioLib.GetNullableValue<int>(table1.Rows[index]["SIRANO"]), false, this.LorvilioLib.GetNullableValue<int>(dr1["FIRMNR"]), this.LorvilioLib.GetNullableValue<int>(dr1["customCompanyId"]));
+                        stockTransService.SeriEkleGuncelle(newDelivery.transtype.Value, this.Dbase.GetNullableValue<int>(dr1["FATIRSNO"]), this.Dbase.GetNullableValue<int>(table1.Rows[index]["SIRANO"]), false, this.Dbase.GetNullableValue<int>(dr1["FIRMNR"]), this.Dbase.GetNullableValue<int>(dr1["customCompanyId"]));
                     else
-                        stockTransService.StokEkleGuncelle("firmalar", newDelivery.transtype.Value, this.LorvilioLib.GetNullableValue<int>(dr1["FATIRSNO"]), this.LorvilioLib.GetNullableValue<int>(table1.Rows[index]["KALEMID"]), this.LorvilioLib.GetNullableValue<int>(dr1["FIRMNR"]), this.LorvilioLib.GetNullableValue<int>(dr1["customCompanyId"]));
+                        stockTransService.StokEkleGuncelle("firmalar", newDelivery.transtype.Value, this.Dbase.GetNullableValue<int>(dr1["FATIRSNO"]), this.Dbase.GetNullableValue<int>(table1.Rows[index]["KALEMID"]), this.Dbase.GetNullableValue<int>(dr1["FIRMNR"]), this.Dbase.GetNullableValue<int>(dr1["customCompanyId"]));
                 }
-                this.LorvilioLib.CommitTransaction();
-                return this.LorvilioLib.GetNullableValue<int>(dr1["FATIRSNO"]);
+                this.Dbase.CommitTransaction();
+                return this.Dbase.GetNullableValue<int>(dr1["FATIRSNO"]);
             }
             catch (Exception ex)
             {
-                this.LorvilioLib.ErrorSave("EntegrasyonLib_002" + newDelivery.receiptno, ex);
+                this.Dbase.ErrorSave("EntegrasyonLib_002" + newDelivery.receiptno, ex);
                 this.Log(Enviroment.GetExceptionMessage(ex));
-                this.LorvilioLib.RollbackTransaction();
+                this.Dbase.RollbackTransaction();
                 throw ex;
             }
         }

@@ -41,9 +41,9 @@ namespace CyraRia.WinSvc
         public string GetStockWeb(string barcode, string ApiKey)
         {
             // Geçersiz ApiKey için erken çıkış. 404 statusü
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
-                this.UjgumSexm.SqlConnectionCheck();
+                this.Dbase.SqlConnectionCheck();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("ApiKey doğrulanamadı. Lütfen doğru ApiKey kullanıldığından emin olun. ApiKey: " + ApiKey, HttpStatusCode.NotFound);
                 return "";
             }
@@ -90,9 +90,9 @@ namespace CyraRia.WinSvc
             string result = "";
 
             // Geçersiz ApiKey için erken çıkış. 404 statusü
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
-                this.UjgumSexm.SqlConnectionCheck();
+                this.Dbase.SqlConnectionCheck();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("ApiKey doğrulanamadı. Lütfen doğru ApiKey kullanıldığından emin olun. ApiKey: " + ApiKey, HttpStatusCode.NotFound);
                 return "";
             }
@@ -108,11 +108,11 @@ namespace CyraRia.WinSvc
             
             sql = string.Format("SELECT TEMP_TBLSERVISSD.EXC_RECNUM, TEMP_STOK_SERINO.SERINO FROM TEMP_STOK_SERINO INNER JOIN TEMP_STOK_SERIHAR ON TEMP_STOK_SERINO.SERINO_ID = TEMP_STOK_SERIHAR.SERINO_ID INNER JOIN TEMP_TBLSERVISSD ON TEMP_TBLSERVISSD.PROD_ID = TEMP_STOK_SERIHAR.PROD_ID WHERE TEMP_STOK_SERINO.DURUM = 'STOK' AND TEMP_TBLSERVISSD.PROD_ID = {0} {1} {2}", CompanyId, stockFilter, serialFilter);
             
-            table = (DataTable)UjgumSexm.OpenDSNconnection(sql);
+            table = (DataTable)Dbase.OpenDSNconnection(sql);
             
             try
             {
-                if (this.UjgumSexm.HasData(table))
+                if (this.Dbase.HasData(table))
                 {
                     result = JsonConvert.SerializeObject(table);
                 }
@@ -137,7 +137,7 @@ namespace CyraRia.WinSvc
             int excId;
             
             // Geçersiz ApiKey için erken çıkış. 404 statusü
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("ApiKey doğrulanamadı. Lütfen doğru ApiKey kullanıldığından emin olun. ApiKey: " + ApiKey, HttpStatusCode.NotFound);
                 return false;
@@ -145,26 +145,26 @@ namespace CyraRia.WinSvc
 
             try
             {
-                this.UjgumSexm.BeginTransaction();
+                this.Dbase.BeginTransaction();
                 
-                string selectSql = string.Format("SELECT EXCID FROM TEMP_TBLSERVIS WHERE ADD3='{0}' AND PROMOTION_CODE='{1}'", this.UjgumSexm.Companyid, EscapeSql(ReceiptNo));
+                string selectSql = string.Format("SELECT EXCID FROM TEMP_TBLSERVIS WHERE ADD3='{0}' AND PROMOTION_CODE='{1}'", this.Dbase.Companyid, EscapeSql(ReceiptNo));
                 
-                excId = (int)this.UjgumSexm.executeScalar(selectSql);
+                excId = (int)this.Dbase.executeScalar(selectSql);
                 
                 string deleteSql = string.Format("DELETE FROM TEMP_TBLSERVIS WHERE PROMOTION_CODE='{0}'", EscapeSql(ReceiptNo));
-                this.UjgumSexm.executeNonQuery(deleteSql, null);
+                this.Dbase.executeNonQuery(deleteSql, null);
                 
-                string deleteLinesSql = string.Format("DELETE FROM TEMP_TBLSERVISSD WHERE EXCID={1}", this.UjgumSexm.Companyid, excId);
-                this.UjgumSexm.executeNonQuery(deleteLinesSql, null);
+                string deleteLinesSql = string.Format("DELETE FROM TEMP_TBLSERVISSD WHERE EXCID={1}", this.Dbase.Companyid, excId);
+                this.Dbase.executeNonQuery(deleteLinesSql, null);
                 
-                string deletePaymentsSql = string.Format("DELETE FROM TEMP_TBLSERVISSF1 WHERE EXCID={1}", this.UjgumSexm.Companyid, excId);
-                this.UjgumSexm.executeNonQuery(deletePaymentsSql, null);
+                string deletePaymentsSql = string.Format("DELETE FROM TEMP_TBLSERVISSF1 WHERE EXCID={1}", this.Dbase.Companyid, excId);
+                this.Dbase.executeNonQuery(deletePaymentsSql, null);
 
-                this.UjgumSexm.CommitTransaction();
+                this.Dbase.CommitTransaction();
             }
             catch (Exception ex)
             {
-                this.UjgumSexm.SqlConnectionCheck();
+                this.Dbase.SqlConnectionCheck();
                 throw ex;
             }
 
@@ -175,7 +175,7 @@ namespace CyraRia.WinSvc
         public bool TempSaveSevk(string ReceiptNo, string TData, string TSumData, CyraRia.WinSvc.Model.TempSaveSevk newTempSaveSevk, string ApiKey)
         {
             // Geçersiz ApiKey için erken çıkış. 404 statusü
-            if (ApiKey != UjgumSexm.ProgramSeriNo)
+            if (ApiKey != Dbase.ProgramSeriNo)
             {
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("ApiKey doğrulanamadı. Lütfen doğru ApiKey kullanıldığından emin olun. ApiKey: " + ApiKey, HttpStatusCode.NotFound);
                 return false;
@@ -183,8 +183,8 @@ namespace CyraRia.WinSvc
 
             try
             {
-                DataTable table = (DataTable)this.UjgumSexm.OpenDSNconnection("SELECT TOP 1 * FROM TEMP_TBLSERVIS");
-                this.UjgumSexm.BeginTransaction();
+                DataTable table = (DataTable)this.Dbase.OpenDSNconnection("SELECT TOP 1 * FROM TEMP_TBLSERVIS");
+                this.Dbase.BeginTransaction();
 
                 DataRow row = table.NewRow();
                 row["PROMOTION_CODE"] = ReceiptNo;
@@ -196,31 +196,31 @@ namespace CyraRia.WinSvc
                 
                 while (columnIndex < table.Columns.Count)
                 {
-                    this.UjgumSexm.addSqlParameter(parameters, table.Columns[columnIndex].ColumnName, row[table.Columns[columnIndex].ColumnName]);
+                    this.Dbase.addSqlParameter(parameters, table.Columns[columnIndex].ColumnName, row[table.Columns[columnIndex].ColumnName]);
                     columnIndex++;
                 }
                 
                 string deleteSql = string.Format("DELETE FROM TEMP_TBLSERVIS WHERE PROMOTION_CODE='{0}'", EscapeSql(ReceiptNo));
-                this.UjgumSexm.executeNonQuery(deleteSql, null);
+                this.Dbase.executeNonQuery(deleteSql, null);
 
-                this.UjgumSexm.insertRecord("TEMP_TBLSERVIS", parameters);
+                this.Dbase.insertRecord("TEMP_TBLSERVIS", parameters);
                 
                 int receiptIndex = 0;
                 while (receiptIndex < newTempSaveSevk.RECEIPT.Count)
                 {
-                    this.UjgumSexm.executeNonQuery(string.Format("INSERT INTO TEMP_TBLSERVISSF1 (EXC_QUANTITY,EXC_UNITCODE,EXC_PRICE,EXC_TYPE,DCREDIT,ADD1) VALUES('{0}','{1}','{2}','{3}','{4}','{5}')", 
+                    this.Dbase.executeNonQuery(string.Format("INSERT INTO TEMP_TBLSERVISSF1 (EXC_QUANTITY,EXC_UNITCODE,EXC_PRICE,EXC_TYPE,DCREDIT,ADD1) VALUES('{0}','{1}','{2}','{3}','{4}','{5}')", 
                         EscapeSql(newTempSaveSevk.RECEIPT[receiptIndex].Quantity), EscapeSql(newTempSaveSevk.RECEIPT[receiptIndex].UnitCode), EscapeSql(newTempSaveSevk.RECEIPT[receiptIndex].Price), EscapeSql(newTempSaveSevk.Type), EscapeSql(newTempSaveSevk.dCredit), EscapeSql(newTempSaveSevk.RECEIPT[receiptIndex].Add1)), null);
                     receiptIndex++;
                 }
 
-                this.UjgumSexm.executeNonQuery(string.Format("EXEC TEMP_SEVK_KAYDET '{0}','{1}'", EscapeSql(newTempSaveSevk.Type), EscapeSql(newTempSaveSevk.dCredit)), null);
+                this.Dbase.executeNonQuery(string.Format("EXEC TEMP_SEVK_KAYDET '{0}','{1}'", EscapeSql(newTempSaveSevk.Type), EscapeSql(newTempSaveSevk.dCredit)), null);
 
-                this.UjgumSexm.CommitTransaction();
+                this.Dbase.CommitTransaction();
                 return true;
             }
             catch (Exception ex)
             {
-                this.UjgumSexm.SqlConnectionCheck();
+                this.Dbase.SqlConnectionCheck();
                 throw ex;
             }
         }
@@ -240,9 +240,9 @@ namespace CyraRia.WinSvc
             
             try
             {
-                if (ApiKey != UjgumSexm.ProgramSeriNo)
+                if (ApiKey != Dbase.ProgramSeriNo)
                 {
-                    this.UjgumSexm.SqlConnectionCheck();
+                    this.Dbase.SqlConnectionCheck();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("ApiKey doğrulanamadı. Lütfen doğru ApiKey kullanıldığından emin olun. ApiKey: " + ApiKey, HttpStatusCode.NotFound);
                     return "";
                 }
@@ -250,15 +250,15 @@ namespace CyraRia.WinSvc
                 if (ReceiptNo.Length > 0)
                 {
                     string MAIN_ID = "";
-                    using (DataTable promotionCodesTable = (DataTable)this.UjgumSexm.OpenDSNconnection(
+                    using (DataTable promotionCodesTable = (DataTable)this.Dbase.OpenDSNconnection(
                         string.Format("SELECT PROMOTION_CODE FROM TEMP_TBLSERVIS WHERE ADD3={0} AND PROMOTION_CODE LIKE '{1}'", CompanyId, EscapeSql(ReceiptNo))))
                     {
-                        if (!this.UjgumSexm.HasData(promotionCodesTable))
+                        if (!this.Dbase.HasData(promotionCodesTable))
                         {
-                            using (DataTable mainTable = (DataTable)this.UjgumSexm.OpenDSNconnection(
+                            using (DataTable mainTable = (DataTable)this.Dbase.OpenDSNconnection(
                                 string.Format("SELECT PROMOTION_CODE FROM TEMP_TBLSERVIS WHERE ADD3= {0} AND ADD2 LIKE '{1}' AND MODE LIKE 'BAL'", CompanyId, EscapeSql(ReceiptNo))))
                             {
-                                if (this.UjgumSexm.HasData(mainTable))
+                                if (this.Dbase.HasData(mainTable))
                                 {
                                     MAIN_ID = mainTable.Rows[0]["PROMOTION_CODE"].ToString();
                                 }
@@ -285,10 +285,10 @@ namespace CyraRia.WinSvc
                     }
 
                     ArrayList parameters = new ArrayList();
-                    this.UjgumSexm.addSqlParameter(parameters, "@companyId", CompanyId);
-                    this.UjgumSexm.addSqlParameter(parameters, "@startDate", this.UjgumSexm.date(StartDate));
-                    this.UjgumSexm.addSqlParameter(parameters, "@endDate", this.UjgumSexm.date(EndDate + " 23:59:59"));
-                    return JsonConvert.SerializeObject(this.UjgumSexm.executeDataTable(sql, parameters));
+                    this.Dbase.addSqlParameter(parameters, "@companyId", CompanyId);
+                    this.Dbase.addSqlParameter(parameters, "@startDate", this.Dbase.date(StartDate));
+                    this.Dbase.addSqlParameter(parameters, "@endDate", this.Dbase.date(EndDate + " 23:59:59"));
+                    return JsonConvert.SerializeObject(this.Dbase.executeDataTable(sql, parameters));
                 }
 
                 if (mode.Equals("B"))
@@ -305,10 +305,10 @@ namespace CyraRia.WinSvc
                     }
 
                     ArrayList parameters = new ArrayList();
-                    this.UjgumSexm.addSqlParameter(parameters, "@companyId", CompanyId);
-                    this.UjgumSexm.addSqlParameter(parameters, "@startDate", this.UjgumSexm.date(StartDate));
-                    this.UjgumSexm.addSqlParameter(parameters, "@endDate", this.UjgumSexm.date(EndDate + " 23:59:59"));
-                    DataTable mainTable = (DataTable)this.UjgumSexm.executeDataTable(sql, CommandType.Text, parameters);
+                    this.Dbase.addSqlParameter(parameters, "@companyId", CompanyId);
+                    this.Dbase.addSqlParameter(parameters, "@startDate", this.Dbase.date(StartDate));
+                    this.Dbase.addSqlParameter(parameters, "@endDate", this.Dbase.date(EndDate + " 23:59:59"));
+                    DataTable mainTable = (DataTable)this.Dbase.executeDataTable(sql, CommandType.Text, parameters);
                     mainTable.TableName = "MainTable";
 
                     if (ReceiptNo.Length > 0)
@@ -321,19 +321,19 @@ namespace CyraRia.WinSvc
                     }
 
                     parameters.Clear();
-                    this.UjgumSexm.addSqlParameter(parameters, "@companyId", CompanyId);
-                    this.UjgumSexm.addSqlParameter(parameters, "@userCompanyId", CompanyId);
-                    this.UjgumSexm.addSqlParameter(parameters, "@employeeId", employeeId);
-                    this.UjgumSexm.addSqlParameter(parameters, "@startDate", this.UjgumSexm.date(StartDate));
-                    this.UjgumSexm.addSqlParameter(parameters, "@endDate", this.UjgumSexm.date(EndDate + " 23:59:59"));
-                    DataTable detailTable = (DataTable)this.UjgumSexm.executeDataTable(sql, CommandType.Text, parameters);
+                    this.Dbase.addSqlParameter(parameters, "@companyId", CompanyId);
+                    this.Dbase.addSqlParameter(parameters, "@userCompanyId", CompanyId);
+                    this.Dbase.addSqlParameter(parameters, "@employeeId", employeeId);
+                    this.Dbase.addSqlParameter(parameters, "@startDate", this.Dbase.date(StartDate));
+                    this.Dbase.addSqlParameter(parameters, "@endDate", this.Dbase.date(EndDate + " 23:59:59"));
+                    DataTable detailTable = (DataTable)this.Dbase.executeDataTable(sql, CommandType.Text, parameters);
                     detailTable.TableName = "DetailTable";
 
                     parameters.Clear();
-                    this.UjgumSexm.addSqlParameter(parameters, "@companyId", CompanyId);
-                    this.UjgumSexm.addSqlParameter(parameters, "@userCompanyId", CompanyId);
-                    this.UjgumSexm.addSqlParameter(parameters, "@employeeId", employeeId);
-                    DataTable userTable = (DataTable)this.UjgumSexm.executeDataTable("SELECT ID AS EmployeeId, NAME AS EmployeeName FROM NEWPORTAL.dbo.USERS WHERE ID=@employeeId AND COMPANYID=@userCompanyId", parameters);
+                    this.Dbase.addSqlParameter(parameters, "@companyId", CompanyId);
+                    this.Dbase.addSqlParameter(parameters, "@userCompanyId", CompanyId);
+                    this.Dbase.addSqlParameter(parameters, "@employeeId", employeeId);
+                    DataTable userTable = (DataTable)this.Dbase.executeDataTable("SELECT ID AS EmployeeId, NAME AS EmployeeName FROM NEWPORTAL.dbo.USERS WHERE ID=@employeeId AND COMPANYID=@userCompanyId", parameters);
                     userTable.TableName = "UserTable";
                     
                     DataSet cc = new DataSet();

@@ -22,36 +22,36 @@ namespace CyraRia.WinSvc
                 if (stokOlustur.Item1)
                 {
                     StockLogOlustur(Tree.Stock, stokOlustur.Item2);
-                    LogWrite(db);
+                    LogWrite(Dbase);
                     int idx = 0, stkidx = 0;
 
 
 
-                    dt = (DataTable)db.QuerySelect("select * from where and =" + db.Companyid.ToString() + " and =" + Tree.Stock.ProductId.ToString());
+                    dt = (DataTable)Dbase.QuerySelect("select * from where and =" + Dbase.Companyid.ToString() + " and =" + Tree.Stock.ProductId.ToString());
 
-                    if (NoDataCheck(db, dt))
+                    if (NoDataCheck(Dbase, dt))
                     {
                         for (int a = 0; a < dt.Rows.Count; a++)
                         {
-                            SetParameter(db, ">" + dt.Rows[a]["idoutItemTypes"]?.ToString(), null);
+                            SetParameter(Dbase, ">" + dt.Rows[a]["idoutItemTypes"]?.ToString(), null);
                         }
                     }
 
                     #region AraStok
 
-                    itemTypesC = (DataTable)db.QuerySelect("select * from  where  =0 and =0");
+                    itemTypesC = (DataTable)Dbase.QuerySelect("select * from  where  =0 and =0");
 
-                    itemTreeC = (DataTable)db.QuerySelect("select * from  where   =0");
-                    itemTreeItemC = (DataTable)db.QuerySelect("select * from  where ");
+                    itemTreeC = (DataTable)Dbase.QuerySelect("select * from  where   =0");
+                    itemTreeItemC = (DataTable)Dbase.QuerySelect("select * from  where ");
 
                     DataRow innerItemType = itemTypesC.NewRow();
-                    innerItemType["idDB"] = db.Companyid;
+                    innerItemType["idDB"] = Dbase.Companyid;
                     innerItemType["idoutItemTypesDB"] = Tree.Stock.ProductId;
                     innerItemType["Active"] = 1;
                     innerItemType["code"] = Tree.productCode;
                     innerItemType["name"] = Tree.productCodeName;
 
-                    db.QueryInsert(innerItemType, "idoutItemTypesDB");
+                    Dbase.QueryInsert(innerItemType, "idoutItemTypesDB");
 
                     itemTypesC.Rows.Add(innerItemType);
 
@@ -68,7 +68,7 @@ namespace CyraRia.WinSvc
 
                         DataRow itemTreeCInner = itemTreeC.NewRow();
 
-                        itemTreeCInner["idDB"] = db.Companyid;
+                        itemTreeCInner["idDB"] = Dbase.Companyid;
                         itemTreeCInner["idoutItemTypesDB"] = item.Stock.ProductId;
                         itemTreeCInner["description"] = item.explanation;
                         itemTreeCInner["code"] = item.productCode;
@@ -77,7 +77,7 @@ namespace CyraRia.WinSvc
                         itemTreeCInner["Active"] = item.active;
                         itemTreeCInner["barcode"] = item.barcode;
 
-                        db.QueryInsert(itemTreeCInner, "idoutItemDBItems");
+                        Dbase.QueryInsert(itemTreeCInner, "idoutItemDBItems");
 
                         itemTreeC.Rows.Add(itemTreeCInner);
                         #endregion
@@ -91,42 +91,42 @@ namespace CyraRia.WinSvc
 
                     int treeId = 0;
 
-                    dt = (DataTable)db.QuerySelect("select * from   where   " + db.Companyid.ToString() + " and =" + Tree.productCode + " and    ");
+                    dt = (DataTable)Dbase.QuerySelect("select * from   where   " + Dbase.Companyid.ToString() + " and =" + Tree.productCode + " and    ");
 
                     ArrayList arrParameters = new ArrayList();
 
-                    if (NoDataCheck(db, dt))
+                    if (NoDataCheck(Dbase, dt))
                     {
 
                         itemTypesC.Rows[0].BeginEdit();
-                        itemTypesC.Rows[0]["idoutItemTypes"] = ProductIdTransfer(db, dt.Rows[0]["idoutItemTypes"].ToString());
+                        itemTypesC.Rows[0]["idoutItemTypes"] = ProductIdTransfer(Dbase, dt.Rows[0]["idoutItemTypes"].ToString());
                         itemTypesC.Rows[0].EndEdit();
-                        arrParameters = (ArrayList)QueryDisplayConvert(db, itemTypesC, "idoutItemTypesDB", 0);
-                        PostManSendData(db, arrParameters, "idoutItemTypesDB");
-                        SetParameterNoDataRow(db, "idoutItemTypesDB", arrParameters, "select * from  where  =" + db.Companyid.ToString() + " and =" + Tree.productCode + " and    ");
-                        treeId = ProductIdTransfer(db, dt.Rows[0]["idoutItemTypes"].ToString());
+                        arrParameters = (ArrayList)QueryDisplayConvert(Dbase, itemTypesC, "idoutItemTypesDB", 0);
+                        PostManSendData(Dbase, arrParameters, "idoutItemTypesDB");
+                        SetParameterNoDataRow(Dbase, "idoutItemTypesDB", arrParameters, "select * from  where  =" + Dbase.Companyid.ToString() + " and =" + Tree.productCode + " and    ");
+                        treeId = ProductIdTransfer(Dbase, dt.Rows[0]["idoutItemTypes"].ToString());
                     }
                     else
                     {
-                        treeId = ControlUpdateInsert(db, "idoutItemTypesDB", "idoutItemTypes", "");
+                        treeId = ControlUpdateInsert(Dbase, "idoutItemTypesDB", "idoutItemTypes", "");
 
                         treeId++;
 
                         itemTypesC.Rows[0].BeginEdit();
                         itemTypesC.Rows[0]["idoutItemTypes"] = treeId;
                         itemTypesC.Rows[0].EndEdit();
-                        arrParameters = (ArrayList)QueryDisplayConvert(db, itemTypesC, "idoutItemTypesDB", 0);
-                        PostManSendData(db, arrParameters, "idoutItemTypesDB");
-                        SetParameterDataRow(db, "idoutItemTypesDB", arrParameters);
+                        arrParameters = (ArrayList)QueryDisplayConvert(Dbase, itemTypesC, "idoutItemTypesDB", 0);
+                        PostManSendData(Dbase, arrParameters, "idoutItemTypesDB");
+                        SetParameterDataRow(Dbase, "idoutItemTypesDB", arrParameters);
                     }
 
-                    dt = (DataTable)db.QuerySelect("select * from" + db.Companyid.ToString() + " and    =" + treeId.ToString());
+                    dt = (DataTable)Dbase.QuerySelect("select * from" + Dbase.Companyid.ToString() + " and    =" + treeId.ToString());
 
                     SlideTxtClear(arrParameters);
 
-                    if (NoDataCheck(db, dt))
+                    if (NoDataCheck(Dbase, dt))
                     {
-                        SetParameter(db, "select * from" + db.Companyid.ToString() + " and    =" + treeId.ToString(), null);
+                        SetParameter(Dbase, "select * from" + Dbase.Companyid.ToString() + " and    =" + treeId.ToString(), null);
                     }
 
                     for (int i = 0; i < itemTreeC.Rows.Count; i++)
@@ -135,17 +135,17 @@ namespace CyraRia.WinSvc
                         itemTreeC.Rows[i].BeginEdit();
                         itemTreeC.Rows[i]["idoutItemTypes"] = treeId;
                         itemTreeC.Rows[i].EndEdit();
-                        arrParameters = (ArrayList)QueryDisplayConvert(db, itemTreeC, "idoutItemDBItems", i);
+                        arrParameters = (ArrayList)QueryDisplayConvert(Dbase, itemTreeC, "idoutItemDBItems", i);
 
-                        PostManSendData(db, arrParameters, "idoutItemDBItems");
-                        SetParameterDataRow(db, "idoutItemDBItems", arrParameters);
+                        PostManSendData(Dbase, arrParameters, "idoutItemDBItems");
+                        SetParameterDataRow(Dbase, "idoutItemDBItems", arrParameters);
                     }
 
                     itemTypesC.Dispose();
                     itemTreeC.Dispose();
                     dt.Dispose();
 
-                    Commit(db);
+                    Commit(Dbase);
 
                     return true;
                 }
@@ -156,8 +156,8 @@ namespace CyraRia.WinSvc
             catch (Exception error)
             {
                 warningWrite(error.ToString());
-                XmlToNodesDynamic(db, "<><></></></></>" + Tree.Stock.ProductCode, error);
-                Rollback(db);
+                XmlToNodesDynamic(Dbase, "<><></></></></>" + Tree.Stock.ProductCode, error);
+                Rollback(Dbase);
                 throw;
             }
         }

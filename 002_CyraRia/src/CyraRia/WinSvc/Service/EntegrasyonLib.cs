@@ -25,9 +25,9 @@ namespace CyraRia.WinSvc
             // Only an exact, case-sensitive match with ProgramSeriNo gets through. A mismatch
             // raises a fault with NotFound, and the return below runs only if the throw helper
             // comes back without throwing.
-            if (ApiKey != UjgumSexm.ProgramSeriNo) {
+            if (ApiKey != Dbase.ProgramSeriNo) {
                 // Runs before the fault is raised, on the rejected path only.
-                UjgumSexm.SetDbParam();
+                Dbase.SetDbParam();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>(ExceptionHelper.FormatMessage(ConfigInfo.ApikeyIsNotSuitable, ApiKey), HttpStatusCode.NotFound);
                 return ConfigInfo.ErrorResult;
             }
@@ -41,7 +41,7 @@ namespace CyraRia.WinSvc
             {
                 // The fixed arguments (zeros, empty strings, the user id) are sent on every call.
                 // Only company and act come from the caller.
-                using (DataTable dt = (DataTable)UjgumSexm.SelectOrUpdateQuery("EXEC [dbo].[DRAVAFEN_ENT_ACT_RISK_INFO] @CompanyId='" + companyid +"',@ActId='" + actid + "',@IsRisk=0,@ActivationControlDay=0,@RiskProductCode='',@IsVade=0,@RiskData='',@RiskCustomerRisk=0,@RiskListesi='',@RiskCevap='',@RiskAciklama='',@IlkRisk=0,@ActiveRisk=0,@user_id='US000001'"))
+                using (DataTable dt = (DataTable)Dbase.SelectOrUpdateQuery("EXEC [dbo].[DRAVAFEN_ENT_ACT_RISK_INFO] @CompanyId='" + companyid +"',@ActId='" + actid + "',@IsRisk=0,@ActivationControlDay=0,@RiskProductCode='',@IsVade=0,@RiskData='',@RiskCustomerRisk=0,@RiskListesi='',@RiskCevap='',@RiskAciklama='',@IlkRisk=0,@ActiveRisk=0,@user_id='US000001'"))
                 {
                     return SendDeliveryController.objectToStringJSON(dt);
                 }
@@ -50,7 +50,7 @@ namespace CyraRia.WinSvc
             {
                 // Failures are logged and turned into ErrorResult rather than passed on to the
                 // caller.
-                CrmFunctions.AddErrorLog(UjgumSexm, ConfigInfo.ServiceStockSatusError, ex);
+                CrmFunctions.AddErrorLog(Dbase, ConfigInfo.ServiceStockSatusError, ex);
 
                 return ConfigInfo.ErrorResult;
             }
@@ -67,8 +67,8 @@ namespace CyraRia.WinSvc
         public string GetStockDepotStatus(string companyid, string stockid, string ApiKey)
         {
             string _DepotCode;
-            if (ApiKey != UjgumSexm.ProgramSeriNo) {
-                UjgumSexm.SetDbParam();
+            if (ApiKey != Dbase.ProgramSeriNo) {
+                Dbase.SetDbParam();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>(ExceptionHelper.FormatMessage(ConfigInfo.ApikeyIsNotSuitable, ApiKey), HttpStatusCode.NotFound);
 
                 return ConfigInfo.ErrorResult;
@@ -79,7 +79,7 @@ namespace CyraRia.WinSvc
 
             try
             {
-                using (DataTable dt = (DataTable)UjgumSexm.SelectOrUpdateQuery("EXEC [dbo].[DRAVAFEN_ENT_DEPOT_REMAIN_LIST] @CompanyId='" + companyid + "',@StockId='" + stockid + "'"))
+                using (DataTable dt = (DataTable)Dbase.SelectOrUpdateQuery("EXEC [dbo].[DRAVAFEN_ENT_DEPOT_REMAIN_LIST] @CompanyId='" + companyid + "',@StockId='" + stockid + "'"))
                 {
                     // A table that fails IsTableOk gives a null result, while an exception gives
                     // ErrorResult. Callers can tell "no rows" apart from "failed".
@@ -93,7 +93,7 @@ namespace CyraRia.WinSvc
             catch (Exception ex)
             {
                 // Same handling as in GetActRiskInfo, but under the depot-stock error code.
-                CrmFunctions.AddErrorLog(UjgumSexm, ConfigInfo.ServiceDepoStockError, ex);
+                CrmFunctions.AddErrorLog(Dbase, ConfigInfo.ServiceDepoStockError, ex);
 
                 return ConfigInfo.ErrorResult;
             }
@@ -117,8 +117,8 @@ namespace CyraRia.WinSvc
 
             DataTable dtStockStatus, dtDepotStock;
 
-            if (ApiKey != UjgumSexm.ProgramSeriNo) {
-                UjgumSexm.SetDbParam();
+            if (ApiKey != Dbase.ProgramSeriNo) {
+                Dbase.SetDbParam();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>(ExceptionHelper.FormatMessage(ConfigInfo.ApikeyIsNotSuitable, ApiKey), HttpStatusCode.NotFound);
                 
                 return ConfigInfo.ErrorResult;
@@ -148,7 +148,7 @@ namespace CyraRia.WinSvc
 
             // This method has no try/catch, so an exception from any query here reaches the caller
             // instead of becoming ErrorResult.
-            dtStockStatus = (DataTable)UjgumSexm.SelectOrUpdateQuery(
+            dtStockStatus = (DataTable)Dbase.SelectOrUpdateQuery(
                 "EXEC [dbo].[DRAVAFEN_ENT_STOCK_CURRPRICE] @CompanyId='" + companyid + "',"
                 + "@StockId='" + stockid + "'" + _CompanyFilter);
 
@@ -173,7 +173,7 @@ namespace CyraRia.WinSvc
             
 
             // Depo Stok Listesi
-            dtDepotStock = (DataTable)UjgumSexm.SelectOrUpdateQuery(
+            dtDepotStock = (DataTable)Dbase.SelectOrUpdateQuery(
                 "EXEC [dbo].[DRAVAFEN_ENT_STOCK_DEPOT] @CompanyId='" + companyid + "',"
                 + "@StockId='" + stockid + "',@IsReel=false");
 
@@ -203,7 +203,7 @@ namespace CyraRia.WinSvc
             {
                 // Runs only with buy-price view. Without it lastBuyLists is never assigned on the
                 // model.
-                using (DataTable newdtdrs = (DataTable)UjgumSexm.SelectOrUpdateQuery(
+                using (DataTable newdtdrs = (DataTable)Dbase.SelectOrUpdateQuery(
                     "EXEC [dbo].[DRAVAFEN_ENT_DEPOT_LASTBUY] @CompanyId='" + companyid + "',"
                     + "@StockId='" + stockid + "',"
                     + "@DepotCode='" + _DepotCode + "',@IsReel=false"))
@@ -216,7 +216,7 @@ namespace CyraRia.WinSvc
                         {
                             StockInfoModel.LastBuyList LastBuyList = new StockInfoModel.LastBuyList();
 
-                            var lastSellDate = UjgumSexm.GetDateTime(newdtdrs.Rows[i]["InvoiceDate"]);
+                            var lastSellDate = Dbase.GetDateTime(newdtdrs.Rows[i]["InvoiceDate"]);
                             // Dates are rendered day-first with a 24-hour clock, as dd.MM.yyyy
                             // HH:mm.
                             LastBuyList.InvoiceDate = lastSellDate.ToString("dd.MM.yyyy HH:mm");
@@ -240,7 +240,7 @@ namespace CyraRia.WinSvc
             }
 
             // Son Satış Fiyatı
-            using (DataTable dt = ((DataTable)UjgumSexm.SelectOrUpdateQuery(
+            using (DataTable dt = ((DataTable)Dbase.SelectOrUpdateQuery(
                 "EXEC [dbo].[DRAVAFEN_ENT_DEPOT_LASTSELL] @CompanyId='" + companyid + "',"
                 + "@StockId='" + stockid + "',"
                 + "@DepotCode='" + _DepotCode + "',@IsReel=false")))
@@ -254,7 +254,7 @@ namespace CyraRia.WinSvc
                     {
                         StockInfoModel.LastSellList LastSellList = new StockInfoModel.LastSellList();
 
-                        DateTime lastSellDate = UjgumSexm.GetDateTime(dt.Rows[i]["InvoiceDate"]);
+                        DateTime lastSellDate = Dbase.GetDateTime(dt.Rows[i]["InvoiceDate"]);
                         LastSellList.InvoiceDate = lastSellDate.ToString("dd.MM.yyyy HH:mm");
 
                         LastSellList.CurrRate = dt.Rows[i]["CurrRate"].ToString();
@@ -276,7 +276,7 @@ namespace CyraRia.WinSvc
             if (buypriceview)
             {
                 // @IsReel=false gives the last-buy figures. Only the first row is read.
-                using (DataTable dtStockList = (DataTable)UjgumSexm.SelectOrUpdateQuery(
+                using (DataTable dtStockList = (DataTable)Dbase.SelectOrUpdateQuery(
                     "EXEC [dbo].[DRAVAFEN_ENT_STOCK_CONNECTED] @CompanyId='" + companyid + "',"
                     + "@StockId='" + stockid + "',@IsReel=false"))
                 {
@@ -287,7 +287,7 @@ namespace CyraRia.WinSvc
 
                         j.LastBuyRemainAmount = FuncCmn.NZStr(dtStockList.Rows[0]["RemainAmount"]);
 
-                        DateTime lastBuyDate = UjgumSexm.GetDateTime(dtStockList.Rows[0]["InvoiceDate"]);
+                        DateTime lastBuyDate = Dbase.GetDateTime(dtStockList.Rows[0]["InvoiceDate"]);
                         j.LastBuyDate = lastBuyDate.ToString("dd.MM.yyyy HH:mm");
 
                         j.LastBuyCurrRate = dtStockList.Rows[0]["CurrRate"].ToString();
@@ -299,7 +299,7 @@ namespace CyraRia.WinSvc
 
             // The same procedure with @IsReel=true fills the stock price fields. It runs whatever
             // buypriceview is.
-            using (DataTable dtStockPrice = (DataTable)UjgumSexm.SelectOrUpdateQuery(
+            using (DataTable dtStockPrice = (DataTable)Dbase.SelectOrUpdateQuery(
                 "EXEC [dbo].[DRAVAFEN_ENT_STOCK_CONNECTED] @CompanyId='" + companyid + "',"
                 + "@StockId='" + stockid + "',@IsReel=true"))
             {

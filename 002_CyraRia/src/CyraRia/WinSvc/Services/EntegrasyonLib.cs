@@ -22,9 +22,9 @@ namespace CyraRia.WinSvc
         /// <returns>Kaydedilen Görüşmenin Referans Numarası</returns>
         public int AddCrmInterView(crmInterViewModel newCrmInterView)
         {
-            if (newCrmInterView.Apikey != this.UjgumSexm.ProgramSeriNo)
+            if (newCrmInterView.Apikey != this.Dbase.ProgramSeriNo)
             {
-                this.UjgumSexm.DisConnDB();
+                this.Dbase.DisConnDB();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("Apikeyi Geçersiz : " + newCrmInterView.Apikey, HttpStatusCode.NotFound);
                 return -999;
             }
@@ -37,25 +37,25 @@ namespace CyraRia.WinSvc
                 if (newCrmInterView.Companyid > 0)
                     Companyid = newCrmInterView.Companyid;
                 else
-                    Companyid = this.UjgumSexm.Companyid;
+                    Companyid = this.Dbase.Companyid;
 
-                this.UjgumSexm.CurrentConnDB();
+                this.Dbase.CurrentConnDB();
                 DataTable dt = new DataTable();
-                dt = (DataTable)this.UjgumSexm.ExecProcSelect("exec uspLorvilioTablaOtoKodNoVer 'ERPCRM_WService_',  " + Companyid.ToString() + ", @referansno=" + newCrmInterView.referansno.ToString());
-                if (this.UjgumSexm.TableRecordCount(dt) > 0)
+                dt = (DataTable)this.Dbase.ExecProcSelect("exec uspLorvilioTablaOtoKodNoVer 'ERPCRM_WService_',  " + Companyid.ToString() + ", @referansno=" + newCrmInterView.referansno.ToString());
+                if (this.Dbase.TableRecordCount(dt) > 0)
                 {
-                    Referans = this.UjgumSexm.CevirIntEmpty(dt.Rows[0]["referansno"]);
+                    Referans = this.Dbase.CevirIntEmpty(dt.Rows[0]["referansno"]);
                     RefKodu = dt.Rows[0]["refkodu"].ToString();
                     yeni = false;
                 }
                 else
                 {
-                    Referans = this.UjgumSexm.tabloOtoNoVer("crminterview", "referansno");
-                    RefKodu = (string)this.UjgumSexm.tabloOtoKodVer("crminterview", "refkodu", "companyid = " + Companyid.ToString());
+                    Referans = this.Dbase.tabloOtoNoVer("crminterview", "referansno");
+                    RefKodu = (string)this.Dbase.tabloOtoKodVer("crminterview", "refkodu", "companyid = " + Companyid.ToString());
                     yeni = true;
                 }
 
-                dt = (DataTable)this.UjgumSexm.ExecProcSelect("exec uspCrmInterViewSelectBosNew");
+                dt = (DataTable)this.Dbase.ExecProcSelect("exec uspCrmInterViewSelectBosNew");
                 DataRow dr = dt.NewRow();
                 dr["companyid"] = Companyid;
                 dr["referansno"] = Referans;
@@ -63,10 +63,10 @@ namespace CyraRia.WinSvc
                 dr["aprocess"] = (int)newCrmInterView.aprocess;
                 dr["astatus"] = (int)newCrmInterView.astatus.Value;
                 dr["crmcontactsid"] = newCrmInterView.crmcontactsid;
-                dr["startdate"] = this.UjgumSexm.CDate(newCrmInterView.startdate).Date;
-                dr["starttime"] = this.UjgumSexm.CDate(newCrmInterView.starttime);
-                dr["enddate"] = this.UjgumSexm.CDate(newCrmInterView.enddate).Date;
-                dr["endtime"] = this.UjgumSexm.CDate(newCrmInterView.endtime);
+                dr["startdate"] = this.Dbase.CDate(newCrmInterView.startdate).Date;
+                dr["starttime"] = this.Dbase.CDate(newCrmInterView.starttime);
+                dr["enddate"] = this.Dbase.CDate(newCrmInterView.enddate).Date;
+                dr["endtime"] = this.Dbase.CDate(newCrmInterView.endtime);
                 dr["location"] = newCrmInterView.location;
                 dr["wherefrom"] = newCrmInterView.wherefrom;
                 dr["subject"] = newCrmInterView.subject;
@@ -87,9 +87,9 @@ namespace CyraRia.WinSvc
                 dr["geoaddressid"] = newCrmInterView.geoaddressid;
                 dr["description"] = newCrmInterView.description;
                 dr["insertuserid"] = newCrmInterView.insertuserid;
-                dr["insertdate"] = this.UjgumSexm.CDate(newCrmInterView.insertdate);
+                dr["insertdate"] = this.Dbase.CDate(newCrmInterView.insertdate);
                 dr["edituserid"] = newCrmInterView.edituserid;
-                dr["editdate"] = this.UjgumSexm.CDate(newCrmInterView.editdate);
+                dr["editdate"] = this.Dbase.CDate(newCrmInterView.editdate);
                 dr["globalid"] = newCrmInterView.glbalertid;
                 dt.Rows.Add(dr);
                 dt.AcceptChanges();
@@ -99,20 +99,20 @@ namespace CyraRia.WinSvc
                 {
                     if (dr[dt.Columns[i].ColumnName].ToString() != "")
                     {
-                        UjgumSexm.AddParam(array, dt.Columns[i].ColumnName, dr[dt.Columns[i].ColumnName]);
+                        Dbase.AddParam(array, dt.Columns[i].ColumnName, dr[dt.Columns[i].ColumnName]);
                     }
                 }
-                UjgumSexm.AddParam(array, "crminterview");
+                Dbase.AddParam(array, "crminterview");
                 if (yeni)
-                    UjgumSexm.CurrentTableInsert("crminterview", array);
+                    Dbase.CurrentTableInsert("crminterview", array);
                 else
-                    UjgumSexm.CurrentTableUpdate("crminterview", array, "crminterview.companyid = " + Companyid.ToString() + " and crminterview.referansno = " + Referans.ToString());
+                    Dbase.CurrentTableUpdate("crminterview", array, "crminterview.companyid = " + Companyid.ToString() + " and crminterview.referansno = " + Referans.ToString());
 
                 if (newCrmInterView.crmInterViewProductList != null && newCrmInterView.crmInterViewProductList.Count() > 0)
                 {
                     DataTable dtDetay = new DataTable();
-                    this.UjgumSexm.ExecProcInExec("uspCrmInterViewProduct_Delete @companyid = " + Companyid.ToString() + ", @referansno=" + Referans.ToString(), null);
-                    dtDetay = (DataTable)this.UjgumSexm.ExecProcSelect("uspCrmInterViewProductSelectBosNew");
+                    this.Dbase.ExecProcInExec("uspCrmInterViewProduct_Delete @companyid = " + Companyid.ToString() + ", @referansno=" + Referans.ToString(), null);
+                    dtDetay = (DataTable)this.Dbase.ExecProcSelect("uspCrmInterViewProductSelectBosNew");
                     foreach (var item in newCrmInterView.crmInterViewProductList)
                     {
                         DataRow drDetay = dtDetay.NewRow();
@@ -134,23 +134,23 @@ namespace CyraRia.WinSvc
                         {
                             if (drDetay[dtDetay.Columns[i].ColumnName].ToString() != "")
                             {
-                                UjgumSexm.AddParam(arrayDetay, dtDetay.Columns[i].ColumnName, drDetay[dtDetay.Columns[i].ColumnName]);
+                                Dbase.AddParam(arrayDetay, dtDetay.Columns[i].ColumnName, drDetay[dtDetay.Columns[i].ColumnName]);
                             }
                         }
 
-                        UjgumSexm.AddParam(arrayDetay, "crminterviewproduct");
-                        UjgumSexm.CurrentTableInsert("crminterviewproduct", arrayDetay);
+                        Dbase.AddParam(arrayDetay, "crminterviewproduct");
+                        Dbase.CurrentTableInsert("crminterviewproduct", arrayDetay);
                     }
                 }
-                this.UjgumSexm.HataLoglaVeyaReturnNesnePropertyName();
-                this.UjgumSexm.IslemLogKaydet(2502, 1, Referans, Companyid);
+                this.Dbase.HataLoglaVeyaReturnNesnePropertyName();
+                this.Dbase.IslemLogKaydet(2502, 1, Referans, Companyid);
                 return Referans;
             }
             catch (Exception ex)
             {
                 LogHelper.Error("Entegrsayon AddCrmInterView işlemi balanmadan yaratılan (insert) exception hatası : " + newCrmInterView.referansno.ToString(), ex);
                 HataLogla(Convert.ToString(ex));
-                UjgumSexm.DisConnDB();
+                Dbase.DisConnDB();
                 throw ex;
             }
         }
