@@ -224,11 +224,4 @@ public partial class EntegrasyonLib
             return FicheNo;
         }
     }
-
-	private static string EscapeSql(string text)
-	{
-		// Doubles single quotes so values can sit inside quoted SQL literals; null passes through
-		// unchanged.
-		return text == null ? null : text.Replace("'", "''");
-	}
 }

@@ -8,6 +8,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using CyraRia.WinSvc.Model;
+using CyraRia.WinSvc.Models.BaseModel;
 namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib

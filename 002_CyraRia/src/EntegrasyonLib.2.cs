@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using CyraRia.WinSvc.Models.BaseModel;
 namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib

@@ -130,11 +130,6 @@ public partial class EntegrasyonLib
 		return ((CyraRia.WinSvc.Model.TempSaveSevk)allitem).RECEIPTID;
 	}
 
-	internal static int GetReceiptItemNo(object allitem)
-	{
-		return ((CyraRia.WinSvc.Model.TempSaveSevk.eRECEIPT)allitem).ITEMNO;
-	}
-
 	/// <summary>
 	/// Throws NullReferenceException when the list is null; an empty list gives 0.
 	/// </summary>
@@ -411,22 +406,6 @@ public partial class EntegrasyonLib
 		return ((CyraRia.WinSvc.OrdersAll)item).paymentmeanscode;
 	}
 
-	internal static object GetOrderInstructionNote(object item)
-	{
-		return ((CyraRia.WinSvc.OrdersAll)item).instructionnote;
-	}
-
-	internal static object GetOrderPaymentDueDate(object item)
-	{
-		return ((CyraRia.WinSvc.OrdersAll)item).paymentduedate;
-	}
-
-	internal static object GetOrderPaymentChannelCode(object item)
-	{
-		// Reads the field paymentcannelcode, whose name is spelled that way on OrdersAll.
-		return ((CyraRia.WinSvc.OrdersAll)item).paymentcannelcode;
-	}
-
 	internal static object GetOrderDueDate(object item)
 	{
 		return ((CyraRia.WinSvc.OrdersAll)item).duedate;
@@ -435,21 +414,6 @@ public partial class EntegrasyonLib
 	internal static object GetOrderCurrDate(object item)
 	{
 		return ((CyraRia.WinSvc.OrdersAll)item).currdate;
-	}
-
-	internal static object GetOrderDescription(object item)
-	{
-		return ((CyraRia.WinSvc.OrdersAll)item).description;
-	}
-
-	internal static object GetOrderDescription1(object item)
-	{
-		return ((CyraRia.WinSvc.OrdersAll)item).description1;
-	}
-
-	internal static object GetOrderDescription2(object item)
-	{
-		return ((CyraRia.WinSvc.OrdersAll)item).description2;
 	}
 
 	internal static object GetOrderEditDate(object item)
@@ -462,19 +426,9 @@ public partial class EntegrasyonLib
 		return ((CyraRia.WinSvc.OrdersAll)item).insertdate;
 	}
 
-	internal static object GetInvoiceApiKey(object item)
-	{
-		return ((CyraRia.WinSvc.InvoiceAll)item).ApiKey;
-	}
-
 	internal static int GetInvoiceItemCount(object item)
 	{
 		return ((List<CyraRia.WinSvc.InvoiceAllItem>)item).Count;
-	}
-
-	internal static int GetInvoiceCompanyId(object item)
-	{
-		return ((CyraRia.WinSvc.InvoiceAll)item).companyid;
 	}
 
 	internal static int GetInvoicePeriodId(object item)
@@ -485,11 +439,6 @@ public partial class EntegrasyonLib
 	internal static object GetInvoiceReceiptId(object item)
 	{
 		return ((CyraRia.WinSvc.InvoiceAll)item).receiptid;
-	}
-
-	internal static object GetInvoiceAddress(object item)
-	{
-		return ((CyraRia.WinSvc.InvoiceAll)item).Address;
 	}
 
 	internal static object GetInvoiceItemActionCode(object item)

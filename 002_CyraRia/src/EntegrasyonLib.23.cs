@@ -43,14 +43,14 @@ public partial class EntegrasyonLib
     public partial class ServiceStateModel
     {
         /// <summary>
-        /// The getter hands back the same list held in NfClFbrbAo, not a copy, so callers that edit
+        /// The getter hands back the same list held in _elTerminaliList, not a copy, so callers that edit
         /// it change the state directly.
         /// </summary>
         public List<elterminali> Terminals
         {
-            get { return NfClFbrbAo; }
+            get { return _elTerminaliList; }
             // The setter stores the reference as given and does not check for null.
-            set { NfClFbrbAo = value; }
+            set { _elTerminaliList = value; }
         }
     }
 }

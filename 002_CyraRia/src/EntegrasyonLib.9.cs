@@ -476,9 +476,4 @@ public partial class EntegrasyonLib
 
         return result;
     }
-
-    private static string EscapeSql(string value)
-    {
-        return value == null ? null : value.Replace("'", "''");
-    }
 }

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using CyraRia.WinSvc;
 
 namespace Jh47wBiIsC3L3Q63cT
 {

@@ -1,4 +1,5 @@
 using System.Collections;
+using CyraRia.WinSvc;
 
 namespace Jh47wBiIsC3L3Q63cT
 {

@@ -367,10 +367,5 @@ namespace CyraRia.WinSvc
 
             return returnValue;
         }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

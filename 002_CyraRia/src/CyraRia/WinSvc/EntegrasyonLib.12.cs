@@ -509,10 +509,5 @@ namespace CyraRia.WinSvc
                 throw ex;
             }
         }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

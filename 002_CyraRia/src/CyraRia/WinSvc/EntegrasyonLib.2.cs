@@ -7,6 +7,7 @@ using System.Web.Script;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json;
 using log4net;
+using CyraRia.WinSvc.Models.BaseModel;
 
 namespace CyraRia.WinSvc
 {

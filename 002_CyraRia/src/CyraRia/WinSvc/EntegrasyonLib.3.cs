@@ -4,7 +4,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.ServiceModel;
-using CyraRiaLib.Library;
+using Lorvilio.Contracts.Library.PG;
 
 namespace CyraRia.WinSvc
 {

@@ -357,11 +357,6 @@ namespace CyraRia.WinSvc
                 throw e;
             }
         }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         #endregion
 
     }

@@ -388,10 +388,5 @@ namespace CyraRia.WinSvc
                 throw ex;
             }
         }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -1,4 +1,4 @@
-using EntegrasyonLib;
+using static CyraRia.WinSvc.EntegrasyonLib;
 using log4net;
 using Newtonsoft.Json;
 using System;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
+using CyraRia.WinSvc.Contracts;
 
 namespace CyraRia.WinSvc.Model
 {

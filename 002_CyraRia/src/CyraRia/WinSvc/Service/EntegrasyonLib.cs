@@ -318,12 +318,5 @@ namespace CyraRia.WinSvc
             // false.
             return SendDeliveryController.objectToStringJSON(j);
         }
-
-        private static string EscapeSqlText(string value)
-        {
-            // Doubles each single quote so the value stays inside the quoted SQL literal, e.g.
-            // O'Neil becomes O''Neil. A null value passes through as null.
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

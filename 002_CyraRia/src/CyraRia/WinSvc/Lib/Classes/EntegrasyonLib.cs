@@ -94,21 +94,6 @@ namespace CyraRia.WinSvc
             return ((CyraRia.WinSvc.Model.SeriesList)series).DEPOTIDEXIT;
         }
 
-        internal static int GetSeriesStockSeriesId(object series)
-        {
-            return ((CyraRia.WinSvc.Model.SeriesList)series).STOCKSERIESID;
-        }
-
-        internal static object GetSeriesNo(object series)
-        {
-            return ((CyraRia.WinSvc.Model.SeriesList)series).SERIESNO;
-        }
-
-        internal static int GetSeriesStockId(object series)
-        {
-            return ((CyraRia.WinSvc.Model.SeriesList)series).STOCKID;
-        }
-
         internal static int GetSeriesDepotIdEntry(object series)
         {
             return ((CyraRia.WinSvc.Model.SeriesList)series).DEPOTIDENTRY;
