@@ -40,7 +40,7 @@ public partial class LorvilioLibSrv
                 dt = GetDataTable(strsql);
                 try
                 {
-                    maxNo = StrToInt(dt.Rows[0]["max"].ToString());
+                    maxNo = StrToInt(dt.Rows[0]["max"].ToString()) + 1;
                 }
                 finally
                 {

@@ -234,7 +234,7 @@ public partial class LorvilioLibSrv
 		strSifre = "";
 		for (n = 0; n <= PassWord.Length - 1; n++)
 		{
-			if (Islem == "XOr")
+			if (Islem == "")
 			{
 				strSifre = strSifre + unchecked(((char)(PassWord[n] + 128))).ToString();
 			}
