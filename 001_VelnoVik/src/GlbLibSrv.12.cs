@@ -27,6 +27,22 @@ public partial class GlbLibSrv
             return Sayi;
         }
 
+        /// <summary>
+        /// The length of Metin, 0 for a null string.
+        /// </summary>
+        public int Len(string Metin)
+        {
+            return Metin == null ? 0 : Metin.Length;
+        }
+
+        /// <summary>
+        /// Uzunluk characters of Metin from the 0-based index Baslangic.
+        /// </summary>
+        public string LeftS(string Metin, int Baslangic, int Uzunluk)
+        {
+            return Metin.Substring(Baslangic, Uzunluk);
+        }
+
         public void StokHareketOlustur(int VRoot, int VRootId, int VRootItemNo, bool Giris)
         {
             DataRow dtStokHareket;

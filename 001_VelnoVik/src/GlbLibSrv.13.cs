@@ -86,4 +86,12 @@ public partial class GlbLibSrv
 
         Ortak();
     }
+
+    /// <summary>
+    /// The constructor's shared last step. Every field the class reads gets its starting value in
+    /// the constructor or where it is first read, so nothing is left for it to set.
+    /// </summary>
+    private void Ortak()
+    {
+    }
 }

@@ -102,13 +102,13 @@ public partial class GlbLibSrv
     public bool GetSystemIni()
     {
         XmlSettingsStore settingsStore = new XmlSettingsStore();
-        ServerName = (string)settingsStore.ReadValue("Settings", "ServerName");
-        DatabaseName = (string)settingsStore.ReadValue("Settings", "DatabaseName");
-        Sqluser = (string)settingsStore.ReadValue("Settings", "SqlUser");
-        Sqlpass = (string)settingsStore.ReadValue("Settings", "SqlPassword");
-        ApiKey = (string)settingsStore.ReadValue("Settings", "ApiKey");
-        xlspath = (string)settingsStore.ReadValue("Settings", "XlsPath");
-        tema = (string)settingsStore.ReadValue("Settings", "Theme");
+        ServerName = (string)settingsStore.ReadSetting("Settings", "ServerName");
+        DatabaseName = (string)settingsStore.ReadSetting("Settings", "DatabaseName");
+        Sqluser = (string)settingsStore.ReadSetting("Settings", "SqlUser");
+        Sqlpass = (string)settingsStore.ReadSetting("Settings", "SqlPassword");
+        ApiKey = (string)settingsStore.ReadSetting("Settings", "ApiKey");
+        xlspath = (string)settingsStore.ReadSetting("Settings", "XlsPath");
+        tema = (string)settingsStore.ReadSetting("Settings", "Theme");
         VCashID = StrToInt(XmlDegerAl("Settings", "CashID"));
         VDepotID = StrToInt(XmlDegerAl("Settings", "DepotID"));
         // Companyid is read from the key named period_id.

@@ -166,6 +166,15 @@ TarihSaat = "";
         }
         return ret;
     }
+    /// <summary>
+    /// The InsCode written with each inserted row: the inserting workstation, the Deviceid that
+    /// Connectdb also sends as the connection's workstation id.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public string GetInsCode()
+    {
+        return Deviceid;
+    }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int GradeEkle(int StockId, string GradeName)
     {

@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using Stimulsoft.Report;
-using Stimulsoft.Report.Export;
 
 using Newtonsoft.Json;
 
@@ -137,7 +136,7 @@ public partial class GlbLibSrv
     }
 
     // csheet
-    void SaveCheckNote(CheckNote o)
+    void SaveCheckNote(CS o)
     {
         ArrayList paramss = new ArrayList();
         AddParams(paramss, "s_company_id", Companyid);

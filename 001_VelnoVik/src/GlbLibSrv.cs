@@ -171,7 +171,7 @@ public partial class GlbLibSrv
     public DataTable dsTemp;
     private bool isBusy;
     private SqlTransaction transaction;
-    private GlbLibSrv.RootList rootCodes;
+    private RootList rootCodes;
 
     public DataTable GetDataTableForParams(string sqlCommand, ArrayList SqlParams)
     {

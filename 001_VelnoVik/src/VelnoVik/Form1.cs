@@ -303,10 +303,10 @@ namespace VelnoVik
             DataStorage.XmlSettingsStore settings = new DataStorage.XmlSettingsStore();
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
             builder.ConnectionString = dialog.ConnectionString;
-            settings.SetValue("<connection section>", "<server key>", builder.DataSource);
-            settings.SetValue("<connection section>", "<database key>", builder.InitialCatalog);
-            settings.SetValue("<connection section>", "<user key>", builder.UserID);
-            settings.SetValue("<connection section>", "<password key>", builder.Password);
+            settings.WriteSetting("<connection section>", "<server key>", builder.DataSource);
+            settings.WriteSetting("<connection section>", "<database key>", builder.InitialCatalog);
+            settings.WriteSetting("<connection section>", "<user key>", builder.UserID);
+            settings.WriteSetting("<connection section>", "<password key>", builder.Password);
             return DialogResult.OK;
         }
     }

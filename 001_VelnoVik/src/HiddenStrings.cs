@@ -1,0 +1,30 @@
+// The look-ups of hidden strings that GlbLibSrv (RL, ITTGen) and XmlSettingsStore (the target of
+// LookupString) call and no file defines. The strings are hidden from a reader, so none is decoded
+// here: each look-up returns the marker "hidden:" + its key, and a job whose SQL or names are
+// hidden fails where the marker lands.
+
+public partial class GlbLibSrv
+{
+    private static readonly HiddenStrings ITTGen = new HiddenStrings();
+
+    private static string RL(string key)
+    {
+        return "hidden:" + key;
+    }
+
+    private class HiddenStrings
+    {
+        public string this[string key] => "hidden:" + key;
+    }
+}
+
+namespace IhLEvDi0VIZg5JZAYh
+{
+    internal static class p8hY6mGc0ac2Jaw7Sj
+    {
+        internal static object LjfmRAo4OA(int key)
+        {
+            return "hidden:" + key;
+        }
+    }
+}
