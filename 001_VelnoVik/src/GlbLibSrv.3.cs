@@ -114,7 +114,7 @@ public partial class GlbLibSrv
 
     public string CompanyWhere()
     {
-        return " And COMPANY_ID = " + Companyid.ToString();
+        return " COMPANY_ID = " + Companyid.ToString();
     }
 
     /// <summary>

@@ -321,7 +321,7 @@ public partial class GlbLibSrv
 
         try
         {
-            if (KayıtVarmi(dt))
+            if (KayıtVarmi(dt) && dt.Rows[0][0] != DBNull.Value)
             {
                 result = true;
             }
@@ -345,17 +345,16 @@ public partial class GlbLibSrv
     public void AddColumn(string TableName, string ColumnName, string ColumnType)
     {
         string Sql;
+        ArrayList SqlParams = new ArrayList();
 
-        Sql = "ALTER TABLE " + TableName;
-        Sql = Sql + " ADD " + ColumnName;
-        Sql = Sql + " IF NOT EXISTS (SELECT * FROM ";
-        Sql = Sql + TableName;
-        Sql = Sql + " WHERE ";
-        Sql = Sql + ColumnName;
-        Sql = Sql + "=";
-        Sql = Sql + "'" + ColumnType + "')";
+        Sql = "IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.COLUMNS";
+        Sql = Sql + " WHERE TABLE_NAME = @TableName AND COLUMN_NAME = @ColumnName)";
+        Sql = Sql + " ALTER TABLE " + TableName;
+        Sql = Sql + " ADD " + ColumnName + " " + ColumnType;
+        AddParams(SqlParams, "TableName", TableName);
+        AddParams(SqlParams, "ColumnName", ColumnName);
 
-        RunCommand(Sql, null);
+        RunCommand(Sql, SqlParams);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -229,7 +229,7 @@ public partial class GlbLibSrv
         bool BoolAlfabeOku = false;
         int n, Yeni;
 
-        dsTemp = GetDataTable("SELECT TOP 1 * FROM RECEIPTS WHERE " + CompanyWhere() + " and RECEIPTYPE in (" + VReceiptType);
+        dsTemp = GetDataTable("SELECT TOP 1 * FROM RECEIPTS WHERE " + CompanyWhere() + " and RECEIPTYPE in (" + VReceiptType + ")");
         if (dsTemp != null && dsTemp.Rows.Count > 0)
         {
             Sayi = dsTemp.Rows[0]["DOCODE"].ToString();
@@ -271,7 +271,7 @@ public partial class GlbLibSrv
         }
         else
         {
-            RunCommand("UPDATE IDS SET CCODE1='" + Sayi.Replace("'", "''") + "' where " + CompanyWhere() + " and RECEIPTYPE in (" + VReceiptType, null);
+            RunCommand("UPDATE IDS SET CCODE1='" + Sayi.Replace("'", "''") + "' where " + CompanyWhere() + " and RECEIPTYPE in (" + VReceiptType + ")", null);
         }
 
         return Sayi;
