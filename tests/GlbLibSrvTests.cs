@@ -1,0 +1,48 @@
+using System.Collections;
+using System.Data.SqlClient;
+using Xunit;
+
+// GlbLibSrv's rules that Form1's jobs rest on and that need no server; Form1 holds it as
+// `new GlbLibSrv()`.
+public class GlbLibSrvTests
+{
+    readonly GlbLibSrv lib = new GlbLibSrv { Companyid = 7, Cperiodid = 3 };
+
+    [Fact]
+    public void CompanyFiltersFollowAWhereOrAnAnd()
+    {
+        Assert.Equal(" COMPANY_ID = 7", lib.CompanyWhere());
+        Assert.Equal(" COMPANY_ID = 7 and A.Cperiodid = 3", lib.CompPeriodWhere());
+    }
+
+    [Fact]
+    public void ConvertersFallBackInsteadOfThrowing()
+    {
+        Assert.Equal(3, lib.FieldToInt(2.6));
+        Assert.Equal(0, lib.FieldToInt("x"));
+        Assert.Equal(2.5, lib.FieldToFloat(2.5));
+        Assert.Equal(0, lib.FieldToFloat(null));
+        Assert.True(lib.FieldToBoolean(true));
+        Assert.False(lib.FieldToBoolean("1"));
+        Assert.False(lib.FieldToBoolean(null));
+    }
+
+    [Fact]
+    public void AddParamsPrefixesAtOnce()
+    {
+        ArrayList list = new ArrayList();
+        lib.AddParams(list, "ID_USUARIO", 5);
+        lib.AddParams(list, "@AUTHORIZATIONS", "{}");
+        Assert.Equal("@ID_USUARIO", ((SqlParameter)list[0]).ParameterName);
+        Assert.Equal("@AUTHORIZATIONS", ((SqlParameter)list[1]).ParameterName);
+    }
+
+    [Fact]
+    public void GetSifreShiftsAndShiftsBack()
+    {
+        string coded = lib.GetSifre("pa55", "");
+        Assert.NotEqual("pa55", coded);
+        Assert.Equal("pa55", lib.GetSifre(coded, "geri"));
+        Assert.Equal("", lib.GetSifre("", ""));
+    }
+}
