@@ -45,4 +45,36 @@ public class GlbLibSrvTests
         Assert.Equal("pa55", lib.GetSifre(coded, "geri"));
         Assert.Equal("", lib.GetSifre("", ""));
     }
+
+    [Fact]
+    public void TabloVarmiAndAddColumnOnTheServer()
+    {
+        var db = Db.Glb();
+        Assert.False(db.TabloVarmi("UserOptions"));
+        db.RunCommand("CREATE TABLE UserOptions (ID_USUARIO int)", null);
+        Assert.True(db.TabloVarmi("UserOptions"));
+        db.AddColumn("UserOptions", "AUTHORIZATIONS", "nvarchar(max)");
+        db.AddColumn("UserOptions", "AUTHORIZATIONS", "nvarchar(max)");
+        Assert.Equal(2, db.GetDataTable("SELECT * FROM UserOptions").Columns.Count);
+    }
+
+    [Fact]
+    public void UpdateTableChangesTheRowsOfItsWhere()
+    {
+        var db = Db.Glb();
+        db.RunCommand("CREATE TABLE UserMenus (ID_USUARIO int, NOME_MENU_P nvarchar(50))", null);
+        for (int id = 1; id <= 2; id++)
+        {
+            var row = new ArrayList();
+            db.AddParams(row, "ID_USUARIO", id);
+            db.AddParams(row, "NOME_MENU_P", "old");
+            db.InsertTable("UserMenus", row);
+        }
+        var set = new ArrayList();
+        db.AddParams(set, "NOME_MENU_P", "new");
+        db.UpdateTable("UserMenus", set, "ID_USUARIO = 2");
+        var table = db.GetDataTable("SELECT NOME_MENU_P FROM UserMenus ORDER BY ID_USUARIO");
+        Assert.Equal("old", table.Rows[0][0]);
+        Assert.Equal("new", table.Rows[1][0]);
+    }
 }

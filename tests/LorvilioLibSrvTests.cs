@@ -7,17 +7,42 @@ using Xunit;
 public class LorvilioLibSrvTests
 {
     [Fact]
-    public void ConnectdbBuildsTheConnectionFromTheSettings()
+    public void ConnectdbOpensTheServerOfTheSettings()
     {
-        var lib = new LorvilioLibSrv { ServerName = "localhost,1", DatabaseName = "Lorvilio", Sqluser = "sa", Sqlpass = "secret" };
-        Assert.False(lib.Connectdb());
-        Assert.NotEqual("", lib.ConHata);
+        var lib = Db.Lorvilio();
         // AppName and Deviceid come from the hidden strings, so they hold the decoder's markers.
-        Assert.Equal("Data Source=localhost,1;Initial Catalog=Lorvilio;Persist Security Info=True;User ID=sa;Password=secret;Application Name=hidden:100268;Workstation ID=hidden:66408", lib.strcon);
+        Assert.Equal("Data Source=" + Db.Server + ";Initial Catalog=Lorvilio;Persist Security Info=True;User ID=sa;Password=x;Application Name=hidden:100268;Workstation ID=hidden:66408", lib.strcon);
         lib.MirroraGec = true;
-        lib.MirrorServer = "localhost,2";
-        lib.Connectdb();
-        Assert.StartsWith("Data Source=localhost,2;", lib.strcon);
+        lib.MirrorServer = "localhost," + Db.Server.Split(',')[1];
+        Assert.True(lib.Connectdb());
+        Assert.StartsWith("Data Source=" + lib.MirrorServer + ";", lib.strcon);
+    }
+
+    [Fact]
+    public void TableAndRowChecksOnTheServer()
+    {
+        var lib = Db.Lorvilio();
+        Assert.False(lib.TabloVarmi("notesjoin"));
+        lib.RunCommand("CREATE TABLE notesjoin (id int, notes nvarchar(50))", null);
+        Assert.True(lib.TabloVarmi("notesjoin"));
+        Assert.False(lib.KayitVarmi(lib.GetDataTable("SELECT * FROM notesjoin")));
+        lib.RunCommand("INSERT INTO notesjoin (id, notes) VALUES (4, 'a')", null);
+        Assert.True(lib.KayitVarmi(lib.GetDataTable("SELECT * FROM notesjoin")));
+    }
+
+    // AddParams names each parameter with a hidden prefix, so every write built from a parameter
+    // list stops at the marker; numbering reads its MAX through StrToInt, whose format is hidden.
+    [Fact]
+    public void ParameterListsAndNumberingStopAtTheHiddenStrings()
+    {
+        var lib = Db.Lorvilio();
+        lib.RunCommand("CREATE TABLE lorvilio_empactevents (id int, name nvarchar(50))", null);
+        lib.RunCommand("INSERT INTO lorvilio_empactevents (id, name) VALUES (7, 'a')", null);
+        var list = new System.Collections.ArrayList();
+        lib.AddParams(list, "@name", "b");
+        var error = Assert.Throws<Exception>(() => lib.InsertTable("lorvilio_empactevents", list));
+        Assert.Contains("unrecognized token: \":\"", error.Message);
+        Assert.Equal(1, lib.GetTableMaxValue("lorvilio_empactevents", "id", ""));
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
-# Installs what is missing, builds both programs and the tests, runs the tests under Mono and
-# ends with the runner's own count: "N passed, N failed".
+# Installs what is missing, builds both programs, the tests and the SQL Server stand-in, starts the
+# stand-in on a free port, runs the tests under Mono against it (TEST_SQL_SERVER) and ends with the
+# runner's own count: "N passed, N failed".
 set -euo pipefail
 cd "$(dirname "$0")/.."
 
@@ -11,11 +12,18 @@ if ! command -v mono >/dev/null; then
 fi
 
 dotnet build Program.sln -c Release -v q -nologo
+dotnet build stubs/SqlServer -c Release -v q -nologo
+
+work="$(mktemp -d)"
+dotnet stubs/SqlServer/bin/Release/net10.0/SqlServerStandIn.dll --port 0 --db "$work/test.db" > "$work/server.log" &
+server=$!
+trap 'kill $server 2>/dev/null || true' EXIT
+for _ in $(seq 100); do grep -q '^listening on ' "$work/server.log" && break; sleep 0.1; done
+export TEST_SQL_SERVER="$(sed -n 's/^listening on \([0-9.]*\):\([0-9]*\)$/\1,\2/p' "$work/server.log")"
 
 runner="$(dotnet nuget locals global-packages --list | sed 's/^[^:]*: *//')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-results="$(mktemp -d)/results.xml"
-mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow -xml "$results" || true
-python3 - "$results" <<'PY'
+mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow -xml "$work/results.xml" || true
+python3 - "$work/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find("assembly")
 passed, failed, errors = int(a.get("passed")), int(a.get("failed")), int(a.get("errors", 0))
