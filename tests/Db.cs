@@ -27,4 +27,11 @@ static class Db
         Assert.True(lib.Connectdb(), lib.ConHata);
         return lib;
     }
+
+    // The operations over that library, with no licence serial (ProgramSeriNo ""), as the service
+    // starts without a licence file.
+    public static EntegrasyonLib Operations()
+    {
+        return new EntegrasyonLib(Lorvilio());
+    }
 }

@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Installs what is missing, builds both programs, the tests and the SQL Server stand-in, starts the
-# stand-in on a free port, runs the tests under Mono against it (TEST_SQL_SERVER) and ends with the
-# runner's own count: "N passed, N failed".
+# stand-in on a free port with 002's tables (002_CyraRia/sql/tables.sql), runs the tests under Mono
+# against it (TEST_SQL_SERVER) and ends with the runner's own count: "N passed, N failed".
 set -euo pipefail
 cd "$(dirname "$0")/.."
 
@@ -15,7 +15,7 @@ dotnet build Program.sln -c Release -v q -nologo
 dotnet build stubs/SqlServer -c Release -v q -nologo
 
 work="$(mktemp -d)"
-dotnet stubs/SqlServer/bin/Release/net10.0/SqlServerStandIn.dll --port 0 --db "$work/test.db" > "$work/server.log" &
+dotnet stubs/SqlServer/bin/Release/net10.0/SqlServerStandIn.dll --port 0 --db "$work/test.db" 002_CyraRia/sql/tables.sql > "$work/server.log" &
 server=$!
 trap 'kill $server 2>/dev/null || true' EXIT
 for _ in $(seq 100); do grep -q '^listening on ' "$work/server.log" && break; sleep 0.1; done

@@ -84,7 +84,7 @@ namespace CyraRia.WinSvc
                 // The scalar's text becomes SystemDoviz; if the query throws, the exception is
                 // swallowed and SystemDoviz stays null, so the service still starts and callers
                 // must allow for a null currency.
-                SystemDoviz = SqlHelper.ExecuteScalar(Dbase, string.Format("SELECT dbo.FNC_DovizKuruGetir('{0}', 0, getdate())", Dbase.Companyid.ToString())).ToString();
+                SystemDoviz = Dbase.GetScalarValue(string.Format("SELECT dbo.FNC_DovizKuruGetir('{0}', 0, getdate())", Dbase.Companyid.ToString())).ToString();
             }
             catch
             {
@@ -110,13 +110,13 @@ namespace CyraRia.WinSvc
             string safeNo = NO == null ? null : NO.Replace("'", "''");
             // The card type enum appears once quoted and once unquoted in the Tipi filters, so the
             // row must satisfy both comparisons.
-            DataTable dt = (DataTable)SqlHelper.ExecuteDataTable(Dbase, "Select * FROM FKartlar Where Tipi in (" + string.Concat(new string[] { "'", CardTipi.ToString(), "', '", CardTipi.ToString(), "'))\r\n                                                      and FirmaId = ", firmaId.ToString(), "\r\n                                                      and Tipi in (", CardTipi.ToString(), ")\r\n                                                      and Kodu in ('", safeNo, "')" }));
+            DataTable dt = Dbase.GetDataTable("Select * FROM FKartlar Where Tipi in (" + string.Concat(new string[] { "'", CardTipi.ToString(), "', '", CardTipi.ToString(), "'))\r\n                                                      and FirmaId = ", firmaId.ToString(), "\r\n                                                      and Tipi in (", CardTipi.ToString(), ")\r\n                                                      and Kodu in ('", safeNo, "')" }));
             bool result;
             try
             {
                 // The result depends only on AllarelCrud.IsValid for the returned table; the
                 // table is disposed in the finally block even if that check throws.
-                if (!AllarelCrud.IsValid(Dbase, dt))
+                if (!Dbase.KayitVarmi(dt))
                 {
                     result = false;
                 }
@@ -141,7 +141,7 @@ namespace CyraRia.WinSvc
             // fails unless ProgramSeriNo is also null.
             if (ApiKey != Dbase.ProgramSeriNo)
             {
-                Dbase.CheckConnection();
+                Dbase.Connectdb();
                 // This throws a fault carrying HTTP 404, so the two lines after it are not
                 // reached.
                 CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format("API ANAHTARI =>{0}", ApiKey), System.Net.HttpStatusCode.NotFound);
@@ -149,6 +149,11 @@ namespace CyraRia.WinSvc
                 return "";
             }
             return "";
+        }
+
+        private void HandleApiKeyError(string message)
+        {
+            message.ThrowFaultException<CurrentApikey>();
         }
     }
 }

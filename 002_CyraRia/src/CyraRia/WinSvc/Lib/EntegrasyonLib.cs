@@ -28,7 +28,7 @@ namespace CyraRia.WinSvc
             {
                 if (_Instance == null)
                 {
-                    _Instance = new EntegrasyonLib();
+                    _Instance = new EntegrasyonLib(new LorvilioLibSrv());
                 }
                 return _Instance;
             }
