@@ -8,9 +8,11 @@ namespace CyraRia.WinSvc.Helper
     {
         public static void ThrowFaultException<T>(this String exceptionMessage, HttpStatusCode httpStatusCode = HttpStatusCode.NotFound)
         {
-            // T needs a public constructor taking one string, or Activator throws instead. Status
-            // defaults to NotFound.
-            throw new WebFaultException<T>((T)Activator.CreateInstance(typeof(T), exceptionMessage), httpStatusCode);
+            // The fault types carry the text in CustomExceptionBase.Message. Status defaults to
+            // NotFound.
+            T detail = (T)Activator.CreateInstance(typeof(T));
+            if (detail is CustomExceptionBase fault) fault.Message = exceptionMessage;
+            throw new WebFaultException<T>(detail, httpStatusCode);
         }
         public static void ThrowGeneralFaultException(this String exceptionMessage)
         {
