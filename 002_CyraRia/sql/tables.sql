@@ -14,4 +14,79 @@ GO
 GO
 
 -- Group E: generic data, viewers, users, locations, reports
+-- Account transactions (ACTTRANS) and their documents' stock lines (STOCKTRANS), as the posting code
+-- writes them: read by the statement viewer (ExtViewer, ExtViewerInfo, ExtViewerDetail).
+CREATE TABLE [dbo].[ACTTRANS](
+    [COMPANYID] [int] NULL,
+    [CPERIODID] [int] NULL,
+    [ACTID] [int] NULL,
+    [TRANSDATE] [datetime] NULL,
+    [DUEDATE] [datetime] NULL,
+    [ITEMNO] [int] NULL,
+    [TRANSTYPE] [int] NULL,
+    [DESCRIPTION] [nvarchar](100) NULL,
+    [EMPLOYEEID] [int] NULL,
+    [ROOT] [int] NULL,
+    [ROOTID] [int] NULL,
+    [ROOTRECEIPTNO] [nvarchar](50) NULL,
+    [ROOTRECEIPTITEMNO] [int] NULL,
+    [DEBIT] [float] NULL,
+    [CREDIT] [float] NULL,
+    [CURRDEBIT] [float] NULL,
+    [CURRCREDIT] [float] NULL,
+    [CURRCODE] [nvarchar](10) NULL,
+    [CURREXC] [float] NULL,
+    [CURRDATE] [datetime] NULL,
+    [INSERTDATE] [datetime] NULL)
+CREATE TABLE [dbo].[STOCKTRANS](
+    [COMPANYID] [int] NULL,
+    [CPERIODID] [int] NULL,
+    [STOCKID] [int] NULL,
+    [ACTID] [int] NULL,
+    [TRANSDATE] [datetime] NULL,
+    [ITEMNO] [int] NULL,
+    [TRANSTYPE] [int] NULL,
+    [DESCRIPTION] [nvarchar](50) NULL,
+    [EMPLOYEEID] [int] NULL,
+    [ROOT] [int] NULL,
+    [ROOTID] [int] NULL,
+    [GRADEID] [int] NULL,
+    [STOCKLOTSID] [int] NULL,
+    [ROOTRECEIPTNO] [nvarchar](50) NULL,
+    [ROOTRECEIPTITEMNO] [int] NULL,
+    [DEPOTID] [int] NULL,
+    [QEXIT] [float] NULL,
+    [QENTRY] [float] NULL,
+    [PRICE] [float] NULL,
+    [TOTAL] [float] NULL,
+    [VAT] [float] NULL,
+    [VATTOTAL] [float] NULL,
+    [CURRPRICE] [float] NULL,
+    [CURRTOTAL] [float] NULL,
+    [CURRCODE] [nvarchar](10) NULL,
+    [CURREXC] [float] NULL,
+    [CURRDATE] [datetime] NULL,
+    [INSERTDATE] [datetime] NULL)
+-- Users: the staff (ACTID 0; getSevkiyatPlans reads ID and NAME as EmployeeId, EmployeeName) and the
+-- users of account cards (ACTID set). ChekUser, ChekActUser, GetEmployeeList.
+CREATE TABLE [dbo].[USERS](
+    [ID] [int] IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [COMPANYID] [int] NULL,
+    [CODE] [nvarchar](50) NULL,
+    [NAME] [nvarchar](100) NULL,
+    [PASSWORD] [nvarchar](50) NULL,
+    [ACTID] [int] NOT NULL DEFAULT ((0)))
+-- The staff's locations, as AddLocation writes them (group A); read by GetLatLongList and
+-- GetEmployeeLatLongLastList.
+CREATE TABLE [dbo].[lorvilio_empactlocations](
+    [companyid] [int] NULL,
+    [transdate] [datetime] NULL,
+    [employeeid] [int] NULL,
+    [action] [int] NULL,
+    [rootid] [int] NULL,
+    [latlong] [nvarchar](100) NULL,
+    [actname] [nvarchar](250) NULL,
+    [description] [nvarchar](500) NULL,
+    [actid] [nvarchar](50) NULL,
+    [total] [float] NULL)
 GO

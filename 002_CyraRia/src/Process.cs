@@ -10,5 +10,9 @@
         /// <summary>
         /// Güncelleme metodu
         /// </summary>
-        Update=1
+        Update=1,
+        /// <summary>
+        /// Seri silme metodu
+        /// </summary>
+        Serisil=2
     }

@@ -51,7 +51,7 @@ namespace CyraRia.WinSvc
                     {
                         if (Query.Contains("SELECT * FROM"))
                         {
-                             Query = Query + " TOP 1";
+                             Query = Query.Replace("SELECT * FROM", "SELECT TOP 1 * FROM");
                         }
                         else
                         {
@@ -61,7 +61,7 @@ namespace CyraRia.WinSvc
 
                     Query =  Query+ wh;
                     
-                    DataTable dt = (DataTable)Dbase.GetData(Query);
+                    DataTable dt = (DataTable)Dbase.GetDataTable(Query);
 
                     if (dt.Columns.Contains("PHOTO"))
                     {
@@ -77,7 +77,7 @@ namespace CyraRia.WinSvc
                                 try
                                 {
                                     Bitmap img = new Bitmap(new MemoryStream(ImgApos));
-                                    dt.Rows[i]["PHOTO"] = Dbase.ImageToByte(Dbase.ResizeImage(img, 1024, 768));
+                                    dt.Rows[i]["PHOTO"] = Dbase.imageToByteArray(Dbase.ResizeImage(img, 1024, 768));
                                 }
                                 catch
                                 {
@@ -86,7 +86,7 @@ namespace CyraRia.WinSvc
                         }
                     }
 
-                    Dbase.LogDataInsert(Query, null);
+                    Dbase.WriteLog(Query, null);
                     if (ReturnShema)
                     {
                         for (int i = 0; i <dt.Columns.Count; i++)
@@ -108,7 +108,7 @@ namespace CyraRia.WinSvc
                         ret = ret.Replace("'", "\\" + "\"");
                     }
                    
-                    return Compressor.CompressString(ret);
+                    return ret.CompressGZip();
 
                    
                 }
@@ -122,12 +122,12 @@ namespace CyraRia.WinSvc
             {
                 ErrorHelper.Set(x.Message);
                 GeneralHelper.ErrorExceptionShow(x.Message);
-                Dbase.LogDataInsert(x, false, "");
+                Dbase.ExceptionLog(x, false, "");
                 throw new Exception(x.Message); ;
             }
             finally
             {
-                Dbase.AmDisp();
+                Dbase.HafizaTemizle();
             }
 
         }
@@ -137,7 +137,7 @@ namespace CyraRia.WinSvc
         {
             if (ApiKey != Dbase.ProgramSeriNo) { ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound); return "Hata"; }
             var setting = new Serialization.DataTableConverter();
-            return Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetData(Query), setting);
+            return Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(Query), setting);
         }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -146,7 +146,7 @@ namespace CyraRia.WinSvc
             if (ApiKey != Dbase.ProgramSeriNo) { ExceptionHelper.ThrowFaultException<CurrentApikey>("Mevcut Apikey" + " " + ApiKey, HttpStatusCode.NotFound); return "Hata"; }
             try
             {
-                return Dbase.ExecuteSQL(strSQL, null);
+                return Dbase.RunCommand(strSQL, null);
             }
             catch (Exception x)
             {
@@ -183,7 +183,7 @@ namespace CyraRia.WinSvc
                     {
                         if (Query.Contains("SELECT * FROM"))
                         {
-                            Query = Query + " TOP 1";
+                            Query = Query.Replace("SELECT * FROM", "SELECT TOP 1 * FROM");
                         }
                         else
                         {
@@ -193,7 +193,7 @@ namespace CyraRia.WinSvc
 
                     Query = Query + wh;
 
-                    DataTable dt = (DataTable)Dbase.GetData(Query);
+                    DataTable dt = (DataTable)Dbase.GetDataTable(Query);
 
                     if (dt.Columns.Contains("PHOTO"))
                     {
@@ -209,7 +209,7 @@ namespace CyraRia.WinSvc
                                 try
                                 {
                                     Bitmap img = new Bitmap(new MemoryStream(ImgApos));
-                                    dt.Rows[i]["PHOTO"] = Dbase.ImageToByte(Dbase.ResizeImage(img, 800, 600));
+                                    dt.Rows[i]["PHOTO"] = Dbase.imageToByteArray(Dbase.ResizeImage(img, 800, 600));
                                 }
                                 catch
                                 {
@@ -219,7 +219,7 @@ namespace CyraRia.WinSvc
                     }
 
 
-                    Dbase.LogDataInsert(Query, null);
+                    Dbase.WriteLog(Query, null);
                     if (ReturnShema)
                     {
                         for (int i = 0; i < dt.Columns.Count; i++)
@@ -258,12 +258,12 @@ namespace CyraRia.WinSvc
             {
                 ErrorHelper.Set(x.Message);
                 GeneralHelper.ErrorExceptionShow(x.Message);
-                Dbase.LogDataInsert(x, false, "");
+                Dbase.ExceptionLog(x, false, "");
                 throw new Exception(x.Message); ;
             }
             finally
             {
-                Dbase.AmDisp();
+                Dbase.HafizaTemizle();
             }
 
         }
@@ -300,40 +300,40 @@ namespace CyraRia.WinSvc
                     _Long = 1.0;
                 }
                 ArrayList arrayList = new ArrayList();
-                Dbase.AddParameter(arrayList, "FIRMAID", _FirmaID);
-                Dbase.AddParameter(arrayList, "ID", _ID);
-                Dbase.AddParameter(arrayList, "FISNO", GetPLUNO(_Fisno, _FirmaID));
+                Dbase.AddParams(arrayList, "FIRMAID", _FirmaID);
+                Dbase.AddParams(arrayList, "ID", _ID);
+                Dbase.AddParams(arrayList, "FISNO", GetPLUNO(_Fisno, _FirmaID));
                 if (_Process == Process.Serisil)
                 {
-                    Dbase.AddParameter(arrayList, "SER", Dbase.ProcessExe("Evrak", "SER", "FIRMAID=" + _FirmaID.ToString() + " AND ID=" + _ID.ToString()));
+                    Dbase.AddParams(arrayList, "SER", Dbase.GetTableMaxValue("Evrak", "SER", "FIRMAID=" + _FirmaID.ToString() + " AND ID=" + _ID.ToString()));
                 }
                 else
                 {
-                    Dbase.AddParameter(arrayList, "SER", _Status);
+                    Dbase.AddParams(arrayList, "SER", _Status);
                 }
-                Dbase.AddParameter(arrayList, "LAT", _Lat);
-                Dbase.AddParameter(arrayList, "LONG", _Long);
+                Dbase.AddParams(arrayList, "LAT", _Lat);
+                Dbase.AddParams(arrayList, "LONG", _Long);
                 if (_Process == Process.Serisil)
                 {
-                    Dbase.AddParameter(arrayList, "CUID", Dbase.Identity());
-                    Dbase.AddParameter(arrayList, "CDATE", -505);
-                    Dbase.NotificationScopeProcedureRead("Evrak", arrayList);
+                    Dbase.AddParams(arrayList, "CUID", Dbase.KullaniciGetir());
+                    Dbase.AddParams(arrayList, "CDATE", -505);
+                    Dbase.InsertTable("Evrak", arrayList);
                 }
                 else
                 {
-                    Dbase.AddParameter(arrayList, "UID", Dbase.Identity());
-                    Dbase.AddParameter(arrayList, "UDATE", -505);
-                    Dbase.NotificationScopeProcedure("Evrak", arrayList, "FIRMAID=" + Dbase.Companyid.ToString() + " AND ID=" + _ID.ToString() + " AND SER=" + _Status.ToString());
+                    Dbase.AddParams(arrayList, "UID", Dbase.KullaniciGetir());
+                    Dbase.AddParams(arrayList, "UDATE", -505);
+                    Dbase.UpdateTable("Evrak", arrayList, "FIRMAID=" + Dbase.Companyid.ToString() + " AND ID=" + _ID.ToString() + " AND SER=" + _Status.ToString());
                 }
             }
             catch (SqlException ex)
             {
-                Dbase.LogDataInsert("Evraklar SqlException: " + ex.Message + " ID: " + _ID.ToString() + " Fisno: " + _Fisno + " Lat: " + _Lat.ToString() + " Long: " + _Long.ToString() + " Status: " + _Status.ToString(), ex);
+                Dbase.WriteLog("Evraklar SqlException: " + ex.Message + " ID: " + _ID.ToString() + " Fisno: " + _Fisno + " Lat: " + _Lat.ToString() + " Long: " + _Long.ToString() + " Status: " + _Status.ToString(), ex);
                 
             }
             catch (Exception ex2)
             {
-                Dbase.LogDataInsert("Evraklar Exception: " + ex2.Message + " ID: " + _ID.ToString() + " Fisno: " + _Fisno + " Lat: " + _Lat.ToString() + " Long: " + _Long.ToString() + " Status: " + _Status.ToString(), ex2);
+                Dbase.WriteLog("Evraklar Exception: " + ex2.Message + " ID: " + _ID.ToString() + " Fisno: " + _Fisno + " Lat: " + _Lat.ToString() + " Long: " + _Long.ToString() + " Status: " + _Status.ToString(), ex2);
                 
             }
         }
@@ -350,19 +350,19 @@ namespace CyraRia.WinSvc
             {
                 return 0;
             }
-            dataTable = (DataTable)Dbase.GetData("SELECT FISNO FROM PLU WHERE FIRMAID=" + _Id.ToString() + " AND FICHENO='" + (_List ?? "").Replace("'", "''") + "'");
+            dataTable = (DataTable)Dbase.GetDataTable("SELECT FISNO FROM PLU WHERE FIRMAID=" + _Id.ToString() + " AND FICHENO='" + (_List ?? "").Replace("'", "''") + "'");
             if (dataTable.Rows.Count > 0)
             {
                 return Convert.ToInt32(dataTable.Rows[0]["FISNO"].ToString());
             }
-            int pluNo = Dbase.ProcessExe("PLU", "FISNO", "");
+            int pluNo = Dbase.GetTableMaxValue("PLU", "FISNO", "");
             ArrayList arrayList = new ArrayList();
-            Dbase.AddParameter(arrayList, "FIRMAID", _Id);
-            Dbase.AddParameter(arrayList, "FISNO", pluNo);
-            Dbase.AddParameter(arrayList, "FICHENO", _List);
-            Dbase.AddParameter(arrayList, "CDATE", -8);
-            Dbase.AddParameter(arrayList, "CUID", Dbase.Identity());
-            Dbase.NotificationScopeProcedureRead("PLU", arrayList);
+            Dbase.AddParams(arrayList, "FIRMAID", _Id);
+            Dbase.AddParams(arrayList, "FISNO", pluNo);
+            Dbase.AddParams(arrayList, "FICHENO", _List);
+            Dbase.AddParams(arrayList, "CDATE", -8);
+            Dbase.AddParams(arrayList, "CUID", Dbase.KullaniciGetir());
+            Dbase.InsertTable("PLU", arrayList);
             return pluNo;
         }
 
@@ -378,12 +378,20 @@ namespace CyraRia.WinSvc
             {
                 return 0;
             }
-            dataTable = (DataTable)Dbase.GetData("SELECT * FROM [dbo].[GET_ALQUERY_POINT_LIST]('" + _Companyid.ToString() + "','\\','0','0','0','0','0','0','0','0','1') WHERE KOD='" + (_List ?? "").Replace("'", "''") + "'");
+            dataTable = (DataTable)Dbase.GetDataTable("SELECT * FROM [dbo].[GET_ALQUERY_POINT_LIST]('" + _Companyid.ToString() + "','\\','0','0','0','0','0','0','0','0','1') WHERE KOD='" + (_List ?? "").Replace("'", "''") + "'");
             if (!(dataTable.Rows.Count > 0))
             {
                 return 0;
             }
             return Convert.ToInt32(dataTable.Rows[0]["ID"].ToString());
+        }
+
+    /// <summary>
+    /// The answer of an operation that could not run its SQL: the message, its type and the SQL, as JSON.
+    /// </summary>
+    private string MSGReturn(string Message, string MessageType, string Sql)
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new Dictionary<string, string> { { "Message", Message }, { "Type", MessageType }, { "SQL", Sql } });
         }
         #endregion
 
