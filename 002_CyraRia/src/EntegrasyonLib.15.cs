@@ -208,13 +208,13 @@ public partial class EntegrasyonLib
         catch (Exception ex)
         {
             pO2NkrFjZ(ex.Message);
-            Dbase.ErrorLog(ex, false, "");
+            Dbase.ExceptionLog(ex, false, "");
             CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1694), ApiKey), HttpStatusCode.NotFound);
             return null;
         }
         finally
         {
-            Dbase.Disconnectdb();
+            Dbase.CloseConnection();
         }
     }
 
@@ -244,12 +244,12 @@ public partial class EntegrasyonLib
         catch (Exception ex)
         {
             pO2NkrFjZ(ex.Message);
-            Dbase.ErrorLog(ex, false, "");
+            Dbase.ExceptionLog(ex, false, "");
             return null;
         }
         finally
         {
-            Dbase.Disconnectdb();
+            Dbase.CloseConnection();
         }
     }
 
@@ -279,12 +279,12 @@ public partial class EntegrasyonLib
         catch (Exception ex)
         {
             pO2NkrFjZ(ex.Message);
-            Dbase.ErrorLog(ex, false, "");
+            Dbase.ExceptionLog(ex, false, "");
             return null;
         }
         finally
         {
-            Dbase.Disconnectdb();
+            Dbase.CloseConnection();
         }
     }
 }

@@ -19,6 +19,7 @@ using Newtonsoft.Json.Linq;
 using System.Xml;
 using System.Net;
 using static CyraRia.WinSvc.Helper.ExceptionHelper;
+using Formatting = Newtonsoft.Json.Formatting;
 namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
@@ -402,7 +403,7 @@ public partial class EntegrasyonLib
             return false;
         }
 
-        if (Dbase.Islet(Dbase.Scripttir(Constants.Update + Table + Constants.Set + FieldName + Constants.BosluK + where, null), Constants.True))
+        if (Dbase.RunCommand(Constants.Update + Table + Constants.Set + FieldName + Constants.BosluK + where, null) != null)
         {
             return true;
 
@@ -419,7 +420,7 @@ public partial class EntegrasyonLib
             return false;
         }
 
-        if (Dbase.Islet(Dbase.Scripttir(Constants.Insert3DScenes + SqlString(DesignName) + Constants.Insert3DScenes_End + SqlString(DesignCode) + Constants.Insert3DScenes_End + SqlString(WorkCenterId) + Constants.Insert3DScenes_End2, null), Constants.True))
+        if (Dbase.RunCommand(Constants.Insert3DScenes + SqlString(DesignName) + Constants.Insert3DScenes_End + SqlString(DesignCode) + Constants.Insert3DScenes_End + SqlString(WorkCenterId) + Constants.Insert3DScenes_End2, null) != null)
         {
             return true;
         }
@@ -436,7 +437,7 @@ public partial class EntegrasyonLib
             return false;
         }
 
-        if (Dbase.Islet(Dbase.Scripttir(Constants.Delete3DScenes + SqlString(DesignName) + Constants.W1, null), Constants.True))
+        if (Dbase.RunCommand(Constants.Delete3DScenes + SqlString(DesignName) + Constants.W1, null) != null)
         {
             return true;
         }

@@ -171,9 +171,10 @@ namespace CyraRia.WinSvc
 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void ExceptionLog(Exception ex, bool ShowMessage, string UserMesaj)
+        public string ExceptionLog(Exception ex, bool ShowMessage = false, string UserMesaj = "")
         {
             WriteLog(UserMesaj, ex);
+            return ex.Message;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SqlExceptionLog(Exception ex, bool ShowMessage, string UserMesaj)

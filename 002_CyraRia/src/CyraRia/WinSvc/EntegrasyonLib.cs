@@ -153,7 +153,7 @@ namespace CyraRia.WinSvc
 
         private void HandleApiKeyError(string message)
         {
-            message.ThrowFaultException<CurrentApikey>();
+            CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(message);
         }
     }
 }

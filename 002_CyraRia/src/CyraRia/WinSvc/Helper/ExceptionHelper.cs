@@ -6,7 +6,7 @@ namespace CyraRia.WinSvc.Helper
     using System.Runtime.Serialization.Json;
     public static class ExceptionHelper
     {
-        public static void ThrowFaultException<T>(this String exceptionMessage, HttpStatusCode httpStatusCode = HttpStatusCode.NotFound)
+        public static void ThrowFaultException<T>(String exceptionMessage, HttpStatusCode httpStatusCode = HttpStatusCode.NotFound)
         {
             // The fault types carry the text in CustomExceptionBase.Message. Status defaults to
             // NotFound.
@@ -14,9 +14,14 @@ namespace CyraRia.WinSvc.Helper
             if (detail is CustomExceptionBase fault) fault.Message = exceptionMessage;
             throw new WebFaultException<T>(detail, httpStatusCode);
         }
-        public static void ThrowGeneralFaultException(this String exceptionMessage)
+        public static void ThrowGeneralFaultException(String exceptionMessage)
         {
-            exceptionMessage.ThrowFaultException<GeneralException>();
+            ThrowFaultException<GeneralException>(exceptionMessage);
+        }
+        // A fault or log message from its format and the value it names.
+        public static string FormatMessage(string format, string value)
+        {
+            return string.Format(format, value);
         }
     }
 }

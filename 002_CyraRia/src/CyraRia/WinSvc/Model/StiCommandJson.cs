@@ -40,5 +40,16 @@ namespace CyraRia.WinSvc.Model
 
         [DataMember(Name = "escapeQueryParameters")]
         public bool EscapeQueryParameters { get; set; }
+
+        // stiConnect's request: what it asks ("Connect"), and the command and data list it sends
+        // on as JSON.
+        [DataMember(Name = "query")]
+        public string Query { get; set; }
+
+        [DataMember(Name = "commandJson")]
+        public string CommandJson { get; set; }
+
+        [DataMember(Name = "dataListJson")]
+        public string DataListJson { get; set; }
     }
 }

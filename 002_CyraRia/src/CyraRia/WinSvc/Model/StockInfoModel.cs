@@ -19,6 +19,8 @@ namespace CyraRia.WinSvc.Model
             public string depotName { get; set; }
             [Description("Depodaki stok miktarı - ilgili depoda mevcut olan ürün miktarı.")]
             public double count { get; set; }
+            public string DepotName { get; set; }
+            public string Remain { get; set; }
 
         }
         public class LastBuyList
@@ -34,6 +36,11 @@ namespace CyraRia.WinSvc.Model
             public double CurrPrice { get; set; }
             [Description("Para birimi kodu (örn: TRY, USD, EUR).")]
             public string CurrCode { get; set; }
+            public string InvoiceDate { get; set; }
+            public string CurrRate { get; set; }
+            public string CurrAbbr { get; set; }
+            public string InputPrice { get; set; }
+            public string RemainAmount { get; set; }
 
         }
         public class LastSellList
@@ -49,6 +56,11 @@ namespace CyraRia.WinSvc.Model
             public double CurrPrice { get; set; }
             [Description("Para birimi kodu (örn: TRY, USD, EUR).")]
             public string CurrCode { get; set; }
+            public string InvoiceDate { get; set; }
+            public string CurrRate { get; set; }
+            public string CurrAbbr { get; set; }
+            public string InputPrice { get; set; }
+            public string Amount { get; set; }
 
         }
         public class CurrPriceList
@@ -57,6 +69,8 @@ namespace CyraRia.WinSvc.Model
             public string currName { get; set; }
             [Description("Güncel fiyat - ilgili para birimi cinsinden fiyat bilgisi.")]
             public double price { get; set; }
+            public string CurrAbbr { get; set; }
+            public string OfferPrice { get; set; }
             
         }
         /// <summary>
@@ -105,6 +119,14 @@ namespace CyraRia.WinSvc.Model
             public string lastBuyDate { get; set; }
             [Description("Son alış işleminin miktarı.")]
             public double lastBuyQuantity { get; set; }
+            public string LastBuyCurrAbbr { get; set; }
+            public string LastBuyRemainAmount { get; set; }
+            public string LastBuyDate { get; set; }
+            public string LastBuyCurrRate { get; set; }
+            public string LastBuyInputPrice { get; set; }
+            public string StockCurrAbbr { get; set; }
+            public string StockCurrRate { get; set; }
+            public string StockInputPrice { get; set; }
         }
 
     }

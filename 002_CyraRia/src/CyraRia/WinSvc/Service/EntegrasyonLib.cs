@@ -27,15 +27,15 @@ namespace CyraRia.WinSvc
             // comes back without throwing.
             if (ApiKey != Dbase.ProgramSeriNo) {
                 // Runs before the fault is raised, on the rejected path only.
-                Dbase.SetDbParam();
+                Dbase.Connectdb();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>(ExceptionHelper.FormatMessage(ConfigInfo.ApikeyIsNotSuitable, ApiKey), HttpStatusCode.NotFound);
                 return ConfigInfo.ErrorResult;
             }
 
             // Escaping must happen before the values are joined into the EXEC string. Every text
             // value placed between quotes goes through EscapeSqlText first.
-            companyid = EscapeSqlText(companyid);
-            actid = EscapeSqlText(actid);
+            companyid = SqlString(companyid);
+            actid = SqlString(actid);
 
             try
             {
@@ -68,14 +68,14 @@ namespace CyraRia.WinSvc
         {
             string _DepotCode;
             if (ApiKey != Dbase.ProgramSeriNo) {
-                Dbase.SetDbParam();
+                Dbase.Connectdb();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>(ExceptionHelper.FormatMessage(ConfigInfo.ApikeyIsNotSuitable, ApiKey), HttpStatusCode.NotFound);
 
                 return ConfigInfo.ErrorResult;
             }
 
-            companyid = EscapeSqlText(companyid);
-            stockid = EscapeSqlText(stockid);
+            companyid = SqlString(companyid);
+            stockid = SqlString(stockid);
 
             try
             {
@@ -118,14 +118,14 @@ namespace CyraRia.WinSvc
             DataTable dtStockStatus, dtDepotStock;
 
             if (ApiKey != Dbase.ProgramSeriNo) {
-                Dbase.SetDbParam();
+                Dbase.Connectdb();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>(ExceptionHelper.FormatMessage(ConfigInfo.ApikeyIsNotSuitable, ApiKey), HttpStatusCode.NotFound);
                 
                 return ConfigInfo.ErrorResult;
             }
 
-            companyid = EscapeSqlText(companyid);
-            stockid = EscapeSqlText(stockid);
+            companyid = SqlString(companyid);
+            stockid = SqlString(stockid);
 
             _CompanyFilter = "";
             _DepotCode = "";
@@ -216,7 +216,7 @@ namespace CyraRia.WinSvc
                         {
                             StockInfoModel.LastBuyList LastBuyList = new StockInfoModel.LastBuyList();
 
-                            var lastSellDate = Dbase.GetDateTime(newdtdrs.Rows[i]["InvoiceDate"]);
+                            var lastSellDate = Dbase.FieldToDateTime(newdtdrs.Rows[i]["InvoiceDate"]);
                             // Dates are rendered day-first with a 24-hour clock, as dd.MM.yyyy
                             // HH:mm.
                             LastBuyList.InvoiceDate = lastSellDate.ToString("dd.MM.yyyy HH:mm");
@@ -254,7 +254,7 @@ namespace CyraRia.WinSvc
                     {
                         StockInfoModel.LastSellList LastSellList = new StockInfoModel.LastSellList();
 
-                        DateTime lastSellDate = Dbase.GetDateTime(dt.Rows[i]["InvoiceDate"]);
+                        DateTime lastSellDate = Dbase.FieldToDateTime(dt.Rows[i]["InvoiceDate"]);
                         LastSellList.InvoiceDate = lastSellDate.ToString("dd.MM.yyyy HH:mm");
 
                         LastSellList.CurrRate = dt.Rows[i]["CurrRate"].ToString();
@@ -287,7 +287,7 @@ namespace CyraRia.WinSvc
 
                         j.LastBuyRemainAmount = FuncCmn.NZStr(dtStockList.Rows[0]["RemainAmount"]);
 
-                        DateTime lastBuyDate = Dbase.GetDateTime(dtStockList.Rows[0]["InvoiceDate"]);
+                        DateTime lastBuyDate = Dbase.FieldToDateTime(dtStockList.Rows[0]["InvoiceDate"]);
                         j.LastBuyDate = lastBuyDate.ToString("dd.MM.yyyy HH:mm");
 
                         j.LastBuyCurrRate = dtStockList.Rows[0]["CurrRate"].ToString();

@@ -20,6 +20,11 @@ namespace CyraRia.WinSvc.bellavexapi {
         /// </summary>
         private object[] results;
         
+        internal getStockCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public string Result {
             get {
                 // Throws when the call failed or was cancelled, so no value is read from an
