@@ -11,27 +11,70 @@ GO
 GO
 
 -- Group D: stock and account reads
+-- Stock cards (those active and marked for the web are read), with their barcodes, unit conversions,
+-- pictures and lots; the account transactions that the account statement lists.
+CREATE TABLE STOCKS (
+    ID int IDENTITY(1, 1) NOT NULL PRIMARY KEY,
+    COMPANYID int NOT NULL,
+    CODE nvarchar(50) NOT NULL,
+    NAME nvarchar(200) NULL,
+    ACTIVE bit NOT NULL DEFAULT 1,
+    WEBSTOCK bit NOT NULL DEFAULT 0
+)
+CREATE TABLE STOCKBARCODES (
+    ID int IDENTITY(1, 1) NOT NULL PRIMARY KEY,
+    STOCKID int NOT NULL,
+    BARCODE nvarchar(50) NOT NULL,
+    UNITID int NULL,
+    EDITDATE datetime NOT NULL DEFAULT GETDATE()
+)
+CREATE TABLE STOCKUNITS (
+    ID int IDENTITY(1, 1) NOT NULL PRIMARY KEY,
+    STOCKID int NOT NULL,
+    UNITID int NOT NULL,
+    UNITNAME nvarchar(20) NULL,
+    MULTIPLIER float NOT NULL DEFAULT 1,
+    DIVISOR float NOT NULL DEFAULT 1,
+    EDITDATE datetime NOT NULL DEFAULT GETDATE()
+)
+CREATE TABLE STOCKPICTURES (
+    ID int IDENTITY(1, 1) NOT NULL PRIMARY KEY,
+    STOCKID int NOT NULL,
+    PICTUREURL nvarchar(250) NOT NULL,
+    EDITDATE datetime NOT NULL DEFAULT GETDATE()
+)
+CREATE TABLE STOCKLOTS (
+    ID int IDENTITY(1, 1) NOT NULL PRIMARY KEY,
+    COMPANYID int NOT NULL,
+    STOCKID int NOT NULL,
+    LOTNO nvarchar(50) NOT NULL,
+    SEANSNO int NOT NULL DEFAULT 0,
+    GRADEID int NOT NULL DEFAULT 0,
+    QUANTITY float NOT NULL DEFAULT 0
+)
+-- Account transactions (ACTTRANS): in the group E section below.
 GO
 
 -- Group E: generic data, viewers, users, locations, reports
 -- Account transactions (ACTTRANS) and their documents' stock lines (STOCKTRANS), as the posting code
 -- writes them: read by the statement viewer (ExtViewer, ExtViewerInfo, ExtViewerDetail).
 CREATE TABLE [dbo].[ACTTRANS](
+    [ID] [int] IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [COMPANYID] [int] NULL,
     [CPERIODID] [int] NULL,
     [ACTID] [int] NULL,
     [TRANSDATE] [datetime] NULL,
     [DUEDATE] [datetime] NULL,
-    [ITEMNO] [int] NULL,
-    [TRANSTYPE] [int] NULL,
+    [ITEMNO] [int] NULL DEFAULT 0,
+    [TRANSTYPE] [int] NULL DEFAULT 0,
     [DESCRIPTION] [nvarchar](100) NULL,
     [EMPLOYEEID] [int] NULL,
     [ROOT] [int] NULL,
     [ROOTID] [int] NULL,
     [ROOTRECEIPTNO] [nvarchar](50) NULL,
     [ROOTRECEIPTITEMNO] [int] NULL,
-    [DEBIT] [float] NULL,
-    [CREDIT] [float] NULL,
+    [DEBIT] [float] NULL DEFAULT 0,
+    [CREDIT] [float] NULL DEFAULT 0,
     [CURRDEBIT] [float] NULL,
     [CURRCREDIT] [float] NULL,
     [CURRCODE] [nvarchar](10) NULL,
