@@ -22,12 +22,12 @@ public class LorvilioLibSrvTests
     public void TableAndRowChecksOnTheServer()
     {
         var lib = Db.Lorvilio();
-        Assert.False(lib.TabloVarmi("notesjoin"));
-        lib.RunCommand("CREATE TABLE notesjoin (id int, notes nvarchar(50))", null);
-        Assert.True(lib.TabloVarmi("notesjoin"));
-        Assert.False(lib.KayitVarmi(lib.GetDataTable("SELECT * FROM notesjoin")));
-        lib.RunCommand("INSERT INTO notesjoin (id, notes) VALUES (4, 'a')", null);
-        Assert.True(lib.KayitVarmi(lib.GetDataTable("SELECT * FROM notesjoin")));
+        Assert.False(lib.TabloVarmi("librarytest_rows"));
+        lib.RunCommand("CREATE TABLE librarytest_rows (id int, notes nvarchar(50))", null);
+        Assert.True(lib.TabloVarmi("librarytest_rows"));
+        Assert.False(lib.KayitVarmi(lib.GetDataTable("SELECT * FROM librarytest_rows")));
+        lib.RunCommand("INSERT INTO librarytest_rows (id, notes) VALUES (4, 'a')", null);
+        Assert.True(lib.KayitVarmi(lib.GetDataTable("SELECT * FROM librarytest_rows")));
     }
 
     // AddParams names each parameter with a hidden prefix, so every write built from a parameter
@@ -36,13 +36,13 @@ public class LorvilioLibSrvTests
     public void ParameterListsAndNumberingStopAtTheHiddenStrings()
     {
         var lib = Db.Lorvilio();
-        lib.RunCommand("CREATE TABLE lorvilio_empactevents (id int, name nvarchar(50))", null);
-        lib.RunCommand("INSERT INTO lorvilio_empactevents (id, name) VALUES (7, 'a')", null);
+        lib.RunCommand("CREATE TABLE librarytest_numbers (id int, name nvarchar(50))", null);
+        lib.RunCommand("INSERT INTO librarytest_numbers (id, name) VALUES (7, 'a')", null);
         var list = new System.Collections.ArrayList();
         lib.AddParams(list, "@name", "b");
-        var error = Assert.Throws<Exception>(() => lib.InsertTable("lorvilio_empactevents", list));
+        var error = Assert.Throws<Exception>(() => lib.InsertTable("librarytest_numbers", list));
         Assert.Contains("unrecognized token: \":\"", error.Message);
-        Assert.Equal(1, lib.GetTableMaxValue("lorvilio_empactevents", "id", ""));
+        Assert.Equal(1, lib.GetTableMaxValue("librarytest_numbers", "id", ""));
     }
 
     [Fact]

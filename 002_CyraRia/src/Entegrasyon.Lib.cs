@@ -13,17 +13,17 @@ public partial class EntegrasyonLib
 	private void WriteLogCardOperation(iADT sql, int CompanyId, int AccountCardId, int ReceiptId, int ItemNo, int Root, int RootId, int RootReceiptItemNo, double Quantity)
 	{
 		ArrayList sCommandParameters = new ArrayList();
-		Dbase.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
-		Dbase.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
-		Dbase.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
-		Dbase.DBAdd(sCommandParameters, "TRANSITEMNO", ItemNo);
+		Dbase.AddParams(sCommandParameters, "@COMPANYID", CompanyId);
+		Dbase.AddParams(sCommandParameters, "@CPERIODID", AccountCardId);
+		Dbase.AddParams(sCommandParameters, "@RECEIPTID", ReceiptId);
+		Dbase.AddParams(sCommandParameters, "TRANSITEMNO", ItemNo);
 		// The next transaction item number is one past the highest already stored for this
 		// receipt; with no earlier rows MAX yields null, and the result falls back to 1 only if
 		// HasRows reports no rows, e.g. an existing maximum of 4 gives 5.
-		DataTable dt = Dbase.GetDataTable("SELECT MAX(TRANSITEMNO) TRANSITEMNO FROM TRANSACTS WHERE COMPANYID = @COMPANYID AND CPERIODID = @CPERIODID AND RECEIPTID = @RECEIPTID", sCommandParameters);
+		DataTable dt = Dbase.GetDataTableParam("SELECT MAX(TRANSITEMNO) TRANSITEMNO FROM TRANSACTS WHERE COMPANYID = @COMPANYID AND CPERIODID = @CPERIODID AND RECEIPTID = @RECEIPTID", sCommandParameters);
 		int transItemNo = 1;
-		if (Dbase.HasRows(dt))
-			transItemNo = Dbase.ToInt(dt.Rows[0]["TRANSITEMNO"]) + 1;
+		if (Dbase.KayitVarmi(dt))
+			transItemNo = Dbase.FieldToInt(dt.Rows[0]["TRANSITEMNO"]) + 1;
 		OrdersTrans ordersTrans = new OrdersTrans();
 		ordersTrans.CompanyId = CompanyId;
 		ordersTrans.CPeriodId = AccountCardId;
@@ -43,30 +43,30 @@ public partial class EntegrasyonLib
 		sql.Add(ordersTrans, "TRANSACTS");
 
 		sCommandParameters.Clear();
-		Dbase.DBAdd(sCommandParameters, "@QUANTITY", Quantity);
-		Dbase.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
-		Dbase.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
-		Dbase.DBAdd(sCommandParameters, "TRANSITEMNO", ItemNo);
-		Dbase.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
-		Dbase.Execute_Sql("", sCommandParameters);
-		Dbase.Execute_Sql("", sCommandParameters);
+		Dbase.AddParams(sCommandParameters, "@QUANTITY", Quantity);
+		Dbase.AddParams(sCommandParameters, "@COMPANYID", CompanyId);
+		Dbase.AddParams(sCommandParameters, "@CPERIODID", AccountCardId);
+		Dbase.AddParams(sCommandParameters, "TRANSITEMNO", ItemNo);
+		Dbase.AddParams(sCommandParameters, "@RECEIPTID", ReceiptId);
+		Dbase.RunCommand("", sCommandParameters);
+		Dbase.RunCommand("", sCommandParameters);
 
 		sCommandParameters.Clear();
-		Dbase.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
-		Dbase.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
-		Dbase.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
-		DataTable receipt = Dbase.GetDataTable("", sCommandParameters);
+		Dbase.AddParams(sCommandParameters, "@COMPANYID", CompanyId);
+		Dbase.AddParams(sCommandParameters, "@CPERIODID", AccountCardId);
+		Dbase.AddParams(sCommandParameters, "@RECEIPTID", ReceiptId);
+		DataTable receipt = Dbase.GetDataTableParam("", sCommandParameters);
 		try
 		{
-			if (!Dbase.HasRows(receipt))
+			if (!Dbase.KayitVarmi(receipt))
 			{
 				sCommandParameters.Clear();
-				Dbase.DBAdd(sCommandParameters, "@COMPANYID", CompanyId);
-				Dbase.DBAdd(sCommandParameters, "@CPERIODID", AccountCardId);
-				Dbase.DBAdd(sCommandParameters, "@RECEIPTID", ReceiptId);
-				Dbase.Execute_Sql("", sCommandParameters);
-				string receiptNo = Dbase.GetDataTable("SELECT ORDFICHE_DESCRIPTION2 AS RECEIPTNO FROM ORDFICHE WHERE COMPANYID  = @COMPANYID AND CPERIODID = @CPERIODID AND ORDFICHEINTID = @RECEIPTID", sCommandParameters).Rows[0]["RECEIPTNO"].ToString();
-				Dbase.Execute_Sql("" + EscapeSql(receiptNo) + "'", null);
+				Dbase.AddParams(sCommandParameters, "@COMPANYID", CompanyId);
+				Dbase.AddParams(sCommandParameters, "@CPERIODID", AccountCardId);
+				Dbase.AddParams(sCommandParameters, "@RECEIPTID", ReceiptId);
+				Dbase.RunCommand("", sCommandParameters);
+				string receiptNo = Dbase.GetDataTableParam("SELECT ORDFICHE_DESCRIPTION2 AS RECEIPTNO FROM ORDFICHE WHERE COMPANYID  = @COMPANYID AND CPERIODID = @CPERIODID AND ORDFICHEINTID = @RECEIPTID", sCommandParameters).Rows[0]["RECEIPTNO"].ToString();
+				Dbase.RunCommand("" + SqlEscape(receiptNo) + "'", null);
 			}
 		}
 		finally
@@ -101,28 +101,28 @@ public partial class EntegrasyonLib
 				// Duplicate guard: an entry whose document number already exists for this company
 				// is not inserted again, and the stored TRANSITEMNO is returned, so a client can
 				// resend the same entry and get the same answer.
-				string existingId = Convert.ToString(Dbase.Execute_Sql_Scalar(string.Concat(new string[] { "SELECT TOP 1 TRANSITEMNO FROM EXPREVCARD WHERE COMPANYID = ", GCompanyId.ToString(), " AND FICHENO = '", EscapeSql(newexprev.evrakno), "'" })));
+				string existingId = Convert.ToString(Dbase.GetScalarValue(string.Concat(new string[] { "SELECT TOP 1 TRANSITEMNO FROM EXPREVCARD WHERE COMPANYID = ", GCompanyId.ToString(), " AND FICHENO = '", SqlEscape(newexprev.ExprevNo), "'" })));
 				if (!string.IsNullOrEmpty(existingId))
 				{
 					value = existingId;
 				}
 				else
 				{
-					int newId = Dbase.GetNewId("EXPREVCARD", "EXPREVCARD_ID");
+					int newId = Dbase.GetTableMaxValue("EXPREVCARD", "EXPREVCARD_ID");
 					ArrayList iColCmdParams = new ArrayList();
-					Dbase.DBAdd(iColCmdParams, "@COMPANYID", GCompanyId);
-					Dbase.DBAdd(iColCmdParams, "EXPREVCARD_ID", newId);
-					Dbase.DBAdd(iColCmdParams, "@FICHENO", newexprev.evrakno);
-					Dbase.DBAdd(iColCmdParams, "@DATE_", newexprev.tarihi);
-					Dbase.DBAdd(iColCmdParams, "TRCURR", (int)newexprev.psw012_21);
-					Dbase.DBAdd(iColCmdParams, "TOTAL", newexprev.txttot);
-					Dbase.DBAdd(iColCmdParams, "NETTOTAL", newexprev.NetTotal);
-					Dbase.DBAdd(iColCmdParams, "", Dbase.UserId);
-					Dbase.DBAdd(iColCmdParams, "", -555);
+					Dbase.AddParams(iColCmdParams, "@COMPANYID", GCompanyId);
+					Dbase.AddParams(iColCmdParams, "EXPREVCARD_ID", newId);
+					Dbase.AddParams(iColCmdParams, "@FICHENO", newexprev.ExprevNo);
+					Dbase.AddParams(iColCmdParams, "@DATE_", newexprev.tarihi);
+					Dbase.AddParams(iColCmdParams, "TRCURR", (int)newexprev.psw012_21);
+					Dbase.AddParams(iColCmdParams, "TOTAL", newexprev.txttot);
+					Dbase.AddParams(iColCmdParams, "NETTOTAL", newexprev.NetTotal);
+					Dbase.AddParams(iColCmdParams, "", Dbase.UserId);
+					Dbase.AddParams(iColCmdParams, "", -555);
 					// Income entries are written as transaction type 2 and expense entries as type
 					// 3.
-					Dbase.DBAdd(iColCmdParams, "@TRANSTYPE", newexprev.IsIncome ? 2 : 3);
-					Dbase.Insert("EXPREVCARD", iColCmdParams);
+					Dbase.AddParams(iColCmdParams, "@TRANSTYPE", newexprev.Exprevtype == CyraRia.WinSvc.Model.ExprevModel.ExprevType.Gelir ? 2 : 3);
+					Dbase.InsertTable("EXPREVCARD", iColCmdParams);
 					value = newId.ToString();
 				}
 			}
@@ -130,8 +130,8 @@ public partial class EntegrasyonLib
 			{
 				// Failures are logged and mailed, and the caller gets "-1" instead of a fault,
 				// unlike the key check above.
-				Dbase.OutputWriter(er, false, "A:AddExprevCard " + newexprev.evrakno);
-				SendErrorMail(er.Message);
+				Dbase.ExceptionLog(er, false, "A:AddExprevCard " + newexprev.ExprevNo);
+				Dbase.sendErrorMail(er.Message);
 				value = "-1";
 			}
 			return value;
@@ -151,34 +151,34 @@ public partial class EntegrasyonLib
 		try
 		{
 			int CompanyId = 0;
-			if (newLabelPrintHistory.CompanyId > 0)
+			if (newLabelPrintHistory.companyid > 0)
 			{
-				CompanyId = newLabelPrintHistory.CompanyId;
+				CompanyId = newLabelPrintHistory.companyid;
 			}
 
 			// One id is taken for the whole request, and every label row in the list shares it, so
 			// the returned id names the batch, not a single print.
-			int newBARCODEPRINTLOGID = Dbase.GetNewId("BARCODEPRINTLOG", "BARCODEPRINTLOGID");
+			int newBARCODEPRINTLOGID = Dbase.GetTableMaxValue("BARCODEPRINTLOG", "BARCODEPRINTLOGID");
 			foreach (CyraRia.WinSvc.Model.LabelPrintHistory LabelPrint in newLabelPrintHistory.LabelPrintHistoryList)
 			{
-				Dbase.GetNewId("BARCODEPRINTLOG", "");
+				Dbase.GetTableMaxValue("BARCODEPRINTLOG", "");
 				sCommandParameters = new ArrayList();
-				Dbase.DBAdd(sCommandParameters, "COMPANYID", CompanyId);
-				Dbase.DBAdd(sCommandParameters, "BARCODEPRINTLOGID", newBARCODEPRINTLOGID);
-				Dbase.DBAdd(sCommandParameters, "SHOPCARDREF", LabelPrint.ShopCardRef);
+				Dbase.AddParams(sCommandParameters, "COMPANYID", CompanyId);
+				Dbase.AddParams(sCommandParameters, "BARCODEPRINTLOGID", newBARCODEPRINTLOGID);
+				Dbase.AddParams(sCommandParameters, "SHOPCARDREF", LabelPrint.ShopCardRef);
 				// Rows start as not printed; an empty list inserts nothing but still consumes and
 				// returns an id.
-				Dbase.DBAdd(sCommandParameters, "ISPRINTED", false);
-				Dbase.DBAdd(sCommandParameters, "AMOUNT_", LabelPrint.Amount);
-				Dbase.Insert("BARCODEPRINTLOG", sCommandParameters);
+				Dbase.AddParams(sCommandParameters, "ISPRINTED", false);
+				Dbase.AddParams(sCommandParameters, "AMOUNT_", LabelPrint.Amount);
+				Dbase.InsertTable("BARCODEPRINTLOG", sCommandParameters);
 			}
 
 			return newBARCODEPRINTLOGID.ToString();
 		}
 		catch (Exception er)
 		{
-			Dbase.OutputWriter(er, false, "A:xpCOX5YWo8AyaofpLwd");
-			SendErrorMail(er.Message);
+			Dbase.ExceptionLog(er, false, "A:xpCOX5YWo8AyaofpLwd");
+			Dbase.sendErrorMail(er.Message);
 			// Unlike the other entry points, errors here are logged and then rethrown to the
 			// caller.
 			throw er;
@@ -203,22 +203,22 @@ public partial class EntegrasyonLib
 
 			// If a matching slip already exists, nothing is inserted and the number is returned as
 			// is, so repeated calls register a slip once.
-			if (!string.IsNullOrEmpty(Convert.ToString(Dbase.Execute_Sql_Scalar(string.Concat(new string[] { "", CompanyId.ToString(), " WHERE TRCODE = '", EscapeSql(FirmCode), "' AND ARP_CODE = '", EscapeSql(Reference), "", EscapeSql(FicheNo), "'" })))))
+			if (!string.IsNullOrEmpty(Convert.ToString(Dbase.GetScalarValue(string.Concat(new string[] { "", CompanyId.ToString(), " WHERE TRCODE = '", SqlEscape(FirmCode), "' AND ARP_CODE = '", SqlEscape(Reference), "", SqlEscape(FicheNo), "'" })))))
 				return retVal;
 
 			sCommandParameters = new ArrayList();
-			Dbase.DBAdd(sCommandParameters, "COMPANYID", Dbase.Companyid);
-			Dbase.DBAdd(sCommandParameters, "CODE", FirmCode);
-			Dbase.DBAdd(sCommandParameters, "", Reference);
-			Dbase.DBAdd(sCommandParameters, "LOGICALREF", Dbase.GetNewId("STFICHE", "LOGICALREF", string.Concat(new string[] { "", CompanyId.ToString(), " WHERE TRCODE = '", EscapeSql(FirmCode), "' AND ARP_CODE = '", EscapeSql(Reference), "" })));
-			Dbase.DBAdd(sCommandParameters, "FICHENO", FicheNo);
-			Dbase.DBAdd(sCommandParameters, "", FicheNo);
-			Dbase.DBAdd(sCommandParameters, "", Dbase.UserId);
-			Dbase.Insert("STFICHE", sCommandParameters);
+			Dbase.AddParams(sCommandParameters, "COMPANYID", Dbase.Companyid);
+			Dbase.AddParams(sCommandParameters, "CODE", FirmCode);
+			Dbase.AddParams(sCommandParameters, "", Reference);
+			Dbase.AddParams(sCommandParameters, "LOGICALREF", Dbase.GetTableMaxValue("STFICHE", "LOGICALREF", string.Concat(new string[] { "", CompanyId.ToString(), " WHERE TRCODE = '", SqlEscape(FirmCode), "' AND ARP_CODE = '", SqlEscape(Reference), "" })));
+			Dbase.AddParams(sCommandParameters, "FICHENO", FicheNo);
+			Dbase.AddParams(sCommandParameters, "", FicheNo);
+			Dbase.AddParams(sCommandParameters, "", Dbase.UserId);
+			Dbase.InsertTable("STFICHE", sCommandParameters);
 			return retVal;
         } catch (Exception ex) {
-            Dbase.OutputWriter(ex, false, string.Concat(new string[] { "", FirmCode, "", Reference, "", FicheNo }));
-            SendErrorMail(ex.Message);
+            Dbase.ExceptionLog(ex, false, string.Concat(new string[] { "", FirmCode, "", Reference, "", FicheNo }));
+            Dbase.sendErrorMail(ex.Message);
             // Any failure still returns the slip number so the caller's flow continues; the error
             // is only logged and mailed.
             return FicheNo;

@@ -17,7 +17,7 @@ public partial class EntegrasyonLib
     {
         if (newWorkPro.ApiKey != Dbase.ProgramSeriNo)
         {
-            Dbase.CloseCompanyConnection();
+            Dbase.RollBackTransaction();
             CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Lisans bulunamadý." + newWorkPro.ApiKey, System.Net.HttpStatusCode.NotFound);
             return -999;
         }
@@ -27,9 +27,9 @@ public partial class EntegrasyonLib
             int companyid = 0;
             int cperiodid = 0;
 
-            if (newWorkPro.Companyid > 0)
+            if (newWorkPro.CompanyId > 0)
             {
-                companyid = newWorkPro.Companyid;
+                companyid = newWorkPro.CompanyId;
             }
             else
             {
@@ -45,7 +45,7 @@ public partial class EntegrasyonLib
                 cperiodid = Dbase.Cperiodid;
             }
 
-            Dbase.OpenCompanyConnection();
+            Dbase.BeginTransaction();
 
             ArrayList vals = new ArrayList();
             int cardid = 0;
@@ -55,25 +55,25 @@ public partial class EntegrasyonLib
 
             Dictionary<string, object> dictLotGroup = new Dictionary<string, object>();
 
-            if (newWorkPro.FisTuru != default(CurrCode))
+            if (newWorkPro.currcode != default(CurrCode))
             {
                 /*
                  * Dövizli iþlemlerde sistem kuru hesaplanýr
                  */
                 ArrayList callings = new ArrayList();
-                Dbase.AddParam(callings, "dovizTipi", newWorkPro.FisTuru.ToString());
-                Dbase.AddParam(callings, "tarih", newWorkPro.SiparisTarihi);
-                DataTable t = (DataTable)Dbase.CallProcedureResultTable("DovizTipineGoreKur", callings);
+                Dbase.AddParams(callings, "dovizTipi", newWorkPro.currcode.ToString());
+                Dbase.AddParams(callings, "tarih", newWorkPro.TransDate);
+                DataTable t = (DataTable)Dbase.GetDataTableForCTParam("DovizTipineGoreKur", CommandType.StoredProcedure, callings);
                 try
                 {
-                    if (Dbase.DataTableHasRow(t))
+                    if (Dbase.KayitVarmi(t))
                     {
-                        sart_kur = Dbase.GetDoubleValue(t.Rows[0][0]);
+                        sart_kur = Dbase.FieldToFloat(t.Rows[0][0]);
                     }
                     else
                     {
-                        Dbase.CloseCompanyConnection();
-                        CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Sipariþ tarihi ve fiþ türünde göre kur tanýmý bulamadý. Tarih:" + newWorkPro.SiparisTarihi.ToString() + " Fis Turu:" + newWorkPro.FisTuru.ToString() + "", System.Net.HttpStatusCode.NotFound);
+                        Dbase.RollBackTransaction();
+                        CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Sipariþ tarihi ve fiþ türünde göre kur tanýmý bulamadý. Tarih:" + newWorkPro.TransDate.ToString() + " Fis Turu:" + newWorkPro.currcode.ToString() + "", System.Net.HttpStatusCode.NotFound);
                     }
                 }
                 finally
@@ -88,22 +88,22 @@ public partial class EntegrasyonLib
             //ARP + DMMM
             bool arp_otomatik_ekle = false;
 
-            int workCardId = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT * FROM CARDS WITH (NOLOCK) " +
+            int workCardId = Dbase.FieldToInt(Dbase.GetScalarValue("SELECT * FROM CARDS WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.CariKodu) + "'"));
 
             //Girilen cari bilgisi geçersiz ise exception firlatiliyor.
             if (workCardId == -1 || workCardId == 0)
             {
-                Dbase.CloseCompanyConnection();
+                Dbase.RollBackTransaction();
                 CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Girilen cari bilgisi sisteminizde kayýtlý deðil. Cari: " + newWorkPro.CariKodu, System.Net.HttpStatusCode.NotFound);
             }
 
-            cardid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT LOGICALREF FROM ARDIYEKAPAT_HEAD WITH (NOLOCK) " +
-                "WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND GRPCODE='" + SqlEscape(newWorkPro.BelgeNo) + "'"));
+            cardid = Dbase.FieldToInt(Dbase.GetScalarValue("SELECT LOGICALREF FROM ARDIYEKAPAT_HEAD WITH (NOLOCK) " +
+                "WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND GRPCODE='" + SqlEscape(newWorkPro.ReceiptNo) + "'"));
 
             if (cardid == -1)
             {
-                Dbase.CloseCompanyConnection();
+                Dbase.RollBackTransaction();
                 CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Firmanýzda tanýmlý ticari kart bulunamadý. Cari: ", System.Net.HttpStatusCode.NotFound);
                 return -999;
             }
@@ -111,38 +111,38 @@ public partial class EntegrasyonLib
             if (cardid == 0)
             {
                 arp_otomatik_ekle = true;
-                cardid = Dbase.GetNewId("ARDIYEKAPAT_HEAD", "LOGICALREF");
+                cardid = Dbase.GetTableMaxValue("ARDIYEKAPAT_HEAD", "LOGICALREF");
             }
             else
             {
-                Dbase.ExecuteSql("DELETE FROM ARDIYEKAPAT_TRANS WHERE FIRMNR=" + companyid + " AND FICHEREF=" + cardid, null);
-                Dbase.ExecuteSql("DELETE FROM ARDIYEKAPAT_LOG WHERE FIRMNR=" + companyid + " AND FICHEREF=" + cardid, null);
+                Dbase.RunCommand("DELETE FROM ARDIYEKAPAT_TRANS WHERE FIRMNR=" + companyid + " AND FICHEREF=" + cardid, null);
+                Dbase.RunCommand("DELETE FROM ARDIYEKAPAT_LOG WHERE FIRMNR=" + companyid + " AND FICHEREF=" + cardid, null);
             }
 
-            if (vdepotid <= 0 && !string.IsNullOrEmpty(newWorkPro.MalKabulDepoKodu))
+            if (vdepotid <= 0 && !string.IsNullOrEmpty(newWorkPro.DepotNo))
             {
                 /*
                 * Satýþ depo
                 */
-                vdepotid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
-                    "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.MalKabulDepoKodu) + "'"));
+                vdepotid = Dbase.FieldToInt(Dbase.GetScalarValue("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
+                    "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.DepotNo) + "'"));
                 if (vdepotid == -1)
                 {
-                    Dbase.CloseCompanyConnection();
+                    Dbase.RollBackTransaction();
                     CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Firmanýzda tanýmlý ticari kart bulunamadý. Cari: ", System.Net.HttpStatusCode.NotFound);
                     return -999;
                 }
                 else if (vdepotid == 0)
                 {
-                    vdepotid = Dbase.GetNewId("L_CAPIWHOUSE", "NR", " FIRMNR=" + companyid);
-                    Dbase.AddParam(vals, "FIRMNR", companyid);
-                    Dbase.AddParam(vals, "NR", vdepotid);
-                    Dbase.AddParam(vals, "CODE", newWorkPro.MalKabulDepoKodu);
-                    Dbase.AddParam(vals, "NAME", newWorkPro.MalKabulDepoKodu);
-                    Dbase.AddParam(vals, "ORGLOGOID", Dbase.GetLogoId());
-                    Dbase.AddParam(vals, "ORGSPECODE", -505);
-                    Dbase.SqlInsert("L_CAPIWHOUSE", vals);
-                    Dbase.WriteExtLog("ArdiyeKapat Depo oluþturuldu. Kart:" + newWorkPro.BelgeNo + " DepoKodu:" + newWorkPro.MalKabulDepoKodu, null);
+                    vdepotid = Dbase.GetTableMaxValue("L_CAPIWHOUSE", "NR", " FIRMNR=" + companyid);
+                    Dbase.AddParams(vals, "FIRMNR", companyid);
+                    Dbase.AddParams(vals, "NR", vdepotid);
+                    Dbase.AddParams(vals, "CODE", newWorkPro.DepotNo);
+                    Dbase.AddParams(vals, "NAME", newWorkPro.DepotNo);
+                    Dbase.AddParams(vals, "ORGLOGOID", Dbase.GetLogoId());
+                    Dbase.AddParams(vals, "ORGSPECODE", -505);
+                    Dbase.InsertTable("L_CAPIWHOUSE", vals);
+                    Dbase.WriteLog("ArdiyeKapat Depo oluþturuldu. Kart:" + newWorkPro.ReceiptNo + " DepoKodu:" + newWorkPro.DepotNo, null);
                 }
             }
 
@@ -152,11 +152,11 @@ public partial class EntegrasyonLib
                 /*
                 * Sevk depo
                 */
-                accountid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
+                accountid = Dbase.FieldToInt(Dbase.GetScalarValue("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
                     "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.SevkDepoKodu) + "'"));
                 if (accountid == -1)
                 {
-                    Dbase.CloseCompanyConnection();
+                    Dbase.RollBackTransaction();
                     CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Firmanýzda tanýmlý ticari kart bulunamadý. Cari: ", System.Net.HttpStatusCode.NotFound);
                     return -999;
                 }
@@ -164,7 +164,7 @@ public partial class EntegrasyonLib
 
             if (!arp_otomatik_ekle)
             {
-                Dbase.ExecuteSql("DELETE FROM ARDIYEKAPAT_LINE WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid, null);
+                Dbase.RunCommand("DELETE FROM ARDIYEKAPAT_LINE WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid, null);
             }
 
             if (newWorkPro.WorkProItemList != null && newWorkPro.WorkProItemList.Count > 0)
@@ -183,10 +183,10 @@ public partial class EntegrasyonLib
                     vals.Clear();
 
                     DataTable tO = (DataTable)Dbase.GetDataTable("SELECT * FROM L_CAPIITEM WITH (NOLOCK) " +
-                        "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(item.StokKartKodu) + "'");
+                        "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(item.StockNo) + "'");
 
                     //Stok kartý bulunamadý ise eklemiyor.
-                    if (Dbase.DataTableHasRow(tO))
+                    if (Dbase.KayitVarmi(tO))
                     {
                         itemId = Convert.ToInt32(tO.Rows[0]["STOCKREF"].ToString());
                         defaultUnitOfMeasure = tO.Rows[0]["dovizTipi"].ToString();
@@ -194,61 +194,61 @@ public partial class EntegrasyonLib
                     }
                     else
                     {
-                        Dbase.CloseCompanyConnection();
-                        CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Girilen stok bilgisi sisteminizde kayýtlý deðil. Stok: " + item.StokKartKodu, System.Net.HttpStatusCode.NotFound);
+                        Dbase.RollBackTransaction();
+                        CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Girilen stok bilgisi sisteminizde kayýtlý deðil. Stok: " + item.StockNo, System.Net.HttpStatusCode.NotFound);
                     }
 
                     if (!string.IsNullOrEmpty(newWorkPro.SevkDepoKodu))
                     {
-                        u_stockid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
+                        u_stockid = Dbase.FieldToInt(Dbase.GetScalarValue("SELECT * FROM L_CAPIWHOUSE WITH (NOLOCK) " +
                         "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(item.SevkStokKartKodu) + "'"));
                         if (u_stockid == -1)
                         {
-                            Dbase.CloseCompanyConnection();
+                            Dbase.RollBackTransaction();
                             CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Girilen stok bilgisi sisteminizde kayýtlý deðil. Stok: " + item.SevkStokKartKodu, System.Net.HttpStatusCode.NotFound);
                             return -999;
                         }
                     }
 
-                    Dbase.DataTableClose(tO);
+                    Dbase.DisposeDataTable(tO);
 
                     if (!string.IsNullOrEmpty(item.StokKartKodu1))
                     {
                         tO = (DataTable)Dbase.GetDataTable("SELECT * FROM PAYPLANS WITH (NOLOCK) " +
                             "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(item.StokKartKodu1) + "'");
 
-                        if (Dbase.DataTableHasRow(tO))
+                        if (Dbase.KayitVarmi(tO))
                         {
                             stockid = Convert.ToInt32(tO.Rows[0]["STOCKREF"].ToString());
                         }
                         else
                         {
-                            Dbase.CloseCompanyConnection();
-                            CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Girilen stok bilgisi sisteminizde kayýtlý deðil. Stok: " + item.StokKartKodu, System.Net.HttpStatusCode.NotFound);
+                            Dbase.RollBackTransaction();
+                            CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Girilen stok bilgisi sisteminizde kayýtlý deðil. Stok: " + item.StockNo, System.Net.HttpStatusCode.NotFound);
                         }
-                        Dbase.DataTableClose(tO);
+                        Dbase.DisposeDataTable(tO);
                     }
 
                     /*
                     * Dövizli iþlemlerde sistem kuru hesaplanýr
                     */
                     double kur = 1;
-                    if (newWorkPro.FisTuru != default(CurrCode))
+                    if (newWorkPro.currcode != default(CurrCode))
                     {
                         ArrayList callings = new ArrayList();
-                        Dbase.AddParam(callings, "dovizTipi", defaultUnitOfMeasure);
-                        Dbase.AddParam(callings, "tarih", newWorkPro.SiparisTarihi);
-                        DataTable t = (DataTable)Dbase.CallProcedureResultTable("DovizTipineGoreKur", callings);
+                        Dbase.AddParams(callings, "dovizTipi", defaultUnitOfMeasure);
+                        Dbase.AddParams(callings, "tarih", newWorkPro.TransDate);
+                        DataTable t = (DataTable)Dbase.GetDataTableForCTParam("DovizTipineGoreKur", CommandType.StoredProcedure, callings);
                         try
                         {
-                            if (Dbase.DataTableHasRow(t))
+                            if (Dbase.KayitVarmi(t))
                             {
-                                kur = Dbase.GetDoubleValue(t.Rows[0][0]);
+                                kur = Dbase.FieldToFloat(t.Rows[0][0]);
                             }
                             else
                             {
-                                Dbase.CloseCompanyConnection();
-                                CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Sipariþ tarihi ve fiþ türünde göre kur tanýmý bulamadý. Tarih:" + newWorkPro.SiparisTarihi.ToString() + " Fis Turu:" + newWorkPro.FisTuru.ToString() + "", System.Net.HttpStatusCode.NotFound);
+                                Dbase.RollBackTransaction();
+                                CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Sipariþ tarihi ve fiþ türünde göre kur tanýmý bulamadý. Tarih:" + newWorkPro.TransDate.ToString() + " Fis Turu:" + newWorkPro.currcode.ToString() + "", System.Net.HttpStatusCode.NotFound);
                             }
                         }
                         finally
@@ -260,9 +260,9 @@ public partial class EntegrasyonLib
                         }
                     }
 
-                    string xSerial = null, xSerino = null;
-                    int xOnOrdered = 0, xLineNo = 0, xLotTrackNr = 0;
-                    double xPrice = 0;
+                    int xSerial = 0; double xSerino = 0;
+                    double xOnOrdered = 0, xLineNo = 0, xLotTrackNr = 0;
+                    string xPrice = null;
                     int lnrqty = 0;
 
                     Dbase.GetLotInfo(item.LotNo, ref xSerial, ref xSerino, ref xOnOrdered, ref xLineNo, ref xPrice, ref xLotTrackNr, ref lnrqty);
@@ -271,67 +271,67 @@ public partial class EntegrasyonLib
                         dictLotGroup.Add(itemId.ToString(), lnrqty);
                     }
 
-                    Dbase.AddParam(vals, "FIRMNR", companyid);
-                    Dbase.AddParam(vals, "PERIOD", cperiodid);
-                    Dbase.AddParam(vals, "LOGICALREF", cardid);
-                    Dbase.AddParam(vals, "LINENO", irsaliye_kalemsira);
-                    Dbase.AddParam(vals, "STOCKREF", itemId);
-                    Dbase.AddParam(vals, "NR", defaultUnitOfMeasureId);
-                    Dbase.AddParam(vals, "PRICE", item.BirimFiyat);
-                    Dbase.AddParam(vals, "VAT", item.KDVOrani);
-                    Dbase.AddParam(vals, "USREFQUANTITY", item.KalemMiktari2);
-                    Dbase.AddParam(vals, "TOTALNET", xLineNo * kur);
-                    Dbase.AddParam(vals, "AMOUNT", xLineNo);
-                    Dbase.AddParam(vals, "KUR", kur);
-                    Dbase.AddParam(vals, "dovizTipi", defaultUnitOfMeasure);
-                    Dbase.AddParam(vals, "AMOUNT", xLineNo);
-                    Dbase.AddParam(vals, "tarih", Convert.ToDateTime(item.Tarih).Date);
-                    Dbase.AddParam(vals, "LINENET", xLineNo * item.BirimFiyat);
+                    Dbase.AddParams(vals, "FIRMNR", companyid);
+                    Dbase.AddParams(vals, "PERIOD", cperiodid);
+                    Dbase.AddParams(vals, "LOGICALREF", cardid);
+                    Dbase.AddParams(vals, "LINENO", irsaliye_kalemsira);
+                    Dbase.AddParams(vals, "STOCKREF", itemId);
+                    Dbase.AddParams(vals, "NR", defaultUnitOfMeasureId);
+                    Dbase.AddParams(vals, "PRICE", item.BirimFiyat);
+                    Dbase.AddParams(vals, "VAT", item.KDVOrani);
+                    Dbase.AddParams(vals, "USREFQUANTITY", item.Quantity2);
+                    Dbase.AddParams(vals, "TOTALNET", xLineNo * kur);
+                    Dbase.AddParams(vals, "AMOUNT", xLineNo);
+                    Dbase.AddParams(vals, "KUR", kur);
+                    Dbase.AddParams(vals, "dovizTipi", defaultUnitOfMeasure);
+                    Dbase.AddParams(vals, "AMOUNT", xLineNo);
+                    Dbase.AddParams(vals, "tarih", Convert.ToDateTime(item.Tarih).Date);
+                    Dbase.AddParams(vals, "LINENET", xLineNo * item.BirimFiyat);
                     if (defaultUnitOfMeasure != "Adet")
                     {
-                        Dbase.AddParam(vals, "TOTAL", xLineNo * kur * item.BirimFiyat);
+                        Dbase.AddParams(vals, "TOTAL", xLineNo * kur * item.BirimFiyat);
                     }
                     else
                     {
-                        Dbase.AddParam(vals, "TOTAL", xLineNo * item.BirimFiyat);
+                        Dbase.AddParams(vals, "TOTAL", xLineNo * item.BirimFiyat);
                     }
-                    Dbase.AddParam(vals, "PAYMDEFREF", stockid);
-                    Dbase.AddParam(vals, "CROSSREF", item.IskontoTutari);
+                    Dbase.AddParams(vals, "PAYMDEFREF", stockid);
+                    Dbase.AddParams(vals, "CROSSREF", item.IskontoTutari);
                     if (item.IskontoTutari > 0)
                     {
-                        Dbase.AddParam(vals, "CROSSRATE", item.IskontoTutari * 100 / item.BirimFiyat);
+                        Dbase.AddParams(vals, "CROSSRATE", item.IskontoTutari * 100 / item.BirimFiyat);
                     }
-                    Dbase.AddParam(vals, "SHIPINFOREF", u_stockid);
-                    Dbase.AddParam(vals, "LINEEXP", item.UnvanAciklama);
-                    Dbase.AddParam(vals, "ORGLOGOID", Dbase.GetLogoId());
-                    Dbase.AddParam(vals, "ORGSPECODE", -505);
+                    Dbase.AddParams(vals, "SHIPINFOREF", u_stockid);
+                    Dbase.AddParams(vals, "LINEEXP", item.Description);
+                    Dbase.AddParams(vals, "ORGLOGOID", Dbase.GetLogoId());
+                    Dbase.AddParams(vals, "ORGSPECODE", -505);
 
-                    Dbase.SqlInsert("ARDIYEKAPAT_LINE", vals);
+                    Dbase.InsertTable("ARDIYEKAPAT_LINE", vals);
 
-                    Dbase.WriteExtLog("ArdiyeKapat Line Insert. GRPCODE:" + newWorkPro.BelgeNo + " Stok:" + item.StokKartKodu + "  " + item.BirimFiyat.ToString(), null);
+                    Dbase.WriteLog("ArdiyeKapat Line Insert. GRPCODE:" + newWorkPro.ReceiptNo + " Stok:" + item.StockNo + "  " + item.BirimFiyat.ToString(), null);
 
                     vals.Clear();
-                    Dbase.AddParam(vals, "FIRMNR", companyid);
-                    Dbase.AddParam(vals, "PERIOD", cperiodid);
-                    Dbase.AddParam(vals, "TRCODE", 306);
-                    Dbase.AddParam(vals, "FICHEREF", cardid);
-                    Dbase.AddParam(vals, "FICHELINENO", irsaliye_kalemsira);
-                    Dbase.AddParam(vals, "FROMCARDREF", lnrqty);
-                    Dbase.AddParam(vals, "GRPCODE", newWorkPro.BelgeNo);
-                    Dbase.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
-                    Dbase.AddParam(vals, "NR", defaultUnitOfMeasureId);
-                    Dbase.AddParam(vals, "PRICE", item.BirimFiyat);
-                    Dbase.AddParam(vals, "VAT", item.KDVOrani);
-                    Dbase.AddParam(vals, "USREFQUANTITY", item.KalemMiktari2);
-                    Dbase.AddParam(vals, "CANCELLED", 0);
-                    Dbase.AddParam(vals, "ITEMREF", itemId);
-                    Dbase.AddParam(vals, "LINETYPE", 2);
-                    Dbase.SqlInsert("ARDIYEKAPAT_TRANS", vals);
+                    Dbase.AddParams(vals, "FIRMNR", companyid);
+                    Dbase.AddParams(vals, "PERIOD", cperiodid);
+                    Dbase.AddParams(vals, "TRCODE", 306);
+                    Dbase.AddParams(vals, "FICHEREF", cardid);
+                    Dbase.AddParams(vals, "FICHELINENO", irsaliye_kalemsira);
+                    Dbase.AddParams(vals, "FROMCARDREF", lnrqty);
+                    Dbase.AddParams(vals, "GRPCODE", newWorkPro.ReceiptNo);
+                    Dbase.AddParams(vals, "SPECODE", newWorkPro.OzelKod);
+                    Dbase.AddParams(vals, "NR", defaultUnitOfMeasureId);
+                    Dbase.AddParams(vals, "PRICE", item.BirimFiyat);
+                    Dbase.AddParams(vals, "VAT", item.KDVOrani);
+                    Dbase.AddParams(vals, "USREFQUANTITY", item.Quantity2);
+                    Dbase.AddParams(vals, "CANCELLED", 0);
+                    Dbase.AddParams(vals, "ITEMREF", itemId);
+                    Dbase.AddParams(vals, "LINETYPE", 2);
+                    Dbase.InsertTable("ARDIYEKAPAT_TRANS", vals);
                 }
             }
 
             //Ödeme plani tanimi
-            string odemeplan = Convert.ToString(Dbase.ExecuteScalar("SELECT LOGICALREF FROM PAYPLANS WITH (NOLOCK) " +
+            string odemeplan = Convert.ToString(Dbase.GetScalarValue("SELECT LOGICALREF FROM PAYPLANS WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.OdemePlani) + "'"));
             vals.Clear();
             int plnrefid = 0;
@@ -341,33 +341,33 @@ public partial class EntegrasyonLib
                 DataTable t = (DataTable)Dbase.GetDataTable("SELECT * FROM PAYPLANS WITH (NOLOCK) " +
                     "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.VadeYapisi) + "'");
 
-                if (Dbase.DataTableHasRow(t))
+                if (Dbase.KayitVarmi(t))
                 {
                     plnrefid = Convert.ToInt32(t.Rows[0]["STOCKREF"].ToString());
                 }
                 else
                 {
-                    Dbase.CloseCompanyConnection();
+                    Dbase.RollBackTransaction();
                     CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Girilen stok bilgisi sisteminizde kayýtlý deðil. Stok: " + newWorkPro.VadeYapisi, System.Net.HttpStatusCode.NotFound);
                 }
-                Dbase.DataTableClose(t);
+                Dbase.DisposeDataTable(t);
             }
 
-            Dbase.AddParam(vals, "DOCODE", newWorkPro.BelgeNo);
-            Dbase.AddParam(vals, "STOCKREF", workCardId);
-            Dbase.AddParam(vals, "PAYMDEFREF", plnrefid);
-            Dbase.AddParam(vals, "NR", vdepotid);
-            Dbase.AddParam(vals, "PRICE", newWorkPro.ToplamTutar);
-            Dbase.AddParam(vals, "CROSSREF", newWorkPro.IskontoTutari);
+            Dbase.AddParams(vals, "DOCODE", newWorkPro.ReceiptNo);
+            Dbase.AddParams(vals, "STOCKREF", workCardId);
+            Dbase.AddParams(vals, "PAYMDEFREF", plnrefid);
+            Dbase.AddParams(vals, "NR", vdepotid);
+            Dbase.AddParams(vals, "PRICE", newWorkPro.ToplamTutar);
+            Dbase.AddParams(vals, "CROSSREF", newWorkPro.IskontoTutari);
             if (newWorkPro.IskontoTutari > 0)
             {
-                Dbase.AddParam(vals, "CROSSRATE", newWorkPro.IskontoTutari * 100 / newWorkPro.ToplamTutar);
+                Dbase.AddParams(vals, "CROSSRATE", newWorkPro.IskontoTutari * 100 / newWorkPro.ToplamTutar);
             }
-            Dbase.AddParam(vals, "SHIPINFOREF", accountid);
-            Dbase.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
-            Dbase.AddParam(vals, "PAYMPLAN", 0);
+            Dbase.AddParams(vals, "SHIPINFOREF", accountid);
+            Dbase.AddParams(vals, "SPECODE", newWorkPro.OzelKod);
+            Dbase.AddParams(vals, "PAYMPLAN", 0);
 
-            int kartDurumu = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT CARDTYPE FROM CARDS WITH (NOLOCK) " +
+            int kartDurumu = Dbase.FieldToInt(Dbase.GetScalarValue("SELECT CARDTYPE FROM CARDS WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND LOGICALREF='" + workCardId + "'"));
 
             int fromcardid = 0;
@@ -376,44 +376,44 @@ public partial class EntegrasyonLib
             {
                 if (arp_otomatik_ekle)
                 {
-                    string WorkProApiKeySession = Dbase.CompanyGetXml("WORKPROAPIKEYSESSIONID");
-                    fromcardid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT * FROM WORKPRO_API_KEY_STATUS WITH (NOLOCK) "
+                    string WorkProApiKeySession = LorvilioLibSrv.GetApplicationSettings("WORKPROAPIKEYSESSIONID", "");
+                    fromcardid = Dbase.FieldToInt(Dbase.GetScalarValue("SELECT * FROM WORKPRO_API_KEY_STATUS WITH (NOLOCK) "
                         + "WHERE FIRMNR=" + companyid + " AND SESSIONID='" + SqlEscape(WorkProApiKeySession) + "' AND FROMCARDREF=" + workCardId));
 
                     if (fromcardid == 0)
                     {
                         ArrayList statusVals = new ArrayList();
-                        fromcardid = Dbase.GetNewId("WORKPRO_API_KEY_STATUS", "FROMCARDREF", " FIRMNR=" + companyid);
-                        Dbase.AddParam(statusVals, "FIRMNR", companyid);
-                        Dbase.AddParam(statusVals, "FROMCARDREF", fromcardid);
-                        Dbase.AddParam(statusVals, "STOCKREF", workCardId);
-                        Dbase.AddParam(statusVals, "SESSIONID", WorkProApiKeySession);
-                        Dbase.AddParam(statusVals, "PAYMPLAN", 0);
-                        Dbase.AddParam(statusVals, "LINEEXP", newWorkPro.BelgeNo + " ArdiyeKapat");
-                        Dbase.ExecuteSql("WORKPRO_API_KEY_STATUS", statusVals);
+                        fromcardid = Dbase.GetTableMaxValue("WORKPRO_API_KEY_STATUS", "FROMCARDREF", " FIRMNR=" + companyid);
+                        Dbase.AddParams(statusVals, "FIRMNR", companyid);
+                        Dbase.AddParams(statusVals, "FROMCARDREF", fromcardid);
+                        Dbase.AddParams(statusVals, "STOCKREF", workCardId);
+                        Dbase.AddParams(statusVals, "SESSIONID", WorkProApiKeySession);
+                        Dbase.AddParams(statusVals, "PAYMPLAN", 0);
+                        Dbase.AddParams(statusVals, "LINEEXP", newWorkPro.ReceiptNo + " ArdiyeKapat");
+                        Dbase.InsertTable("WORKPRO_API_KEY_STATUS", statusVals);
                     }
                 }
                 else
                 {
-                    fromcardid = Dbase.GetIntValue(Dbase.ExecuteScalar("SELECT LOGICALREF FROM WORKPRO_API_KEY_STATUS WITH (NOLOCK) "
+                    fromcardid = Dbase.FieldToInt(Dbase.GetScalarValue("SELECT LOGICALREF FROM WORKPRO_API_KEY_STATUS WITH (NOLOCK) "
                         + "WHERE FIRMNR=" + companyid + " AND BELGENO='" + cardid + "' AND FROMCARDREF=" + workCardId));
                 }
             }
 
             if (!string.IsNullOrEmpty(odemeplan))
             {
-                Dbase.AddParam(vals, "PAYMENTREF", Convert.ToInt32(odemeplan));
+                Dbase.AddParams(vals, "PAYMENTREF", Convert.ToInt32(odemeplan));
             }
             if (arp_otomatik_ekle)
             {
-                Dbase.AddParam(vals, "FROMCARDREF", fromcardid);
+                Dbase.AddParams(vals, "FROMCARDREF", fromcardid);
             }
-            Dbase.AddParam(vals, "LINEEXP", newWorkPro.Aciklama);
-            Dbase.AddParam(vals, "TYP", 306);
-            Dbase.AddParam(vals, "STATUS", 2);
-            Dbase.AddParam(vals, "dovizTipi", newWorkPro.FisTuru.ToString());
-            Dbase.AddParam(vals, "tarih", Convert.ToDateTime(newWorkPro.SiparisTarihi).Date);
-            Dbase.AddParam(vals, "KUR", sart_kur);
+            Dbase.AddParams(vals, "LINEEXP", newWorkPro.Description);
+            Dbase.AddParams(vals, "TYP", 306);
+            Dbase.AddParams(vals, "STATUS", 2);
+            Dbase.AddParams(vals, "dovizTipi", newWorkPro.currcode.ToString());
+            Dbase.AddParams(vals, "tarih", Convert.ToDateTime(newWorkPro.TransDate).Date);
+            Dbase.AddParams(vals, "KUR", sart_kur);
 
             double kurluToplam = 0;
             double toplam = 0;
@@ -422,13 +422,13 @@ public partial class EntegrasyonLib
                 "WHERE FIRMNR=" + companyid + " AND LOGICALREF=" + cardid);
             try
             {
-                if (Dbase.DataTableHasRow(lines))
+                if (Dbase.KayitVarmi(lines))
                 {
                     for (int satir = 0; satir < lines.Rows.Count; satir++)
                     {
                         DataRow line = lines.Rows[satir];
-                        kurluToplam += Dbase.GetDoubleValue(line["AMOUNT"]) * Dbase.GetDoubleValue(line["KUR"]) * Dbase.GetDoubleValue(line["PRICE"]);
-                        toplam += Dbase.GetDoubleValue(line["AMOUNT"]) * Dbase.GetDoubleValue(line["PRICE"]);
+                        kurluToplam += Dbase.FieldToFloat(line["AMOUNT"]) * Dbase.FieldToFloat(line["KUR"]) * Dbase.FieldToFloat(line["PRICE"]);
+                        toplam += Dbase.FieldToFloat(line["AMOUNT"]) * Dbase.FieldToFloat(line["PRICE"]);
                     }
                 }
             }
@@ -442,56 +442,56 @@ public partial class EntegrasyonLib
 
             if (toplam > 0)
             {
-                Dbase.AddParam(vals, "AMOUNT", toplam / newWorkPro.ToplamTutar);
+                Dbase.AddParams(vals, "AMOUNT", toplam / newWorkPro.ToplamTutar);
             }
             if (kurluToplam > 0)
             {
-                Dbase.AddParam(vals, "TOTALNET", kurluToplam / newWorkPro.ToplamTutar);
+                Dbase.AddParams(vals, "TOTALNET", kurluToplam / newWorkPro.ToplamTutar);
             }
-            Dbase.AddParam(vals, "TOTAL", kurluToplam);
-            Dbase.AddParam(vals, "LINENET", toplam);
+            Dbase.AddParams(vals, "TOTAL", kurluToplam);
+            Dbase.AddParams(vals, "LINENET", toplam);
             if (vdepotid > 0)
             {
-                Dbase.AddParam(vals, "NR", vdepotid);
+                Dbase.AddParams(vals, "NR", vdepotid);
             }
 
             if (arp_otomatik_ekle)
             {
-                Dbase.AddParam(vals, "FIRMNR", companyid);
-                Dbase.AddParam(vals, "PERIOD", cperiodid);
-                Dbase.AddParam(vals, "LOGICALREF", cardid);
-                Dbase.AddParam(vals, "ORGLOGOID", Dbase.GetLogoId());
-                Dbase.AddParam(vals, "ORGSPECODE", -505);
-                Dbase.SqlInsert("ARDIYEKAPAT_HEAD", vals);
+                Dbase.AddParams(vals, "FIRMNR", companyid);
+                Dbase.AddParams(vals, "PERIOD", cperiodid);
+                Dbase.AddParams(vals, "LOGICALREF", cardid);
+                Dbase.AddParams(vals, "ORGLOGOID", Dbase.GetLogoId());
+                Dbase.AddParams(vals, "ORGSPECODE", -505);
+                Dbase.InsertTable("ARDIYEKAPAT_HEAD", vals);
 
-                Dbase.WriteExtLog("ArdiyeKapat Head Insert. GRPCODE:" + newWorkPro.BelgeNo + "", null);
+                Dbase.WriteLog("ArdiyeKapat Head Insert. GRPCODE:" + newWorkPro.ReceiptNo + "", null);
             }
             else
             {
-                Dbase.AddParam(vals, "MODIFIEDLOGOID", Dbase.GetLogoId());
-                Dbase.AddParam(vals, "MODIFIEDSPECODE", -505);
-                Dbase.SqlUpdate("ARDIYEKAPAT_HEAD", vals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
+                Dbase.AddParams(vals, "MODIFIEDLOGOID", Dbase.GetLogoId());
+                Dbase.AddParams(vals, "MODIFIEDSPECODE", -505);
+                Dbase.UpdateTable("ARDIYEKAPAT_HEAD", vals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
 
-                Dbase.WriteExtLog("ArdiyeKapat Head Update. GRPCODE:" + newWorkPro.BelgeNo + "", null);
+                Dbase.WriteLog("ArdiyeKapat Head Update. GRPCODE:" + newWorkPro.ReceiptNo + "", null);
             }
 
             vals.Clear();
-            Dbase.AddParam(vals, "FIRMNR", companyid);
-            Dbase.AddParam(vals, "PERIOD", cperiodid);
-            Dbase.AddParam(vals, "TRCODE", 306);
-            Dbase.AddParam(vals, "FICHEREF", cardid);
-            Dbase.AddParam(vals, "FICHELINENO", 1);
-            Dbase.AddParam(vals, "FROMCARDREF", fromcardid);
-            Dbase.AddParam(vals, "GRPCODE", newWorkPro.BelgeNo);
-            Dbase.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
-            Dbase.AddParam(vals, "NR", vdepotid);
-            Dbase.AddParam(vals, "PRICE", newWorkPro.ToplamTutar);
-            Dbase.AddParam(vals, "VAT", 0);
-            Dbase.AddParam(vals, "USREFQUANTITY", 0);
-            Dbase.AddParam(vals, "CANCELLED", 0);
-            Dbase.AddParam(vals, "ITEMREF", workCardId);
-            Dbase.AddParam(vals, "LINETYPE", 1);
-            Dbase.SqlInsert("ARDIYEKAPAT_TRANS", vals);
+            Dbase.AddParams(vals, "FIRMNR", companyid);
+            Dbase.AddParams(vals, "PERIOD", cperiodid);
+            Dbase.AddParams(vals, "TRCODE", 306);
+            Dbase.AddParams(vals, "FICHEREF", cardid);
+            Dbase.AddParams(vals, "FICHELINENO", 1);
+            Dbase.AddParams(vals, "FROMCARDREF", fromcardid);
+            Dbase.AddParams(vals, "GRPCODE", newWorkPro.ReceiptNo);
+            Dbase.AddParams(vals, "SPECODE", newWorkPro.OzelKod);
+            Dbase.AddParams(vals, "NR", vdepotid);
+            Dbase.AddParams(vals, "PRICE", newWorkPro.ToplamTutar);
+            Dbase.AddParams(vals, "VAT", 0);
+            Dbase.AddParams(vals, "USREFQUANTITY", 0);
+            Dbase.AddParams(vals, "CANCELLED", 0);
+            Dbase.AddParams(vals, "ITEMREF", workCardId);
+            Dbase.AddParams(vals, "LINETYPE", 1);
+            Dbase.InsertTable("ARDIYEKAPAT_TRANS", vals);
 
             DataTable headTable = (DataTable)Dbase.GetDataTable("SELECT * FROM ARDIYEKAPAT_HEAD WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
@@ -500,60 +500,60 @@ public partial class EntegrasyonLib
 
             DataRow headRow = headTable.Rows[0];
             ArrayList rowVals = RowToParams(headRow, new List<string>() { "FIRMNR", "PERIOD", "LOGICALREF" });
-            Dbase.SqlUpdate("ARDIYEKAPAT_HEAD", rowVals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
+            Dbase.UpdateTable("ARDIYEKAPAT_HEAD", rowVals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
 
             foreach (DataRow lineRow in lineTable.Rows)
             {
                 rowVals = RowToParams(lineRow, new List<string>() { "FIRMNR", "PERIOD", "LOGICALREF", "LINENO" });
-                Dbase.SqlUpdate("ARDIYEKAPAT_LINE", rowVals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid
+                Dbase.UpdateTable("ARDIYEKAPAT_LINE", rowVals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid
                     + " AND LINENO=" + Convert.ToInt32(lineRow["LINENO"].ToString()).ToString());
 
                 new FicheHelper.LineProcessor() { LibSrv = Dbase }.Process(306,
-                    Dbase.ToInt(lineRow["LOGICALREF"]),
-                    Dbase.ToInt(lineRow["LINENO"]),
+                    Dbase.FieldToInt(lineRow["LOGICALREF"]),
+                    Dbase.FieldToInt(lineRow["LINENO"]),
                     false,
-                    Dbase.ToInt(lineRow["FIRMNR"]),
-                    Dbase.ToInt(lineRow["PERIOD"]));
+                    Dbase.FieldToInt(lineRow["FIRMNR"]),
+                    Dbase.FieldToInt(lineRow["PERIOD"]));
 
                 vals.Clear();
-                Dbase.AddParam(vals, "FIRMNR", companyid);
-                Dbase.AddParam(vals, "PERIOD", cperiodid);
-                Dbase.AddParam(vals, "TRCODE", 306);
-                Dbase.AddParam(vals, "FICHEREF", cardid);
-                Dbase.AddParam(vals, "LINENO", 1);
-                Dbase.AddParam(vals, "STOCKREF", workCardId);
-                Dbase.AddParam(vals, "FROMCARDREF", fromcardid);
-                Dbase.AddParam(vals, "SPECODE", newWorkPro.OzelKod);
-                Dbase.AddParam(vals, "TYP", 3500);
-                Dbase.AddParam(vals, "NR", vdepotid);
-                Dbase.AddParam(vals, "TOTALAMOUNT", newWorkPro.ToplamTutar);
-                Dbase.AddParam(vals, "DISCOUNT", 0);
-                Dbase.AddParam(vals, "dovizTipi", newWorkPro.FisTuru.ToString());
+                Dbase.AddParams(vals, "FIRMNR", companyid);
+                Dbase.AddParams(vals, "PERIOD", cperiodid);
+                Dbase.AddParams(vals, "TRCODE", 306);
+                Dbase.AddParams(vals, "FICHEREF", cardid);
+                Dbase.AddParams(vals, "LINENO", 1);
+                Dbase.AddParams(vals, "STOCKREF", workCardId);
+                Dbase.AddParams(vals, "FROMCARDREF", fromcardid);
+                Dbase.AddParams(vals, "SPECODE", newWorkPro.OzelKod);
+                Dbase.AddParams(vals, "TYP", 3500);
+                Dbase.AddParams(vals, "NR", vdepotid);
+                Dbase.AddParams(vals, "TOTALAMOUNT", newWorkPro.ToplamTutar);
+                Dbase.AddParams(vals, "DISCOUNT", 0);
+                Dbase.AddParams(vals, "dovizTipi", newWorkPro.currcode.ToString());
                 if (toplam > 0)
                 {
-                    Dbase.AddParam(vals, "AMOUNT", toplam / newWorkPro.ToplamTutar);
+                    Dbase.AddParams(vals, "AMOUNT", toplam / newWorkPro.ToplamTutar);
                 }
                 if (kurluToplam > 0)
                 {
-                    Dbase.AddParam(vals, "TOTALNET", kurluToplam / newWorkPro.ToplamTutar);
+                    Dbase.AddParams(vals, "TOTALNET", kurluToplam / newWorkPro.ToplamTutar);
                 }
-                Dbase.AddParam(vals, "TOTAL", kurluToplam);
-                Dbase.AddParam(vals, "LINENET", toplam);
-                Dbase.SqlInsert("ARDIYEKAPAT_LOG", vals);
+                Dbase.AddParams(vals, "TOTAL", kurluToplam);
+                Dbase.AddParams(vals, "LINENET", toplam);
+                Dbase.InsertTable("ARDIYEKAPAT_LOG", vals);
             }
 
             headTable.Dispose();
             lineTable.Dispose();
 
-            Dbase.CommitCompanyConnection();
+            Dbase.CommitTransaction();
 
             return cardid;
         }
         catch (Exception ex)
         {
-            Dbase.WriteExtLog("ArdiyeKapat hata. GRPCODE:" + newWorkPro.BelgeNo + " Hata:" + ex.Message, ex);
+            Dbase.WriteLog("ArdiyeKapat hata. GRPCODE:" + newWorkPro.ReceiptNo + " Hata:" + ex.Message, ex);
             SetLastError(ex.Message);
-            Dbase.CloseCompanyConnection();
+            Dbase.RollBackTransaction();
             throw ex;
         }
     }

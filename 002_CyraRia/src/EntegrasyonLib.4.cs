@@ -142,7 +142,7 @@ public partial class EntegrasyonLib
         }
         catch (Exception ex)
         {
-            Dbase.LogYaz(ex.Message);
+            Dbase.WriteLog(ex.Message, null);
             throw ex;
         }
     }
@@ -282,15 +282,15 @@ public partial class EntegrasyonLib
             try
             {
                 ArrayList arrayList = new ArrayList();
-                Dbase.AddParams(arrayList, "xID", newElTerminaliUpdate.xID);
+                Dbase.AddParams(arrayList, "xID", newElTerminaliUpdate.elterminaliid);
                 Dbase.AddParams(arrayList, "lastno", newElTerminaliUpdate.lastno);
                 Dbase.AddParams(arrayList, "lastdate", newElTerminaliUpdate.lastdate);
-                Dbase.UpdateTable("lorvilio_elterminali", arrayList, "xID=" + newElTerminaliUpdate.xID + " AND companyid=" + companyid);
+                Dbase.UpdateTable("lorvilio_elterminali", arrayList, "xID=" + newElTerminaliUpdate.elterminaliid + " AND companyid=" + companyid);
                 return true;
             }
             catch (Exception ex)
             {
-                Dbase.LogYaz(ex.Message);
+                Dbase.WriteLog(ex.Message, null);
                 throw ex;
             }
         }

@@ -24,11 +24,11 @@ public partial class EntegrasyonLib
 
 				// Requests whose customer id differs from this installation's program serial are
 				// refused before any transaction is begun here.
-				if ((newActContacts.follow_by_CommonCustomerID != Dbase.ProgramSeriNo))
+				if ((newActContacts.ApiKey != Dbase.ProgramSeriNo))
 				{
-					Dbase.RollbackTransaction ();
+					Dbase.RollBackTransaction ();
 
-					CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format("Girilen calisma ({0}) bir arastima degildir!", newActContacts.follow_by_CommonCustomerID), System.Net.HttpStatusCode.NotFound);
+					CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format("Girilen calisma ({0}) bir arastima degildir!", newActContacts.ApiKey), System.Net.HttpStatusCode.NotFound);
 					return -999;
 				}
 
@@ -39,29 +39,29 @@ public partial class EntegrasyonLib
 
 				// A zero or negative proj_id falls back to the installation's company id, so the
 				// lookup and the update filter both use that value.
-				if (newActContacts.proj_id <= 0)
+				if (newActContacts.companyid <= 0)
 				{
 					Proj_ID = Dbase.Companyid;
 				}
 				else
 				{
-					Proj_ID = newActContacts.proj_id;
+					Proj_ID = newActContacts.companyid;
 				}
 
 				Dbase.BeginTransaction();
 
 			sonPrjNo = Dbase.GetDataTable("EXEC TIG_GetSonShbActPrjNo" + ' ' + Proj_ID + ',' + newActContacts.work_id + ',' + newActContacts.follow_by_UserID);
 
-					if (Dbase.HasRows(sonPrjNo))
+					if (Dbase.KayitVarmi(sonPrjNo))
 					{
-						retVal = Dbase.ToInt(sonPrjNo.Rows[0]["AKT_ID"]);
+						retVal = Dbase.FieldToInt(sonPrjNo.Rows[0]["AKT_ID"]);
 						// A number found for this project, work and user means the row exists, so
 						// the update branch is taken instead of an insert.
 						allowed = false;
 					}
 					else
 					{
-						retVal = Dbase.GetNextId("LorvilioCrmActContacts", "AKT_ID");
+						retVal = Dbase.GetTableMaxValue("LorvilioCrmActContacts", "AKT_ID");
 						allowed = true;
 					}
 
@@ -90,9 +90,9 @@ public partial class EntegrasyonLib
 				actRow["actualization_write"] = newActContacts.writeDate;
 				actRow["email_cc"] = newActContacts.email_cc;
 				actRow["send_type"] = newActContacts.send_type;
-				actRow["start_date"] = Dbase.ToDateTime(newActContacts.add_date);
+				actRow["start_date"] = Dbase.FieldToDateTime(newActContacts.add_date);
 				actRow["timeless_start_date"] = newActContacts.timeless_start_date;
-				actRow["due_date"] = Dbase.ToDateTime(newActContacts.due_date);
+				actRow["due_date"] = Dbase.FieldToDateTime(newActContacts.due_date);
 				actRow["timeless_due_date"] = newActContacts.timeless_due_date;
 
 				sonPrjNo.Rows.Add(actRow);
@@ -106,21 +106,21 @@ public partial class EntegrasyonLib
 				{
 					if (sonPrjNo.Rows[0][sonPrjNo.Columns[i].ColumnName].ToString() != "")
 					{
-						Dbase.AddParameter(myAL, sonPrjNo.Columns[i].ColumnName, actRow[sonPrjNo.Columns[i].ColumnName]);
+						Dbase.AddParams(myAL, sonPrjNo.Columns[i].ColumnName, actRow[sonPrjNo.Columns[i].ColumnName]);
 					}
 				}
 
-				Dbase.PrepareParameters(myAL, "LorvilioCrmActContacts");
+				Dbase.ParamVarsayilanDegerAt(myAL, "LorvilioCrmActContacts");
 
 				if(allowed == true)
 				{
-					Dbase.Insert("LorvilioCrmActContacts", myAL);
+					Dbase.InsertTable("LorvilioCrmActContacts", myAL);
 				}
 				else
 				{
 					// The filter uses follow_by_UserID, the same value as the lookup, not the
 					// follow_by field written into the row.
-					Dbase.Update("LorvilioCrmActContacts", myAL, " PROJECT_ID=" + Proj_ID.ToString() + " AND AKT_ID=" + retVal.ToString() + " AND follow_by=" + newActContacts.follow_by_UserID.ToString());
+					Dbase.UpdateTable("LorvilioCrmActContacts", myAL, " PROJECT_ID=" + Proj_ID.ToString() + " AND AKT_ID=" + retVal.ToString() + " AND follow_by=" + newActContacts.follow_by_UserID.ToString());
 				}
 
 				Dbase.CommitTransaction();
@@ -134,7 +134,7 @@ public partial class EntegrasyonLib
 				LogError(ex.Message);
 				// Rolls back whatever was done since BeginTransaction before the exception is
 				// rethrown.
-				Dbase.RollbackTransaction ();
+				Dbase.RollBackTransaction ();
 					throw ex;
 			}
 		}

@@ -14,10 +14,10 @@ public partial class EntegrasyonLib
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int AddAgenda(crmAgendaModel newAgenda)
     {
-        if (newAgenda.serino != Dbase.ProgramSeriNo)
+        if (newAgenda.ApiKey != Dbase.ProgramSeriNo)
         {
-            CurrentApikey.CloseSql(Dbase);
-            ExceptionHelper.ThrowFaultException<CurrentApikey>(WebDataHelper.GetMessage(MessageEnum.NecessaryVersion) + "" + newAgenda.serino, HttpStatusCode.NotFound);
+            Dbase.CloseConnection();
+            ExceptionHelper.ThrowFaultException<CurrentApikey>(WebDataHelper.GetMessage(MessageEnum.NecessaryVersion) + "" + newAgenda.ApiKey, HttpStatusCode.NotFound);
             return -999;
         }
 
@@ -31,28 +31,28 @@ public partial class EntegrasyonLib
             DataRow drNewRow = null;
             System.Collections.ArrayList sqlList = null;
 
-            if (newAgenda.Companyid > 0)
-                companyid = newAgenda.Companyid;
+            if (newAgenda.companyid > 0)
+                companyid = newAgenda.companyid;
             else
                 companyid = Dbase.Companyid;
 
-            Dbase.OpenWithSch();
+            Dbase.Connectdb();
 
             dtCagenda = new DataTable();
-            dtCagenda = Dbase.GetTable("select kayitno from crmagenda where companyid=" + companyid.ToString() + " and crmuuid=" + newAgenda.crmUuid.ToString());
+            dtCagenda = Dbase.GetDataTable("select kayitno from crmagenda where companyid=" + companyid.ToString() + " and crmuuid=" + newAgenda.crmUuid.ToString());
 
-            if (Dbase.HasRows(dtCagenda))
+            if (Dbase.KayitVarmi(dtCagenda))
             {
-                insertedkayitno = Dbase.ToInt(dtCagenda.Rows[0]["kayitno"]);
+                insertedkayitno = Dbase.FieldToInt(dtCagenda.Rows[0]["kayitno"]);
                 basardik = false;
             }
             else
             {
-                insertedkayitno = Dbase.GetNewId("crmagenda", "kayitno");
+                insertedkayitno = Dbase.GetTableMaxValue("crmagenda", "kayitno");
                 basardik = true;
             }
 
-            dtCagenda = Dbase.GetTable("select * from crmagenda where 1=0");
+            dtCagenda = Dbase.GetDataTable("select * from crmagenda where 1=0");
             drNewRow = dtCagenda.NewRow();
 
             drNewRow["companyid"] = companyid;
@@ -60,10 +60,10 @@ public partial class EntegrasyonLib
             drNewRow["ltypeid"] = (Int32)newAgenda.ltypeid;
             drNewRow["activitytype"] = (Int32)newAgenda.activitytype;
             drNewRow["subject"] = newAgenda.subject;
-            drNewRow["processdate"] = Dbase.ToDateTime(newAgenda.processDate).Date;
-            drNewRow["expireddate"] = Dbase.ToDateTime(newAgenda.expireddate);
-            drNewRow["startdate"] = Dbase.ToDateTime(newAgenda.startdate);
-            drNewRow["personelid"] = newAgenda.personelid;
+            drNewRow["processdate"] = Dbase.FieldToDateTime(newAgenda.processDate).Date;
+            drNewRow["expireddate"] = Dbase.FieldToDateTime(newAgenda.expireddate);
+            drNewRow["startdate"] = Dbase.FieldToDateTime(newAgenda.startdate);
+            drNewRow["personelid"] = newAgenda.employeeid;
             drNewRow["firmaid"] = newAgenda.firmaid;
             drNewRow["gorusulenfrmid"] = newAgenda.gorusulenfirmaid;
             drNewRow["aciklama"] = newAgenda.aciklama;
@@ -73,12 +73,12 @@ public partial class EntegrasyonLib
             drNewRow["krtkodu"] = newAgenda.krtkodu;
             drNewRow["durum"] = newAgenda.durum;
             drNewRow["closeprocess"] = newAgenda.closeprocess;
-            drNewRow["closedate"] = Dbase.ToDateTime(newAgenda.closedate);
+            drNewRow["closedate"] = Dbase.FieldToDateTime(newAgenda.closedate);
             drNewRow["sonrakiilem"] = newAgenda.sonrakiilem;
             drNewRow["insertuserid"] = newAgenda.insertuserid;
-            drNewRow["insertdate"] = Dbase.ToDateTime(newAgenda.insertdate);
+            drNewRow["insertdate"] = Dbase.FieldToDateTime(newAgenda.insertdate);
             drNewRow["edituserid"] = newAgenda.edituserid;
-            drNewRow["editdate"] = Dbase.ToDateTime(newAgenda.editdate);
+            drNewRow["editdate"] = Dbase.FieldToDateTime(newAgenda.editdate);
             drNewRow["kurumid"] = newAgenda.kurumid;
 
             dtCagenda.Rows.Add(drNewRow);
@@ -88,17 +88,17 @@ public partial class EntegrasyonLib
             for (int i = 0; i < dtCagenda.Columns.Count; i++)
             {
                 if (dtCagenda.Rows[0][dtCagenda.Columns[i].ColumnName].ToString() != "")
-                    Dbase.AddParam(sqlList, dtCagenda.Columns[i].ColumnName, drNewRow[dtCagenda.Columns[i].ColumnName]);
+                    Dbase.AddParams(sqlList, dtCagenda.Columns[i].ColumnName, drNewRow[dtCagenda.Columns[i].ColumnName]);
             }
 
-            Dbase.PrepareParams(sqlList, "crmagenda");
+            Dbase.ParamVarsayilanDegerAt(sqlList, "crmagenda");
 
             if (basardik)
-                Dbase.InsertRecord("crmagenda", sqlList);
+                Dbase.InsertTable("crmagenda", sqlList);
             else
-                Dbase.UpdateRecord("crmagenda", sqlList, " companyid=" + companyid.ToString() + " and kayitno=" + insertedkayitno.ToString());
+                Dbase.UpdateTable("crmagenda", sqlList, " companyid=" + companyid.ToString() + " and kayitno=" + insertedkayitno.ToString());
 
-            Dbase.CloseSql();
+            Dbase.CloseConnection();
 
             return insertedkayitno;
         }
@@ -106,7 +106,7 @@ public partial class EntegrasyonLib
         {
             Dbase.WriteLog("AddAgenda crmUuid: " + newAgenda.crmUuid.ToString(), ex);
             SetLastError(ex.Message);
-            CurrentApikey.CloseSql(Dbase);
+            Dbase.CloseConnection();
             throw ex;
         }
     }

@@ -31,10 +31,10 @@ namespace CyraRia.WinSvc
 		/// <returns></returns>
 		public string AddAct(CyraRia.WinSvc.Model.ActModel newAct)
         {
-            if (newAct.Apikey != Dbase.ProgramSeriNo)
+            if (newAct.ApiKey != Dbase.ProgramSeriNo)
             {
-                Dbase.Close();
-                ExceptionHelper.ThrowFaultException<CurrentApikey>("Servis calistirilamadi" + newAct.Apikey, HttpStatusCode.NotFound);
+                Dbase.CloseConnection();
+                ExceptionHelper.ThrowFaultException<CurrentApikey>("Servis calistirilamadi" + newAct.ApiKey, HttpStatusCode.NotFound);
                 return "-1";
             }
 
@@ -42,9 +42,9 @@ namespace CyraRia.WinSvc
             {
                 int Companyid = 0;
 
-                if (newAct.Companyid > 0)
+                if (newAct.CompanyId > 0)
                 {
-                    Companyid = newAct.Companyid;
+                    Companyid = newAct.CompanyId;
                 }
                 else
                 {
@@ -52,15 +52,15 @@ namespace CyraRia.WinSvc
                 }
 
                 bool update = true;
-                long currentact = newAct.Id;
+                long currentact = newAct.ActId;
                 if (currentact == 0)
                 {
 
-                    currentact = Dbase.ToLong(Dbase.XML_IN("SELECT id FROM EntegrasyonTable WHERE Companyid=" + Companyid + " AND UnvanAdi='" + (newAct.UnvanAdi ?? "").Replace("'", "''") + "'"));
+                    currentact = Dbase.ObjectToInt64(Dbase.GetScalarValue("SELECT id FROM EntegrasyonTable WHERE Companyid=" + Companyid + " AND UnvanAdi='" + (newAct.ActName ?? "").Replace("'", "''") + "'"));
                 }
                 else
                 {
-                    currentact = Dbase.ToLong(Dbase.XML_IN("SELECT id FROM EntegrasyonTable WHERE Companyid=" + Companyid + " AND id=" + newAct.Id));
+                    currentact = Dbase.ObjectToInt64(Dbase.GetScalarValue("SELECT id FROM EntegrasyonTable WHERE Companyid=" + Companyid + " AND id=" + newAct.ActId));
                 }
 
                 if (currentact == -1)
@@ -72,11 +72,11 @@ namespace CyraRia.WinSvc
                 else if (currentact == 0)
                 {
                     update = false;
-                    currentact = Dbase.XML_INS("EntegrasyonTable", "id", "Companyid=" + Companyid);
+                    currentact = Dbase.GetTableMaxValue("EntegrasyonTable", "id", "Companyid=" + Companyid);
                 }
 
                 ArrayList AraArray = new ArrayList();
-                Dbase.padd(AraArray, "Companyid", Companyid);
+                Dbase.AddParams(AraArray, "Companyid", Companyid);
 
                 if (currentact == 0)
                 {
@@ -85,69 +85,69 @@ namespace CyraRia.WinSvc
                     return "-1";
                 }
 
-                Dbase.padd(AraArray, "TipId", (int)newAct.TipId);
-                Dbase.padd(AraArray, "UnvanAdi", newAct.UnvanAdi);
-                Dbase.padd(AraArray, "Ekleyen", newAct.Ekleyen);
-                Dbase.padd(AraArray, "Tarih", newAct.Tarih);
-                Dbase.padd(AraArray, "MikroId", newAct.MikroId);
-                Dbase.padd(AraArray, "Guid", newAct.Guid);
-                Dbase.padd(AraArray, "AnaYetkiGrubuID", newAct.AnaYetkiGrubuID);
-                Dbase.padd(AraArray, "VKN", newAct.VKN);
-                Dbase.padd(AraArray, "TCKN", newAct.TCKN);
-                Dbase.padd(AraArray, "UnvaniKisaAdi", newAct.UnvaniKisaAdi);
-                Dbase.padd(AraArray, "UnvanSoyadi", newAct.UnvanSoyadi);
-                Dbase.padd(AraArray, "SirketAciklama", newAct.SirketAciklama);
-                Dbase.padd(AraArray, "CK", newAct.CK);
-                Dbase.padd(AraArray, "TCGBMukellefTipi", newAct.TCGBMukellefTipi);
-                Dbase.padd(AraArray, "TelNo", newAct.TelNo);
-                Dbase.padd(AraArray, "TelNo2", newAct.TelNo2);
-                Dbase.padd(AraArray, "AltPlasiyerID", newAct.AltPlasiyerID);
-                Dbase.padd(AraArray, "EPostaAdresi", newAct.EPostaAdresi);
-                Dbase.padd(AraArray, "EPostaAdresi2", newAct.EPostaAdresi2);
-                Dbase.padd(AraArray, "WebAdresi", newAct.WebAdresi);
-                Dbase.padd(AraArray, "FaxNumarasi", newAct.FaxNumarasi);
-                Dbase.padd(AraArray, "VergiDairesi", newAct.VergiDairesi);
-                Dbase.padd(AraArray, "BakiyeTipi", newAct.BakiyeTipi);
-                Dbase.padd(AraArray, "GrupKodu", string.IsNullOrWhiteSpace(newAct.GrupKodu) ? "ETICARI" : newAct.GrupKodu);
-                Dbase.padd(AraArray, "Enlem", newAct.Enlem);
-                Dbase.padd(AraArray, "Boylam", newAct.Boylam);
-                Dbase.padd(AraArray, "ZiyaretPeriyodu", newAct.ZiyaretPeriyodu);
-                Dbase.padd(AraArray, "PlasiyerKodu", newAct.PlasiyerKodu);
-                Dbase.padd(AraArray, "OdemePlani", newAct.OdemePlani);
-                Dbase.padd(AraArray, "IrsaliyeKismiSevk", newAct.IrsaliyeKismiSevk);
-                Dbase.padd(AraArray, "Aktif", newAct.Aktif == true ? 2 : 3);
+                Dbase.AddParams(AraArray, "TipId", (int)newAct.ActType);
+                Dbase.AddParams(AraArray, "UnvanAdi", newAct.ActName);
+                Dbase.AddParams(AraArray, "Ekleyen", newAct.InsertUsetId);
+                Dbase.AddParams(AraArray, "Tarih", newAct.Tarih);
+                Dbase.AddParams(AraArray, "MikroId", newAct.MikroId);
+                Dbase.AddParams(AraArray, "Guid", newAct.Guid);
+                Dbase.AddParams(AraArray, "AnaYetkiGrubuID", newAct.AnaYetkiGrubuID);
+                Dbase.AddParams(AraArray, "VKN", newAct.TaxNo);
+                Dbase.AddParams(AraArray, "TCKN", newAct.TCKN);
+                Dbase.AddParams(AraArray, "UnvaniKisaAdi", newAct.UnvaniKisaAdi);
+                Dbase.AddParams(AraArray, "UnvanSoyadi", newAct.UnvanSoyadi);
+                Dbase.AddParams(AraArray, "SirketAciklama", newAct.Description);
+                Dbase.AddParams(AraArray, "CK", newAct.CK);
+                Dbase.AddParams(AraArray, "TCGBMukellefTipi", newAct.TCGBMukellefTipi);
+                Dbase.AddParams(AraArray, "TelNo", newAct.Phone1);
+                Dbase.AddParams(AraArray, "TelNo2", newAct.Phone2);
+                Dbase.AddParams(AraArray, "AltPlasiyerID", newAct.AltPlasiyerID);
+                Dbase.AddParams(AraArray, "EPostaAdresi", newAct.Email);
+                Dbase.AddParams(AraArray, "EPostaAdresi2", newAct.EPostaAdresi2);
+                Dbase.AddParams(AraArray, "WebAdresi", newAct.WebAdresi);
+                Dbase.AddParams(AraArray, "FaxNumarasi", newAct.Fax);
+                Dbase.AddParams(AraArray, "VergiDairesi", newAct.TaxOffice);
+                Dbase.AddParams(AraArray, "BakiyeTipi", newAct.BakiyeTipi);
+                Dbase.AddParams(AraArray, "GrupKodu", string.IsNullOrWhiteSpace(newAct.GroupCode) ? "ETICARI" : newAct.GroupCode);
+                Dbase.AddParams(AraArray, "Enlem", newAct.Enlem);
+                Dbase.AddParams(AraArray, "Boylam", newAct.Boylam);
+                Dbase.AddParams(AraArray, "ZiyaretPeriyodu", newAct.ZiyaretPeriyodu);
+                Dbase.AddParams(AraArray, "PlasiyerKodu", newAct.PlasiyerKodu);
+                Dbase.AddParams(AraArray, "OdemePlani", newAct.OdemePlani);
+                Dbase.AddParams(AraArray, "IrsaliyeKismiSevk", newAct.IrsaliyeKismiSevk);
+                Dbase.AddParams(AraArray, "Aktif", newAct.Status == true ? 2 : 3);
                 if (!string.IsNullOrWhiteSpace(newAct.CariBlokeKodu))
-                    Dbase.padd(AraArray, "CariBlokeKodu", newAct.CariBlokeKodu);
+                    Dbase.AddParams(AraArray, "CariBlokeKodu", newAct.CariBlokeKodu);
                 if (update)
                 {
                     if (string.IsNullOrWhiteSpace(newAct.SentToERPDate))
                     {
-                        newAct.SentToERPDate = Dbase.Now().ToString();
+                        newAct.SentToERPDate = Dbase.GetDateTime().ToString();
                     }
-                    Dbase.padd(AraArray, "SentToERPDate", Dbase.ToDateTime(newAct.SentToERPDate));
-                    Dbase.padd(AraArray, "Guncelleyen", newAct.Guncelleyen);
+                    Dbase.AddParams(AraArray, "SentToERPDate", Dbase.FieldToDateTime(newAct.SentToERPDate));
+                    Dbase.AddParams(AraArray, "Guncelleyen", newAct.EditUserId);
 
-                    Dbase.XML_UPD("EntegrasyonTable", AraArray, "Companyid=" + Companyid + " and id='" + currentact + "'");
-                    Dbase.logExecute("Cari guncellendi: " + newAct.UnvanAdi, null);
+                    Dbase.UpdateTable("EntegrasyonTable", AraArray, "Companyid=" + Companyid + " and id='" + currentact + "'");
+                    Dbase.WriteLog("Cari guncellendi: " + newAct.ActName, null);
                 }
                 else
                 {
-                    if (string.IsNullOrWhiteSpace(newAct.EklemeTarihi))
+                    if (string.IsNullOrWhiteSpace(newAct.InsertDate))
                     {
-                        newAct.EklemeTarihi = Dbase.Now().ToString();
+                        newAct.InsertDate = Dbase.GetDateTime().ToString();
                     }
-                    Dbase.padd(AraArray, "id", currentact);
-                    Dbase.padd(AraArray, "EklemeTarihi", Dbase.ToDateTime(newAct.EklemeTarihi));
-                    Dbase.padd(AraArray, "KayitYapan", newAct.KayitYapan);
+                    Dbase.AddParams(AraArray, "id", currentact);
+                    Dbase.AddParams(AraArray, "EklemeTarihi", Dbase.FieldToDateTime(newAct.InsertDate));
+                    Dbase.AddParams(AraArray, "KayitYapan", newAct.InsertUsetId);
 
                     Dbase.ColumnCheck(AraArray, "EntegrasyonTable");
-                    Dbase.XML_INSERT("EntegrasyonTable", AraArray);
-                    Dbase.logExecute("Cari eklendi: " + newAct.UnvanAdi, null);
+                    Dbase.InsertTable("EntegrasyonTable", AraArray);
+                    Dbase.WriteLog("Cari eklendi: " + newAct.ActName, null);
                 }
 
                 if (newAct.AddressList != null && newAct.AddressList.Count() > 0)
                 {
-                    Dbase.XML_EXE("DELETE FROM EntegrasyonTable_ActAdress Where Companyid=" + Companyid + " and ActId=" + currentact + "", null);
+                    Dbase.RunCommand("DELETE FROM EntegrasyonTable_ActAdress Where Companyid=" + Companyid + " and ActId=" + currentact + "", null);
 
                     foreach (var item in newAct.AddressList)
                     {
@@ -160,7 +160,7 @@ namespace CyraRia.WinSvc
             catch (Exception ex)
             {
                 LogError(ex.ToString());
-                LogHelperExtensions.Log(ex.ToString());
+                LorvilioLogger.Info(ex.ToString());
                 throw ex;
             }
         }

@@ -28,10 +28,10 @@ namespace CyraRia.WinSvc
         {
             // The caller's SystemKey must equal the program serial number; the rollback runs
             // before any BeginTransaction in this method.
-            if (newContacts.SystemKey != Dbase.ProgramSeriNo)
+            if (newContacts.ApiKey != Dbase.ProgramSeriNo)
             {
-                Dbase.RollbackTransaction();
-                ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(Logger.GetMessage(1694), newContacts.SystemKey), HttpStatusCode.NotFound);
+                Dbase.RollBackTransaction();
+                ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(Logger.GetMessage(1694), newContacts.ApiKey), HttpStatusCode.NotFound);
                 // Not reached, since the fault is thrown on the line above.
                 return -999;
             }
@@ -48,9 +48,9 @@ namespace CyraRia.WinSvc
 
                 // A companyId of zero or less falls back to the session's company, so remote ids
                 // are matched within that company.
-                if (newContacts.companyId > 0)
+                if (newContacts.companyid > 0)
                 {
-                    companyId = newContacts.companyId;
+                    companyId = newContacts.companyid;
                 }
                 else
                 {
@@ -62,23 +62,23 @@ namespace CyraRia.WinSvc
                 moduleTable = new DataTable();
                 // Only the first matching row is used; if several rows share the same company and
                 // remote id, the rest are ignored.
-                moduleTable = (DataTable)Dbase.GetModuleRecords("select id from pdk_contact where companyid=" + companyId.ToString() + " and remote_id=" + newContacts.remoteId.ToString());
-                if (Dbase.HasRecords(moduleTable))
+                moduleTable = (DataTable)Dbase.GetDataTable("select id from pdk_contact where companyid=" + companyId.ToString() + " and remote_id=" + newContacts.remoteId.ToString());
+                if (Dbase.KayitVarmi(moduleTable))
                 {
-                    recordId = Dbase.Convert_to_Int(moduleTable.Rows[0]["id"]);
+                    recordId = Dbase.FieldToInt(moduleTable.Rows[0]["id"]);
                     newRecord = false;
                 }
                 else
                 {
                     // A new id is taken only when no row exists for this company and remote id, so
                     // a resend of the same remote id updates rather than duplicates.
-                    recordId = Dbase.GetNewId("pdk_contact", "id");
+                    recordId = Dbase.GetTableMaxValue("pdk_contact", "id");
                     newRecord = true;
                 }
 
                 // "top 0" returns no rows, only the table schema, so the new row gets the column
                 // types of pdk_contact.
-                moduleTable = (DataTable)Dbase.GetModuleRecords("select top 0 * from pdk_contact");
+                moduleTable = (DataTable)Dbase.GetDataTable("select top 0 * from pdk_contact");
                 dr = moduleTable.NewRow();
 
                 dr["companyid"] = companyId;
@@ -87,11 +87,11 @@ namespace CyraRia.WinSvc
                 dr["srcid"] = newContacts.src_id;
                 dr["name"] = newContacts.name;
                 dr["contactidentno"] = newContacts.contactidentno;
-                dr["address"] = newContacts.address;
+                dr["address"] = newContacts.address1;
                 dr["customercode"] = newContacts.customercode;
                 dr["taxDivision"] = newContacts.taxDivision;
-                dr["taxNumber"] = newContacts.taxNumber;
-                dr["tel"] = newContacts.tel;
+                dr["taxNumber"] = newContacts.taxno;
+                dr["tel"] = newContacts.phone1;
                 dr["country"] = newContacts.country;
                 dr["state"] = newContacts.state;
                 dr["city"] = newContacts.city;
@@ -103,14 +103,14 @@ namespace CyraRia.WinSvc
                 dr["contactid"] = newContacts.contactid;
                 dr["modifiedby_remote_id"] = newContacts.modifiedby_remote_id;
                 // Only the date part is kept; the time of day is dropped.
-                dr["modifiedon_date"] = Dbase.GetMSSQLDate(newContacts.modifiedon_date).Date;
+                dr["modifiedon_date"] = Dbase.FieldToDateTime(newContacts.modifiedon_date).Date;
                 dr["contractid_remoteid"] = newContacts.contractid_remoteid;
-                dr["taxOffice"] = newContacts.taxOffice;
+                dr["taxOffice"] = newContacts.taxoffice;
 
                 dr["titlecode"] = newContacts.titlecode;
 
-                dr["telephone2"] = newContacts.telephone2;
-                dr["emailaddress"] = newContacts.emailaddress;
+                dr["telephone2"] = newContacts.phone2;
+                dr["emailaddress"] = newContacts.email;
 
                 dr["mainwarehouse"] = newContacts.mainwarehouse;
 
@@ -131,7 +131,7 @@ namespace CyraRia.WinSvc
                 dr["seviye"] = newContacts.seviye;
                 dr["fathername"] = newContacts.fathername;
                 dr["country2_remoteid"] = newContacts.country2_remoteid;
-                dr["dateofbirth"] = Dbase.GetMSSQLDate(newContacts.dateofbirth).Date;
+                dr["dateofbirth"] = Dbase.FieldToDateTime(newContacts.birthdate).Date;
                 dr["height"] = newContacts.height;
                 dr["weight"] = newContacts.weight;
                 dr["consent"] = newContacts.consent;
@@ -165,21 +165,21 @@ namespace CyraRia.WinSvc
                     // clearing it.
                     if (moduleTable.Rows[0][columnName].ToString() != "")
                     {
-                        Dbase.AddColumnValue(arrayColumn, columnName, dr[columnName]);
+                        Dbase.AddParams(arrayColumn, columnName, dr[columnName]);
                     }
                 }
 
                 // System columns are added after the field values.
-                Dbase.AddSystemColumns(arrayColumn, "pdk_contact");
+                Dbase.ParamVarsayilanDegerAt(arrayColumn, "pdk_contact");
 
                 if (newRecord)
                 {
-                    Dbase.InsertRecord("pdk_contact", arrayColumn);
+                    Dbase.InsertTable("pdk_contact", arrayColumn);
                 }
                 else
                 {
                     // The update is limited to the same company and id that the lookup found.
-                    Dbase.UpdateRecord("pdk_contact", arrayColumn, "companyid=" + companyId.ToString() + " and id=" + recordId.ToString());
+                    Dbase.UpdateTable("pdk_contact", arrayColumn, "companyid=" + companyId.ToString() + " and id=" + recordId.ToString());
                 }
 
                 Dbase.CommitTransaction();
@@ -189,9 +189,9 @@ namespace CyraRia.WinSvc
             {
                 // The remote id is logged so a failed record can be traced back to the sales
                 // system.
-                Dbase.WriteErrorLog(string.Format(Logger.GetMessage(33888), newContacts.remoteId.ToString()), ex);
-                Log(ex.Message);
-                Dbase.RollbackTransaction();
+                Dbase.WriteLog(string.Format(Logger.GetMessage(33888), newContacts.remoteId.ToString()), ex);
+                LogError(ex.Message);
+                Dbase.RollBackTransaction();
                 // Rethrowing with "throw ex" resets the stack trace to this line; the rollback
                 // runs first so no partial write stays open.
                 throw ex;

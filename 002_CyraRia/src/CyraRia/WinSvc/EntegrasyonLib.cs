@@ -108,9 +108,9 @@ namespace CyraRia.WinSvc
             // literal; a null code is concatenated as an empty string, so the query then matches
             // Kodu = ''.
             string safeNo = NO == null ? null : NO.Replace("'", "''");
-            // The card type enum appears once quoted and once unquoted in the Tipi filters, so the
-            // row must satisfy both comparisons.
-            DataTable dt = Dbase.GetDataTable("Select * FROM FKartlar Where Tipi in (" + string.Concat(new string[] { "'", CardTipi.ToString(), "', '", CardTipi.ToString(), "'))\r\n                                                      and FirmaId = ", firmaId.ToString(), "\r\n                                                      and Tipi in (", CardTipi.ToString(), ")\r\n                                                      and Kodu in ('", safeNo, "')" }));
+            // The card type's name is matched in both Tipi filters (quoted, as the column holds it), so
+            // the row must have that type.
+            DataTable dt = Dbase.GetDataTable("Select * FROM FKartlar Where Tipi in (" + string.Concat(new string[] { "'", CardTipi.ToString(), "', '", CardTipi.ToString(), "')\r\n                                                      and FirmaId = ", firmaId.ToString(), "\r\n                                                      and Tipi in ('", CardTipi.ToString(), "')\r\n                                                      and Kodu in ('", safeNo, "')" }));
             bool result;
             try
             {

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using CyraRia.WinSvc.Helper;
 using CyraRia.WinSvc.Model;
+using CyraRia.WinSvc.Contracts;
 
 namespace CyraRia.WinSvc
 {
@@ -16,14 +17,14 @@ namespace CyraRia.WinSvc
             if (StockCard == null)
             { // Boş Model
                 CommonFunction.AddMessageLog(Dbase, "Boş Model", null);
-                ExceptionHelper.ThrowFaultException(Resources.ErrMessages.Err85);
+                ExceptionHelper.ThrowGeneralFaultException(Resources.ErrMessages.Err85);
                 return -999;
             }
 
-            if (StockCard.CustomerCode != Dbase.ProgramSeriNo)
+            if (StockCard.ApiKey != Dbase.ProgramSeriNo)
             {
                 CommonFunction.fncLibfillProgramEnd(Dbase);
-                ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(Resources.ErrMessages.Err1694, StockCard.CustomerCode), HttpStatusCode.NotFound);
+                ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(Resources.ErrMessages.Err1694, StockCard.ApiKey), HttpStatusCode.NotFound);
                 return -999;
             }
 
@@ -32,8 +33,8 @@ namespace CyraRia.WinSvc
             try
             {
                 int i_BISPLASIYER_CARI_KODU = 0;
-                if (StockCard.BISPLASIYER_CARI_KODU > 0)
-                    i_BISPLASIYER_CARI_KODU = (int)StockCard.BISPLASIYER_CARI_KODU;
+                if (StockCard.CompanyId > 0)
+                    i_BISPLASIYER_CARI_KODU = (int)StockCard.CompanyId;
                 else
                 {
                     i_BISPLASIYER_CARI_KODU = Dbase.Companyid;
@@ -50,14 +51,14 @@ namespace CyraRia.WinSvc
                 {
                     pDrSmfal1 = (DataTable)CommonFunction.GetData(Dbase,
                         "select * from LORVILIO_CUSTOMER where BISPLASIYERCARIKODU= '" + i_BISPLASIYER_CARI_KODU +
-                        "' and DEFINITION_= '" + (StockCard.STOCK_CODE ?? "").Replace("'", "''") +
+                        "' and DEFINITION_= '" + (StockCard.StockNo ?? "").Replace("'", "''") +
                         "' and CUSTOMER_CODE= '" + StockCard.CUSTOMER_CODE + "'");
                 }
                 else
                 {
                     pDrSmfal1 = (DataTable)CommonFunction.GetData(Dbase,
                         "select * from LORVILIO_CUSTOMER where BISPLASIYERCARIKODU= '" + i_BISPLASIYER_CARI_KODU +
-                        "' and DEFINITION_= '" + (StockCard.STOCK_CODE ?? "").Replace("'", "''") + "'");
+                        "' and DEFINITION_= '" + (StockCard.StockNo ?? "").Replace("'", "''") + "'");
                 }
                 if (pDrSmfal1 != null && pDrSmfal1.Rows.Count > 0)
                 {
@@ -90,10 +91,10 @@ namespace CyraRia.WinSvc
                         Common.clearIDbItems(lstCari);
                         Common.setItem(Dbase, lstCari, "@BISPLASIYER_CARI_KODU", i_BISPLASIYER_CARI_KODU);
                         Common.setItem(Dbase, lstCari, "id", pg_Lorvilio_Customer_Id);
-                        Common.setItem(Dbase, lstCari, "@BIRIM_ID", GetUnitId(StockCard.BIRIM, i_BISPLASIYER_CARI_KODU));
-                        Common.setItem(Dbase, lstCari, "@BARKOD_SATISA", barcode.BARKOD);
+                        Common.setItem(Dbase, lstCari, "@BIRIM_ID", GetUnitId(StockCard.UnitName, i_BISPLASIYER_CARI_KODU));
+                        Common.setItem(Dbase, lstCari, "@BARKOD_SATISA", barcode.Barcode);
                         Common.setItem(Dbase, lstCari, "@Sira", c);
-                        Common.setItem(Dbase, lstCari, "@BARKOD_TIPI", (int)barcode.BARKOD_TIPI);
+                        Common.setItem(Dbase, lstCari, "@BARKOD_TIPI", (int)barcode.BarcodeType);
 
                         CommonFunction.ExecuteCommand(Dbase, "Alinan_Seriler_Tablosu", lstCari);
                     }
@@ -105,26 +106,26 @@ namespace CyraRia.WinSvc
                 Common.setItem(Dbase, lstCari, "@BISPLASIYER_CARI_KODU", i_BISPLASIYER_CARI_KODU);
                 Common.setItem(Dbase, lstCari, "id", pg_Lorvilio_Customer_Id);
 
-                Common.setItem(Dbase, lstCari, "@STOCK_CODE", StockCard.STOCK_CODE);
+                Common.setItem(Dbase, lstCari, "@STOCK_CODE", StockCard.StockNo);
                 Common.setItem(Dbase, lstCari, "@CUSTOMERPRICELIST", StockCard.CUSTOMERPRICELIST);
                 Common.setItem(Dbase, lstCari, "@PAYTERMCODE", StockCard.PAYTERMCODE);
                 Common.setItem(Dbase, lstCari, "@CUSTOMERAUTHCODE", 900);
                 Common.setItem(Dbase, lstCari, "@PRICEEXTEND", StockCard.PRICEEXTEND);
                 Common.setItem(Dbase, lstCari, "@PRICEONTAX", StockCard.PRICEONTAX);
-                Common.setItem(Dbase, lstCari, "@BIRIM_ID", GetUnitId(StockCard.BIRIM, i_BISPLASIYER_CARI_KODU));
-                Common.setItem(Dbase, lstCari, "@KAMPANYA_KDVDURUM_YUZDE", (int)StockCard.KDV_ORANI);
-                Common.setItem(Dbase, lstCari, "@GRUP_KODU", GetDefinitionId("LORVILIO_TANIMLAR", "@GRUP_KODU", StockCard.GRUP_KODU, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@BIRIM_ID", GetUnitId(StockCard.UnitName, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@KAMPANYA_KDVDURUM_YUZDE", (int)StockCard.VatSales);
+                Common.setItem(Dbase, lstCari, "@GRUP_KODU", GetDefinitionId("LORVILIO_TANIMLAR", "@GRUP_KODU", StockCard.GroupCode, i_BISPLASIYER_CARI_KODU));
                 Common.setItem(Dbase, lstCari, "@URETICI_KODU", GetDefinitionId("LORVILIO_TANIMLAR", "@URETICI_KODU", StockCard.URETICI_KODU, i_BISPLASIYER_CARI_KODU));
-                Common.setItem(Dbase, lstCari, "@OZEL_KOD1", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD1", StockCard.OZEL_KOD1, i_BISPLASIYER_CARI_KODU));
-                Common.setItem(Dbase, lstCari, "@OZEL_KOD2", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD2", StockCard.OZEL_KOD2, i_BISPLASIYER_CARI_KODU));
-                Common.setItem(Dbase, lstCari, "@OZEL_KOD3", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD3", StockCard.OZEL_KOD3, i_BISPLASIYER_CARI_KODU));
-                Common.setItem(Dbase, lstCari, "@OZEL_KOD4", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD4", StockCard.OZEL_KOD4, i_BISPLASIYER_CARI_KODU));
-                Common.setItem(Dbase, lstCari, "@OZEL_KOD5", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD5", StockCard.OZEL_KOD5, i_BISPLASIYER_CARI_KODU));
-                Common.setItem(Dbase, lstCari, "@OZEL_KOD6", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD6", StockCard.OZEL_KOD6, i_BISPLASIYER_CARI_KODU));
-                Common.setItem(Dbase, lstCari, "@OZEL_KOD7", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD7", StockCard.OZEL_KOD7, i_BISPLASIYER_CARI_KODU));
-                Common.setItem(Dbase, lstCari, "@OZEL_KOD8", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD8", StockCard.OZEL_KOD8, i_BISPLASIYER_CARI_KODU));
-                Common.setItem(Dbase, lstCari, "@OZEL_KOD9", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD9", StockCard.OZEL_KOD9, i_BISPLASIYER_CARI_KODU));
-                Common.setItem(Dbase, lstCari, "@OZEL_KOD10", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD10", StockCard.OZEL_KOD10, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@OZEL_KOD1", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD1", StockCard.Speccode1, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@OZEL_KOD2", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD2", StockCard.Speccode2, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@OZEL_KOD3", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD3", StockCard.Speccode3, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@OZEL_KOD4", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD4", StockCard.Speccode4, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@OZEL_KOD5", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD5", StockCard.Speccode5, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@OZEL_KOD6", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD6", StockCard.Speccode6, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@OZEL_KOD7", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD7", StockCard.Speccode7, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@OZEL_KOD8", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD8", StockCard.Speccode8, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@OZEL_KOD9", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD9", StockCard.Speccode9, i_BISPLASIYER_CARI_KODU));
+                Common.setItem(Dbase, lstCari, "@OZEL_KOD10", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD10", StockCard.Speccode10, i_BISPLASIYER_CARI_KODU));
                 Common.setItem(Dbase, lstCari, "@OZEL_KOD11", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD11", StockCard.OZEL_KOD11, i_BISPLASIYER_CARI_KODU));
                 Common.setItem(Dbase, lstCari, "@OZEL_KOD12", GetDefinitionId("LORVILIO_TANIMLAR", "@OZEL_KOD12", StockCard.OZEL_KOD12, i_BISPLASIYER_CARI_KODU));
 
@@ -185,21 +186,21 @@ namespace CyraRia.WinSvc
                     {
                         int MuhfiyatID = 0;
 
-                        if (item.FIYAT_LISTESI_ID != 0)
-                            MuhfiyatID = item.FIYAT_LISTESI_ID;
+                        if (item.StockPriceTypeId != 0)
+                            MuhfiyatID = item.StockPriceTypeId;
                         else
-                            MuhfiyatID = GetPriceListId(item.FIYAT_LISTESI, i_BISPLASIYER_CARI_KODU);
+                            MuhfiyatID = GetPriceListId(item.StockPriceTypeNo, i_BISPLASIYER_CARI_KODU);
 
                         if (MuhfiyatID <= 0)
                         {
-                            ExceptionHelper.ThrowFaultException<GeneralException>(string.Format(Resources.ErrMessages.Err9530, item.FIYAT_LISTESI), HttpStatusCode.NotFound);
+                            ExceptionHelper.ThrowFaultException<GeneralException>(string.Format(Resources.ErrMessages.Err9530, item.StockPriceTypeNo), HttpStatusCode.NotFound);
                             continue;
                         }
 
                         Common.clearIDbItems(lstCari);
                         Common.setItem(Dbase, lstCari, "@BISPLASIYER_CARI_KODU", i_BISPLASIYER_CARI_KODU);
                         Common.setItem(Dbase, lstCari, "id", pg_Lorvilio_Customer_Id);
-                        Common.setItem(Dbase, lstCari, "@FIYAT", item.FIYAT);
+                        Common.setItem(Dbase, lstCari, "@FIYAT", item.Price);
                         Common.setItem(Dbase, lstCari, "@Tarih", item.TARIH.ToString());
                         Common.setItem(Dbase, lstCari, "@FIYAT_LISTESI_ID", MuhfiyatID);
                         Common.setItem(Dbase, lstCari, "@VARSAYILAN", 0);
@@ -227,7 +228,7 @@ namespace CyraRia.WinSvc
                         Common.setItem(Dbase, lstCari, "@Sira", iLine);
                         Common.setItem(Dbase, lstCari, "@GRUP_KODU", "RESIM");
                         Common.setItem(Dbase, lstCari, "Alinan_FirmaResimTablosu",
-                            System.IO.Path.GetFileNameWithoutExtension(item.PICTURE_URL));
+                            System.IO.Path.GetFileNameWithoutExtension(item.StockPicture));
 
                         CommonFunction.ExecuteCommand(Dbase, "Alinan_FirmaResimTablosu", lstCari);
                         iLine++;

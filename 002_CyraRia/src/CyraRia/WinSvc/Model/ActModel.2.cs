@@ -343,6 +343,28 @@ namespace CyraRia.WinSvc.Model
         [DataMember()]
         public List<Address> AddressList { get; set; }
 
+        // The further account card fields that AddAct writes to EntegrasyonTable.
+        [DataMember()] public string Tarih { get; set; }
+        [DataMember()] public string MikroId { get; set; }
+        [DataMember()] public string Guid { get; set; }
+        [DataMember()] public int AnaYetkiGrubuID { get; set; }
+        [DataMember()] public string UnvaniKisaAdi { get; set; }
+        [DataMember()] public string UnvanSoyadi { get; set; }
+        [DataMember()] public string CK { get; set; }
+        [DataMember()] public int TCGBMukellefTipi { get; set; }
+        [DataMember()] public int AltPlasiyerID { get; set; }
+        [DataMember()] public string EPostaAdresi2 { get; set; }
+        [DataMember()] public string WebAdresi { get; set; }
+        [DataMember()] public int BakiyeTipi { get; set; }
+        [DataMember()] public string Enlem { get; set; }
+        [DataMember()] public string Boylam { get; set; }
+        [DataMember()] public int ZiyaretPeriyodu { get; set; }
+        [DataMember()] public string PlasiyerKodu { get; set; }
+        [DataMember()] public string OdemePlani { get; set; }
+        [DataMember()] public bool IrsaliyeKismiSevk { get; set; }
+        [DataMember()] public string CariBlokeKodu { get; set; }
+        [DataMember()] public string SentToERPDate { get; set; }
+
 
 
         /// <summary>

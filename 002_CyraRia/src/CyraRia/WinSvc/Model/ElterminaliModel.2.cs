@@ -51,5 +51,13 @@ namespace CyraRia.WinSvc.Model
         [Description("El terminali tarafından oluşturulan son e-irsaliye fiş numarası. E-irsaliye işlemlerinde kullanılır.")]
         [DataMember]
 		public string lastreceiptnoeirs { get; set; }
+
+        /// <summary>
+        /// Son evrak numarası ve tarihi (UpdateLastNoSet).
+        /// </summary>
+        [DataMember]
+        public string lastno { get; set; }
+        [DataMember]
+        public string lastdate { get; set; }
     }
 }

@@ -60,6 +60,19 @@ namespace CyraRia.WinSvc.Model
         [Display(Description = "KDV oranı veya tutarı. Yüzde veya tutar olarak girilebilir.")]
         public int Vat { get; set; }
 
+        // The entry's own document date, currency, total and net total (AddExprevCard).
+        [DataMember]
+        public string tarihi { get; set; }
+
+        [DataMember]
+        public int psw012_21 { get; set; }
+
+        [DataMember]
+        public double txttot { get; set; }
+
+        [DataMember]
+        public double NetTotal { get; set; }
+
         /// <summary>
         /// DataContractSerializer does not run constructors. This runs before the members are read,
         /// so any field absent from the message keeps these values.

@@ -170,5 +170,14 @@ namespace CyraRia.WinSvc.Model
         [DataMember]
 		public int labelno { get; set; }
 
+        /// <summary>
+        /// Etiketi basılan kart ve etiket adedi (AddLabelPrintHistory).
+        /// </summary>
+        [DataMember]
+        public int ShopCardRef { get; set; }
+
+        [DataMember]
+        public double Amount { get; set; }
+
     }
 }

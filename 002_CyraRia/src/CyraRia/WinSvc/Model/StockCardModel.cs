@@ -306,5 +306,42 @@ namespace CyraRia.WinSvc.Model
         [Description("Ürün resimleri listesi.")]
         [DataMember]
         public List<StockCardPicture> StockCardPicture { get; set; }
+
+        // The customer card fields that AddStockCard writes beside the stock card's own.
+        [DataMember]
+        public long CUSTOMER_CODE { get; set; }
+
+        [DataMember]
+        public string CUSTOMERPRICELIST { get; set; }
+
+        [DataMember]
+        public string PAYTERMCODE { get; set; }
+
+        [DataMember]
+        public int PRICEEXTEND { get; set; }
+
+        [DataMember]
+        public int PRICEONTAX { get; set; }
+
+        [DataMember]
+        public string URETICI_KODU { get; set; }
+
+        [DataMember]
+        public string OZEL_KOD11 { get; set; }
+
+        [DataMember]
+        public string OZEL_KOD12 { get; set; }
+
+        [DataMember]
+        public string REFERANS { get; set; }
+
+        [DataMember]
+        public int REFERANS_ID { get; set; }
+
+        [DataMember]
+        public int ANA_REFERANS_ID { get; set; }
+
+        [DataMember]
+        public string TARIH { get; set; }
     }
 }

@@ -78,5 +78,12 @@ namespace CyraRia.WinSvc.Model
         [Description("Para birimi kodu.")]
         [DataMember]
         public string CurrCode { get => _CurrCode; set => _CurrCode = value; }
+
+        /// <summary>
+        /// Fiyat tarihi.
+        /// </summary>
+        [Description("Fiyat tarihi.")]
+        [DataMember]
+        public string TARIH { get; set; }
     }
 }

@@ -193,5 +193,28 @@ namespace CyraRia.WinSvc.Model
         [DataMember(EmitDefaultValue = false, IsRequired = true)]
         public List<WorkProModelItem> WorkProItemList { [MethodImpl(MethodImplOptions.NoInlining)] get { return workProItemList; } [MethodImpl(MethodImplOptions.NoInlining)] set { workProItemList = value; } }
 
+        // The account, depots, payment plan, special code and totals of the fiche that AddWorker
+        // writes.
+        [DataMember]
+        public string CariKodu { get; set; }
+
+        [DataMember]
+        public string SevkDepoKodu { get; set; }
+
+        [DataMember]
+        public string OdemePlani { get; set; }
+
+        [DataMember]
+        public string VadeYapisi { get; set; }
+
+        [DataMember]
+        public string OzelKod { get; set; }
+
+        [DataMember]
+        public double ToplamTutar { get; set; }
+
+        [DataMember]
+        public double IskontoTutari { get; set; }
+
     }
 }

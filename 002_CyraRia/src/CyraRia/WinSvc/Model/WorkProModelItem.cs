@@ -92,5 +92,24 @@ namespace CyraRia.WinSvc.Model
         [StringLength(100, ErrorMessage = "Karakter uzunluk sınırı aşıldı")]
         [Description("Açıklama - Bu kalem hakkında detaylı açıklama")]
         public string Description { get; set; }
+
+        // The line's price, VAT rate, discount, date and the stock codes that AddWorker reads.
+        [DataMember]
+        public double BirimFiyat { get; set; }
+
+        [DataMember]
+        public double KDVOrani { get; set; }
+
+        [DataMember]
+        public double IskontoTutari { get; set; }
+
+        [DataMember]
+        public string Tarih { get; set; }
+
+        [DataMember]
+        public string SevkStokKartKodu { get; set; }
+
+        [DataMember]
+        public string StokKartKodu1 { get; set; }
     }
 }

@@ -67,6 +67,28 @@ namespace CyraRia.WinSvc.Model
         
         [DataMember] public int glbalertid { get; set; }
 
+        // The activity row that AddCrmActContacts writes to LorvilioCrmActContacts.
+        [DataMember] public int work_id { get; set; }
+        [DataMember] public int follow_by_UserID { get; set; }
+        [DataMember] public int follow_by { get; set; }
+        [DataMember] public string subject { get; set; }
+        [DataMember] public string contact_description { get; set; }
+        [DataMember] public int contact_type { get; set; }
+        [DataMember] public string contact_name { get; set; }
+        [DataMember] public int contact_status { get; set; }
+        [DataMember] public int cust_contact_id { get; set; }
+        [DataMember] public string addDate { get; set; }
+        [DataMember] public string writeDate { get; set; }
+        [DataMember] public string fiyat_dvz { get; set; }
+        [DataMember] public double doviz_kuru { get; set; }
+        [DataMember] public double fiyat_miktari { get; set; }
+        [DataMember] public string email_cc { get; set; }
+        [DataMember] public int send_type { get; set; }
+        [DataMember] public string add_date { get; set; }
+        [DataMember] public bool timeless_start_date { get; set; }
+        [DataMember] public string due_date { get; set; }
+        [DataMember] public bool timeless_due_date { get; set; }
+
         [OnDeserializing]
         void OnDeserializingMethod(StreamingContext context) { }
     }

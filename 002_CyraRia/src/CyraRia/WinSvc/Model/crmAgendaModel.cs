@@ -192,6 +192,28 @@ namespace CyraRia.WinSvc.Model
         public int glbalertid { get; set; }
 
         /// <summary>
+        /// The agenda row that AddAgenda writes to crmagenda, keyed by the CRM's own number.
+        /// </summary>
+        [DataMember] public long crmUuid { get; set; }
+        [DataMember] public int ltypeid { get; set; }
+        [DataMember] public int activitytype { get; set; }
+        [DataMember] public string processDate { get; set; }
+        [DataMember] public string expireddate { get; set; }
+        [DataMember] public string startdate { get; set; }
+        [DataMember] public int firmaid { get; set; }
+        [DataMember] public int gorusulenfirmaid { get; set; }
+        [DataMember] public string aciklama { get; set; }
+        [DataMember] public string firmaUuid { get; set; }
+        [DataMember] public string gorusulenfirmaUuid { get; set; }
+        [DataMember] public string personelUuid { get; set; }
+        [DataMember] public string krtkodu { get; set; }
+        [DataMember] public int durum { get; set; }
+        [DataMember] public bool closeprocess { get; set; }
+        [DataMember] public string closedate { get; set; }
+        [DataMember] public string sonrakiilem { get; set; }
+        [DataMember] public int kurumid { get; set; }
+
+        /// <summary>
         /// DataContractSerializer does not run constructors, so without this hook a deserialized
         /// object would start with enum fields at 0, which matches no defined status or agenda
         /// type.

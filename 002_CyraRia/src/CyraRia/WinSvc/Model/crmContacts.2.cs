@@ -327,5 +327,53 @@ namespace CyraRia.WinSvc.Model
         
         [DataMember()]
         public int glbalertid { get; set; }
+
+        // The contact row that AddCrmContacts writes to pdk_contact, keyed by the sales system's
+        // remote id.
+        [DataMember()] public long remoteId { get; set; }
+        [DataMember()] public string src_id { get; set; }
+        [DataMember()] public string name { get; set; }
+        [DataMember()] public string contactidentno { get; set; }
+        [DataMember()] public string customercode { get; set; }
+        [DataMember()] public string taxDivision { get; set; }
+        [DataMember()] public string state { get; set; }
+        [DataMember()] public string district { get; set; }
+        [DataMember()] public string informationsource { get; set; }
+        [DataMember()] public string contacttypecode { get; set; }
+        [DataMember()] public string default_address { get; set; }
+        [DataMember()] public string contactid { get; set; }
+        [DataMember()] public string modifiedby_remote_id { get; set; }
+        [DataMember()] public string modifiedon_date { get; set; }
+        [DataMember()] public string contractid_remoteid { get; set; }
+        [DataMember()] public string titlecode { get; set; }
+        [DataMember()] public string mainwarehouse { get; set; }
+        [DataMember()] public string potential { get; set; }
+        [DataMember()] public string organizationid_remoteid { get; set; }
+        [DataMember()] public string discounttype { get; set; }
+        [DataMember()] public string bankName { get; set; }
+        [DataMember()] public string bankBranchCode { get; set; }
+        [DataMember()] public string iban { get; set; }
+        [DataMember()] public string accountOwner { get; set; }
+        [DataMember()] public string authorizedPerson1 { get; set; }
+        [DataMember()] public string authorizedPerson2 { get; set; }
+        [DataMember()] public string status { get; set; }
+        [DataMember()] public string opportunityname { get; set; }
+        [DataMember()] public string opportunity_remoteid { get; set; }
+        [DataMember()] public string seviye { get; set; }
+        [DataMember()] public string fathername { get; set; }
+        [DataMember()] public string country2_remoteid { get; set; }
+        [DataMember()] public string height { get; set; }
+        [DataMember()] public string weight { get; set; }
+        [DataMember()] public string consent { get; set; }
+        [DataMember()] public string familystatus { get; set; }
+        [DataMember()] public string national_service { get; set; }
+        [DataMember()] public string maritalstatus { get; set; }
+        [DataMember()] public string tcnumber { get; set; }
+        [DataMember()] public string atype { get; set; }
+        [DataMember()] public string proxy { get; set; }
+        [DataMember()] public string residence_permit { get; set; }
+        [DataMember()] public string ssk { get; set; }
+        [DataMember()] public string employernumber { get; set; }
+        [DataMember()] public string agi { get; set; }
     }
 }

@@ -223,5 +223,21 @@ namespace CyraRia.WinSvc.Model
 
     [DataMember(IsRequired = false, EmitDefaultValue = false)]
     public List<crmInterViewRoperty> crmurunproperty { get; set; }
+
+    // The interview row that AddCrmInterView writes to crminterview, keyed by its reference number.
+    [DataMember] public int referansno { get; set; }
+    [DataMember] public int aprocess { get; set; }
+    [DataMember] public string location { get; set; }
+    [DataMember] public string wherefrom { get; set; }
+    [DataMember] public string servicetype { get; set; }
+    [DataMember] public string proforma { get; set; }
+    [DataMember] public string documentno { get; set; }
+    [DataMember] public string guide { get; set; }
+    [DataMember] public string guidephone { get; set; }
+    [DataMember] public string hotel { get; set; }
+    [DataMember] public string hotelphone { get; set; }
+    [DataMember] public string roomservice { get; set; }
+    [DataMember] public string roomserviceno { get; set; }
+    [DataMember] public int geoaddressid { get; set; }
   }
 }

@@ -61,5 +61,15 @@ namespace CyraRia.WinSvc.Model
 
         [DataMember]
         public Nullable<double> currtotal { get; set; }
+
+        // The unit set, subject and currency of the product line (AddCrmInterView).
+        [DataMember]
+        public int unitsetid { get; set; }
+
+        [DataMember]
+        public string subject { get; set; }
+
+        [DataMember]
+        public int currid { get; set; }
     }
 }

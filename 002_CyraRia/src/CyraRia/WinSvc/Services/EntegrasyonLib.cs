@@ -22,10 +22,10 @@ namespace CyraRia.WinSvc
         /// <returns>Kaydedilen Görüşmenin Referans Numarası</returns>
         public int AddCrmInterView(crmInterViewModel newCrmInterView)
         {
-            if (newCrmInterView.Apikey != this.Dbase.ProgramSeriNo)
+            if (newCrmInterView.ApiKey != this.Dbase.ProgramSeriNo)
             {
-                this.Dbase.DisConnDB();
-                ExceptionHelper.ThrowFaultException<CurrentApikey>("Apikeyi Geçersiz : " + newCrmInterView.Apikey, HttpStatusCode.NotFound);
+                this.Dbase.CloseConnection();
+                ExceptionHelper.ThrowFaultException<CurrentApikey>("Apikeyi Geçersiz : " + newCrmInterView.ApiKey, HttpStatusCode.NotFound);
                 return -999;
             }
             try
@@ -34,28 +34,28 @@ namespace CyraRia.WinSvc
                 int Companyid = 0, Referans = 0;
                 string RefKodu = "";
 
-                if (newCrmInterView.Companyid > 0)
-                    Companyid = newCrmInterView.Companyid;
+                if (newCrmInterView.companyid > 0)
+                    Companyid = newCrmInterView.companyid;
                 else
                     Companyid = this.Dbase.Companyid;
 
-                this.Dbase.CurrentConnDB();
+                this.Dbase.Connectdb();
                 DataTable dt = new DataTable();
-                dt = (DataTable)this.Dbase.ExecProcSelect("exec uspLorvilioTablaOtoKodNoVer 'ERPCRM_WService_',  " + Companyid.ToString() + ", @referansno=" + newCrmInterView.referansno.ToString());
-                if (this.Dbase.TableRecordCount(dt) > 0)
+                dt = (DataTable)this.Dbase.GetDataTable("exec uspLorvilioTablaOtoKodNoVer 'ERPCRM_WService_',  " + Companyid.ToString() + ", @referansno=" + newCrmInterView.referansno.ToString());
+                if (this.Dbase.KayitVarmi(dt))
                 {
-                    Referans = this.Dbase.CevirIntEmpty(dt.Rows[0]["referansno"]);
+                    Referans = this.Dbase.FieldToInt(dt.Rows[0]["referansno"]);
                     RefKodu = dt.Rows[0]["refkodu"].ToString();
                     yeni = false;
                 }
                 else
                 {
-                    Referans = this.Dbase.tabloOtoNoVer("crminterview", "referansno");
-                    RefKodu = (string)this.Dbase.tabloOtoKodVer("crminterview", "refkodu", "companyid = " + Companyid.ToString());
+                    Referans = this.Dbase.GetTableMaxValue("crminterview", "referansno");
+                    RefKodu = (string)this.Dbase.GetTableMaxNo("crminterview", "refkodu", "companyid = " + Companyid.ToString());
                     yeni = true;
                 }
 
-                dt = (DataTable)this.Dbase.ExecProcSelect("exec uspCrmInterViewSelectBosNew");
+                dt = (DataTable)this.Dbase.GetDataTable("exec uspCrmInterViewSelectBosNew");
                 DataRow dr = dt.NewRow();
                 dr["companyid"] = Companyid;
                 dr["referansno"] = Referans;
@@ -63,10 +63,10 @@ namespace CyraRia.WinSvc
                 dr["aprocess"] = (int)newCrmInterView.aprocess;
                 dr["astatus"] = (int)newCrmInterView.astatus.Value;
                 dr["crmcontactsid"] = newCrmInterView.crmcontactsid;
-                dr["startdate"] = this.Dbase.CDate(newCrmInterView.startdate).Date;
-                dr["starttime"] = this.Dbase.CDate(newCrmInterView.starttime);
-                dr["enddate"] = this.Dbase.CDate(newCrmInterView.enddate).Date;
-                dr["endtime"] = this.Dbase.CDate(newCrmInterView.endtime);
+                dr["startdate"] = this.Dbase.FieldToDateTime(newCrmInterView.interviewdate).Date;
+                dr["starttime"] = this.Dbase.FieldToDateTime(newCrmInterView.interviewtime);
+                dr["enddate"] = this.Dbase.FieldToDateTime(newCrmInterView.interviewenddate).Date;
+                dr["endtime"] = this.Dbase.FieldToDateTime(newCrmInterView.interviewendtime);
                 dr["location"] = newCrmInterView.location;
                 dr["wherefrom"] = newCrmInterView.wherefrom;
                 dr["subject"] = newCrmInterView.subject;
@@ -87,9 +87,9 @@ namespace CyraRia.WinSvc
                 dr["geoaddressid"] = newCrmInterView.geoaddressid;
                 dr["description"] = newCrmInterView.description;
                 dr["insertuserid"] = newCrmInterView.insertuserid;
-                dr["insertdate"] = this.Dbase.CDate(newCrmInterView.insertdate);
+                dr["insertdate"] = this.Dbase.FieldToDateTime(newCrmInterView.insertdate);
                 dr["edituserid"] = newCrmInterView.edituserid;
-                dr["editdate"] = this.Dbase.CDate(newCrmInterView.editdate);
+                dr["editdate"] = this.Dbase.FieldToDateTime(newCrmInterView.editdate);
                 dr["globalid"] = newCrmInterView.glbalertid;
                 dt.Rows.Add(dr);
                 dt.AcceptChanges();
@@ -99,20 +99,20 @@ namespace CyraRia.WinSvc
                 {
                     if (dr[dt.Columns[i].ColumnName].ToString() != "")
                     {
-                        Dbase.AddParam(array, dt.Columns[i].ColumnName, dr[dt.Columns[i].ColumnName]);
+                        Dbase.AddParams(array, dt.Columns[i].ColumnName, dr[dt.Columns[i].ColumnName]);
                     }
                 }
-                Dbase.AddParam(array, "crminterview");
+                Dbase.ParamVarsayilanDegerAt(array, "crminterview");
                 if (yeni)
-                    Dbase.CurrentTableInsert("crminterview", array);
+                    Dbase.InsertTable("crminterview", array);
                 else
-                    Dbase.CurrentTableUpdate("crminterview", array, "crminterview.companyid = " + Companyid.ToString() + " and crminterview.referansno = " + Referans.ToString());
+                    Dbase.UpdateTable("crminterview", array, "crminterview.companyid = " + Companyid.ToString() + " and crminterview.referansno = " + Referans.ToString());
 
                 if (newCrmInterView.crmInterViewProductList != null && newCrmInterView.crmInterViewProductList.Count() > 0)
                 {
                     DataTable dtDetay = new DataTable();
-                    this.Dbase.ExecProcInExec("uspCrmInterViewProduct_Delete @companyid = " + Companyid.ToString() + ", @referansno=" + Referans.ToString(), null);
-                    dtDetay = (DataTable)this.Dbase.ExecProcSelect("uspCrmInterViewProductSelectBosNew");
+                    this.Dbase.RunCommand("uspCrmInterViewProduct_Delete @companyid = " + Companyid.ToString() + ", @referansno=" + Referans.ToString(), null);
+                    dtDetay = (DataTable)this.Dbase.GetDataTable("uspCrmInterViewProductSelectBosNew");
                     foreach (var item in newCrmInterView.crmInterViewProductList)
                     {
                         DataRow drDetay = dtDetay.NewRow();
@@ -134,23 +134,23 @@ namespace CyraRia.WinSvc
                         {
                             if (drDetay[dtDetay.Columns[i].ColumnName].ToString() != "")
                             {
-                                Dbase.AddParam(arrayDetay, dtDetay.Columns[i].ColumnName, drDetay[dtDetay.Columns[i].ColumnName]);
+                                Dbase.AddParams(arrayDetay, dtDetay.Columns[i].ColumnName, drDetay[dtDetay.Columns[i].ColumnName]);
                             }
                         }
 
-                        Dbase.AddParam(arrayDetay, "crminterviewproduct");
-                        Dbase.CurrentTableInsert("crminterviewproduct", arrayDetay);
+                        Dbase.ParamVarsayilanDegerAt(arrayDetay, "crminterviewproduct");
+                        Dbase.InsertTable("crminterviewproduct", arrayDetay);
                     }
                 }
                 this.Dbase.HataLoglaVeyaReturnNesnePropertyName();
-                this.Dbase.IslemLogKaydet(2502, 1, Referans, Companyid);
+                this.Dbase.CreateEventAlert(2502, 1, Referans, Companyid);
                 return Referans;
             }
             catch (Exception ex)
             {
-                LogHelper.Error("Entegrsayon AddCrmInterView işlemi balanmadan yaratılan (insert) exception hatası : " + newCrmInterView.referansno.ToString(), ex);
-                HataLogla(Convert.ToString(ex));
-                Dbase.DisConnDB();
+                Dbase.WriteLog("Entegrsayon AddCrmInterView işlemi balanmadan yaratılan (insert) exception hatası : " + newCrmInterView.referansno.ToString(), ex);
+                LogError(Convert.ToString(ex));
+                Dbase.CloseConnection();
                 throw ex;
             }
         }
