@@ -640,17 +640,6 @@ CREATE TABLE [dbo].[USERS](
     [NAME] [nvarchar](100) NULL,
     [PASSWORD] [nvarchar](50) NULL,
     [ACTID] [int] NOT NULL DEFAULT ((0)))
--- The staff's locations, as AddLocation writes them (group A); read by GetLatLongList and
+-- The staff's locations (lorvilio_empactlocations, group A's section) are read by GetLatLongList and
 -- GetEmployeeLatLongLastList.
-CREATE TABLE [dbo].[lorvilio_empactlocations](
-    [companyid] [int] NULL,
-    [transdate] [datetime] NULL,
-    [employeeid] [int] NULL,
-    [action] [int] NULL,
-    [rootid] [int] NULL,
-    [latlong] [nvarchar](100) NULL,
-    [actname] [nvarchar](250) NULL,
-    [description] [nvarchar](500) NULL,
-    [actid] [nvarchar](50) NULL,
-    [total] [float] NULL)
 GO
