@@ -17,10 +17,10 @@ public partial class EntegrasyonLib
     {
         // The caller's key must equal the program serial number. On a mismatch the connection is
         // closed first, because the fault thrown next leaves the method.
-        if (newOrders.Pwd != Dbase.ProgramSeriNo)
+        if (newOrders.ApiKey != Dbase.ProgramSeriNo)
         {
             Dbase.CloseConnection();
-            ExceptionHelper.ThrowFaultException<CurrentApikey>("Not Found" + newOrders.Pwd, HttpStatusCode.NotFound);
+            ExceptionHelper.ThrowFaultException<CurrentApikey>("Not Found" + newOrders.ApiKey, HttpStatusCode.NotFound);
             return -999;
         }
 
@@ -50,7 +50,7 @@ public partial class EntegrasyonLib
             else
                 donemNo = Dbase.Cperiodid;
 
-            Dbase.SetClient_IDB(); //Dönem Seçim
+            Dbase.Connectdb(); //Dönem Seçim
             parameters = new ArrayList();
             sipNo = 0;
             setSQLWHP = 0;
@@ -60,35 +60,35 @@ public partial class EntegrasyonLib
             // The account must exist for this company and code. A result of -1 or 0 is treated as
             // no match and raises a not-found fault. Any positive value becomes the order header's
             // DEPARTMENT.
-            setSQL = Dbase.ToInt(Dbase.ExecuteScalar("select LOGICALREF from ORP_CLCARD  with (nolock) WHERE LOGICALREF=" + firmaNo + " AND CODE=" + SqlNumber(newOrders.actid) + ""));
+            setSQL = Dbase.FieldToInt(Dbase.GetScalarValue("select LOGICALREF from ORP_CLCARD  with (nolock) WHERE LOGICALREF=" + firmaNo + " AND CODE=" + SqlNumber(newOrders.actid) + ""));
             if (setSQL == -1 || setSQL == 0)
             {
                 Dbase.CloseConnection();
                 ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Not Found" + newOrders.actid, HttpStatusCode.NotFound);
             }
 
-            Dbase.ToInt(Dbase.ExecuteScalar("SELECT FIRM_NO FROM L_CAPIFIRM WHERE CAPIUSER_NR =" + firmaNo + " AND FIRM_NO=" + setSQL));
+            Dbase.FieldToInt(Dbase.GetScalarValue("SELECT FIRM_NO FROM L_CAPIFIRM WHERE CAPIUSER_NR =" + firmaNo + " AND FIRM_NO=" + setSQL));
 
             // sipNo starts at 0, so a new document number is drawn here. __else = true marks the
             // header for insert rather than update.
             if (sipNo == 0)
             {
                 __else = true;
-                sipNo = Dbase.ORP_Workingdocs_Entegre("SIPARIS", "RACKNO");
+                sipNo = Dbase.GetTableMaxValue("SIPARIS", "RACKNO");
             }
 
-            if (newOrders.Addresscard != null)
+            if (newOrders.Address != null)
             {
                 // The returned value decides the delivery path. -1 ends the call with a not-found
                 // fault. 0 creates a warehouse card from the address. A positive value later
                 // overwrites the header's CLIORDFICHENO and DRIVERCODE.
-                setSQLWHP = Dbase.ToInt(Dbase.ExecuteScalar("update ORP_WHOUSE set CODE=CODE where CODE IN ('TREXWHP','" + firmaNo
-                    + "','" + EscapeSqlText(Convert.ToString(newOrders.Addresscard.id))
-                    + "','" + EscapeSqlText(newOrders.Addresscard.title)
-                    + "','" + EscapeSqlText(newOrders.Addresscard.address1)
-                    + "','" + EscapeSqlText(newOrders.Addresscard.address2)
-                    + "','" + EscapeSqlText(newOrders.Addresscard.city)
-                    + "','" + EscapeSqlText(newOrders.Addresscard.town)
+                setSQLWHP = Dbase.FieldToInt(Dbase.GetScalarValue("update ORP_WHOUSE set CODE=CODE where CODE IN ('TREXWHP','" + firmaNo
+                    + "','" + EscapeSqlText(Convert.ToString(newOrders.addressid))
+                    + "','" + EscapeSqlText(newOrders.Address.Title)
+                    + "','" + EscapeSqlText(newOrders.Address.Address1)
+                    + "','" + EscapeSqlText(newOrders.Address.Address2)
+                    + "','" + EscapeSqlText(newOrders.Address.City)
+                    + "','" + EscapeSqlText(newOrders.Address.Town)
                     + "')"));
                 if (setSQLWHP == -1)
                 {
@@ -98,12 +98,12 @@ public partial class EntegrasyonLib
                 }
                 else if ((setSQLWHP == 0))
                 {
-                    setSQLWHP = ORP_Whouse_Entegre(newOrders.Addresscard, setSQL, firmaNo);
+                    setSQLWHP = ORP_Whouse_Entegre(newOrders.Address, setSQL, firmaNo);
                 }
             }
 
             if (!__else)
-                Dbase.ExecuteNonQuery("UPDATE SYS_COMPTABLE_NO SET LAST_NO=LAST_NO+2 WHERE KEYCODE='TRANSACTION' AND FIRM_NO=" + firmaNo + " AND PERIOD_NR=" + donemNo + " AND LOGICALREF=" + sipNo, null);
+                Dbase.RunCommand("UPDATE SYS_COMPTABLE_NO SET LAST_NO=LAST_NO+2 WHERE KEYCODE='TRANSACTION' AND FIRM_NO=" + firmaNo + " AND PERIOD_NR=" + donemNo + " AND LOGICALREF=" + sipNo, null);
 
             // WHERE 1=0 returns no rows, only the column schema. New rows built from these tables
             // therefore carry exactly the database's columns.
@@ -127,7 +127,7 @@ public partial class EntegrasyonLib
                     if (newOrdersItemList.measureunit == "Ad")
                     {
                         DataTable dtStock = Dbase.GetDataTable("SELECT LOGICALREF,NURMATERIAL FROM ORP_STOCK WITH (NOLOCK) WHERE LOGICALREF=" + firmaNo + " AND CODE=" + SqlNumber(newOrdersItemList.stockid) + "");
-                        if (!Dbase.HasRows(dtStock))
+                        if (!Dbase.KayitVarmi(dtStock))
                         {
                             Dbase.CloseConnection();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Not Found" + newOrdersItemList.stockid, HttpStatusCode.NotFound);
@@ -140,12 +140,12 @@ public partial class EntegrasyonLib
                             // needs a vat value.
                             Convert.ToDouble(VAT.Value);
                         }
-                        Dbase.ReleaseTable(dtStock);
+                        Dbase.DisposeDataTable(dtStock);
                     }
                     else
                     {
                         DataTable dtExrate = Dbase.GetDataTable("select COLLI_UNIT_FACTOR  from  ORP_EXRATES WITH (NOLOCK) WHERE LOGICALREF=" + firmaNo + " AND CODE=" + SqlNumber(newOrdersItemList.exprevid) + "");
-                        if (!Dbase.HasRows(dtExrate))
+                        if (!Dbase.KayitVarmi(dtExrate))
                         {
                             Dbase.CloseConnection();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Not Found" + newOrdersItemList.stockid, HttpStatusCode.NotFound);
@@ -156,7 +156,7 @@ public partial class EntegrasyonLib
                             VAT = newOrdersItemList.vat;
                             Convert.ToDouble(VAT.Value);
                         }
-                        Dbase.ReleaseTable(dtExrate);
+                        Dbase.DisposeDataTable(dtExrate);
                     }
 
                     DataRow dataRowLine = dtFisTrans.NewRow();
@@ -186,18 +186,18 @@ public partial class EntegrasyonLib
                     dataRowLine["NETTOTAL"] = 0;
                     dataRowLine["ORDER_INCLUDED"] = newOrdersItemList.vat;
                     dataRowLine["CRVAT"] = newOrdersItemList.vatinout;
-                    dataRowLine["FACTORYNR"] = newOrdersItemList.ordertype;
+                    dataRowLine["FACTORYNR"] = newOrdersItemList.itemtype;
                     dataRowLine["TOTAL"] = newOrdersItemList.currexc;
-                    dataRowLine["REPORTNET"] = newOrdersItemList.currency.ToString();
+                    dataRowLine["REPORTNET"] = newOrdersItemList.currcode.ToString();
                     dataRowLine["MASTYPEOFFIRMB"] = newOrdersItemList.currprice;
                     // Each line's date comes from the order's expectdate, not from the line
                     // itself.
-                    dataRowLine["DATE_"] = Dbase.ConvertDate(newOrders.expectdate).Date;
+                    dataRowLine["DATE_"] = Dbase.FieldToDateTime(newOrders.transdate).Date;
                     dataRowLine["TOTALDISCOUNTS"] = newOrdersItemList.total;
                     dataRowLine["BILLEDTOTAL"] = newOrdersItemList.currtotal;
-                    dataRowLine["USERNO"] = Dbase.ConvertDate(newOrdersItemList.insertdate);
+                    dataRowLine["USERNO"] = Dbase.FieldToDateTime(newOrdersItemList.insertdate);
                     dataRowLine["INVOICENO"] = newOrdersItemList.insertuserid;
-                    dataRowLine["CONFIRMATIONDATE"] = Dbase.ConvertDate(newOrdersItemList.editdate);
+                    dataRowLine["CONFIRMATIONDATE"] = Dbase.FieldToDateTime(newOrdersItemList.editdate);
                     dataRowLine["LOGOID"] = newOrdersItemList.edituserid;
                     dtFisTrans.Rows.Add(dataRowLine);
                     dtFisTrans.AcceptChanges();
@@ -205,12 +205,12 @@ public partial class EntegrasyonLib
                 }
             }
 
-            Dbase.ExecuteScalar("update ORP_EMPLYCRD set COMMENT2 = COMMENT2 where LOGICALREF = " + firmaNo + " AND CODE = " + SqlNumber(newOrders.employeeid) + "");
+            Dbase.GetScalarValue("update ORP_EMPLYCRD set COMMENT2 = COMMENT2 where LOGICALREF = " + firmaNo + " AND CODE = " + SqlNumber(newOrders.employeeid) + "");
             parameters.Clear();
 
             // With no currency given, the exchange rate is forced to 1.0 before it is copied into
             // the header.
-            if (newOrders.currency == "")
+            if (newOrders.currcode == "")
             {
                 newOrders.currexc = 1.0;
             }
@@ -219,9 +219,9 @@ public partial class EntegrasyonLib
             dataRow["RECEIVEDEPARTMENTNO"] = donemNo;
             dataRow["DEPARTMENT"] = setSQL;
             dataRow["RACKNO"] = sipNo;
-            dataRow["GLOBTRANSSTATUS"] = newOrders.ficheno;
-            dataRow["CANCELLED"] = newOrders.portalorderid;
-            dataRow["FREE2"] = newOrders.cliordfiche;
+            dataRow["GLOBTRANSSTATUS"] = newOrders.receiptno;
+            dataRow["CANCELLED"] = newOrders.receiptid;
+            dataRow["FREE2"] = newOrders.documentno;
             dataRow["TEXT1"] = newOrders.eirspartiid;
             dataRow["PURCHASEORDERNO"] = newOrders.pointofusageid;
             dataRow["PAYMENTTYPE"] = newOrders.paymenttype;
@@ -242,32 +242,32 @@ public partial class EntegrasyonLib
             dataRow["NETTOTAL"] = 0;
             dataRow["CLIORDFICHENO"] = newOrders.addressid;
             dataRow["DRIVERCODE"] = newOrders.deliveryaddressid;
-            dataRow["AUXILIARYCODE"] = newOrders.PayMethodList;
-            dataRow["AUTHORCODE"] = newOrders.AccountAddress;
-            dataRow["SPECODE"] = newOrders.RetailOutletAddress;
-            dataRow["SPECODE"] = Dbase.ConvertDate(newOrders.ReferenceDate);
+            dataRow["AUXILIARYCODE"] = newOrders.paymentmeanscode;
+            dataRow["AUTHORCODE"] = newOrders.addressid;
+            dataRow["SPECODE"] = newOrders.deliveryaddressid;
+            dataRow["SPECODE"] = Dbase.FieldToDateTime(newOrders.currdate);
             dataRow["SPECODE"] = newOrders.EmployeeSpecCode;
             dataRow["RATETYPE"] = newOrders.receipttype;
-            dataRow["DATE_"] = Dbase.ConvertDate(newOrders.expectdate).Date;
-            dataRow["DATE_"] = Dbase.ConvertDate(newOrders.ShipmentDate).Date;
-            dataRow["DATE_"] = Dbase.ConvertDate(newOrders.DueDate).Date;
+            dataRow["DATE_"] = Dbase.FieldToDateTime(newOrders.transdate).Date;
+            dataRow["DATE_"] = Dbase.FieldToDateTime(newOrders.deliverydate).Date;
+            dataRow["DATE_"] = Dbase.FieldToDateTime(newOrders.duedate).Date;
             dataRow["TOTAL"] = newOrders.currexc;
-            dataRow["REPORTNET"] = newOrders.currency;
+            dataRow["REPORTNET"] = newOrders.currcode;
             dataRow["SALESMANREF"] = newOrders.employeeid;
-            dataRow["FACTORYNR"] = newOrders.ordertype;
+            dataRow["FACTORYNR"] = newOrders.receipttype;
             dataRow["FTIME"] = newOrders.transtype;
             dataRow["AFFECTRISKSTATUS"] = newOrders.dueday;
             dataRow["STATE"] = newOrders.status;
             dataRow["TOTALDISCOUNTS"] = newOrders.total;
             dataRow["BILLEDTOTAL"] = newOrders.currtotal;
-            dataRow["FACTORYNR"] = newOrders.ordertype;
-            dataRow["BILLEDTOTAL"] = newOrders.PaymentType;
+            dataRow["FACTORYNR"] = newOrders.receipttype;
+            dataRow["BILLEDTOTAL"] = newOrders.paymenttype;
             dataRow["BILLEDTOTAL"] = newOrders.CollectionType;
             dataRow["TOTLDIRABAT"] = newOrders.sid;
             dataRow["OTHERDISCTOTAL"] = newOrders.breaktotal;
-            dataRow["CONFIRMATIONDATE"] = Dbase.ConvertDate(newOrders.editdate);
+            dataRow["CONFIRMATIONDATE"] = Dbase.FieldToDateTime(newOrders.editdate);
             dataRow["LOGOID"] = newOrders.edituserid;
-            dataRow["USERNO"] = Dbase.ConvertDate(newOrders.insertdate);
+            dataRow["USERNO"] = Dbase.FieldToDateTime(newOrders.insertdate);
             dataRow["INVOICENO"] = newOrders.insertuserid;
             // A configured service depot takes precedence over the depot sent by the client.
             if (vDepotId > 0)
@@ -290,20 +290,20 @@ public partial class EntegrasyonLib
             {
                 if (dtFis.Rows[0][dtFis.Columns[i].ColumnName].ToString() != "")
                 {
-                    Dbase.AddParameter(fields, dtFis.Columns[i].ColumnName, dataRow[dtFis.Columns[i].ColumnName]);
+                    Dbase.AddParams(fields, dtFis.Columns[i].ColumnName, dataRow[dtFis.Columns[i].ColumnName]);
                 }
             }
 
-            Dbase.PrepareFields(fields, "SIPARIS");
+            Dbase.ParamVarsayilanDegerAt(fields, "SIPARIS");
             // __else selects insert for a newly numbered document and update for an existing one.
             // An update is limited to this firm, period and document number.
             if (__else == false)
             {
-                Dbase.Set_ORP_FI_TABLE_UPDATE("SIPARIS", fields, " AND FIRM_NO=" + firmaNo + " AND PERIOD_NR=" + donemNo + " AND LOGICALREF=" + sipNo);
+                Dbase.UpdateTable("SIPARIS", fields, " AND FIRM_NO=" + firmaNo + " AND PERIOD_NR=" + donemNo + " AND LOGICALREF=" + sipNo);
             }
             else
             {
-                Dbase.InsertRecord("SIPARIS", fields);
+                Dbase.InsertTable("SIPARIS", fields);
             }
             fields = new ArrayList();
             // Lines are inserted one by one after the header and share its sipNo through RACKNO.
@@ -315,10 +315,10 @@ public partial class EntegrasyonLib
                 {
                     if (dtFisTrans.Rows[i][dtFisTrans.Columns[k].ColumnName].ToString() != "")
                     {
-                        Dbase.AddParameter(fields, dtFisTrans.Columns[k].ColumnName, dtFisTrans.Rows[i][dtFisTrans.Columns[k].ColumnName]);
+                        Dbase.AddParams(fields, dtFisTrans.Columns[k].ColumnName, dtFisTrans.Rows[i][dtFisTrans.Columns[k].ColumnName]);
                     }
                 }
-                Dbase.InsertRecord("SIPARIS_LINE", fields);
+                Dbase.InsertTable("SIPARIS_LINE", fields);
             }
             new OrderCalculation().LibSrv = Dbase;
             // Totals are calculated only after the header and all lines are written. FinishOrder
@@ -331,8 +331,8 @@ public partial class EntegrasyonLib
         {
             // Any failure is logged and reported before the connection closes. It is then rethrown
             // to the WCF caller.
-            EntegrasyonLog(ex.ToString());
-            Dbase.CheckCapiError("Not Found" + newOrders.ficheno, ex);
+            SetLastError(ex.ToString());
+            Dbase.WriteLog("Not Found" + newOrders.receiptno, ex);
             Dbase.CloseConnection();
             throw ex;
         }

@@ -9,24 +9,24 @@ namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
 {
-  public int AddStockReqModelNew(StockReqModel newStockReqModel)
+  public int AddStockReqNew(StockReqModel newStockReqModel)
   {
-    if (newStockReqModel.ProgramSeriNo != this.Dbase.ProgramSeriNo)
+    if (newStockReqModel.ApiKey != this.Dbase.ProgramSeriNo)
     {
-      this.Dbase.RollbackTransaction();
-      ExceptionHelper.ThrowFaultException<CurrentApikey>("ProgramSeriNo hatalı. Sistem ProgramSerino= " + newStockReqModel.ProgramSeriNo, HttpStatusCode.NotFound);
+      this.Dbase.RollBackTransaction();
+      ExceptionHelper.ThrowFaultException<CurrentApikey>("ProgramSeriNo hatalı. Sistem ProgramSerino= " + newStockReqModel.ApiKey, HttpStatusCode.NotFound);
       return -999;
     }
     try
     {
       int rSCompanyId;
-      if (newStockReqModel.Rscompanyid > 0)
-        rSCompanyId = newStockReqModel.Rscompanyid;
+      if (newStockReqModel.companyid > 0)
+        rSCompanyId = newStockReqModel.companyid;
       else
         rSCompanyId = this.Dbase.Companyid;
       int stockReqPeriodId;
-      if (newStockReqModel.RsPeriodId > 0)
-        stockReqPeriodId = newStockReqModel.RsPeriodId;
+      if (newStockReqModel.cperiodid > 0)
+        stockReqPeriodId = newStockReqModel.cperiodid;
       else
         stockReqPeriodId = this.Dbase.Cperiodid;
       this.Dbase.BeginTransaction();
@@ -37,7 +37,7 @@ public partial class EntegrasyonLib
       bool isNew = false;
       if (stockReqId == -1)
       {
-        this.Dbase.RollbackTransaction();
+        this.Dbase.RollBackTransaction();
         ExceptionHelper.ThrowFaultException<CurrentApikey>("Api Key Yetkisi bulunamadı", HttpStatusCode.NotFound);
         return -999;
       }
@@ -46,12 +46,12 @@ public partial class EntegrasyonLib
         if (stockReqId == 0)
         {
           isNew = true;
-          stockReqId = this.Dbase.GetNewId("@qret", "RetOrderID");
+          stockReqId = this.Dbase.GetTableMaxValue("@qret", "RetOrderID");
         }
-        depotId = newStockReqModel.Depoid;
-        cariId = newStockReqModel.Cariid;
+        depotId = newStockReqModel.depotid;
+        cariId = newStockReqModel.depotidreq;
         if (!isNew)
-          this.Dbase.WriteInfoLog("STOCK_API_ADD_NEWSTOCKREQ->PARAMS:Rscompanyid=" + rSCompanyId.ToString() + ",RsPeriodId=" + stockReqPeriodId.ToString() + ",RetOrderId=" + stockReqId.ToString(), null);
+          this.Dbase.WriteLog("STOCK_API_ADD_NEWSTOCKREQ->PARAMS:Rscompanyid=" + rSCompanyId.ToString() + ",RsPeriodId=" + stockReqPeriodId.ToString() + ",RetOrderId=" + stockReqId.ToString(), null);
         if (newStockReqModel.StockReqModelItemList != null && newStockReqModel.StockReqModelItemList.Count > 0)
         {
           int localValutaId = 0;
@@ -59,70 +59,70 @@ public partial class EntegrasyonLib
           foreach (StockReqModelItem stockReqModelItem in newStockReqModel.StockReqModelItemList)
           {
             ++rowIndex;
-            if (stockReqModelItem.StockId > 0)
+            if (stockReqModelItem.stockid > 0)
             {
               arrayList.Clear();
-              DataTable table = (DataTable) this.Dbase.GetDataTable("select top 1 sCode,ilocalvalutaid,snormalituri,snormalmiktari from DRAVAFEN_CONF_Stokkart_Temel WITH (NOLOCK) where iCompanyId =" + rSCompanyId.ToString() + " and iRetRef =" + stockReqModelItem.StockId.ToString() + " ");
-              if (!this.Dbase.HasRows(table))
+              DataTable table = (DataTable) this.Dbase.GetDataTable("select top 1 sCode,ilocalvalutaid,snormalituri,snormalmiktari from DRAVAFEN_CONF_Stokkart_Temel WITH (NOLOCK) where iCompanyId =" + rSCompanyId.ToString() + " and iRetRef =" + stockReqModelItem.stockid.ToString() + " ");
+              if (!this.Dbase.KayitVarmi(table))
               {
-                this.Dbase.RollbackTransaction();
-                ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Kodu bulunamadı,sistemde tanımlı olan StokId=" + stockReqModelItem.StockId.ToString(), HttpStatusCode.NotFound);
+                this.Dbase.RollBackTransaction();
+                ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Kodu bulunamadı,sistemde tanımlı olan StokId=" + stockReqModelItem.stockid.ToString(), HttpStatusCode.NotFound);
               }
               else
               {
                 localValutaId = Convert.ToInt32(table.Rows[0]["ilocalvalutaid"].ToString());
                 Convert.ToDecimal(table.Rows[0]["snormalmiktari"].ToString());
               }
-              this.Dbase.DisposeTable(table);
+              this.Dbase.DisposeDataTable(table);
             }
-            this.Dbase.AddParameter(arrayList, "iCompanyId", (object) rSCompanyId);
-            this.Dbase.AddParameter(arrayList, "iPeriodId", (object) stockReqPeriodId);
-            this.Dbase.AddParameter(arrayList, "RetOrderID", (object) stockReqId);
-            this.Dbase.AddParameter(arrayList, "sLogoRetRef", (object) rowIndex);
-            this.Dbase.AddParameter(arrayList, "capiid", (object) cariId);
-            this.Dbase.AddParameter(arrayList, "vDepotid", (object) depotId);
-            this.Dbase.AddParameter(arrayList, "ilocalvalutaid", (object) localValutaId);
-            this.Dbase.AddParameter(arrayList, "RowNumber", (object) stockReqModelItem.RowNumber);
-            this.Dbase.AddParameter(arrayList, "sItemRef", (object) stockReqModelItem.sItemRef);
-            this.Dbase.AddParameter(arrayList, "vnetQuantity", (object) stockReqModelItem.StockQuantity);
-            this.Dbase.AddParameter(arrayList, "sUnitCode", (object) stockReqModelItem.sUnitCode);
-            this.Dbase.AddParameter(arrayList, "RetRef", (object) 2);
-            this.Dbase.AddParameter(arrayList, "sLogoMsg", stockReqModelItem.sLogoMsg);
-            this.Dbase.AddParameter(arrayList, "dCreateDate", (object) this.Dbase.ToDateTime(stockReqModelItem.CreateDate));
-            this.Dbase.AddParameter(arrayList, "dDateTime", (object) this.Dbase.ToDateTime(stockReqModelItem.StokReqDate).Date);
-            this.Dbase.AddParameter(arrayList, "sDOCodeStockCode", (object) stockReqModelItem.DOStockCode);
-            this.Dbase.Insert("@qretItem", arrayList);
-            this.Dbase.WriteLog("STOCK_API_ADD_NEWSTOCKREQ_ITEM->PARAMS:apiKey=" + MaskApiKey(newStockReqModel.ApiKeyForOnline) + ",StockId=" + stockReqModelItem.StockId.ToString() + ",RowNumber=" + stockReqModelItem.RowNumber.ToString(), null);
+            this.Dbase.AddParams(arrayList, "iCompanyId", (object) rSCompanyId);
+            this.Dbase.AddParams(arrayList, "iPeriodId", (object) stockReqPeriodId);
+            this.Dbase.AddParams(arrayList, "RetOrderID", (object) stockReqId);
+            this.Dbase.AddParams(arrayList, "sLogoRetRef", (object) rowIndex);
+            this.Dbase.AddParams(arrayList, "capiid", (object) cariId);
+            this.Dbase.AddParams(arrayList, "vDepotid", (object) depotId);
+            this.Dbase.AddParams(arrayList, "ilocalvalutaid", (object) localValutaId);
+            this.Dbase.AddParams(arrayList, "RowNumber", (object) stockReqModelItem.itemno);
+            this.Dbase.AddParams(arrayList, "sItemRef", (object) stockReqModelItem.sItemRef);
+            this.Dbase.AddParams(arrayList, "vnetQuantity", (object) stockReqModelItem.quantity);
+            this.Dbase.AddParams(arrayList, "sUnitCode", (object) stockReqModelItem.unitid);
+            this.Dbase.AddParams(arrayList, "RetRef", (object) 2);
+            this.Dbase.AddParams(arrayList, "sLogoMsg", stockReqModelItem.sLogoMsg);
+            this.Dbase.AddParams(arrayList, "dCreateDate", (object) this.Dbase.FieldToDateTime(stockReqModelItem.insertdate));
+            this.Dbase.AddParams(arrayList, "dDateTime", (object) this.Dbase.FieldToDateTime(stockReqModelItem.requireddate).Date);
+            this.Dbase.AddParams(arrayList, "sDOCodeStockCode", (object) stockReqModelItem.DOStockCode);
+            this.Dbase.InsertTable("@qretItem", arrayList);
+            this.Dbase.WriteLog("STOCK_API_ADD_NEWSTOCKREQ_ITEM->PARAMS:apiKey=" + MaskApiKey(newStockReqModel.ApiKey) + ",StockId=" + stockReqModelItem.stockid.ToString() + ",RowNumber=" + stockReqModelItem.itemno.ToString(), null);
           }
         }
         arrayList.Clear();
-        this.Dbase.AddParameter(arrayList, "MilestoneOrderNo", newStockReqModel.ApiKeyForOnline);
-        this.Dbase.AddParameter(arrayList, "MaterialRequestNumber", newStockReqModel.ApiKeyForOnline);
-        this.Dbase.AddParameter(arrayList, "vDepotid", (object) newStockReqModel.Depoid);
-        this.Dbase.AddParameter(arrayList, "capiid", (object) newStockReqModel.Cariid);
-        this.Dbase.AddParameter(arrayList, "vCustomerAffectStatus", (object) newStockReqModel.ReqStatus);
-        this.Dbase.AddParameter(arrayList, "dDateTime", (object) this.Dbase.ToDateTime(newStockReqModel.StoreReqDate).Date);
-        this.Dbase.AddParameter(arrayList, "sDescription", (object) newStockReqModel.Description);
-        this.Dbase.AddParameter(arrayList, "sLogoMsg", newStockReqModel.sLogoMsg);
-        this.Dbase.AddParameter(arrayList, "vUploadStatus", (object) newStockReqModel.UploadStatus);
-        this.Dbase.AddParameter(arrayList, "vCustomerStatus", newStockReqModel.BelgeTipi);
-        this.Dbase.AddParameter(arrayList, "RetRef", (object) 2);
+        this.Dbase.AddParams(arrayList, "MilestoneOrderNo", newStockReqModel.ApiKey);
+        this.Dbase.AddParams(arrayList, "MaterialRequestNumber", newStockReqModel.ApiKey);
+        this.Dbase.AddParams(arrayList, "vDepotid", (object) newStockReqModel.depotid);
+        this.Dbase.AddParams(arrayList, "capiid", (object) newStockReqModel.depotidreq);
+        this.Dbase.AddParams(arrayList, "vCustomerAffectStatus", (object) newStockReqModel.status);
+        this.Dbase.AddParams(arrayList, "dDateTime", (object) this.Dbase.FieldToDateTime(newStockReqModel.transdate).Date);
+        this.Dbase.AddParams(arrayList, "sDescription", (object) newStockReqModel.description);
+        this.Dbase.AddParams(arrayList, "sLogoMsg", newStockReqModel.sLogoMsg);
+        this.Dbase.AddParams(arrayList, "vUploadStatus", (object) newStockReqModel.UploadStatus);
+        this.Dbase.AddParams(arrayList, "vCustomerStatus", newStockReqModel.receipttype);
+        this.Dbase.AddParams(arrayList, "RetRef", (object) 2);
         if (isNew)
         {
-          this.Dbase.AddParameter(arrayList, "iCompanyId", (object) rSCompanyId);
-          this.Dbase.AddParameter(arrayList, "iPeriodId", (object) stockReqPeriodId);
-          this.Dbase.AddParameter(arrayList, "RetOrderID", (object) stockReqId);
-          this.Dbase.AddParameter(arrayList, "dCreateDate", (object) this.Dbase.ToDateTime(newStockReqModel.CreateDate));
-          this.Dbase.AddParameter(arrayList, "sDOCodeStockCode", (object) newStockReqModel.ReasonCode);
-          this.Dbase.Insert("@qret", arrayList);
-          this.Dbase.WriteLog("STOCK_API_ADD_NEWSTOCKREQ->PARAMS:apiKey=" + MaskApiKey(newStockReqModel.ApiKeyForOnline), null);
+          this.Dbase.AddParams(arrayList, "iCompanyId", (object) rSCompanyId);
+          this.Dbase.AddParams(arrayList, "iPeriodId", (object) stockReqPeriodId);
+          this.Dbase.AddParams(arrayList, "RetOrderID", (object) stockReqId);
+          this.Dbase.AddParams(arrayList, "dCreateDate", (object) this.Dbase.FieldToDateTime(newStockReqModel.insertdate));
+          this.Dbase.AddParams(arrayList, "sDOCodeStockCode", (object) newStockReqModel.transcode);
+          this.Dbase.InsertTable("@qret", arrayList);
+          this.Dbase.WriteLog("STOCK_API_ADD_NEWSTOCKREQ->PARAMS:apiKey=" + MaskApiKey(newStockReqModel.ApiKey), null);
         }
         else
         {
-          this.Dbase.AddParameter(arrayList, "UpdateUserId", (object) this.Dbase.UserId);
-          this.Dbase.AddParameter(arrayList, "vStatus", (object) (-505));
-          this.Dbase.Update("@qret", arrayList, "Rscompanyid=" + rSCompanyId.ToString() + ",RsPeriodId=" + stockReqPeriodId.ToString() + ",RetOrderId=" + stockReqId.ToString());
-          this.Dbase.WriteLog("STOCK_API_UPDATE_NEWSTOCKREQ->PARAMS:apiKey=" + MaskApiKey(newStockReqModel.ApiKeyForOnline), null);
+          this.Dbase.AddParams(arrayList, "UpdateUserId", (object) this.Dbase.KullaniciGetir());
+          this.Dbase.AddParams(arrayList, "vStatus", (object) (-505));
+          this.Dbase.UpdateTable("@qret", arrayList, "Rscompanyid=" + rSCompanyId.ToString() + ",RsPeriodId=" + stockReqPeriodId.ToString() + ",RetOrderId=" + stockReqId.ToString());
+          this.Dbase.WriteLog("STOCK_API_UPDATE_NEWSTOCKREQ->PARAMS:apiKey=" + MaskApiKey(newStockReqModel.ApiKey), null);
         }
         this.Dbase.CommitTransaction();
         return stockReqId;
@@ -130,9 +130,9 @@ public partial class EntegrasyonLib
     }
     catch (Exception ex)
     {
-      this.Dbase.WriteLog("STOCK_API_ADD_NEWSTOCKREQ->PARAMS:apiKey=" + MaskApiKey(newStockReqModel.ApiKeyForOnline), ex);
-      this.hata(ex.ToString());
-      this.Dbase.RollbackTransaction();
+      this.Dbase.WriteLog("STOCK_API_ADD_NEWSTOCKREQ->PARAMS:apiKey=" + MaskApiKey(newStockReqModel.ApiKey), ex);
+      this.SetLastError(ex.ToString());
+      this.Dbase.RollBackTransaction();
       throw ex;
     }
   }

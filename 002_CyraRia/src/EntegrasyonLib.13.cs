@@ -15,7 +15,7 @@ public partial class EntegrasyonLib
         // never opens a connection and its fault goes straight to the caller.
         if (newSalesOffer.ApiKey != Dbase.ProgramSeriNo)
         {
-            Dbase.Close();
+            Dbase.RollBackTransaction();
             ExceptionHelper.ThrowFaultException<CurrentApikey>(Resource.ApiKeyIsWrongMessage + newSalesOffer.ApiKey, HttpStatusCode.NotFound);
             return -999;
         }
@@ -26,25 +26,25 @@ public partial class EntegrasyonLib
             int SalesPersonid = 0;
             // Company and the value used as Cperiodid fall back to the service-wide Dbase values
             // when the caller sends 0 or less.
-            if (newSalesOffer.Companyid > 0)
+            if (newSalesOffer.companyid > 0)
             {
-                CompanyId = newSalesOffer.Companyid;
+                CompanyId = newSalesOffer.companyid;
             }
             else
             {
                 CompanyId = Dbase.Companyid;
             }
 
-            if (newSalesOffer.Cperiodid > 0)
+            if (newSalesOffer.cperiodid > 0)
             {
-                SalesPersonid = newSalesOffer.Cperiodid;
+                SalesPersonid = newSalesOffer.cperiodid;
             }
             else
             {
                 SalesPersonid = Dbase.Cperiodid;
             }
 
-            Dbase.Open();
+            Dbase.BeginTransaction();
 
             ArrayList alParams = new ArrayList();
             int RET = 0;
@@ -53,20 +53,20 @@ public partial class EntegrasyonLib
             int currencyid = 0;
             bool isInformReferenceNull = false;
 
-            int trexusers_id = newSalesOffer.trexusers_id;
+            int trexusers_id = newSalesOffer.actid;
             // A trexusers_id of 0 means the user is resolved from authorizedperson. A result of 0
             // or -1 ends the call with a not-found fault.
-            if (newSalesOffer.trexusers_id == 0)
+            if (newSalesOffer.actid == 0)
             {
-                trexusers_id = Dbase.ToInt(Dbase.ExecuteScalar(Resource.QRY_GetLorvilioUsersIdFromLorvilioUsers + CompanyId + Resource.QRY_GetLorvilioUsersIdFromLorvilioUsers_End + SqlSafe(newSalesOffer.authorizedperson) + Resource.MSSQL_GetCariIDFromCariCode_End));
+                trexusers_id = Dbase.FieldToInt(Dbase.GetScalarValue(Resource.QRY_GetLorvilioUsersIdFromLorvilioUsers + CompanyId + Resource.QRY_GetLorvilioUsersIdFromLorvilioUsers_End + SqlSafe(newSalesOffer.actno) + Resource.MSSQL_GetCariIDFromCariCode_End));
                 if (trexusers_id == -1 || trexusers_id == 0)
                 {
-                    Dbase.Close();
-                    ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>(Resource.LorvilioUsersIdNotFoundException + newSalesOffer.authorizedperson, HttpStatusCode.NotFound);
+                    Dbase.RollBackTransaction();
+                    ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>(Resource.LorvilioUsersIdNotFoundException + newSalesOffer.actno, HttpStatusCode.NotFound);
                 }
             }
 
-            currencyid = Dbase.ToInt(Dbase.ExecuteScalar(Resource.QRY_GetAnaParaBirimID + CompanyId + Resource.QRY_GetAnaParaBirimID_End + trexusers_id));
+            currencyid = Dbase.FieldToInt(Dbase.GetScalarValue(Resource.QRY_GetAnaParaBirimID + CompanyId + Resource.QRY_GetAnaParaBirimID_End + trexusers_id));
 
             // RET is still 0 here, so this branch always runs: a new offer REF is always reserved,
             // isInformReferenceNull is always true, and the header is always inserted, never
@@ -74,55 +74,55 @@ public partial class EntegrasyonLib
             if (RET == 0)
             {
                 isInformReferenceNull = true;
-                RET = Dbase.ExecuteInsertAndGetId(Resource.QRY_Invokesp_OfferCom, "REF");
+                RET = Dbase.GetTableMaxValue(Resource.QRY_Invokesp_OfferCom, "REF");
             }
 
-            if (newSalesOffer.AddressModel != null)
+            if (newSalesOffer.address != null)
             {
-                var offAddress = newSalesOffer.AddressModel;
+                var offAddress = newSalesOffer.address;
                 // An address is matched on currency type, code, name, country, city, town and
                 // street together, so a change in any field creates a new address record.
-                Cariid = Dbase.ToInt(Dbase.ExecuteScalar(Resource.QRY_GetCariIdFromCariCode + CompanyId + Resource.QRY_GetCariIdFromCariCode_End + (int)offAddress.CurrencyType + Resource.QRY_GetCariIdFromCariCode_End2 + SqlSafe(offAddress.Code) + Resource.QRY_GetCariIdFromCariCode_End3 + SqlSafe(offAddress.Name) + Resource.QRY_GetCariIdFromCariCode_End4 + SqlSafe(offAddress.Country) + Resource.QRY_GetCariIdFromCariCode_End5 + SqlSafe(offAddress.City) + Resource.QRY_GetCariIdFromCariCode_End6 + SqlSafe(offAddress.Town) + Resource.QRY_GetCariIdFromCariCode_End7 + SqlSafe(offAddress.Street) + Resource.QRY_GetCariIdFromCariCode_End8));
+                Cariid = Dbase.FieldToInt(Dbase.GetScalarValue(Resource.QRY_GetCariIdFromCariCode + CompanyId + Resource.QRY_GetCariIdFromCariCode_End + (int)offAddress.AddressType + Resource.QRY_GetCariIdFromCariCode_End2 + SqlSafe(offAddress.Code) + Resource.QRY_GetCariIdFromCariCode_End3 + SqlSafe(offAddress.Title) + Resource.QRY_GetCariIdFromCariCode_End4 + SqlSafe(offAddress.Country) + Resource.QRY_GetCariIdFromCariCode_End5 + SqlSafe(offAddress.City) + Resource.QRY_GetCariIdFromCariCode_End6 + SqlSafe(offAddress.Town) + Resource.QRY_GetCariIdFromCariCode_End7 + SqlSafe(offAddress.Address1) + Resource.QRY_GetCariIdFromCariCode_End8));
                 // -1 marks a failed scalar query. It is told apart from 0, which means no match
                 // and leads to inserting the address.
                 if (Cariid == -1)
                 {
-                    Dbase.Close();
+                    Dbase.RollBackTransaction();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>(Resource.ExecuteScalarFault, HttpStatusCode.NotFound);
                     return -999;
                 }
                 if (Cariid == 0)
                 {
-                    Cariid = InsertAddress(newSalesOffer.AddressModel, trexusers_id, CompanyId);
+                    Cariid = InsertAddress(newSalesOffer.address, trexusers_id, CompanyId);
                 }
             }
 
-            Depid = newSalesOffer.DepCode;
+            Depid = newSalesOffer.depotid;
             // The depot is looked up by FactoryCode only when DepCode is 0 or less. When nothing
             // matches, a new depot is created with that code as both its kod and kodu.
-            if (Depid <= 0 && !string.IsNullOrEmpty(newSalesOffer.FactoryCode))
+            if (Depid <= 0 && !string.IsNullOrEmpty(newSalesOffer.depotno))
             {
-                Depid = Dbase.ToInt(Dbase.ExecuteScalar(Resource.QRY_InformCariID + CompanyId + Resource.QRY_InformCariID_End + SqlSafe(newSalesOffer.FactoryCode) + Resource.MSSQL_GetCariIDFromCariCode_End));
+                Depid = Dbase.FieldToInt(Dbase.GetScalarValue(Resource.QRY_InformCariID + CompanyId + Resource.QRY_InformCariID_End + SqlSafe(newSalesOffer.depotno) + Resource.MSSQL_GetCariIDFromCariCode_End));
                 if (Depid == -1)
                 {
-                    Dbase.Close();
+                    Dbase.RollBackTransaction();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>(Resource.ExecuteScalarFault, HttpStatusCode.NotFound);
                     return -999;
                 }
                 if (Depid == 0)
                 {
-                    Depid = Dbase.GetNewId(Resource.INFORM_CARIKONT_FIRM_DEP_TYPE, "vdepotid", Resource.CariDepContactName + CompanyId);
-                    Dbase.AddParameter(alParams, "Companyid", CompanyId);
-                    Dbase.AddParameter(alParams, "vdepotid", Depid);
-                    Dbase.AddParameter(alParams, "kod", newSalesOffer.FactoryCode);
-                    Dbase.AddParameter(alParams, "kodu", newSalesOffer.FactoryCode);
-                    Dbase.AddParameter(alParams, "kayittarihi", Dbase.GetServerDateTime());
+                    Depid = Dbase.GetTableMaxValue(Resource.INFORM_CARIKONT_FIRM_DEP_TYPE, "vdepotid", Resource.CariDepContactName + CompanyId);
+                    Dbase.AddParams(alParams, "Companyid", CompanyId);
+                    Dbase.AddParams(alParams, "vdepotid", Depid);
+                    Dbase.AddParams(alParams, "kod", newSalesOffer.depotno);
+                    Dbase.AddParams(alParams, "kodu", newSalesOffer.depotno);
+                    Dbase.AddParams(alParams, "kayittarihi", Dbase.GetDateTime());
                     // -505 is used as the recorder id for records the service creates itself. The
                     // same id appears as guncelleyen in the update branch.
-                    Dbase.AddParameter(alParams, "kaydeden", -505);
-                    Dbase.InsertLog(Resource.INFORM_CARIKONT_FIRM_DEP_TYPE, alParams);
+                    Dbase.AddParams(alParams, "kaydeden", -505);
+                    Dbase.InsertTable(Resource.INFORM_CARIKONT_FIRM_DEP_TYPE, alParams);
 
-                    Dbase.Log(Resource.LogDepotAdded + newSalesOffer.OfferNo + Resource.LogDepotAdded_End + newSalesOffer.DepCode, null);
+                    Dbase.WriteLog(Resource.LogDepotAdded + newSalesOffer.receiptno + Resource.LogDepotAdded_End + newSalesOffer.depotid, null);
                 }
             }
 
@@ -130,7 +130,7 @@ public partial class EntegrasyonLib
             // newly created.
             if (!isInformReferenceNull)
             {
-                Dbase.ExecuteNonQuery(Resource.QRY_InformOfferReferenceCom + CompanyId + Resource.QRY_InformOfferReferenceCom_End + SalesPersonid + Resource.QRY_InformOfferReferenceCom_End2 + RET, null);
+                Dbase.RunCommand(Resource.QRY_InformOfferReferenceCom + CompanyId + Resource.QRY_InformOfferReferenceCom_End + SalesPersonid + Resource.QRY_InformOfferReferenceCom_End2 + RET, null);
             }
 
             if (newSalesOffer.SalesOfferItemList != null && newSalesOffer.SalesOfferItemList.Count > 0)
@@ -147,38 +147,38 @@ public partial class EntegrasyonLib
                     // the order of SalesOfferItemList fixes the row numbers.
                     stkkod += 1;
 
-                    if (salesOfferItem.ProductId > 0)
+                    if (salesOfferItem.stockid > 0)
                     {
                         // The list is cleared before each line's lookup because the same alParams
                         // collects every line's insert parameters and also held the depot
                         // parameters.
                         alParams.Clear();
-                        datatable = Dbase.ExecuteDataTable(Resource.QRY_GetProductNameStockToolsStokTip + CompanyId + Resource.QRY_GetProductNameStockToolsStokTip_End + salesOfferItem.ProductId + Resource.MSSQL_GetCariIDFromCariCode_End);
-                        if (Dbase.isRecordFound(datatable))
+                        datatable = Dbase.GetDataTable(Resource.QRY_GetProductNameStockToolsStokTip + CompanyId + Resource.QRY_GetProductNameStockToolsStokTip_End + salesOfferItem.stockid + Resource.MSSQL_GetCariIDFromCariCode_End);
+                        if (Dbase.KayitVarmi(datatable))
                         {
                             miktarBir = Convert.ToInt32(datatable.Rows[0]["miktarsayisi"].ToString());
                             miktarIki = Convert.ToDouble(datatable.Rows[0]["satisfiyati"].ToString());
                         }
                         else
                         {
-                            Dbase.Close();
-                            ExceptionHelper.ThrowFaultException<StockNotFoundException>(Resource.StockIdNotFoundExceptionError + salesOfferItem.ProductId, HttpStatusCode.NotFound);
+                            Dbase.RollBackTransaction();
+                            ExceptionHelper.ThrowFaultException<StockNotFoundException>(Resource.StockIdNotFoundExceptionError + salesOfferItem.stockid, HttpStatusCode.NotFound);
                         }
                         Dbase.DisposeDataTable(datatable);
                     }
                     else
                     {
                         alParams.Clear();
-                        datatable = Dbase.ExecuteDataTable(Resource.QRY_GetProductNameStockToolsStokTip + CompanyId + Resource.QRY_GetProductNameStockToolsStokTip_End2 + SqlSafe(salesOfferItem.ProductCode) + Resource.MSSQL_GetCariIDFromCariCode_End);
-                        if (Dbase.isRecordFound(datatable))
+                        datatable = Dbase.GetDataTable(Resource.QRY_GetProductNameStockToolsStokTip + CompanyId + Resource.QRY_GetProductNameStockToolsStokTip_End2 + SqlSafe(salesOfferItem.stockno) + Resource.MSSQL_GetCariIDFromCariCode_End);
+                        if (Dbase.KayitVarmi(datatable))
                         {
                             miktarBir = Convert.ToInt32(datatable.Rows[0]["miktarsayisi"].ToString());
                             miktarIki = Convert.ToDouble(datatable.Rows[0]["satisfiyati"].ToString());
                         }
-                        else if (!string.IsNullOrEmpty(salesOfferItem.ProductCode) || string.IsNullOrEmpty(salesOfferItem.Description))
+                        else if (!string.IsNullOrEmpty(salesOfferItem.stockno) || string.IsNullOrEmpty(salesOfferItem.description))
                         {
-                            Dbase.Close();
-                            ExceptionHelper.ThrowFaultException<StockNotFoundException>(Resource.StockNotFoundPropExceptionError + salesOfferItem.ProductCode, HttpStatusCode.NotFound);
+                            Dbase.RollBackTransaction();
+                            ExceptionHelper.ThrowFaultException<StockNotFoundException>(Resource.StockNotFoundPropExceptionError + salesOfferItem.stockno, HttpStatusCode.NotFound);
                         }
                         else
                         {
@@ -187,53 +187,53 @@ public partial class EntegrasyonLib
                         Dbase.DisposeDataTable(datatable);
                     }
 
-                    Dbase.AddParameter(alParams, "Companyid", CompanyId);
-                    Dbase.AddParameter(alParams, "Cperiodid", SalesPersonid);
-                    Dbase.AddParameter(alParams, "REF", RET);
-                    Dbase.AddParameter(alParams, "row_id", stkkod);
-                    Dbase.AddParameter(alParams, "miktarsayisi", miktarBir);
-                    Dbase.AddParameter(alParams, "adet", salesOfferItem.Quantity);
-                    Dbase.AddParameter(alParams, "iskontooran", salesOfferItem.DiscountRate);
-                    Dbase.AddParameter(alParams, "iskontotutar", salesOfferItem.DiscountAmount);
-                    Dbase.AddParameter(alParams, "dovfiyat", salesOfferItem.CurrencyPrice);
-                    Dbase.AddParameter(alParams, "kur", salesOfferItem.ExchangeRate);
-                    Dbase.AddParameter(alParams, "kdvoran", salesOfferItem.VatRate);
-                    Dbase.AddParameter(alParams, "kdvtutar", salesOfferItem.VatAmount);
-                    Dbase.AddParameter(alParams, "teslimtarihi", salesOfferItem.DueDate);
-                    Dbase.AddParameter(alParams, "varyantkodu", salesOfferItem.VariantCode);
-                    Dbase.AddParameter(alParams, "barkod", salesOfferItem.Barcode);
+                    Dbase.AddParams(alParams, "Companyid", CompanyId);
+                    Dbase.AddParams(alParams, "Cperiodid", SalesPersonid);
+                    Dbase.AddParams(alParams, "REF", RET);
+                    Dbase.AddParams(alParams, "row_id", stkkod);
+                    Dbase.AddParams(alParams, "miktarsayisi", miktarBir);
+                    Dbase.AddParams(alParams, "adet", salesOfferItem.quantity);
+                    Dbase.AddParams(alParams, "iskontooran", salesOfferItem.discount1);
+                    Dbase.AddParams(alParams, "iskontotutar", salesOfferItem.DiscountAmount);
+                    Dbase.AddParams(alParams, "dovfiyat", salesOfferItem.currprice);
+                    Dbase.AddParams(alParams, "kur", salesOfferItem.currexc);
+                    Dbase.AddParams(alParams, "kdvoran", salesOfferItem.vat);
+                    Dbase.AddParams(alParams, "kdvtutar", salesOfferItem.VatAmount);
+                    Dbase.AddParams(alParams, "teslimtarihi", salesOfferItem.deliverydate);
+                    Dbase.AddParams(alParams, "varyantkodu", salesOfferItem.VariantCode);
+                    Dbase.AddParams(alParams, "barkod", salesOfferItem.Barcode);
                     // A caller unit price wins only when it is above zero; otherwise the product's
                     // stored sale price (satisfiyati) is used.
-                    Dbase.AddParameter(alParams, "birimtutari", salesOfferItem.UnitPrice > 0f ? salesOfferItem.UnitPrice : miktarIki);
-                    Dbase.AddParameter(alParams, "dovizkodu", salesOfferItem.CurrencyCode);
-                    Dbase.AddParameter(alParams, "durum", (int)salesOfferItem.Status);
-                    Dbase.AddParameter(alParams, "aciklama", salesOfferItem.Description);
-                    Dbase.AddParameter(alParams, "aciklama2", salesOfferItem.Description2);
+                    Dbase.AddParams(alParams, "birimtutari", salesOfferItem.price > 0f ? salesOfferItem.price : miktarIki);
+                    Dbase.AddParams(alParams, "dovizkodu", salesOfferItem.currcode);
+                    Dbase.AddParams(alParams, "durum", (int)salesOfferItem.status);
+                    Dbase.AddParams(alParams, "aciklama", salesOfferItem.description);
+                    Dbase.AddParams(alParams, "aciklama2", salesOfferItem.Description2);
                     // UnitCode and ProjectCode are dereferenced with ToString, so a null value
                     // throws and sends the call to the catch block.
-                    Dbase.AddParameter(alParams, "birimid", salesOfferItem.UnitCode.ToString());
-                    Dbase.AddParameter(alParams, "fiyat", salesOfferItem.Price);
+                    Dbase.AddParams(alParams, "birimid", salesOfferItem.UnitCode.ToString());
+                    Dbase.AddParams(alParams, "fiyat", salesOfferItem.price);
                     // Both line date fields take the offer date with its time cut off, the same as
                     // the matching header fields.
-                    Dbase.AddParameter(alParams, "talepVerilenTarih", Dbase.ToDateTime(newSalesOffer.OfferDate).Date);
-                    Dbase.AddParameter(alParams, "teslimatTarihi", Dbase.ToDateTime(newSalesOffer.OfferDate).Date);
-                    Dbase.AddParameter(alParams, "dovtutar", salesOfferItem.CurrencyPrice * salesOfferItem.Quantity);
-                    Dbase.AddParameter(alParams, "toplamtutar", salesOfferItem.Price * salesOfferItem.Quantity);
-                    Dbase.AddParameter(alParams, "kayittarihi", Dbase.ToDateTime(newSalesOffer.RecordDate));
-                    Dbase.AddParameter(alParams, "kaydeden", newSalesOffer.RecordUser);
+                    Dbase.AddParams(alParams, "talepVerilenTarih", Dbase.FieldToDateTime(newSalesOffer.transdate).Date);
+                    Dbase.AddParams(alParams, "teslimatTarihi", Dbase.FieldToDateTime(newSalesOffer.transdate).Date);
+                    Dbase.AddParams(alParams, "dovtutar", salesOfferItem.currprice * salesOfferItem.quantity);
+                    Dbase.AddParams(alParams, "toplamtutar", salesOfferItem.price * salesOfferItem.quantity);
+                    Dbase.AddParams(alParams, "kayittarihi", Dbase.FieldToDateTime(newSalesOffer.insertdate));
+                    Dbase.AddParams(alParams, "kaydeden", newSalesOffer.insertuserid);
 
-                    Dbase.InsertLog(Resource.QRY_InformSaleOfferItemCom, alParams);
+                    Dbase.InsertTable(Resource.QRY_InformSaleOfferItemCom, alParams);
 
-                    Dbase.Log(Resource.LogOfferItemAdded + newSalesOffer.OfferNo + Resource.LogOfferItemAdded_End + salesOfferItem.ProductCode + Resource.LogOfferItemAdded_End2 + salesOfferItem.Quantity.ToString(), null);
+                    Dbase.WriteLog(Resource.LogOfferItemAdded + newSalesOffer.receiptno + Resource.LogOfferItemAdded_End + salesOfferItem.stockno + Resource.LogOfferItemAdded_End2 + salesOfferItem.quantity.ToString(), null);
                 }
             }
 
-            string ATFF = Convert.ToString(newSalesOffer.Refuserid);
+            string ATFF = Convert.ToString(newSalesOffer.employeeid);
             // A Refuserid of 0 means the caller sent none, so the sales person is looked up by
             // SalesPersonCode.
-            if (newSalesOffer.Refuserid == 0)
+            if (newSalesOffer.employeeid == 0)
             {
-                ATFF = Convert.ToString(Dbase.ExecuteScalar(Resource.QRY_GetSalesPersonIdFromCode + CompanyId + Resource.QRY_GetSalesPersonIdFromCode_End + SqlSafe(newSalesOffer.SalesPersonCode) + Resource.MSSQL_GetCariIDFromCariCode_End));
+                ATFF = Convert.ToString(Dbase.GetScalarValue(Resource.QRY_GetSalesPersonIdFromCode + CompanyId + Resource.QRY_GetSalesPersonIdFromCode_End + SqlSafe(newSalesOffer.employeeno) + Resource.MSSQL_GetCariIDFromCariCode_End));
             }
 
             // The header reuses alParams, so the last line's parameters are cleared first to keep
@@ -244,84 +244,84 @@ public partial class EntegrasyonLib
                 WriteLog(newSalesOffer, 1);
             }
 
-            Dbase.AddParameter(alParams, "evrakno", newSalesOffer.OfferNo);
-            Dbase.AddParameter(alParams, "belgeno", newSalesOffer.OfferNo);
+            Dbase.AddParams(alParams, "evrakno", newSalesOffer.receiptno);
+            Dbase.AddParams(alParams, "belgeno", newSalesOffer.receiptno);
             // vdepotid is added first from DepCode and added again below when a depot was resolved
             // or created, so the resolved Depid comes after the caller's value.
-            Dbase.AddParameter(alParams, "vdepotid", newSalesOffer.DepCode);
-            Dbase.AddParameter(alParams, "paraBirimi", newSalesOffer.CurrencyCode);
-            Dbase.AddParameter(alParams, "trexusers_id", trexusers_id);
-            Dbase.AddParameter(alParams, "sepetturu", 5000);
-            Dbase.AddParameter(alParams, "MRPShipID", newSalesOffer.MRPShipID);
-            Dbase.AddParameter(alParams, "teklifAlisTarihi", Dbase.ToDateTime(newSalesOffer.OfferDate).Date);
+            Dbase.AddParams(alParams, "vdepotid", newSalesOffer.depotid);
+            Dbase.AddParams(alParams, "paraBirimi", newSalesOffer.currcode);
+            Dbase.AddParams(alParams, "trexusers_id", trexusers_id);
+            Dbase.AddParams(alParams, "sepetturu", 5000);
+            Dbase.AddParams(alParams, "MRPShipID", newSalesOffer.MRPShipID);
+            Dbase.AddParams(alParams, "teklifAlisTarihi", Dbase.FieldToDateTime(newSalesOffer.transdate).Date);
             // The due date is the offer date plus currencyid days, so the number read for
             // currencyid also acts as the day offset; a value of 30 on an offer dated the 1st
             // gives the 31st.
-            Dbase.AddParameter(alParams, "teklifVadeTarihi", Dbase.ToDateTime(newSalesOffer.OfferDate).Date.AddDays(currencyid));
-            Dbase.AddParameter(alParams, "talepVerilenTarih", Dbase.ToDateTime(newSalesOffer.OfferDate).Date);
-            Dbase.AddParameter(alParams, "teslimatTarihi", Dbase.ToDateTime(newSalesOffer.OfferDate).Date);
-            Dbase.AddParameter(alParams, "aciklama2", newSalesOffer.Description2);
-            Dbase.AddParameter(alParams, "birimid", newSalesOffer.ProjectCode.ToString());
+            Dbase.AddParams(alParams, "teklifVadeTarihi", Dbase.FieldToDateTime(newSalesOffer.transdate).Date.AddDays(currencyid));
+            Dbase.AddParams(alParams, "talepVerilenTarih", Dbase.FieldToDateTime(newSalesOffer.transdate).Date);
+            Dbase.AddParams(alParams, "teslimatTarihi", Dbase.FieldToDateTime(newSalesOffer.transdate).Date);
+            Dbase.AddParams(alParams, "aciklama2", newSalesOffer.Description2);
+            Dbase.AddParams(alParams, "birimid", newSalesOffer.ProjectCode.ToString());
             // ATFF is empty when the sales person lookup returns nothing, and then refuserid is
             // left out. A non-numeric result would make Convert.ToInt32 throw and reach the catch
             // block.
             if (!string.IsNullOrEmpty(ATFF))
             {
-                Dbase.AddParameter(alParams, "refuserid", Convert.ToInt32(ATFF));
+                Dbase.AddParams(alParams, "refuserid", Convert.ToInt32(ATFF));
             }
-            Dbase.AddParameter(alParams, "aciklama", newSalesOffer.Description);
-            Dbase.AddParameter(alParams, "ekrantipi", 111);
-            Dbase.AddParameter(alParams, "currencies_id", currencyid);
-            Dbase.AddParameter(alParams, "durum", (int)newSalesOffer.Status);
-            Dbase.AddParameter(alParams, "teklifiskontoorani", newSalesOffer.DiscountRate);
-            Dbase.AddParameter(alParams, "dovtutar", newSalesOffer.CurrencyTotal);
-            Dbase.AddParameter(alParams, "toplamtutar", newSalesOffer.Total);
-            Dbase.AddParameter(alParams, "teklifiskontotutari", newSalesOffer.DiscountAmount);
-            Dbase.AddParameter(alParams, "teklifkdvtutari", newSalesOffer.VatAmount);
-            Dbase.AddParameter(alParams, "teklifnettutar", newSalesOffer.NetTotal);
-            Dbase.AddParameter(alParams, "kur", newSalesOffer.ExchangeRate);
-            Dbase.AddParameter(alParams, "kdvoran", newSalesOffer.VatRate);
-            Dbase.AddParameter(alParams, "kdvoran", newSalesOffer.VatRate);
-            Dbase.AddParameter(alParams, "odemevadesi", newSalesOffer.PaymentTerm);
-            Dbase.AddParameter(alParams, "odemevadesi2", newSalesOffer.PaymentTerm);
+            Dbase.AddParams(alParams, "aciklama", newSalesOffer.description);
+            Dbase.AddParams(alParams, "ekrantipi", 111);
+            Dbase.AddParams(alParams, "currencies_id", currencyid);
+            Dbase.AddParams(alParams, "durum", (int)newSalesOffer.OfferStatus);
+            Dbase.AddParams(alParams, "teklifiskontoorani", newSalesOffer.discount1);
+            Dbase.AddParams(alParams, "dovtutar", newSalesOffer.currtotal);
+            Dbase.AddParams(alParams, "toplamtutar", newSalesOffer.total);
+            Dbase.AddParams(alParams, "teklifiskontotutari", newSalesOffer.discountsum);
+            Dbase.AddParams(alParams, "teklifkdvtutari", newSalesOffer.vatsum);
+            Dbase.AddParams(alParams, "teklifnettutar", newSalesOffer.NetTotal);
+            Dbase.AddParams(alParams, "kur", newSalesOffer.currexc);
+            Dbase.AddParams(alParams, "kdvoran", newSalesOffer.VatRate);
+            Dbase.AddParams(alParams, "kdvoran", newSalesOffer.VatRate);
+            Dbase.AddParams(alParams, "odemevadesi", newSalesOffer.PaymentTerm);
+            Dbase.AddParams(alParams, "odemevadesi2", newSalesOffer.PaymentTerm);
             // Depid and Cariid are written only when positive, so a missing depot or address
             // leaves those columns out of the header.
             if (Depid > 0)
             {
-                Dbase.AddParameter(alParams, "vdepotid", Depid);
+                Dbase.AddParams(alParams, "vdepotid", Depid);
             }
             if (Cariid > 0)
             {
-                Dbase.AddParameter(alParams, "Cariid", Cariid);
+                Dbase.AddParams(alParams, "Cariid", Cariid);
             }
             if (isInformReferenceNull)
             {
-                Dbase.AddParameter(alParams, "Companyid", CompanyId);
-                Dbase.AddParameter(alParams, "Cperiodid", SalesPersonid);
-                Dbase.AddParameter(alParams, "REF", RET);
-                Dbase.AddParameter(alParams, "kayittarihi", Dbase.ToDateTime(newSalesOffer.RecordDate));
-                Dbase.AddParameter(alParams, "kaydeden", newSalesOffer.RecordUser);
-                Dbase.InsertLog(Resource.QRY_Invokesp_OfferCom, alParams);
-                Dbase.Log(Resource.LogOfferAdded + newSalesOffer.OfferNo, null);
+                Dbase.AddParams(alParams, "Companyid", CompanyId);
+                Dbase.AddParams(alParams, "Cperiodid", SalesPersonid);
+                Dbase.AddParams(alParams, "REF", RET);
+                Dbase.AddParams(alParams, "kayittarihi", Dbase.FieldToDateTime(newSalesOffer.insertdate));
+                Dbase.AddParams(alParams, "kaydeden", newSalesOffer.insertuserid);
+                Dbase.InsertTable(Resource.QRY_Invokesp_OfferCom, alParams);
+                Dbase.WriteLog(Resource.LogOfferAdded + newSalesOffer.receiptno, null);
             }
             else
             {
-                Dbase.AddParameter(alParams, "guncellemetarihi", Dbase.GetServerDateTime());
-                Dbase.AddParameter(alParams, "guncelleyen", -505);
+                Dbase.AddParams(alParams, "guncellemetarihi", Dbase.GetDateTime());
+                Dbase.AddParams(alParams, "guncelleyen", -505);
                 Dbase.UpdateTable(Resource.QRY_Invokesp_OfferCom, alParams, Resource.CariDepContactName + CompanyId + Resource.QRY_InformOfferReferenceCom_End + SalesPersonid + Resource.QRY_InformOfferReferenceCom_End2 + RET);
-                Dbase.Log(Resource.LogOfferUpdated + newSalesOffer.OfferNo, null);
+                Dbase.WriteLog(Resource.LogOfferUpdated + newSalesOffer.receiptno, null);
             }
 
             // Lines and header are committed together at the end, so a fault thrown before this
             // point writes nothing that was not already committed by Dbase.
-            Dbase.Commit();
+            Dbase.CommitTransaction();
             return RET;
         }
         catch (Exception E)
         {
-            Dbase.Log(Resource.LogOfferError + newSalesOffer.OfferNo, E);
-            LogErrorMessage(E.Message);
-            Dbase.Close();
+            Dbase.WriteLog(Resource.LogOfferError + newSalesOffer.receiptno, E);
+            SetLastError(E.Message);
+            Dbase.RollBackTransaction();
 
             throw E;
         }

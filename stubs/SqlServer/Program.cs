@@ -21,7 +21,7 @@
 // T-SQL translated for SQLite (TSqlTranslator):
 //   [bracketed] names; dbo.x, db.dbo.x, db..x -> x; N'...'; 0x... binary literals; comments
 //   statements without semicolons; IF [NOT] EXISTS (...) / IF <condition> ... [ELSE ...]; BEGIN ... END
-//   SELECT [DISTINCT] TOP n / TOP (n) -> LIMIT; WITH (NOLOCK) and other table hints dropped
+//   SELECT [DISTINCT] TOP n / TOP (n) -> LIMIT; WITH (NOLOCK), t (NOLOCK) and other table hints dropped
 //   ISNULL -> IFNULL; GETDATE(); LEN; CAST / CONVERT to int types, bit, decimal, money, float,
 //   char/varchar/nchar/nvarchar(n), date, datetime, uniqueidentifier (CONVERT date styles 1-126);
 //   DATEADD, DATEDIFF; SCOPE_IDENTITY() / @@IDENTITY -> last_insert_rowid() (numeric(38, 0) when

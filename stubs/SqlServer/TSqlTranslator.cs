@@ -527,6 +527,13 @@ public static class TSqlTranslator
                     i = Match(t, i + 1);
                     continue;
                 }
+                // The older form without WITH, FROM t (NOLOCK), is dropped the same way.
+                if (call && i + 3 < t.Count && t[i + 2].Kind == TokKind.Word && TableHints.Contains(t[i + 2].Text) && t[i + 3].IsOp(")"))
+                {
+                    Emit(sb, x.Text);
+                    i += 3;
+                    continue;
+                }
                 if (ddl && u is "CLUSTERED" or "NONCLUSTERED") continue;
                 if (ddl && u is "TEXTIMAGE_ON" or "FILESTREAM_ON") { i++; continue; }
                 if (ddl && u == "INCLUDE" && call) { i = Match(t, i + 1); continue; }

@@ -27,10 +27,10 @@ namespace CyraRia.WinSvc
             DataTable dtStockByRef = null, dtStockByCode = null;
             bool returnValue = false;
 
-            if (newOrder.ProgramSeriNo != Dbase.ProgramSeriNo)
+            if (newOrder.ApiKey != Dbase.ProgramSeriNo)
             {
-                Dbase.CloseSesion();
-                Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Invalid program serial number: " + newOrder.ProgramSeriNo, HttpStatusCode.NotFound);
+                Dbase.RollBackTransaction();
+                Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Invalid program serial number: " + newOrder.ApiKey, HttpStatusCode.NotFound);
                 return false;
             }
 
@@ -38,89 +38,89 @@ namespace CyraRia.WinSvc
             {
                 int Companyid = 0, Cperiodid = 0;
 
-                if (newOrder.Companyid > 0) Companyid = newOrder.Companyid; else Companyid = Dbase.Companyid;
+                if (newOrder.CompanyId > 0) Companyid = newOrder.CompanyId; else Companyid = Dbase.Companyid;
                 if (newOrder.Cperiodid > 0) Cperiodid = newOrder.Cperiodid; else Cperiodid = Dbase.Cperiodid;
 
-                Dbase.OpenSesion();
+                Dbase.BeginTransaction();
 
                 ArrayList ArrOrfiche = new ArrayList();
                 int currentId = 0, currentaddrid = 0, vdepotid = Dbase.vdepotid, deliveryDays = 0;
                 bool newLogicalRef = false;
 
-                int CurrentClCardId = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT LOGICALREF FROM CLCARD WHERE COMPANYREF = ", Companyid.ToString(), " AND CODE = '", EscapeSql(newOrder.AccountNo), "'" })));
+                int CurrentClCardId = Dbase.FieldToInt(Dbase.GetScalarValue(String.Concat(new String[] { "SELECT LOGICALREF FROM CLCARD WHERE COMPANYREF = ", Companyid.ToString(), " AND CODE = '", EscapeSqlText(newOrder.ActNo), "'" })));
                 if (CurrentClCardId == -1 || CurrentClCardId == 0)
                 {
-                    Dbase.CloseSesion();
-                    Helper.ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Account not found: " + newOrder.AccountNo, HttpStatusCode.NotFound);
+                    Dbase.RollBackTransaction();
+                    Helper.ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Account not found: " + newOrder.ActNo, HttpStatusCode.NotFound);
                 }
 
-                if (newOrder.KeyField == KeyField.Code)
+                if (newOrder.KeyField == KeyField.FieldNo)
                 {
-                    currentId = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT ORFICHEREF FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND FICHENO = '", EscapeSql(newOrder.OrderNo), "'" })));
+                    currentId = Dbase.FieldToInt(Dbase.GetScalarValue(String.Concat(new String[] { "SELECT ORFICHEREF FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND FICHENO = '", EscapeSqlText(newOrder.ReceiptNo), "'" })));
                 }
                 else if (newOrder.KeyField == KeyField.TransCode)
                 {
-                    currentId = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT ORFICHEREF FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND DDOCODENUMER = '", EscapeSql(newOrder.ExternalNo), "'" })));
+                    currentId = Dbase.FieldToInt(Dbase.GetScalarValue(String.Concat(new String[] { "SELECT ORFICHEREF FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND DDOCODENUMER = '", EscapeSqlText(newOrder.TransCode), "'" })));
                 }
 
                 if (currentId == -1)
                 {
-                    Dbase.CloseSesion();
+                    Dbase.RollBackTransaction();
                     return false;
                 }
 
-                deliveryDays = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat("SELECT DELIVERYDAYS FROM CLCARD WHERE COMPANYREF = ", Companyid.ToString(), " AND LOGICALREF = ", CurrentClCardId.ToString())));
+                deliveryDays = Dbase.FieldToInt(Dbase.GetScalarValue(String.Concat("SELECT DELIVERYDAYS FROM CLCARD WHERE COMPANYREF = ", Companyid.ToString(), " AND LOGICALREF = ", CurrentClCardId.ToString())));
 
                 if (currentId == 0)
                 {
                     newLogicalRef = true;
-                    currentId = Dbase.GetNewRef("ORFICHE", "ORFICHEREF");
+                    currentId = Dbase.GetTableMaxValue("ORFICHE", "ORFICHEREF");
                 }
 
                 if (newOrder.Address != null)
                 {
-                    currentaddrid = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat(new String[]
+                    currentaddrid = Dbase.FieldToInt(Dbase.GetScalarValue(String.Concat(new String[]
                                     {
-                                        "SELECT LOGICALREF FROM SHIPINFO WHERE COMPANYREF = ", Companyid.ToString(), " AND ADDRTYPE = ", ((int)newOrder.Address.AddressType).ToString(), " AND ADDRESS1 LIKE '%", EscapeSql(newOrder.Address.AddressText), "%' AND CITY = '", EscapeSql(newOrder.Address.City), "' AND TOWN LIKE '%", EscapeSql(newOrder.Address.Town), "%' AND DISTRICT LIKE '%", EscapeSql(newOrder.Address.District), "%' AND POSTCODE LIKE '%", EscapeSql(newOrder.Address.PostCode), "%' AND COUNTRY = '", EscapeSql(newOrder.Address.Country), "'"
+                                        "SELECT LOGICALREF FROM SHIPINFO WHERE COMPANYREF = ", Companyid.ToString(), " AND ADDRTYPE = ", ((int)newOrder.Address.AddressType).ToString(), " AND ADDRESS1 LIKE '%", EscapeSqlText(newOrder.Address.Address1), "%' AND CITY = '", EscapeSqlText(newOrder.Address.City), "' AND TOWN LIKE '%", EscapeSqlText(newOrder.Address.Town), "%' AND DISTRICT LIKE '%", EscapeSqlText(newOrder.Address.District), "%' AND POSTCODE LIKE '%", EscapeSqlText(newOrder.Address.PostalCode), "%' AND COUNTRY = '", EscapeSqlText(newOrder.Address.Country), "'"
                                     })));
                     if (currentaddrid == -1)
                     {
-                        Dbase.CloseSesion();
+                        Dbase.RollBackTransaction();
                         return false;
                     }
                     else if (currentaddrid == 0)
                     {
-                        currentaddrid = InsertNewAddress((Model.Address)newOrder.Address, CurrentClCardId, Companyid);
+                        currentaddrid = InsertAddress((Model.Address)newOrder.Address, CurrentClCardId, Companyid);
                     }
                 }
                 if (vdepotid <= 0 && !String.IsNullOrWhiteSpace(newOrder.DepotNo))
                 {
-                    vdepotid = Dbase.ObjToInt(Dbase.SQLEXEC_Scalar(String.Concat(new String[]
+                    vdepotid = Dbase.FieldToInt(Dbase.GetScalarValue(String.Concat(new String[]
                                     {
-                                        "SELECT VDEPOTID FROM KSCARD WHERE COMPANYREF = ", Companyid.ToString(), " AND CODE = '", EscapeSql(newOrder.DepotNo), "'"
+                                        "SELECT VDEPOTID FROM KSCARD WHERE COMPANYREF = ", Companyid.ToString(), " AND CODE = '", EscapeSqlText(newOrder.DepotNo), "'"
                                     })));
                     if (vdepotid == -1)
                     {
-                        Dbase.CloseSesion();
+                        Dbase.RollBackTransaction();
                         return false;
                     }
                     else if (vdepotid == 0)
                     {
-                        vdepotid = Dbase.GetNewRef("KSCARD", "VDEPOTID", "COMPANYREF = " + Companyid.ToString());
-                        Dbase.AddParameter(ArrOrfiche, "COMPANYREF", Companyid);
-                        Dbase.AddParameter(ArrOrfiche, "VDEPOTID", vdepotid);
-                        Dbase.AddParameter(ArrOrfiche, "CODE", newOrder.DepotNo);
-                        Dbase.AddParameter(ArrOrfiche, "DEFINITION_", newOrder.DepotNo);
-                        Dbase.AddParameter(ArrOrfiche, "CREATEDBY", Dbase.ClientID);
-                        Dbase.AddParameter(ArrOrfiche, "CREATEDSOURCE", -505);
-                        Dbase.SQLEXEC_INSERT("KSCARD", ArrOrfiche);
-                        Dbase.WriteLog(String.Concat("Order ", newOrder.OrderNo, " depot created: ", newOrder.DepotNo), null);
+                        vdepotid = Dbase.GetTableMaxValue("KSCARD", "VDEPOTID", "COMPANYREF = " + Companyid.ToString());
+                        Dbase.AddParams(ArrOrfiche, "COMPANYREF", Companyid);
+                        Dbase.AddParams(ArrOrfiche, "VDEPOTID", vdepotid);
+                        Dbase.AddParams(ArrOrfiche, "CODE", newOrder.DepotNo);
+                        Dbase.AddParams(ArrOrfiche, "DEFINITION_", newOrder.DepotNo);
+                        Dbase.AddParams(ArrOrfiche, "CREATEDBY", Dbase.KullaniciGetir());
+                        Dbase.AddParams(ArrOrfiche, "CREATEDSOURCE", -505);
+                        Dbase.InsertTable("KSCARD", ArrOrfiche);
+                        Dbase.WriteLog(String.Concat("Order ", newOrder.ReceiptNo, " depot created: ", newOrder.DepotNo), null);
                     }
                 }
 
                 if (!newLogicalRef)
                 {
-                    Dbase.SQLEXEC_EXEC(String.Concat(new String[] { "DELETE FROM ORFLINE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }), null);
+                    Dbase.RunCommand(String.Concat(new String[] { "DELETE FROM ORFLINE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }), null);
                 }
 
                 #endregion
@@ -137,30 +137,30 @@ namespace CyraRia.WinSvc
                     {
                         ArrOrfiche.Clear();
 
-                        if (currentItem.StockRef > 0)
+                        if (currentItem.StockId > 0)
                         {
-                            dtStockByRef = Dbase.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ITEMS WHERE COMPANYREF = ", Companyid.ToString(), " AND STOCKREF = '", currentItem.StockRef.ToString(), "'" }));
-                            if (!Dbase.HasRows(dtStockByRef))
+                            dtStockByRef = Dbase.GetDataTable(String.Concat(new String[] { "SELECT * FROM ITEMS WHERE COMPANYREF = ", Companyid.ToString(), " AND STOCKREF = '", currentItem.StockId.ToString(), "'" }));
+                            if (!Dbase.KayitVarmi(dtStockByRef))
                             {
-                                Dbase.CloseSesion();
-                                Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock not found: " + currentItem.StockRef.ToString(), HttpStatusCode.NotFound);
+                                Dbase.RollBackTransaction();
+                                Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock not found: " + currentItem.StockId.ToString(), HttpStatusCode.NotFound);
                             }
                             else
                             {
-                                stockRef = Helper.Helper.StrToInt(dtStockByRef.Rows[0]["STOCKREF"].ToString());
-                                stockVatRate = Helper.Helper.StrToDouble(dtStockByRef.Rows[0]["VAT"].ToString());
+                                stockRef = Dbase.StrToInt(dtStockByRef.Rows[0]["STOCKREF"].ToString());
+                                stockVatRate = Dbase.StrToFloat(dtStockByRef.Rows[0]["VAT"].ToString());
                             }
-                            Dbase.DisposeTable(dtStockByRef);
+                            Dbase.DisposeDataTable(dtStockByRef);
                         }
                         else
                         {
-                            dtStockByCode = Dbase.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ITEMS WHERE COMPANYREF = ", Companyid.ToString(), " AND CODE = '", EscapeSql(currentItem.StockCode), "'" }));
-                            if (!Dbase.HasRows(dtStockByCode))
+                            dtStockByCode = Dbase.GetDataTable(String.Concat(new String[] { "SELECT * FROM ITEMS WHERE COMPANYREF = ", Companyid.ToString(), " AND CODE = '", EscapeSqlText(currentItem.StockNo), "'" }));
+                            if (!Dbase.KayitVarmi(dtStockByCode))
                             {
-                                if (currentItem.StockCode.Length != 0 || currentItem.Description1.Length <= 0)
+                                if (currentItem.StockNo.Length != 0 || currentItem.Description.Length <= 0)
                                 {
-                                    Dbase.CloseSesion();
-                                    Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock code not found: " + currentItem.StockCode, HttpStatusCode.NotFound);
+                                    Dbase.RollBackTransaction();
+                                    Helper.ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock code not found: " + currentItem.StockNo, HttpStatusCode.NotFound);
                                 }
                                 else
                                 {
@@ -169,131 +169,131 @@ namespace CyraRia.WinSvc
                             }
                             else
                             {
-                                stockRef = Helper.Helper.StrToInt(dtStockByCode.Rows[0]["STOCKREF"].ToString());
-                                stockVatRate = Helper.Helper.StrToDouble(dtStockByCode.Rows[0]["VAT"].ToString());
+                                stockRef = Dbase.StrToInt(dtStockByCode.Rows[0]["STOCKREF"].ToString());
+                                stockVatRate = Dbase.StrToFloat(dtStockByCode.Rows[0]["VAT"].ToString());
                             }
-                            Dbase.DisposeTable(dtStockByCode);
+                            Dbase.DisposeDataTable(dtStockByCode);
                         }
 
-                        currentItem.RemainingAmount = currentItem.Amount;
-                        if (currentItem.Currency == "TL")
-                            currentItem.ExchangeRate = 1d;
+                        currentItem.RemainingAmount = currentItem.Quantity;
+                        if (currentItem.CurrCode == "TL")
+                            currentItem.CurrExc = 1d;
                         else
-                            currentItem.Price = currentItem.CurrencyPrice * currentItem.ExchangeRate;
+                            currentItem.Price = currentItem.CurrPrice * currentItem.CurrExc;
 
-                        Dbase.AddParameter(ArrOrfiche, "COMPANYREF", Companyid);
-                        Dbase.AddParameter(ArrOrfiche, "CPERIODREF", Cperiodid);
-                        Dbase.AddParameter(ArrOrfiche, "ORFICHEREF", currentId);
-                        Dbase.AddParameter(ArrOrfiche, "LINEREF", Dbase.GetNewRef("ORFLINE", "LINEREF", String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() })));
-                        Dbase.AddParameter(ArrOrfiche, "STOCKREF", stockRef);
-                        Dbase.AddParameter(ArrOrfiche, "DDOCODENUMER", currentItem.ExternalNo);
-                        Dbase.AddParameter(ArrOrfiche, "VARIANTCODE", currentItem.VariantCode);
-                        Dbase.AddParameter(ArrOrfiche, "STOCKREF", stockRef);
-                        Dbase.AddParameter(ArrOrfiche, "VDEPOTID", vdepotid);
-                        Dbase.AddParameter(ArrOrfiche, "PRICE", currentItem.Price);
-                        Dbase.AddParameter(ArrOrfiche, "UNITCODE", currentItem.UnitCode);
-                        Dbase.AddParameter(ArrOrfiche, "LINETYPE", currentItem.LineType);
-                        Dbase.AddParameter(ArrOrfiche, "AMOUNT", currentItem.Amount);
-                        Dbase.AddParameter(ArrOrfiche, "ACTIVE", true);
-                        Dbase.AddParameter(ArrOrfiche, "CLOSED", 0);
-                        Dbase.AddParameter(ArrOrfiche, "DISCPER1", currentItem.Discount1);
-                        Dbase.AddParameter(ArrOrfiche, "DISCPER2", currentItem.Discount2);
-                        Dbase.AddParameter(ArrOrfiche, "DISCPER3", currentItem.Discount3);
-                        Dbase.AddParameter(ArrOrfiche, "DISCPER4", currentItem.Discount4);
-                        Dbase.AddParameter(ArrOrfiche, "DISCPER5", currentItem.Discount5);
-                        Dbase.AddParameter(ArrOrfiche, "DISCPER6", currentItem.Discount6);
-                        Dbase.AddParameter(ArrOrfiche, "VAT", currentItem.VatRate > 0f ? currentItem.VatRate : stockVatRate);
-                        Dbase.AddParameter(ArrOrfiche, "VATINC", currentItem.VatIncluded);
-                        Dbase.AddParameter(ArrOrfiche, "VATINC", currentItem.VatIncluded);
-                        Dbase.AddParameter(ArrOrfiche, "VATINC", currentItem.VatIncluded);
-                        Dbase.AddParameter(ArrOrfiche, "ORDERSTATUS", (int)currentItem.LineStatus);
-                        Dbase.AddParameter(ArrOrfiche, "EXPLANATION1", currentItem.Description1);
-                        Dbase.AddParameter(ArrOrfiche, "EXPLANATION3", currentItem.Description3);
-                        Dbase.AddParameter(ArrOrfiche, "RC_RATE", currentItem.ExchangeRate);
-                        Dbase.AddParameter(ArrOrfiche, "CURRENCY", currentItem.Currency.ToString());
-                        Dbase.AddParameter(ArrOrfiche, "CURRENCYPRICE", currentItem.CurrencyPrice);
+                        Dbase.AddParams(ArrOrfiche, "COMPANYREF", Companyid);
+                        Dbase.AddParams(ArrOrfiche, "CPERIODREF", Cperiodid);
+                        Dbase.AddParams(ArrOrfiche, "ORFICHEREF", currentId);
+                        Dbase.AddParams(ArrOrfiche, "LINEREF", Dbase.GetTableMaxValue("ORFLINE", "LINEREF", String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() })));
+                        Dbase.AddParams(ArrOrfiche, "STOCKREF", stockRef);
+                        Dbase.AddParams(ArrOrfiche, "DDOCODENUMER", currentItem.TransCode);
+                        Dbase.AddParams(ArrOrfiche, "VARIANTCODE", currentItem.VariantCode);
+                        Dbase.AddParams(ArrOrfiche, "STOCKREF", stockRef);
+                        Dbase.AddParams(ArrOrfiche, "VDEPOTID", vdepotid);
+                        Dbase.AddParams(ArrOrfiche, "PRICE", currentItem.Price);
+                        Dbase.AddParams(ArrOrfiche, "UNITCODE", currentItem.UnitCode);
+                        Dbase.AddParams(ArrOrfiche, "LINETYPE", currentItem.LineType);
+                        Dbase.AddParams(ArrOrfiche, "AMOUNT", currentItem.Quantity);
+                        Dbase.AddParams(ArrOrfiche, "ACTIVE", true);
+                        Dbase.AddParams(ArrOrfiche, "CLOSED", 0);
+                        Dbase.AddParams(ArrOrfiche, "DISCPER1", currentItem.Discount1);
+                        Dbase.AddParams(ArrOrfiche, "DISCPER2", currentItem.Discount2);
+                        Dbase.AddParams(ArrOrfiche, "DISCPER3", currentItem.Discount3);
+                        Dbase.AddParams(ArrOrfiche, "DISCPER4", currentItem.Discount4);
+                        Dbase.AddParams(ArrOrfiche, "DISCPER5", currentItem.Discount5);
+                        Dbase.AddParams(ArrOrfiche, "DISCPER6", currentItem.Discount6);
+                        Dbase.AddParams(ArrOrfiche, "VAT", currentItem.Vat > 0f ? currentItem.Vat : stockVatRate);
+                        Dbase.AddParams(ArrOrfiche, "VATINC", currentItem.VatInOut);
+                        Dbase.AddParams(ArrOrfiche, "VATINC", currentItem.VatInOut);
+                        Dbase.AddParams(ArrOrfiche, "VATINC", currentItem.VatInOut);
+                        Dbase.AddParams(ArrOrfiche, "ORDERSTATUS", (int)currentItem.Status);
+                        Dbase.AddParams(ArrOrfiche, "EXPLANATION1", currentItem.Description);
+                        Dbase.AddParams(ArrOrfiche, "EXPLANATION3", currentItem.Description3);
+                        Dbase.AddParams(ArrOrfiche, "RC_RATE", currentItem.CurrExc);
+                        Dbase.AddParams(ArrOrfiche, "CURRENCY", currentItem.CurrCode.ToString());
+                        Dbase.AddParams(ArrOrfiche, "CURRENCYPRICE", currentItem.CurrPrice);
                         if (currentItem.DeliveryDate != "")
                         {
-                            Dbase.AddParameter(ArrOrfiche, "DUEDATE", Convert.ToDateTime(currentItem.DeliveryDate).Date);
+                            Dbase.AddParams(ArrOrfiche, "DUEDATE", Convert.ToDateTime(currentItem.DeliveryDate).Date);
                         }
-                        Dbase.AddParameter(ArrOrfiche, "ORDERDATE", Convert.ToDateTime(newOrder.OrderDate).Date);
-                        Dbase.AddParameter(ArrOrfiche, "TOTAL", currentItem.Amount * currentItem.Price);
-                        Dbase.AddParameter(ArrOrfiche, "CURRENCYTOTAL", currentItem.Amount * currentItem.Price / currentItem.ExchangeRate);
-                        Dbase.AddParameter(ArrOrfiche, "CREATEDBY", Dbase.ClientID);
-                        Dbase.AddParameter(ArrOrfiche, "CREATEDSOURCE", -505);
-                        Dbase.AddParameter(ArrOrfiche, "DUEDATE", Convert.ToDateTime(currentItem.DeliveryDate).Date);
-                        Dbase.SQLEXEC_INSERT("ORFLINE", ArrOrfiche);
-                        Dbase.WriteLog(String.Concat(new String[] { "Order ", newOrder.OrderNo, " line added: ", currentItem.StockCode, " price: ", currentItem.Price.ToString() }), null);
+                        Dbase.AddParams(ArrOrfiche, "ORDERDATE", Convert.ToDateTime(newOrder.TransDate).Date);
+                        Dbase.AddParams(ArrOrfiche, "TOTAL", currentItem.Quantity * currentItem.Price);
+                        Dbase.AddParams(ArrOrfiche, "CURRENCYTOTAL", currentItem.Quantity * currentItem.Price / currentItem.CurrExc);
+                        Dbase.AddParams(ArrOrfiche, "CREATEDBY", Dbase.KullaniciGetir());
+                        Dbase.AddParams(ArrOrfiche, "CREATEDSOURCE", -505);
+                        Dbase.AddParams(ArrOrfiche, "DUEDATE", Convert.ToDateTime(currentItem.DeliveryDate).Date);
+                        Dbase.InsertTable("ORFLINE", ArrOrfiche);
+                        Dbase.WriteLog(String.Concat(new String[] { "Order ", newOrder.ReceiptNo, " line added: ", currentItem.StockNo, " price: ", currentItem.Price.ToString() }), null);
                     }
                 }
 
-                string currencyRef = Convert.ToString(Dbase.SQLEXEC_Scalar(String.Concat(new String[] { "SELECT LOGICALREF FROM DOVIZTIPI WHERE COMPANYREF = ", Companyid.ToString(), " AND DOVIZ_CINSI = '", EscapeSql(newOrder.CurrencyCode), "'" })));
+                string currencyRef = Convert.ToString(Dbase.GetScalarValue(String.Concat(new String[] { "SELECT LOGICALREF FROM DOVIZTIPI WHERE COMPANYREF = ", Companyid.ToString(), " AND DOVIZ_CINSI = '", EscapeSqlText(newOrder.CurrCode.ToString()), "'" })));
                 ArrOrfiche.Clear();
-                if (newOrder.CurrencyType == CurrencyType.TL)
+                if (newOrder.CurrCode == Model.CurrCode.TL)
                 {
-                    newOrder.ExchangeRate = 1d;
+                    newOrder.CurrExc = 1d;
                 }
 
-                Dbase.AddParameter(ArrOrfiche, "FICHENO", newOrder.OrderNo);
-                Dbase.AddParameter(ArrOrfiche, "DDOCODENUMER", newOrder.ExternalNo);
-                Dbase.AddParameter(ArrOrfiche, "CLIENTREF", CurrentClCardId);
-                Dbase.AddParameter(ArrOrfiche, "CLOSED", 0);
+                Dbase.AddParams(ArrOrfiche, "FICHENO", newOrder.ReceiptNo);
+                Dbase.AddParams(ArrOrfiche, "DDOCODENUMER", newOrder.TransCode);
+                Dbase.AddParams(ArrOrfiche, "CLIENTREF", CurrentClCardId);
+                Dbase.AddParams(ArrOrfiche, "CLOSED", 0);
                 if (!String.IsNullOrWhiteSpace(newOrder.Notes))
                 {
                     Model.NotesModel notes = new Model.NotesModel();
-                    notes.ProgramSeriNo = newOrder.ProgramSeriNo;
-                    notes.Note = newOrder.Notes;
-                    notes.Companyid = Companyid;
-                    notes.Cperiodid = Cperiodid;
-                    Dbase.AddParameter(ArrOrfiche, "NOTESREF", AddNotes(notes));
+                    notes.ApiKey = newOrder.ApiKey;
+                    notes.notes = newOrder.Notes;
+                    notes.companyid = Companyid;
+                    notes.cperiodid = Cperiodid;
+                    Dbase.AddParams(ArrOrfiche, "NOTESREF", AddNotes(notes));
                 }
                 Dbase.WriteLog("Order note: " + newOrder.Notes, null);
-                Dbase.AddParameter(ArrOrfiche, "SOURCEINDEX", 5000);
-                Dbase.AddParameter(ArrOrfiche, "SALESMANREF", newOrder.SalesmanRef);
-                Dbase.AddParameter(ArrOrfiche, "DATE_", Convert.ToDateTime(newOrder.OrderDate).Date);
-                Dbase.AddParameter(ArrOrfiche, "SHIPDATE", Convert.ToDateTime(newOrder.OrderDate).Date.AddDays(deliveryDays));
-                Dbase.AddParameter(ArrOrfiche, "DUEDATE", Convert.ToDateTime(newOrder.OrderDate).Date);
-                Dbase.AddParameter(ArrOrfiche, "ORDERDATE", Convert.ToDateTime(newOrder.OrderDate).Date);
-                Dbase.AddParameter(ArrOrfiche, "RC_RATE", newOrder.ExchangeRate);
-                Dbase.AddParameter(ArrOrfiche, "CURRENCY", newOrder.CurrencyType.ToString());
-                Dbase.AddParameter(ArrOrfiche, "STATUS", newOrder.ApprovalStatus);
-                Dbase.AddParameter(ArrOrfiche, "CUST_ACCEPTED", newOrder.CustAccepted);
-                Dbase.AddParameter(ArrOrfiche, "CUST_ORDER_TYPE", newOrder.CustOrderType);
-                Dbase.AddParameter(ArrOrfiche, "PROJECTREF", Dbase.GetProjectRef(newOrder.ProjectCode));
-                Dbase.AddParameter(ArrOrfiche, "PURCHRECEIVINGFICHEREF", newOrder.PurchReceivingFicheRef);
+                Dbase.AddParams(ArrOrfiche, "SOURCEINDEX", 5000);
+                Dbase.AddParams(ArrOrfiche, "SALESMANREF", newOrder.SalesmanRef);
+                Dbase.AddParams(ArrOrfiche, "DATE_", Convert.ToDateTime(newOrder.TransDate).Date);
+                Dbase.AddParams(ArrOrfiche, "SHIPDATE", Convert.ToDateTime(newOrder.TransDate).Date.AddDays(deliveryDays));
+                Dbase.AddParams(ArrOrfiche, "DUEDATE", Convert.ToDateTime(newOrder.TransDate).Date);
+                Dbase.AddParams(ArrOrfiche, "ORDERDATE", Convert.ToDateTime(newOrder.TransDate).Date);
+                Dbase.AddParams(ArrOrfiche, "RC_RATE", newOrder.CurrExc);
+                Dbase.AddParams(ArrOrfiche, "CURRENCY", newOrder.CurrCode.ToString());
+                Dbase.AddParams(ArrOrfiche, "STATUS", newOrder.ApprovalStatus);
+                Dbase.AddParams(ArrOrfiche, "CUST_ACCEPTED", newOrder.CustAccepted);
+                Dbase.AddParams(ArrOrfiche, "CUST_ORDER_TYPE", newOrder.CustOrderType);
+                Dbase.AddParams(ArrOrfiche, "PROJECTREF", Dbase.GetTblId("PROJECT", "CODE", newOrder.ProjectCode, "LOGICALREF"));
+                Dbase.AddParams(ArrOrfiche, "PURCHRECEIVINGFICHEREF", newOrder.PurchReceivingFicheRef);
                 if (!String.IsNullOrWhiteSpace(currencyRef))
                 {
-                    Dbase.AddParameter(ArrOrfiche, "CURRENCYREF", Helper.Helper.StrToInt(currencyRef));
+                    Dbase.AddParams(ArrOrfiche, "CURRENCYREF", Dbase.StrToInt(currencyRef));
                 }
-                Dbase.AddParameter(ArrOrfiche, "CUSTORDERNO", newOrder.CustOrderNo);
-                Dbase.AddParameter(ArrOrfiche, "CUSTORDERDATE", newOrder.CustOrderDate);
-                Dbase.AddParameter(ArrOrfiche, "EXTENREF", newOrder.ExtenRef);
-                Dbase.AddParameter(ArrOrfiche, "EXPLANATION1", newOrder.Description1);
-                Dbase.AddParameter(ArrOrfiche, "EXPLANATION2", newOrder.Description2);
-                Dbase.AddParameter(ArrOrfiche, "EXPLANATION3", newOrder.Description3);
-                Dbase.AddParameter(ArrOrfiche, "TRCODE", 103);
-                Dbase.AddParameter(ArrOrfiche, "DELIVERYDAYS", deliveryDays);
-                Dbase.AddParameter(ArrOrfiche, "ORDERSTATUS", (int)newOrder.OrderStatus);
-                Dbase.AddParameter(ArrOrfiche, "CAPIBLOCK_CREATEDBY", newOrder.CreatedBy);
-                Dbase.AddParameter(ArrOrfiche, "CAPIBLOCK_MODIFIEDBY", newOrder.ModifiedBy);
-                Dbase.AddParameter(ArrOrfiche, "CAPIBLOCK_CREADEDDATE", newOrder.CreatedDate);
-                Dbase.AddParameter(ArrOrfiche, "CAPIBLOCK_MODIFIEDDATE", newOrder.ModifiedDate);
-                Dbase.AddParameter(ArrOrfiche, "TOTALVAT", newOrder.TotalVAT);
-                Dbase.AddParameter(ArrOrfiche, "VAT_EXCEPTION_REASON", newOrder.VatExceptionReason);
-                Dbase.AddParameter(ArrOrfiche, "WITHHOLDING_CODE", newOrder.WithholdingCode);
-                Dbase.AddParameter(ArrOrfiche, "VAT_WITHHOLDINGS_DONE", newOrder.VatWithholdingsDone);
-                Dbase.AddParameter(ArrOrfiche, "PROVOVAT_DONE", newOrder.ProvOVATDone);
-                Dbase.AddParameter(ArrOrfiche, "BILLED", newOrder.Billed);
-                Dbase.AddParameter(ArrOrfiche, "GENEXCTYPE", newOrder.GenExcTyp);
-                Dbase.AddParameter(ArrOrfiche, "VATEXRATE", newOrder.VatExRate);
-                Dbase.AddParameter(ArrOrfiche, "VATEXPRPART", newOrder.VatExPrPart);
-                Dbase.AddParameter(ArrOrfiche, "PURCHBRID", newOrder.PurchBranchRef);
-                Dbase.AddParameter(ArrOrfiche, "AFFECTORDERFICHEREF", newOrder.PurchBranchRef);
-                Dbase.AddParameter(ArrOrfiche, "STATUS", newOrder.ApprovalStatus);
-                Dbase.AddParameter(ArrOrfiche, "CUST_ACCEPTED", newOrder.CustAccepted);
-                Dbase.AddParameter(ArrOrfiche, "CUST_ORDER_TYPE", newOrder.CustOrderType);
-                Dbase.AddParameter(ArrOrfiche, "PROJECTREF", Dbase.GetProjectRef(newOrder.ProjectCode));
-                Dbase.AddParameter(ArrOrfiche, "PURCHRECEIVINGFICHEREF", newOrder.PurchReceivingFicheRef);
+                Dbase.AddParams(ArrOrfiche, "CUSTORDERNO", newOrder.CustOrderNo);
+                Dbase.AddParams(ArrOrfiche, "CUSTORDERDATE", newOrder.CustOrderDate);
+                Dbase.AddParams(ArrOrfiche, "EXTENREF", newOrder.ExtenRef);
+                Dbase.AddParams(ArrOrfiche, "EXPLANATION1", newOrder.Description1);
+                Dbase.AddParams(ArrOrfiche, "EXPLANATION2", newOrder.Description2);
+                Dbase.AddParams(ArrOrfiche, "EXPLANATION3", newOrder.Description3);
+                Dbase.AddParams(ArrOrfiche, "TRCODE", 103);
+                Dbase.AddParams(ArrOrfiche, "DELIVERYDAYS", deliveryDays);
+                Dbase.AddParams(ArrOrfiche, "ORDERSTATUS", (int)newOrder.OrderStatus);
+                Dbase.AddParams(ArrOrfiche, "CAPIBLOCK_CREATEDBY", newOrder.CreatedBy);
+                Dbase.AddParams(ArrOrfiche, "CAPIBLOCK_MODIFIEDBY", newOrder.ModifiedBy);
+                Dbase.AddParams(ArrOrfiche, "CAPIBLOCK_CREADEDDATE", newOrder.CreatedDate);
+                Dbase.AddParams(ArrOrfiche, "CAPIBLOCK_MODIFIEDDATE", newOrder.ModifiedDate);
+                Dbase.AddParams(ArrOrfiche, "TOTALVAT", newOrder.TotalVAT);
+                Dbase.AddParams(ArrOrfiche, "VAT_EXCEPTION_REASON", newOrder.VatExceptionReason);
+                Dbase.AddParams(ArrOrfiche, "WITHHOLDING_CODE", newOrder.WithholdingCode);
+                Dbase.AddParams(ArrOrfiche, "VAT_WITHHOLDINGS_DONE", newOrder.VatWithholdingsDone);
+                Dbase.AddParams(ArrOrfiche, "PROVOVAT_DONE", newOrder.ProvOVATDone);
+                Dbase.AddParams(ArrOrfiche, "BILLED", newOrder.Billed);
+                Dbase.AddParams(ArrOrfiche, "GENEXCTYPE", newOrder.GenExcTyp);
+                Dbase.AddParams(ArrOrfiche, "VATEXRATE", newOrder.VatExRate);
+                Dbase.AddParams(ArrOrfiche, "VATEXPRPART", newOrder.VatExPrPart);
+                Dbase.AddParams(ArrOrfiche, "PURCHBRID", newOrder.PurchBranchRef);
+                Dbase.AddParams(ArrOrfiche, "AFFECTORDERFICHEREF", newOrder.PurchBranchRef);
+                Dbase.AddParams(ArrOrfiche, "STATUS", newOrder.ApprovalStatus);
+                Dbase.AddParams(ArrOrfiche, "CUST_ACCEPTED", newOrder.CustAccepted);
+                Dbase.AddParams(ArrOrfiche, "CUST_ORDER_TYPE", newOrder.CustOrderType);
+                Dbase.AddParams(ArrOrfiche, "PROJECTREF", Dbase.GetTblId("PROJECT", "CODE", newOrder.ProjectCode, "LOGICALREF"));
+                Dbase.AddParams(ArrOrfiche, "PURCHRECEIVINGFICHEREF", newOrder.PurchReceivingFicheRef);
 
                 double TotalAmount = 0d, TotalCurrency = 0d;
 
@@ -301,65 +301,65 @@ namespace CyraRia.WinSvc
                 {
                     foreach (Model.OrderItem currentItem in newOrder.OrderItemList)
                     {
-                        TotalAmount += currentItem.Amount * currentItem.Price;
-                        TotalCurrency += currentItem.CurrencyPrice * currentItem.Price;
+                        TotalAmount += currentItem.Quantity * currentItem.Price;
+                        TotalCurrency += currentItem.CurrPrice * currentItem.Price;
                     }
                 }
 
-                Dbase.AddParameter(ArrOrfiche, "TOTAL", TotalAmount);
-                Dbase.AddParameter(ArrOrfiche, "CURRENCYTOTAL", TotalCurrency);
+                Dbase.AddParams(ArrOrfiche, "TOTAL", TotalAmount);
+                Dbase.AddParams(ArrOrfiche, "CURRENCYTOTAL", TotalCurrency);
 
                 if (vdepotid > 0)
                 {
-                    Dbase.AddParameter(ArrOrfiche, "VDEPOTID", vdepotid);
+                    Dbase.AddParams(ArrOrfiche, "VDEPOTID", vdepotid);
                 }
 
                 if (currentaddrid > 0)
                 {
-                    Dbase.AddParameter(ArrOrfiche, "SHIPINFOREF", currentaddrid);
+                    Dbase.AddParams(ArrOrfiche, "SHIPINFOREF", currentaddrid);
                 }
 
                 if (newLogicalRef)
                 {
-                    Dbase.AddParameter(ArrOrfiche, "COMPANYREF", Companyid);
-                    Dbase.AddParameter(ArrOrfiche, "CPERIODREF", Cperiodid);
-                    Dbase.AddParameter(ArrOrfiche, "ORFICHEREF", currentId);
-                    Dbase.AddParameter(ArrOrfiche, "CREATEDBY", Dbase.ClientID);
-                    Dbase.AddParameter(ArrOrfiche, "CREATEDSOURCE", -505);
-                    Dbase.SQLEXEC_INSERT("ORFICHE", ArrOrfiche);
-                    Dbase.WriteLog("Order inserted: " + newOrder.OrderNo, null);
+                    Dbase.AddParams(ArrOrfiche, "COMPANYREF", Companyid);
+                    Dbase.AddParams(ArrOrfiche, "CPERIODREF", Cperiodid);
+                    Dbase.AddParams(ArrOrfiche, "ORFICHEREF", currentId);
+                    Dbase.AddParams(ArrOrfiche, "CREATEDBY", Dbase.KullaniciGetir());
+                    Dbase.AddParams(ArrOrfiche, "CREATEDSOURCE", -505);
+                    Dbase.InsertTable("ORFICHE", ArrOrfiche);
+                    Dbase.WriteLog("Order inserted: " + newOrder.ReceiptNo, null);
                 }
                 else
                 {
-                    Dbase.AddParameter(ArrOrfiche, "MODIFIEDBY", Dbase.ClientID);
-                    Dbase.AddParameter(ArrOrfiche, "MODIFIEDSOURCE", -505);
-                    Dbase.SQLEXEC_UPDATE("ORFICHE", ArrOrfiche, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
-                    Dbase.WriteLog("Order updated: " + newOrder.OrderNo, null);
+                    Dbase.AddParams(ArrOrfiche, "MODIFIEDBY", Dbase.KullaniciGetir());
+                    Dbase.AddParams(ArrOrfiche, "MODIFIEDSOURCE", -505);
+                    Dbase.UpdateTable("ORFICHE", ArrOrfiche, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
+                    Dbase.WriteLog("Order updated: " + newOrder.ReceiptNo, null);
                 }
 
-                dtbl = Dbase.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
-                dtbl2 = Dbase.SQLEXEC_SELECT(String.Concat(new String[] { "SELECT * FROM ORFLINE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
+                dtbl = Dbase.GetDataTable(String.Concat(new String[] { "SELECT * FROM ORFICHE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
+                dtbl2 = Dbase.GetDataTable(String.Concat(new String[] { "SELECT * FROM ORFLINE WHERE COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
                 DataRow headerRow = dtbl.Rows[0];
                 BaslikHesapla(ref headerRow, ref dtbl2);
-                ArrParams = RowToParameters(headerRow, new List<string> { "COMPANYREF", "CPERIODREF", "ORFICHEREF" });
-                Dbase.SQLEXEC_UPDATE("ORFICHE", ArrParams, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
+                ArrParams = CreateParams(headerRow, new List<string> { "COMPANYREF", "CPERIODREF", "ORFICHEREF" });
+                Dbase.UpdateTable("ORFICHE", ArrParams, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString() }));
 
                 foreach (DataRow dr in dtbl2.Rows)
                 {
-                    ArrParams = RowToParameters(dr, new List<string> { "COMPANYREF", "CPERIODREF", "ORFICHEREF", "LINEREF" });
-                    Dbase.SQLEXEC_UPDATE("ORFLINE", ArrParams, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString(), " AND LINEREF = ", Helper.Helper.StrToInt(dr["LINEREF"].ToString()).ToString() }));
+                    ArrParams = CreateParams(dr, new List<string> { "COMPANYREF", "CPERIODREF", "ORFICHEREF", "LINEREF" });
+                    Dbase.UpdateTable("ORFLINE", ArrParams, String.Concat(new String[] { "COMPANYREF = ", Companyid.ToString(), " AND CPERIODREF = ", Cperiodid.ToString(), " AND ORFICHEREF = ", currentId.ToString(), " AND LINEREF = ", Dbase.StrToInt(dr["LINEREF"].ToString()).ToString() }));
                 }
 
                 dtbl.Dispose();
                 dtbl2.Dispose();
-                Dbase.CommitSesion();
+                Dbase.CommitTransaction();
                 returnValue = true;
             }
             catch (Exception ex)
             {
-                Dbase.WriteLog("Order could not be saved: " + newOrder.OrderNo, ex);
+                Dbase.WriteLog("Order could not be saved: " + newOrder.ReceiptNo, ex);
                 SetLastError(ex.Message);
-                Dbase.CloseSesion();
+                Dbase.RollBackTransaction();
                 throw ex;
             }
 

@@ -2186,5 +2186,11 @@ namespace CyraRia.WinSvc
                 this._address = value;
             }
         }
+
+        // Read by AddOrdersNew (EntegrasyonLib.10.cs), which writes them to the order header.
+        [DataMemberAttribute] public System.Nullable<System.Int32> eirspartiid { get; set; }
+        [DataMemberAttribute] public System.Nullable<System.Int32> pointofusageid { get; set; }
+        [DataMemberAttribute] public System.String EmployeeSpecCode { get; set; }
+        [DataMemberAttribute] public System.Nullable<System.Int16> CollectionType { get; set; }
     }
 }

@@ -1844,5 +1844,9 @@ namespace CyraRia.WinSvc {
                 this.glbalertidField = value;
             }
         }
+
+        // Read by AddOrdersNew (EntegrasyonLib.10.cs): lines in the unit "Ad" are stock lines.
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string measureunit { get; set; }
     }
 }

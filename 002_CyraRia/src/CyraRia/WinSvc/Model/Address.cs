@@ -117,5 +117,11 @@ namespace CyraRia.WinSvc.Model
             Country = "";
             PostalCode = "";
         }
+
+        // Read by the order and offer operations (AddOrder, AddOrderRecId, AddOrdersNew,
+        // AddSalesOfferNew) to match an address, and by InsertAddress.
+        [ DataMember ] public string Title { get; set; }
+        [ DataMember ] public string District { get; set; }
+        [ DataMember ] public string Code { get; set; }
     }
 }

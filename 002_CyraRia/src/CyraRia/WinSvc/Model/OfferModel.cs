@@ -519,5 +519,13 @@ namespace CyraRia.WinSvc.Model
 			// namespace rather than to this class's KeyField property, which has the same name.
 			this.KeyField = global::KeyField.FieldNo;
 		}
+
+		// Read by AddSalesOfferNew (EntegrasyonLib.13.cs), which writes them to the offer header.
+		[DataMember] public string ProjectCode { get; set; }
+		[DataMember] public int MRPShipID { get; set; }
+		[DataMember] public string Description2 { get; set; }
+		[DataMember] public float NetTotal { get; set; }
+		[DataMember] public float VatRate { get; set; }
+		[DataMember] public int PaymentTerm { get; set; }
 	}
 }

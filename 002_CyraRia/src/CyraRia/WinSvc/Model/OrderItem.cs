@@ -301,5 +301,21 @@ namespace CyraRia.WinSvc.Model
             // Price of 250 at rate 1 stays 250.
             CurrExc = 1;
         }
+
+        // Read by AddOrder (CyraRia/WinSvc/EntegrasyonLib.11.cs) and AddOrderRecId
+        // (CyraRia/WinSvc/EntegrasyonLib.12.cs), which write them to the order lines.
+        [DataMember] public double RemainingAmount { get; set; }
+        [DataMember] public string VariantCode { get; set; }
+        [DataMember] public string UnitCode { get; set; }
+        [DataMember] public int LineType { get; set; }
+        [DataMember] public string Description3 { get; set; }
+        [DataMember] public string ItemType { get; set; }
+        [DataMember] public string Note { get; set; }
+        [DataMember] public double VatAmount { get; set; }
+        [DataMember] public double Discount1Amount { get; set; }
+        [DataMember] public double Discount2Amount { get; set; }
+        [DataMember] public double Discount3Amount { get; set; }
+        [DataMember] public double ListPrice { get; set; }
+        [DataMember] public string SpecialCode { get; set; }
     }
 }

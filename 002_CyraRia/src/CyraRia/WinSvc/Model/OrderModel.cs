@@ -441,5 +441,54 @@ namespace CyraRia.WinSvc.Model
         [DescriptionAttribute("Sipariş kalem listesi - Siparişe ait ürün/hizmet kalemleri")]
         [DataMember(EmitDefaultValue = false, IsRequired = true)]
         public List<OrderItem> OrderItemList { get; set; }
+
+        // Read by AddOrder (CyraRia/WinSvc/EntegrasyonLib.11.cs) and AddOrderRecId
+        // (CyraRia/WinSvc/EntegrasyonLib.12.cs), which write them to the order header.
+        [DataMember] public int SalesmanRef { get; set; }
+        [DataMember] public int ApprovalStatus { get; set; }
+        [DataMember] public int CustAccepted { get; set; }
+        [DataMember] public int CustOrderType { get; set; }
+        [DataMember] public string ProjectCode { get; set; }
+        [DataMember] public int PurchReceivingFicheRef { get; set; }
+        [DataMember] public string CustOrderNo { get; set; }
+        [DataMember] public string CustOrderDate { get; set; }
+        [DataMember] public int ExtenRef { get; set; }
+        [DataMember] public string Description3 { get; set; }
+        [DataMember] public int CreatedBy { get; set; }
+        [DataMember] public int ModifiedBy { get; set; }
+        [DataMember] public string CreatedDate { get; set; }
+        [DataMember] public string ModifiedDate { get; set; }
+        [DataMember] public double TotalVAT { get; set; }
+        [DataMember] public string VatExceptionReason { get; set; }
+        [DataMember] public string WithholdingCode { get; set; }
+        [DataMember] public int VatWithholdingsDone { get; set; }
+        [DataMember] public int ProvOVATDone { get; set; }
+        [DataMember] public int Billed { get; set; }
+        [DataMember] public int GenExcTyp { get; set; }
+        [DataMember] public double VatExRate { get; set; }
+        [DataMember] public double VatExPrPart { get; set; }
+        [DataMember] public int PurchBranchRef { get; set; }
+        [DataMember] public int ReasonId { get; set; }
+        [DataMember] public string OrderReason { get; set; }
+        [DataMember] public string ShippingAgent { get; set; }
+        [DataMember] public string ShippingInfo { get; set; }
+        [DataMember] public string AuthCode { get; set; }
+        [DataMember] public string CnfText6 { get; set; }
+        [DataMember] public string CnfText7 { get; set; }
+        [DataMember] public string CnfText8 { get; set; }
+        [DataMember] public string CnfText9 { get; set; }
+        [DataMember] public string CnfText10 { get; set; }
+        [DataMember] public string CnfCsd10 { get; set; }
+        [DataMember] public string CnfDate2 { get; set; }
+        [DataMember] public string CnfDate3 { get; set; }
+        [DataMember] public string CnfDate4 { get; set; }
+        [DataMember] public string CnfDate5 { get; set; }
+        [DataMember] public string CnfDate6 { get; set; }
+        [DataMember] public double Cnf8 { get; set; }
+        [DataMember] public double Cnf9 { get; set; }
+        [DataMember] public string Extra14 { get; set; }
+        [DataMember] public string Extra15 { get; set; }
+        [DataMember] public string Extra16 { get; set; }
+        [DataMember] public string Extra17 { get; set; }
     }
 }

@@ -194,5 +194,13 @@ namespace CyraRia.WinSvc.Model
         [Description("Teslimat tarihi. Ürünün teslim edilmesi planlanan tarih.")]
         [DataMember]
         public string deliverydate { get; set; }
+
+        // Read by AddSalesOfferNew (EntegrasyonLib.13.cs), which writes them to the offer lines.
+        [DataMember] public double DiscountAmount { get; set; }
+        [DataMember] public double VatAmount { get; set; }
+        [DataMember] public string VariantCode { get; set; }
+        [DataMember] public string Barcode { get; set; }
+        [DataMember] public string Description2 { get; set; }
+        [DataMember] public string UnitCode { get; set; }
     }
 }

@@ -238,5 +238,9 @@ namespace CyraRia.WinSvc.Model
             // payload overwrites it.
             this.status = StockReqModel.StockReqStatus.Open;
         }
+
+        // Read by AddStockReqNew (EntegrasyonLib.12.cs), which writes them to the request header.
+        [DataMember] public string sLogoMsg { get; set; }
+        [DataMember] public int UploadStatus { get; set; }
     }
 }
