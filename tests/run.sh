@@ -1,14 +1,21 @@
 #!/usr/bin/env bash
 # Installs what is missing, builds both programs, the tests and the SQL Server stand-in, starts the
 # stand-in on a free port with 002's tables (002_CyraRia/sql/tables.sql), runs the tests under Mono
-# against it (TEST_SQL_SERVER) and ends with the runner's own count: "N passed, N failed".
+# against it (TEST_SQL_SERVER) and ends with the runner's own count: "N passed, N failed". The tests
+# of 001's window need a display: without one they run under Xvfb (xvfb-run).
 set -euo pipefail
 cd "$(dirname "$0")/.."
 
-if ! command -v mono >/dev/null; then
+missing=
+command -v mono >/dev/null || missing="mono-complete"
+if [ -z "${DISPLAY:-}" ]; then
+  command -v xvfb-run >/dev/null || missing="$missing xvfb"
+  command -v xauth >/dev/null || missing="$missing xauth"
+fi
+if [ -n "$missing" ]; then
   sudo=; [ "$(id -u)" = 0 ] || sudo=sudo
   $sudo apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq mono-complete >/dev/null
+  DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq $missing >/dev/null
 fi
 
 dotnet build Program.sln -c Release -v q -nologo
@@ -22,7 +29,8 @@ for _ in $(seq 100); do grep -q '^listening on ' "$work/server.log" && break; sl
 export TEST_SQL_SERVER="$(sed -n 's/^listening on \([0-9.]*\):\([0-9]*\)$/\1,\2/p' "$work/server.log")"
 
 runner="$(dotnet nuget locals global-packages --list | sed 's/^[^:]*: *//')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow -xml "$work/results.xml" || true
+display=; [ -n "${DISPLAY:-}" ] || display="xvfb-run -a"
+$display mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow -xml "$work/results.xml" || true
 python3 - "$work/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find("assembly")

@@ -28,3 +28,34 @@ namespace IhLEvDi0VIZg5JZAYh
         }
     }
 }
+
+// Form1's look-ups of its hidden strings (GetString, ResourceText, N8aPeRXr0uTpITf54Kt and the
+// helpers' ResourceLoader.GetString): none is decoded, each returns the marker "hidden:" + id.
+namespace VelnoVik
+{
+    public partial class Form1
+    {
+        string GetString(int id)
+        {
+            return "hidden:" + id;
+        }
+
+        string ResourceText(int id)
+        {
+            return "hidden:" + id;
+        }
+
+        static object N8aPeRXr0uTpITf54Kt(int id)
+        {
+            return "hidden:" + id;
+        }
+    }
+
+    static class ResourceLoader
+    {
+        internal static string GetString(int id)
+        {
+            return "hidden:" + id;
+        }
+    }
+}

@@ -77,24 +77,24 @@ namespace VelnoVik
 			try
 			{
 				CurrentStatus = GroupBox.SelectedItem as MessageRecord;
-				SearchBox.Text = CurrentStatus.Text;
+				SearchBox.Text = CurrentStatus.Value;
 				if (tabExtender.SelectedIndex == 1)
 				{
 					// Codes 99999 and 8092 cannot be loaded on the second tab. The method shows a
 					// notice, resets the selection to the first kind and returns before the grid
 					// is queried.
-					if (CurrentStatus.Code == 99999 || CurrentStatus.Code == 8092)
+					if (CurrentStatus.Key == 99999 || CurrentStatus.Key == 8092)
 					{
-						MessageBox.Show(CurrentStatus.Text + GetString(20476), GetString(20546), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						MessageBox.Show(CurrentStatus.Value + GetString(20476), GetString(20546), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						GroupBox.SelectedIndex = 0;
 						return;
 					}
 					ResultGrid.AutoGenerateColumns = false;
-					GridTable = (DataTable)DataService.ExecuteQuery(GetString(20560) + CurrentStatus.Code.ToString() + GetString(20642));
+					GridTable = (DataTable)DataService.GetDataTable(GetString(20560) + CurrentStatus.Key.ToString() + GetString(20642));
 					ResultGrid.DataSource = GridTable;
 					searchTextBox.Text = "";
 					searchTextBox.Enabled = true;
-					if (CurrentStatus.Code == 401)
+					if (CurrentStatus.Key == 401)
 					{
 						searchTextBox.Text = GetString(20672);
 						searchTextBox.Enabled = false;
@@ -104,7 +104,7 @@ namespace VelnoVik
 				// TryGetValue sets text to null when the code is missing, overwriting this empty
 				// string.
 				text = "";
-				MessageByCode.TryGetValue(CurrentStatus.Code, out text);
+				MessageByCode.TryGetValue(CurrentStatus.Key, out text);
 
 				// The first three options are always present. Optional ones are appended after
 				// them, so index 3 and 4 belong to whichever group was added below.
@@ -119,11 +119,11 @@ namespace VelnoVik
 					optionList.Items.Add(GetString(20784));
 					optionList.Items.Add(GetString(20824));
 				}
-				if (CurrentStatus.Code == 99999)
+				if (CurrentStatus.Key == 99999)
 				{
 					optionList.Items.Add(GetString(20870));
 				}
-				if (CurrentStatus.Code == 301)
+				if (CurrentStatus.Key == 301)
 				{
 					optionList.Items.Add(GetString(20926));
 				}
@@ -134,7 +134,7 @@ namespace VelnoVik
 				rows = OorslyZspu.Select(string.Concat(new string[5]
 				{
 					GetString(20976),
-					CurrentStatus.Code.ToString(),
+					CurrentStatus.Key.ToString(),
 					GetString(20992),
 					Convert.ToInt32(PageSelector.SelectedValue).ToString(),
 					GetString(84)
@@ -152,42 +152,42 @@ namespace VelnoVik
 				UserGrid.FirstDisplayedScrollingRowIndex = UserGrid.SelectedRows[0].Index;
 
 				currentUser = JsonConvert.DeserializeObject<UserAutModel>(rows[0][GetString(21026)].ToString());
-				optionList.SetItemChecked(0, currentUser.FirstOption);
-				optionList.SetItemChecked(1, currentUser.SecondOption);
-				optionList.SetItemChecked(2, currentUser.ThirdOption);
-				TypeBox.Text = currentUser.TypeName;
+				optionList.SetItemChecked(0, currentUser.Add);
+				optionList.SetItemChecked(1, currentUser.Delete);
+				optionList.SetItemChecked(2, currentUser.Edit);
+				TypeBox.Text = currentUser.Folder;
 
 				// An empty or missing colour falls back to the same default string for both the
 				// panel background and its Tag.
-				if (currentUser.Color == null || currentUser.Color == "")
+				if (currentUser.buttonhtmlcolor == null || currentUser.buttonhtmlcolor == "")
 				{
 					DetailsPanel.BackColor = ColorTranslator.FromHtml(GetString(21036));
 					DetailsPanel.Tag = GetString(21036);
 				}
 				else
 				{
-					DetailsPanel.BackColor = ColorTranslator.FromHtml(currentUser.Color);
-					DetailsPanel.Tag = currentUser.Color;
+					DetailsPanel.BackColor = ColorTranslator.FromHtml(currentUser.buttonhtmlcolor);
+					DetailsPanel.Tag = currentUser.buttonhtmlcolor;
 				}
 
 				// Only one index-3 assignment should apply, so a code must not match more than one
 				// of these branches.
-				if (CurrentStatus.Code == 99999)
+				if (CurrentStatus.Key == 99999)
 				{
-					optionList.SetItemChecked(3, currentUser.GeneralOption);
+					optionList.SetItemChecked(3, currentUser.CRMAllAct);
 				}
-				if (CurrentStatus.Code == 301)
+				if (CurrentStatus.Key == 301)
 				{
-					optionList.SetItemChecked(3, currentUser.StatusOption);
+					optionList.SetItemChecked(3, currentUser.BuyPriceView);
 				}
 				if (text.Contains(GetString(20754)))
 				{
-					optionList.SetItemChecked(3, currentUser.DetailOption);
-					optionList.SetItemChecked(4, currentUser.ExtraOption);
+					optionList.SetItemChecked(3, currentUser.isCanDiscount);
+					optionList.SetItemChecked(4, currentUser.isAbleChangePrice);
 				}
 
 				FilterBox.Text = rows[0][GetString(21058)].ToString();
-				EnabledCheck.Checked = DataService.ToBool(rows[0][GetString(21070)]);
+				EnabledCheck.Checked = DataService.FieldToBoolean(rows[0][GetString(21070)]);
 			}
 			catch
 			{

@@ -27,36 +27,36 @@ namespace VelnoVik {
                 return;
             }
             model = new Form1.UserAutModel();
-            model.CanView = this.optionList.GetItemChecked(0);
-            model.CanEdit = this.optionList.GetItemChecked(1);
-            model.CanDelete = this.optionList.GetItemChecked(2);
+            model.Add = this.optionList.GetItemChecked(0);
+            model.Delete = this.optionList.GetItemChecked(1);
+            model.Edit = this.optionList.GetItemChecked(2);
             if (this.DetailsPanel.Tag != null) {
-                model.Details = this.DetailsPanel.Tag.ToString();
+                model.buttonhtmlcolor = this.DetailsPanel.Tag.ToString();
             }
             message = "";
             // When the status code has no entry, TryGetValue sets message to null. The approve and
             // reject flags then stay at their defaults.
-            this.MessageByCode.TryGetValue(this.CurrentStatus.Code, out message);
+            this.MessageByCode.TryGetValue(this.CurrentStatus.Key, out message);
             if (message == ResourceText(20754)) {
-                model.CanApprove = this.optionList.GetItemChecked(3);
-                model.CanReject = this.optionList.GetItemChecked(4);
+                model.isCanDiscount = this.optionList.GetItemChecked(3);
+                model.isAbleChangePrice = this.optionList.GetItemChecked(4);
             }
             // Option index 3 means approve, cancel or release, depending on the current status
             // code. Which flag it fills is decided only by these checks.
-            if (this.CurrentStatus.Code == 99999) {
-                model.CanCancel = this.optionList.GetItemChecked(3);
+            if (this.CurrentStatus.Key == 99999) {
+                model.CRMAllAct = this.optionList.GetItemChecked(3);
             }
-            if (this.CurrentStatus.Code == 301) {
-                model.CanRelease = this.optionList.GetItemChecked(3);
+            if (this.CurrentStatus.Key == 301) {
+                model.BuyPriceView = this.optionList.GetItemChecked(3);
             }
-            model.Type = this.TypeBox.Text;
+            model.Folder = this.TypeBox.Text;
             // A fresh row is prepared, but it is replaced by the existing row for this status and
             // user when the select finds one. That makes the save an update instead of a second
             // row.
             row = this.OorslyZspu.NewRow();
             matches = this.OorslyZspu.Select(string.Concat(new string[] {
                 ResourceText(20976),
-                this.CurrentStatus.Code.ToString(),
+                this.CurrentStatus.Key.ToString(),
                 ResourceText(20992),
                 Convert.ToInt32(this.PageSelector.SelectedValue).ToString(),
                 ResourceText(84) }));
@@ -66,11 +66,11 @@ namespace VelnoVik {
             // These assignments fill either the new row or the matched existing row, so the column
             // set here must match the table loaded for the user.
             row["ID_USUARIO"] = Convert.ToInt32(this.PageSelector.SelectedValue);
-            row["ID_EMPRESA"] = this.CurrentStatus.Code;
+            row["ID_EMPRESA"] = this.CurrentStatus.Key;
             row["INICIAL_FILTRO"] = this.EnabledCheck.Checked;
             row[ResourceText(21186)] = this.SearchBox.Text;
             menuName = "";
-            this.MessageByCode.TryGetValue(this.CurrentStatus.Code, out menuName);
+            this.MessageByCode.TryGetValue(this.CurrentStatus.Key, out menuName);
             row["NOME_MENU_P"] = menuName;
             row["VALOR_LIMITE"] = this.FilterBox.Text;
             // The permission flags are stored as one compact JSON string in a single column. Unset
@@ -85,7 +85,7 @@ namespace VelnoVik {
             }
             // The command keyed by the user id runs before the procedure loop. Every row in the
             // table is then sent to the procedure, not only the edited one.
-            this.DataService.ExecuteCommand(ResourceText(21232) + Convert.ToInt32(this.PageSelector.SelectedValue).ToString(), null);
+            this.DataService.RunCommand(ResourceText(21232) + Convert.ToInt32(this.PageSelector.SelectedValue).ToString(), null);
             parameters = new ArrayList();
             for (rowIndex = 0; rowIndex < this.OorslyZspu.Rows.Count; rowIndex++) {
                 // The list is cleared per row, so each procedure call carries only that row's
@@ -96,10 +96,10 @@ namespace VelnoVik {
                     // Columns whose text is empty are not sent, and DBNull also prints as empty.
                     // The procedure therefore receives a varying parameter set per row.
                     if (this.OorslyZspu.Rows[rowIndex][columnName].ToString() != "") {
-                        this.DataService.AddParameter(parameters, columnName, this.OorslyZspu.Rows[rowIndex][columnName]);
+                        this.DataService.AddParams(parameters, columnName, this.OorslyZspu.Rows[rowIndex][columnName]);
                     }
                 }
-                this.DataService.ExecuteProcedure("sp_webadmin_grava_menu_filhos2", parameters);
+                this.DataService.InsertTable("sp_webadmin_grava_menu_filhos2", parameters);
             }
         }
 
@@ -120,17 +120,17 @@ namespace VelnoVik {
             // The grid row index is used as the table row index. This holds only while the grid
             // shows the table's rows in their own order, with no sorting or filtering.
             this.OorslyZspu.Rows.RemoveAt(this.UserGrid.CurrentRow.Index);
-            this.DataService.ExecuteCommand(ResourceText(21232) + Convert.ToInt32(this.PageSelector.SelectedValue).ToString(), null);
+            this.DataService.RunCommand(ResourceText(21232) + Convert.ToInt32(this.PageSelector.SelectedValue).ToString(), null);
             parameters = new ArrayList();
             for (rowIndex = 0; rowIndex < this.OorslyZspu.Rows.Count; rowIndex++) {
                 parameters.Clear();
                 for (columnIndex = 0; columnIndex < this.OorslyZspu.Columns.Count; columnIndex++) {
                     string columnName = this.OorslyZspu.Columns[columnIndex].ColumnName;
                     if (this.OorslyZspu.Rows[rowIndex][columnName].ToString() != "") {
-                        this.DataService.AddParameter(parameters, columnName, this.OorslyZspu.Rows[rowIndex][columnName]);
+                        this.DataService.AddParams(parameters, columnName, this.OorslyZspu.Rows[rowIndex][columnName]);
                     }
                 }
-                this.DataService.ExecuteProcedure("sp_webadmin_grava_menu_filhos2", parameters);
+                this.DataService.InsertTable("sp_webadmin_grava_menu_filhos2", parameters);
             }
         }
 
@@ -148,10 +148,10 @@ namespace VelnoVik {
                 for (columnIndex = 0; columnIndex < this.OorslyZspu.Columns.Count; columnIndex++) {
                     string columnName = this.OorslyZspu.Columns[columnIndex].ColumnName;
                     if (this.OorslyZspu.Rows[rowIndex][columnName].ToString() != "") {
-                        this.DataService.AddParameter(parameters, columnName, this.OorslyZspu.Rows[rowIndex][columnName]);
+                        this.DataService.AddParams(parameters, columnName, this.OorslyZspu.Rows[rowIndex][columnName]);
                     }
                 }
-                this.DataService.ExecuteProcedure("sp_webadmin_grava_menu_filhos2", parameters);
+                this.DataService.InsertTable("sp_webadmin_grava_menu_filhos2", parameters);
             }
         }
 
@@ -160,7 +160,7 @@ namespace VelnoVik {
             // The table is reloaded only after the form has been marked loaded. Otherwise the grid
             // is bound to whatever table is already held.
             if (this.IsLoaded) {
-                this.OorslyZspu = this.DataService.GetTable(ResourceText(21308) + Convert.ToInt32(this.PageSelector.SelectedValue).ToString());
+                this.OorslyZspu = this.DataService.GetDataTable(ResourceText(21308) + Convert.ToInt32(this.PageSelector.SelectedValue).ToString());
             }
             this.UserGrid.DataSource = this.OorslyZspu;
         }
@@ -173,15 +173,15 @@ namespace VelnoVik {
         private void OnGridCellClick(object o, DataGridViewCellEventArgs p) {
             int index;
             int code;
-            this.DataService.ShowWait(this.Handle);
+            this.DataService.LockScreen(this.Handle);
             if (p.RowIndex > -1) {
                 // Each group item is selected in turn so that CurrentStatus reflects it. The loop
                 // stops at the first item whose code equals the clicked row's ID_EMPRESA. When
                 // none matches, the last item stays selected.
                 for (index = 0; index < this.GroupBox.Items.Count; index++) {
                     this.GroupBox.SelectedItem = this.GroupBox.Items[index];
-                    code = this.CurrentStatus.Code;
-                    if (this.DataService.ToInt(this.OorslyZspu.Rows[p.RowIndex]["ID_EMPRESA"]) == code) {
+                    code = this.CurrentStatus.Key;
+                    if (this.DataService.FieldToInt(this.OorslyZspu.Rows[p.RowIndex]["ID_EMPRESA"]) == code) {
                         this.GroupBox.SelectedIndex = index;
                         this.HandleRefresh(this.GroupBox, p);
                         break;
@@ -190,7 +190,7 @@ namespace VelnoVik {
             }
             // The wait indicator is hidden also when the clicked header row (index -1) skips the
             // search.
-            this.DataService.HideWait();
+            this.DataService.UnLockScreen();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -206,11 +206,11 @@ namespace VelnoVik {
                 return;
             }
             userId = Convert.ToInt32(this.PageSelector.SelectedValue);
-            this.OorslyZspu = this.DataService.GetTable(ResourceText(21308) + userId.ToString());
+            this.OorslyZspu = this.DataService.GetDataTable(ResourceText(21308) + userId.ToString());
             this.UserGrid.DataSource = this.OorslyZspu;
             userId = Convert.ToInt32(this.PageSelector.SelectedValue);
-            using (DataTable parameterTable = this.DataService.GetTable(string.Concat(ResourceText(21388), userId.ToString(), ResourceText(21528)))) {
-                if (this.DataService.HasRows(parameterTable)) {
+            using (DataTable parameterTable = this.DataService.GetDataTable(string.Concat(ResourceText(21388), userId.ToString(), ResourceText(21528)))) {
+                if (this.DataService.KayıtVarmi(parameterTable)) {
                     // The parameter list is cleared only when the query returned rows. On an empty
                     // result the earlier entries remain.
                     this.ParameterList.Items.Clear();

@@ -32,7 +32,7 @@ namespace VelnoVik
                 }
                 // Convert.ToInt32 throws on non-numeric text. By then the column is already set in
                 // every row of the table, but none of those rows has been saved yet.
-                Vk9w9p2iGS6gi79MR0U(DataService, (string)N8aPeRXr0uTpITf54Kt(21232) + Convert.ToInt32(text).ToString(), null);
+                RunSqlCommand(DataService, (string)N8aPeRXr0uTpITf54Kt(21232) + Convert.ToInt32(text).ToString(), null);
                 arrayList = new ArrayList();
                 for (int row = 0; row < dataTable.Rows.Count; row++)
                 {
@@ -46,10 +46,10 @@ namespace VelnoVik
                         // to "", so null cells are skipped as well.
                         if (dataTable.Rows[row][columnName].ToString() != "")
                         {
-                            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, columnName, dataTable.Rows[row][columnName]);
+                            AddQueryParams(DataService, arrayList, columnName, dataTable.Rows[row][columnName]);
                         }
                     }
-                    iHnrsgwCG3k9kQXHufm(DataService, N8aPeRXr0uTpITf54Kt(17050), arrayList);
+                    CallInsertTable(DataService, N8aPeRXr0uTpITf54Kt(17050), arrayList);
                 }
             }
             // This message is shown once, after all items, even when nothing was checked and
@@ -68,14 +68,14 @@ namespace VelnoVik
         private void SaveFilterSettings(object o, EventArgs p)
         {
             ArrayList arrayList = new ArrayList();
-            Vk9w9p2iGS6gi79MR0U(DataService, N8aPeRXr0uTpITf54Kt(21726), null);
-            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21782), ShowArchivedCheck.Checked);
-            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21804), ShowDeletedCheck.Checked);
-            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17752), ReadOnlyCheck.Checked);
-            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17654), v2dfOewt8D35x5MUpjP(DataService, AmountTextBox.Text));
-            Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17690), CategoryComboBox.SelectedIndex);
-            iHnrsgwCG3k9kQXHufm(DataService, N8aPeRXr0uTpITf54Kt(17364), arrayList);
-            C8vjgqw3jHjb5OVIaSt(DataService, N8aPeRXr0uTpITf54Kt(2002), N8aPeRXr0uTpITf54Kt(21830), NoteTextBox.Text);
+            RunSqlCommand(DataService, N8aPeRXr0uTpITf54Kt(21726), null);
+            AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21782), ShowArchivedCheck.Checked);
+            AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21804), ShowDeletedCheck.Checked);
+            AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17752), ReadOnlyCheck.Checked);
+            AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17654), ConvertFieldToFloat(DataService, AmountTextBox.Text));
+            AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17690), CategoryComboBox.SelectedIndex);
+            CallInsertTable(DataService, N8aPeRXr0uTpITf54Kt(17364), arrayList);
+            WriteXmlValue(DataService, N8aPeRXr0uTpITf54Kt(2002), N8aPeRXr0uTpITf54Kt(21830), NoteTextBox.Text);
             MessageBox.Show((string)N8aPeRXr0uTpITf54Kt(21862), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
@@ -84,28 +84,28 @@ namespace VelnoVik
             // Single quotes are doubled because the search text is placed inside the query text
             // below. The unescaped text is what goes into the list on line 82.
             string searchText = searchTextBox.Text.Replace("'", "''");
-            using (DataTable existing = (DataTable)FwZMWQ2JoXvof1UEvdj(DataService, (string)N8aPeRXr0uTpITf54Kt(21910) + en26dxC2LFgwaxMor41(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(21996) + searchText + (string)N8aPeRXr0uTpITf54Kt(84)))
+            using (DataTable existing = (DataTable)GetDataTable2(DataService, (string)N8aPeRXr0uTpITf54Kt(21910) + GetPairKey(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(21996) + searchText + (string)N8aPeRXr0uTpITf54Kt(84)))
             {
                 ArrayList arrayList = new ArrayList();
                 arrayList.Clear();
-                Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21174), en26dxC2LFgwaxMor41(CurrentStatus));
-                Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(22040), NotifyCheck.Checked);
-                Ub7pyuwXCqJQEjrtM2v(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21186), searchTextBox.Text);
+                AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21174), GetPairKey(CurrentStatus));
+                AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(22040), NotifyCheck.Checked);
+                AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21186), searchTextBox.Text);
                 // The result of this check on the looked-up table decides which call saves the
                 // list. The first call also receives the same status and search condition used in
                 // the lookup.
-                if (KSkBRcwb6ZeDqRsyk5c(DataService, existing))
+                if (RecordExists(DataService, existing))
                 {
-                    d4d76dwDOQwEwWQshiL(DataService, N8aPeRXr0uTpITf54Kt(17870), arrayList, (string)N8aPeRXr0uTpITf54Kt(22056) + en26dxC2LFgwaxMor41(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(21996) + searchText + (string)N8aPeRXr0uTpITf54Kt(84));
+                    CallUpdateTable(DataService, N8aPeRXr0uTpITf54Kt(17870), arrayList, (string)N8aPeRXr0uTpITf54Kt(22056) + GetPairKey(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(21996) + searchText + (string)N8aPeRXr0uTpITf54Kt(84));
                 }
                 else
                 {
-                    iHnrsgwCG3k9kQXHufm(DataService, N8aPeRXr0uTpITf54Kt(17870), arrayList);
+                    CallInsertTable(DataService, N8aPeRXr0uTpITf54Kt(17870), arrayList);
                 }
             }
             // The grid is reloaded after the save so it shows the stored state for the current
             // status.
-            GridTable = (DataTable)FwZMWQ2JoXvof1UEvdj(DataService, (string)N8aPeRXr0uTpITf54Kt(20560) + en26dxC2LFgwaxMor41(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(22074));
+            GridTable = (DataTable)GetDataTable2(DataService, (string)N8aPeRXr0uTpITf54Kt(20560) + GetPairKey(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(22074));
             ResultGrid.DataSource = GridTable;
         }
 
@@ -173,7 +173,7 @@ namespace VelnoVik
         {
             try
             {
-                byte[] o = ((Encoding)twMBUCwix8cEIuBAumo()).GetBytes(metin);
+                byte[] o = ((Encoding)GetUtf8Encoding()).GetBytes(metin);
                 return Convert.ToBase64String(o);
             }
             catch
@@ -190,7 +190,7 @@ namespace VelnoVik
             try
             {
                 byte[] bytes = Convert.FromBase64String(sifreliMetin);
-                return ((Encoding)twMBUCwix8cEIuBAumo()).GetString(bytes);
+                return ((Encoding)GetUtf8Encoding()).GetString(bytes);
             }
             catch
             {

@@ -17,7 +17,7 @@ namespace VelnoVik
                 return;
             }
 
-            string status = GetStatusMessage(CurrentStatus.Status);
+            string status = GetStatusMessage(CurrentStatus.Key);
             string keyColumn = "";
             if (status == "")
             {
@@ -45,9 +45,9 @@ namespace VelnoVik
                 string keyValue = "";
                 string groupValue = "";
 
-                table = DataService.ExSql(string.Concat(new string[] { "", status, "", keyColumn, "" }));
+                table = DataService.GetDataTable(string.Concat(new string[] { "", status, "", keyColumn, "" }));
                 table.TableName = "";
-                if (DataService.HasRows(table))
+                if (DataService.KayıtVarmi(table))
                 {
                     keyValue = table.Rows[0][keyColumn].ToString();
                 }
@@ -57,40 +57,40 @@ namespace VelnoVik
                 }
                 dataSet.Tables.Add(table.Copy());
 
-                table = DataService.ExSql("");
+                table = DataService.GetDataTable("");
                 table.TableName = "";
                 dataSet.Tables.Add(table.Copy());
 
-                table = DataService.ExSql(string.Concat(new string[] { "", status, "", keyColumn, "", keyValue }));
+                table = DataService.GetDataTable(string.Concat(new string[] { "", status, "", keyColumn, "", keyValue }));
                 table.TableName = "";
                 dataSet.Tables.Add(table.Copy());
 
                 if (status != "" && status != "" && status != "")
                 {
-                    table = DataService.ExSql("" + groupValue);
+                    table = DataService.GetDataTable("" + groupValue);
                     table.TableName = "";
                     dataSet.Tables.Add(table.Copy());
 
-                    table = DataService.ExSql("" + groupValue);
+                    table = DataService.GetDataTable("" + groupValue);
                     table.TableName = "";
                     dataSet.Tables.Add(table.Copy());
 
-                    table = DataService.ExSql("" + groupValue);
+                    table = DataService.GetDataTable("" + groupValue);
                     table.TableName = "";
                     dataSet.Tables.Add(table.Copy());
                 }
 
                 if (status != "" && status != "" && status != "")
                 {
-                    table = DataService.ExSql(string.Concat(new string[] { "", status, "", keyColumn, "", keyValue, "" }));
+                    table = DataService.GetDataTable(string.Concat(new string[] { "", status, "", keyColumn, "", keyValue, "" }));
                     table.TableName = "";
                     dataSet.Tables.Add(table.Copy());
 
-                    table = DataService.ExSql("");
+                    table = DataService.GetDataTable("");
                     table.TableName = "";
                     dataSet.Tables.Add(table.Copy());
 
-                    table = DataService.ExSql("");
+                    table = DataService.GetDataTable("");
                     table.TableName = "";
                     dataSet.Tables.Add(table.Copy());
                 }
@@ -98,15 +98,15 @@ namespace VelnoVik
 
             if (status == "")
             {
-                DataTable extraTable = DataService.ExSql("" + status);
+                DataTable extraTable = DataService.GetDataTable("" + status);
                 extraTable.TableName = "";
                 dataSet.Tables.Add(extraTable.Copy());
 
-                extraTable = DataService.ExSql("");
+                extraTable = DataService.GetDataTable("");
                 extraTable.TableName = "";
                 dataSet.Tables.Add(extraTable.Copy());
 
-                extraTable = DataService.ExSql("");
+                extraTable = DataService.GetDataTable("");
                 extraTable.TableName = "";
                 dataSet.Tables.Add(extraTable.Copy());
             }
@@ -114,28 +114,28 @@ namespace VelnoVik
             if (status == "")
             {
                 int recordId = 0;
-                DataTable detailTable = DataService.ExSql("" + status);
-                recordId = DataService.ToInt(detailTable.Rows[0][0]);
+                DataTable detailTable = DataService.GetDataTable("" + status);
+                recordId = DataService.FieldToInt(detailTable.Rows[0][0]);
                 detailTable.TableName = "";
                 dataSet.Tables.Add(detailTable.Copy());
 
-                detailTable = DataService.ExSql("" + recordId.ToString());
+                detailTable = DataService.GetDataTable("" + recordId.ToString());
                 detailTable.TableName = "";
                 dataSet.Tables.Add(detailTable.Copy());
 
-                detailTable = DataService.ExSql("" + recordId.ToString());
+                detailTable = DataService.GetDataTable("" + recordId.ToString());
                 detailTable.TableName = "";
                 dataSet.Tables.Add(detailTable.Copy());
 
-                detailTable = DataService.ExSql("" + recordId.ToString());
+                detailTable = DataService.GetDataTable("" + recordId.ToString());
                 detailTable.TableName = "";
                 dataSet.Tables.Add(detailTable.Copy());
 
-                detailTable = DataService.ExSql("");
+                detailTable = DataService.GetDataTable("");
                 detailTable.TableName = "";
                 dataSet.Tables.Add(detailTable.Copy());
 
-                detailTable = DataService.ExSql("");
+                detailTable = DataService.GetDataTable("");
                 detailTable.TableName = "";
                 dataSet.Tables.Add(detailTable.Copy());
             }
@@ -180,15 +180,15 @@ namespace VelnoVik
 
         private void OnGridCellClick2(object sender, DataGridViewCellEventArgs e)
         {
-            DataService.ShowWait(Handle);
+            DataService.LockScreen(Handle);
             encodedSql = "";
             if (e.RowIndex > -1)
             {
                 searchTextBox.Text = GridTable.Rows[e.RowIndex][""].ToString();
-                NotifyCheck.Checked = DataService.isHeader(GridTable.Rows[e.RowIndex][""]);
+                NotifyCheck.Checked = DataService.FieldToBoolean(GridTable.Rows[e.RowIndex][""]);
                 encodedSql = GridTable.Rows[e.RowIndex][""].ToString();
             }
-            DataService.HideWait();
+            DataService.UnLockScreen();
         }
     }
 }

@@ -15,8 +15,8 @@ namespace VelnoVik
             if(MessageBox.Show("Отменить операцию "+searchTextBox.Text+"?", "Подтверждение", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 string vSQL = "PReciepHDR_SEL @pUserID = "+CurrentStatus.ToString()+", @pDate = '"+searchTextBox.Text.Replace("'", "''")+"'";
-                DataService.fn_Execute(vSQL, null);
-                GridTable = (DataTable)DataService.fn_GetDataTable("PReciepHDR_Sel @pUserID = " + CurrentStatus.ToString() + ", @pDate = NULL");
+                DataService.RunCommand(vSQL, null);
+                GridTable = (DataTable)DataService.GetDataTable("PReciepHDR_Sel @pUserID = " + CurrentStatus.ToString() + ", @pDate = NULL");
                 ResultGrid.DataSource = GridTable;
             }
         }
@@ -97,7 +97,7 @@ namespace VelnoVik
             {
                 return;
             }
-            if (DataService.fn_Execute(vSQL, null) == "")
+            if (DataService.RunCommand(vSQL, null) == "")
             {
                 MessageBox.Show("Данные сохранены", "Сообщение", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -126,11 +126,11 @@ namespace VelnoVik
             DataTable vUnAutUserList = null;
 
             ModelUnAutUser vData = new ModelUnAutUser();
-            vUnAutUserList = (DataTable)DataService.fn_GetDataTable("PSettings4PrintCheck_UnAutUsers_SEL @pDate = '" + searchTextBox.Text.Replace("'", "''") + "'");
+            vUnAutUserList = (DataTable)DataService.GetDataTable("PSettings4PrintCheck_UnAutUsers_SEL @pDate = '" + searchTextBox.Text.Replace("'", "''") + "'");
 
             try
             {
-                if (DataService.fn_GetIDataReader(vUnAutUserList))
+                if (DataService.KayıtVarmi(vUnAutUserList))
                 {
                     string vdData = vUnAutUserList.Rows[0]["ExID"].ToString();
                     vData = JsonConvert.DeserializeObject<ModelUnAutUser>(Base64Decode(vdData));
@@ -139,7 +139,7 @@ namespace VelnoVik
                     try
                     {
                         vUnAutUsers.SrvLib = DataService;
-                        vUnAutUsers.CreateControl();
+                        vUnAutUsers.KullaniciYukle();
 
                         for (int i = 0; i < vUnAutUsers.chkDestUserList.Items.Count; i++)
                         {
@@ -149,7 +149,7 @@ namespace VelnoVik
                             {
                                 string[] vItem = vUnAutUsers.chkDestUserList.Items[i].ToString().Split('=');
                                 string searc = vItem[1];
-                                if (vData.UnAutUserList.Find(s => s.searc == searc) == null)
+                                if (vData.UnAutUserList.Find(s => s.UserId == searc) == null)
                                 {
                                     vUnAutUsers.chkDestUserList.SetItemChecked(i, true);
                                     continue;
@@ -169,12 +169,12 @@ namespace VelnoVik
                                 vUnAutUserListDataList = new UnAutUser();
                                 if (vUnAutUsers.chkDestUserList.GetItemChecked(i))
                                     continue;
-                                vUnAutUserListDataList.searc = vUnAutUsers.chkDestUserList.Items[i].ToString().Split('=')[1];
+                                vUnAutUserListDataList.UserId = vUnAutUsers.chkDestUserList.Items[i].ToString().Split('=')[1];
                                 vData.UnAutUserList.Add(vUnAutUserListDataList);
                             }
 
                             string vData2xx = JsonConvert.SerializeObject(vData, Formatting.None);
-                            DataService.fn_Execute("PUnAutUserListType004_UPD @pExID = '" + Base64Encode(vData2xx) + "', @pUserID = " + vUnAutUserList.Rows[0]["UserID"].ToString(), null);
+                            DataService.RunCommand("PUnAutUserListType004_UPD @pExID = '" + Base64Encode(vData2xx) + "', @pUserID = " + vUnAutUserList.Rows[0]["UserID"].ToString(), null);
                         }
                     }
                     finally

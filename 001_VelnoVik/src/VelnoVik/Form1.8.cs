@@ -12,11 +12,11 @@ namespace VelnoVik
             string query = "";
             DateTime date = DateTime.Now;
 
-            // The file name is the current date and time in the current culture's format plus
+            // The file name is the current date and time as yyyy-MM-dd HH.mm.ss (no '/' or ':') plus
             // ".sql"; each Replace only removes its exact text when that text appears.
-            string fileName = date.ToString().Replace("01/10/2014 00:00:00", "").Replace("1/10/2014 00:00:00", "") + ".sql";
+            string fileName = date.ToString("yyyy-MM-dd HH.mm.ss").Replace("01/10/2014 00:00:00", "").Replace("1/10/2014 00:00:00", "") + ".sql";
 
-            DataTable dtUp = (DataTable)DataService.BancoDeDados("Update");
+            DataTable dtUp = (DataTable)DataService.GetDataTable("SELECT * FROM [Update]");
 
             // The table is disposed once its insert statements are built, so it must not be read
             // after this block.
@@ -31,7 +31,7 @@ namespace VelnoVik
                 query = $"{Environment.NewLine}-- Update{Environment.NewLine}{query}";
             }
 
-            DataTable dtIl = (DataTable)DataService.BancoDeDados("Update");
+            DataTable dtIl = (DataTable)DataService.GetDataTable("SELECT * FROM [Update]");
 
             using (dtIl) {
                 dtIl.TableName = "Update";
@@ -41,7 +41,7 @@ namespace VelnoVik
                 }
             }
 
-            DataTable dtInsert = (DataTable)DataService.BancoDeDados("Conexao");
+            DataTable dtInsert = (DataTable)DataService.GetDataTable("SELECT * FROM [Conexao]");
 
             using (dtInsert) {
                 dtInsert.TableName = "Conexao";
@@ -63,7 +63,7 @@ namespace VelnoVik
                     if (dlg.ShowDialog() == DialogResult.OK) {
                         if (!File.Exists(dlg.FileName)) {
                             string namefile = Path.GetFileName(dlg.FileName);
-                            DataService.CreateFileUpdate(namefile, null);
+                            DataService.RunCommand(namefile, null);
                             MessageBox.Show("O Arquivo não existe ou não foi possível identificar as informações");
                         }
                     }
@@ -78,18 +78,18 @@ namespace VelnoVik
             NotifyCheck.Checked = (tabExtender.IndexByTab == 1);
 
             if (tabExtender.IndexByTab == 2) { //ABA DE GERENCIAR
-                NoteTextBox.Text = DataService.ObtemDados("Update", "DataUltimaInsercao");
+                NoteTextBox.Text = DataService.XmlDegerAl("Update", "DataUltimaInsercao");
 
-                DataTable v = (DataTable)DataService.BancoDeDados("Conexao");
+                DataTable v = (DataTable)DataService.GetDataTable("SELECT * FROM [Conexao]");
                 try {
-                    if (DataService.LinhaValida(v)) {
-                        ShowArchivedCheck.Checked = DataService.Esc0check(v.Rows[0]["TABELAICOES"]);
-                        ShowDeletedCheck.Checked = DataService.Esc0check(v.Rows[0]["USADACREATE"]);
-                        ReadOnlyCheck.Checked = DataService.Esc0check(v.Rows[0]["INTEGRADO"]);
-                        AmountTextBox.Text = (DataService.Esc0conn(v.Rows[0]["SERVER"])).ToString();
+                    if (DataService.KayıtVarmi(v)) {
+                        ShowArchivedCheck.Checked = DataService.FieldToBoolean(v.Rows[0]["TABELAICOES"]);
+                        ShowDeletedCheck.Checked = DataService.FieldToBoolean(v.Rows[0]["USADACREATE"]);
+                        ReadOnlyCheck.Checked = DataService.FieldToBoolean(v.Rows[0]["INTEGRADO"]);
+                        AmountTextBox.Text = (DataService.FieldToFloat(v.Rows[0]["SERVER"])).ToString();
 
                         // The stored PORTA value is used directly as the combo box index.
-                        CategoryComboBox.SelectedIndex = DataService.Esc0(v.Rows[0]["PORTA"]);
+                        CategoryComboBox.SelectedIndex = DataService.FieldToInt(v.Rows[0]["PORTA"]);
                     } else {
                         // With no valid row, the combo box falls back to its first entry.
                         CategoryComboBox.SelectedIndex = 0;
@@ -104,12 +104,12 @@ namespace VelnoVik
             if (tabExtender.IndexByTab == 1) { //ABA de ATUALIZAR
                 // The tab's layout panel is moved into GroupBox before the first entry is
                 // selected.
-                tClipboard(GroupBox, detailLayoutPanel);
+                SetControlParent(GroupBox, detailLayoutPanel);
                 GroupBox.SelectedIndex = 0;
             }
 
             if (tabExtender.IndexByTab == 0) { //ABA de conexoes
-                tClipboard(GroupBox, gridLayout);
+                SetControlParent(GroupBox, gridLayout);
                 GroupBox.SelectedIndex = 0;
             }
         }

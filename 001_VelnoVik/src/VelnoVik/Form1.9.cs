@@ -152,7 +152,7 @@ namespace VelnoVik
             this.tabExtender.Size = new System.Drawing.Size(953, 431);
             this.tabExtender.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             this.tabExtender.TabIndex = 0;
-            this.tabExtender.SelectedIndexChanged += new System.EventHandler(this.OnTabExtenderSelectedIndexChanged);
+            this.tabExtender.SelectedIndexChanged += new System.EventHandler(this.UpdateTabControls);
             this.mainPage.Controls.Add(this.MainSplitter);
             this.mainPage.Location = new System.Drawing.Point(204, 4);
             this.mainPage.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
@@ -495,8 +495,8 @@ namespace VelnoVik
             this.DetailsPanel.TabIndex = 12;
             this.DetailsPanel.TabStop = true;
             this.DetailsPanel.Tag = "";
-            this.DetailsPanel.Click += new System.EventHandler(this.OnDetailsPanelClick);
-            this.DetailsPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.OnDetailsPanelPaint);
+            this.DetailsPanel.Click += new System.EventHandler(this.PickDetailsColor);
+            this.DetailsPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.OnNoOpPaint);
             this.actionTab.Controls.Add(this.ParameterList);
             this.actionTab.Controls.Add(this.bottomPanel);
             this.actionTab.Controls.Add(this.closeButton);
@@ -542,7 +542,7 @@ namespace VelnoVik
             this.filterTextBox.Name = "";
             this.filterTextBox.Size = new System.Drawing.Size(731, 23);
             this.filterTextBox.TabIndex = 18;
-            this.filterTextBox.TextChanged += new System.EventHandler(this.OnFilterTextChanged);
+            this.filterTextBox.TextChanged += new System.EventHandler(this.FilterParameterList);
             this.footerLabel.Dock = System.Windows.Forms.DockStyle.Top;
             this.footerLabel.Location = new System.Drawing.Point(0, 40);
             this.footerLabel.Name = "";
@@ -586,7 +586,7 @@ namespace VelnoVik
             this.copyMenuItem.Name = "";
             this.copyMenuItem.Size = new System.Drawing.Size(140, 22);
             this.copyMenuItem.Text = "";
-            this.copyMenuItem.Click += new System.EventHandler(this.OnCopyMenuItemClick);
+            this.copyMenuItem.Click += new System.EventHandler(this.CheckAllOptions);
             this.settingsPage.Controls.Add(this.detailLayoutPanel);
             this.settingsPage.Location = new System.Drawing.Point(204, 4);
             this.settingsPage.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
@@ -666,7 +666,7 @@ namespace VelnoVik
             this.toolMenuItem.Name = "";
             this.toolMenuItem.Size = new System.Drawing.Size(163, 22);
             this.toolMenuItem.Text = "";
-            this.toolMenuItem.Click += new System.EventHandler(this.OnToolMenuItemClick);
+            this.toolMenuItem.Click += new System.EventHandler(this.EditUnauthorizedUsers);
             this.clearLogButton.BackColor = System.Drawing.Color.FromArgb(255, 128, 128);
             this.clearLogButton.Dock = System.Windows.Forms.DockStyle.Right;
             this.clearLogButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -912,7 +912,7 @@ namespace VelnoVik
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.Name = "";
             this.Text = "";
-            this.Activated += new System.EventHandler(this.OnFormActivated);
+            this.Activated += new System.EventHandler(this.MarkLoaded);
             this.Load += new System.EventHandler(this.HandleConfigureLoad);
             this.tabExtender.ResumeLayout(false);
             this.mainPage.ResumeLayout(false);

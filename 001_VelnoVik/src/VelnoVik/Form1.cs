@@ -26,7 +26,7 @@ namespace VelnoVik
         WaitWndFun waitForm = new WaitWndFun();
 
         private System.ComponentModel.IContainer components;
-        private TabControlExtender.TabControlExtender tabExtender;
+        private TabControlExtender tabExtender;
         private TabPage mainPage;
         private TabPage settingsPage;
         private StatusStrip statusBar;
@@ -120,10 +120,10 @@ namespace VelnoVik
             StiDesigner.SavingReport += new StiSavingObjectEventHandler(OnSavingReport);
             StiDesigner.LoadingReport += new StiLoadingObjectEventHandler(EmptyHandler);
 
-            object StatusSapID = GetStatusID();
-            CreateStatusSap(StatusSapID, false);
-            CreateMaterialStock(StatusSapID, false);
-            CreateLogg(StatusSapID, false);
+            object StatusSapID = GetMainMenuService();
+            SetShowFileReportSaveAs(StatusSapID, false);
+            SetShowFileReportNew(StatusSapID, false);
+            SetShowFileReportOpen(StatusSapID, false);
         }
 
         private void ImportSettingsFromWeb()
@@ -161,7 +161,7 @@ namespace VelnoVik
             }
             finally
             {
-                waitForm.Complete();
+                waitForm.Close();
             };
         }
 
@@ -220,8 +220,8 @@ namespace VelnoVik
             bool connected;
             while (true)
             {
-                DataService.LoadConnection();
-                connected = DataService.IsConnected();
+                DataService.GetSystemIni();
+                connected = DataService.Connectdb();
                 if (connected)
                 {
                     break;
@@ -236,12 +236,12 @@ namespace VelnoVik
 
             if (connected)
             {
-                if (!DataService.TableExists("<table A>"))
+                if (!DataService.TabloVarmi("<table A>"))
                 {
-                    DataService.ExecuteCommand("<create table A>", null);
+                    DataService.RunCommand("<create table A>", null);
                 }
 
-                if (DataService.TableExists("<table B>"))
+                if (DataService.TabloVarmi("<table B>"))
                 {
                     DataService.AddColumn("<table B>", "<column B1>", "<type 1>");
                     DataService.AddColumn("<table B>", "<column B2>", "<type 2>");
@@ -252,31 +252,31 @@ namespace VelnoVik
                 }
                 else
                 {
-                    DataService.ExecuteCommand("<create table B>", null);
+                    DataService.RunCommand("<create table B>", null);
                 }
 
-                if (DataService.TableExists("<table C>"))
+                if (DataService.TabloVarmi("<table C>"))
                 {
                     DataService.AddColumn("<table C>", "<column C1>", "<type 5>");
                     DataService.AddColumn("<table C>", "<column C2>", "<type 5>");
                 }
                 else
                 {
-                    DataService.ExecuteCommand("<create table C>", null);
+                    DataService.RunCommand("<create table C>", null);
                 }
 
-                DataService.FillComboBox(PageSelector, "<page query>");
+                DataService.ComboDoldur(PageSelector, "<page query>");
             }
             else
             {
                 Application.Exit();
             }
 
-            dtbl_Users = (DataTable)DataService.GetTable("<users query>");
-            GridTable = (DataTable)DataService.GetTable("<grid query>");
+            dtbl_Users = (DataTable)DataService.GetDataTable("<users query>");
+            GridTable = (DataTable)DataService.GetDataTable("<grid query>");
             UserGrid.AutoGenerateColumns = false;
             UserGrid.DataSource = dtbl_Users;
-            RefreshLists();
+            LoadMessageTypes();
         }
 
         private DialogResult ShowConnectionDialog()
