@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Net;
 using System.ServiceModel.Web;
 using CyraRia.WinSvc;
+using CyraRia.WinSvc.Model;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -138,6 +140,60 @@ public class OperationsETests
         var rows = JsonConvert.DeserializeObject<DataTable>(Db.Operations().GetEmployeeLatLongLastList("", 63, "7"));
         Assert.Single(rows.Rows);
         Assert.Equal("41.03,28.95", rows.Rows[0]["latlong"]);
+    }
+
+    [Fact]
+    public void ServiceTestAnswersTheConnectionAndKeyStateButNotItsHiddenLists()
+    {
+        var state = Assert.Single(Db.Operations().ServiceTest(""));
+        Assert.True(state.SQLConnect);
+        Assert.True(state.IsValidApiKey);
+        Assert.False(Db.Operations().ServiceTest("WRONGKEY")[0].IsValidApiKey);
+        // The companies and terminals are read by hidden queries, which stop at the marker.
+        Assert.Null(state.CompanyList);
+        Assert.Null(state.Terminals);
+    }
+
+    [Fact]
+    public void GetTableInfoStopsAtItsHiddenColumnQuery()
+    {
+        Assert.Null(Db.Operations().GetTableInfo("USERS"));
+    }
+
+    [Fact]
+    public void GetObjectRunsOnlyTheCallersQueriesForTheCompany()
+    {
+        Run("INSERT INTO USERS (COMPANYID, CODE, NAME) VALUES (64, 'G2', 'Gül'), (64, 'G1', 'Gani'), (65, 'G3', 'Başka')");
+        var ops = Db.Operations();
+        Assert.Equal("[{\"CODE\":\"G1\",\"NAME\":\"Gani\"},{\"CODE\":\"G2\",\"NAME\":\"Gül\"}]",
+            ops.GetObject("SELECT CODE, NAME FROM USERS WHERE COMPANYID = @COMPANYID ORDER BY CODE", 64, 1, ""));
+        // Anything but SELECT, WITH and SET DATEFORMAT is refused (logged, answered null).
+        Assert.Null(ops.GetObject("DELETE FROM USERS WHERE COMPANYID = @COMPANYID", 64, 1, ""));
+        Assert.Equal(2, Db.Lorvilio().GetDataTable("SELECT ID FROM USERS WHERE COMPANYID = 64").Rows.Count);
+    }
+
+    [Fact]
+    public void UpdateTableUpdatesTheCallersRowsOrAnswersFalse()
+    {
+        Run("INSERT INTO USERS (COMPANYID, CODE, NAME) VALUES (66, 'U1', 'Eski'), (66, 'U2', 'Eski')");
+        var ops = Db.Operations();
+        Assert.True(ops.UpdateTable("", "USERS", "NAME = 'Yeni'", "WHERE COMPANYID = 66 AND CODE = 'U1'"));
+        var rows = Db.Lorvilio().GetDataTable("SELECT NAME FROM USERS WHERE COMPANYID = 66 ORDER BY CODE").Rows;
+        Assert.Equal("Yeni", rows[0][0]);
+        Assert.Equal("Eski", rows[1][0]);
+        Assert.False(ops.UpdateTable("", "NOSUCHTABLE", "A = 1", "WHERE 1 = 1"));
+    }
+
+    [Fact]
+    public void AddRecordUserDefinedTableFindsTheDocumentAndStopsAtTheHiddenParameterNames()
+    {
+        Run("INSERT INTO LORVILIO_SERVICEORDER (SERVICEORDERID, COMPANYID) VALUES (6701, 0)");
+        var ops = Db.Operations();
+        var values = new List<UserKeyValue> { new UserKeyValue { FieldName = "NOTE", Value = "Acil" }, new UserKeyValue { FieldName = "QTY", Value = "2" } };
+        var stop = Assert.Throws<System.Exception>(() => ops.AddRecordUserDefinedTable("", "LORVILIO_SERVICEORDERDEF", values, 6701));
+        Assert.Contains("unrecognized token", stop.Message);
+        var fault = Assert.Throws<WebFaultException<GeneralException>>(() => ops.AddRecordUserDefinedTable("", "LORVILIO_SERVICEORDERDEF", values, 6702));
+        Assert.Equal("SERVICEORDER kaydı bulunamadı", fault.Detail.Message);
     }
 
     // A request with another key than the licence serial is refused with the code's own fault.

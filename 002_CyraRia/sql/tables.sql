@@ -132,4 +132,9 @@ CREATE TABLE [dbo].[lorvilio_empactlocations](
     [description] [nvarchar](500) NULL,
     [actid] [nvarchar](50) NULL,
     [total] [float] NULL)
+-- Service orders, the documents that a firm's own tables (LORVILIO_SERVICEORDERDEF) refer to by
+-- SERVICEORDERREF: AddRecordUserDefinedTable checks that the document is there.
+CREATE TABLE [dbo].[LORVILIO_SERVICEORDER](
+    [SERVICEORDERID] [int] NOT NULL PRIMARY KEY,
+    [COMPANYID] [int] NULL)
 GO

@@ -403,12 +403,26 @@ public partial class EntegrasyonLib
             return false;
         }
 
-        if (Dbase.RunCommand(Constants.Update + Table + Constants.Set + FieldName + Constants.BosluK + where, null) != null)
+        if (CommandRuns(Constants.Update + Table + Constants.Set + FieldName + Constants.BosluK + where))
         {
             return true;
 
         }
         return false;
+    }
+
+    // Whether the command ran: a failing one (logged by RunCommand) answers false.
+    private bool CommandRuns(string sql)
+    {
+        try
+        {
+            Dbase.RunCommand(sql, null);
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

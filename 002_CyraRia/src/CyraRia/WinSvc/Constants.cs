@@ -35,12 +35,13 @@ namespace CyraRia.WinSvc
         public const string ZERO = "0";
         public const string WordGap = " ";
 
-        // User-defined tables (PREFIX_<document>DEF): a row refers to its document by <document>REF
-        // and is numbered by SERBESTREF within it.
+        // User-defined tables (PREFIX_<document>DEF): a row refers to its document (the program's
+        // LORVILIO_<document>, keyed by <document>ID) by <document>REF and is numbered by SERBESTREF
+        // within it.
         public const string SerbestRef = "SERBESTREF";
         public const string Ref = "REF";
         public const string DocMainWhereFormat = "{0}REF = {1}";
-        public const string DocMainQueryFormat = "SELECT * FROM {0} WHERE COMPANYID = {1} AND {2}ID = {3}";
+        public const string DocMainQueryFormat = "SELECT * FROM LORVILIO_{0} WHERE COMPANYID = {1} AND {2}ID = {3}";
         public const string AddRecordUserDefinedTableWhereFormat = "SELECT * FROM {0} WHERE {1}REF = {2} AND SERBESTREF = {3}";
         public const string NotExistError = " kaydı bulunamadı";
 
