@@ -746,4 +746,9 @@ CREATE TABLE [dbo].[USERS](
     [ACTID] [int] NOT NULL DEFAULT ((0)))
 -- The staff's locations (lorvilio_empactlocations, group A's section) are read by GetLatLongList and
 -- GetEmployeeLatLongLastList.
+-- Service orders, the documents that a firm's own tables (LORVILIO_SERVICEORDERDEF) refer to by
+-- SERVICEORDERREF: AddRecordUserDefinedTable checks that the document is there.
+CREATE TABLE [dbo].[LORVILIO_SERVICEORDER](
+    [SERVICEORDERID] [int] NOT NULL PRIMARY KEY,
+    [COMPANYID] [int] NULL)
 GO
