@@ -13,10 +13,10 @@ public partial class EntegrasyonLib
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public int AddInvoiceNew(InvoiceAll newInvoice, bool isNew = false, int GeldiGiYer = 0)
 	{
-		if (newInvoice.apikey != Dbase.ProgramSeriNo)
+		if (newInvoice.ApiKey != Dbase.ProgramSeriNo)
 		{
-			Dbase.CheckOpenedFirmDB();
-			ExceptionHelper.ThrowFaultException<CurrentApikey>("apiKey : " + newInvoice.apikey, HttpStatusCode.NotFound);
+			Dbase.RollBackTransaction();
+			ExceptionHelper.ThrowFaultException<CurrentApikey>("apiKey : " + newInvoice.ApiKey, HttpStatusCode.NotFound);
 			return -999;
 		}
 		Dbase.ValidateModel(newInvoice);
@@ -46,59 +46,59 @@ public partial class EntegrasyonLib
 			{
 				periodId = Dbase.Cperiodid;
 			}
-			Dbase.OpenFirmDB();
+			Dbase.BeginTransaction();
 			ArrayList parameters = new ArrayList();
-			int invoiceId = Convert.ToInt32(newInvoice.id);
+			int invoiceId = Convert.ToInt32(newInvoice.receiptid);
 			int addressId = 0;
 			int depotId = Dbase.vdepotid;
 			bool isInsert = isNew;
 
-			int accountId = Dbase.GetScalarId(Dbase.ExecuteScalar("select carikartid from carikart where firmaid = " + companyId.ToString() + " and carikartid = " + newInvoice.actid.ToString() + " "));
+			int accountId = Dbase.FieldToInt(Dbase.GetScalarValue("select carikartid from carikart where firmaid = " + companyId.ToString() + " and carikartid = " + newInvoice.actid.ToString() + " "));
 			if (accountId == -1 || accountId == 0)
 			{
-				Dbase.CheckOpenedFirmDB();
+				Dbase.RollBackTransaction();
 				ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("actId: " + newInvoice.actid.ToString(), HttpStatusCode.NotFound);
 			}
 			if (invoiceId == 0)
 			{
 				isInsert = true;
-				invoiceId = Dbase.GetNewId("stokfazlabilgi", "stokfherino");
+				invoiceId = Dbase.GetTableMaxValue("stokfazlabilgi", "stokfherino");
 			}
-			if (newInvoice.address != null)
+			if (newInvoice.Address != null)
 			{
-				addressId = Dbase.GetScalarId(Dbase.ExecuteScalar(
+				addressId = Dbase.FieldToInt(Dbase.GetScalarValue(
 					"select carikartadresid from carikartadres where firmaid = " + companyId.ToString()
-					+ " and carikartadresid = " + ((int)newInvoice.address.id).ToString()
-					+ " and adresadi = '" + EscapeSql(newInvoice.address.name)
-					+ "' and adres = '" + EscapeSql(newInvoice.address.addressline)
-					+ "' and il = '" + EscapeSql(newInvoice.address.city)
-					+ "' and ilce = '" + EscapeSql(newInvoice.address.district)
-					+ "' and ulke = '" + EscapeSql(newInvoice.address.country)
+					+ " and carikartadresid = " + newInvoice.Address.Id.ToString()
+					+ " and adresadi = '" + EscapeSql(newInvoice.Address.Name)
+					+ "' and adres = '" + EscapeSql(newInvoice.Address.Address1)
+					+ "' and il = '" + EscapeSql(newInvoice.Address.City)
+					+ "' and ilce = '" + EscapeSql(newInvoice.Address.Town)
+					+ "' and ulke = '" + EscapeSql(newInvoice.Address.Country)
 					+ "'"));
 				if (addressId == -1)
 				{
-					Dbase.CheckOpenedFirmDB();
+					Dbase.RollBackTransaction();
 					ExceptionHelper.ThrowFaultException<CurrentApikey>("Personel bulunamadı.", HttpStatusCode.NotFound);
 					return -999;
 				}
 				if (addressId == 0)
 				{
-					addressId = AddAddress(newInvoice.address, accountId, companyId);
+					addressId = AddAddress(newInvoice.Address, accountId, companyId);
 				}
 			}
 
 			if (!isInsert)
 			{
-				Dbase.ExecuteNoQuery("delete from stokhrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
-				Dbase.ExecuteNoQuery("delete from stokserihrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
-				Dbase.ExecuteNoQuery("delete from stoklothrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
-				Dbase.ExecuteNoQuery("delete from carihrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
-				Dbase.ExecuteNoQuery("delete from muhhrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
-				Dbase.ExecuteNoQuery("delete from stokkalemfazlabilgi where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and stokfherino = " + invoiceId.ToString(), null);
+				Dbase.RunCommand("delete from stokhrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
+				Dbase.RunCommand("delete from stokserihrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
+				Dbase.RunCommand("delete from stoklothrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
+				Dbase.RunCommand("delete from carihrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
+				Dbase.RunCommand("delete from muhhrk where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and islemtipi = " + newInvoice.transtype.Value.ToString() + " and kaynakid = " + invoiceId.ToString(), null);
+				Dbase.RunCommand("delete from stokkalemfazlabilgi where firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and stokfherino = " + invoiceId.ToString(), null);
 			}
 
-			DataTable headerTable = (DataTable)Dbase.Select("select * from stokfazlabilgi where 1 = 0");
-			DataTable itemTable = (DataTable)Dbase.Select("select * from stokkalemfazlabilgi where 1 = 0");
+			DataTable headerTable = Dbase.GetDataTable("select * from stokfazlabilgi where 1 = 0");
+			DataTable itemTable = Dbase.GetDataTable("select * from stokkalemfazlabilgi where 1 = 0");
 
 			if (newInvoice.InvoiceItemList != null && newInvoice.InvoiceItemList.Count > 0)
 			{
@@ -111,33 +111,33 @@ public partial class EntegrasyonLib
 					parameters.Clear();
 					if (invoiceAllItem.barcodesend == "4616")
 					{
-						Dbase.GrpParamEkle(parameters, "firmaid", companyId);
-						Dbase.GrpParamEkle(parameters, "salessend", invoiceAllItem.stockcode);
-						DataTable dataTable3 = (DataTable)Dbase.Select("select stokid, serilotkontrol from stokkoda where koddurum in (0,2) and firmaid = @firmaid and salessend = @salessend ", parameters);
-						if (Dbase.HasRow(dataTable3))
+						Dbase.AddParams(parameters, "firmaid", companyId);
+						Dbase.AddParams(parameters, "salessend", invoiceAllItem.stockcode);
+						DataTable dataTable3 = Dbase.GetDataTableParam("select stokid, serilotkontrol from stokkoda where koddurum in (0,2) and firmaid = @firmaid and salessend = @salessend ", parameters);
+						if (Dbase.KayitVarmi(dataTable3))
 						{
 							stockId = Convert.ToInt32(dataTable3.Rows[0]["stokid"].ToString());
-							lotControl = Dbase.ToBool(dataTable3.Rows[0]["serilotkontrol"]);
+							lotControl = Dbase.FieldToBoolean(dataTable3.Rows[0]["serilotkontrol"]);
 						}
 						else
 						{
-							Dbase.CheckOpenedFirmDB();
+							Dbase.RollBackTransaction();
 							ExceptionHelper.ThrowFaultException<StockNotFoundException>("stockCode: " + invoiceAllItem.stockcode.ToString(), HttpStatusCode.NotFound);
 						}
 						Dbase.DisposeDataTable(dataTable3);
 					}
 					else
 					{
-						Dbase.GrpParamEkle(parameters, "firmaid", companyId);
-						Dbase.GrpParamEkle(parameters, "stokkodbirid", invoiceAllItem.exprevid);
-						DataTable dataTable4 = (DataTable)Dbase.Select("select stokunitid from stokkodbir where firmaid = @firmaid and stokkodbir.stokkodbirid = @stokkodbirid ", parameters);
-						if (Dbase.HasRow(dataTable4))
+						Dbase.AddParams(parameters, "firmaid", companyId);
+						Dbase.AddParams(parameters, "stokkodbirid", invoiceAllItem.exprevid);
+						DataTable dataTable4 = Dbase.GetDataTableParam("select stokunitid from stokkodbir where firmaid = @firmaid and stokkodbir.stokkodbirid = @stokkodbirid ", parameters);
+						if (Dbase.KayitVarmi(dataTable4))
 						{
 							unitStockId = Convert.ToInt32(dataTable4.Rows[0]["stokunitid"].ToString());
 						}
 						else
 						{
-							Dbase.CheckOpenedFirmDB();
+							Dbase.RollBackTransaction();
 							ExceptionHelper.ThrowFaultException<StockNotFoundException>("stockCode: " + invoiceAllItem.stockcode.ToString(), HttpStatusCode.NotFound);
 						}
 						Dbase.DisposeDataTable(dataTable4);
@@ -151,12 +151,12 @@ public partial class EntegrasyonLib
 					dataRow["firmaid"] = companyId;
 					dataRow["doneminid"] = periodId;
 					dataRow["kalemno"] = lineNo;
-					dataRow["birimfiyat"] = Dbase.Val(invoiceAllItem.localprice);
-					dataRow["listefiyat"] = Dbase.Val(invoiceAllItem.listprice);
-					dataRow["miktar"] = Dbase.Val(invoiceAllItem.quantity);
-					dataRow["iskonto1"] = Dbase.Val(invoiceAllItem.discount1);
-					dataRow["iskonto2"] = Dbase.Val(invoiceAllItem.discount2);
-					dataRow["kdvorani"] = Dbase.Val(invoiceAllItem.vatrate);
+					dataRow["birimfiyat"] = Dbase.FieldToFloat(invoiceAllItem.localprice);
+					dataRow["listefiyat"] = Dbase.FieldToFloat(invoiceAllItem.listprice);
+					dataRow["miktar"] = Dbase.FieldToFloat(invoiceAllItem.quantity);
+					dataRow["iskonto1"] = Dbase.FieldToFloat(invoiceAllItem.discount1);
+					dataRow["iskonto2"] = Dbase.FieldToFloat(invoiceAllItem.discount2);
+					dataRow["kdvorani"] = Dbase.FieldToFloat(invoiceAllItem.vatrate);
 					dataRow["birim"] = invoiceAllItem.barcodesend == "4616" ? "4616" : "ADET";
 					dataRow["aciklama1"] = invoiceAllItem.explanation1;
 					dataRow["aciklama2"] = invoiceAllItem.explanation2;
@@ -169,21 +169,21 @@ public partial class EntegrasyonLib
 					dataRow["stokadi"] = invoiceAllItem.stockname;
 					dataRow["birimadi"] = invoiceAllItem.unitname;
 					dataRow["gradeid"] = invoiceAllItem.gradeid;
-					dataRow["vadetarihi"] = Dbase.GetDateFn(invoiceAllItem.expirationdate);
+					dataRow["vadetarihi"] = Dbase.FieldToDateTime(invoiceAllItem.expirationdate);
 					dataRow["lotno"] = invoiceAllItem.lotno;
 					dataRow["personelid"] = invoiceAllItem.employeeid;
 					dataRow["birimid"] = invoiceAllItem.unitid;
 					dataRow["ozelkod"] = invoiceAllItem.specialcode;
-					dataRow["dovizkuru"] = invoiceAllItem.currencyrate;
-					dataRow["dovizkodu"] = invoiceAllItem.currency.ToString();
+					dataRow["dovizkuru"] = invoiceAllItem.currexc;
+					dataRow["dovizkodu"] = invoiceAllItem.currcode;
 					dataRow["birimkdv"] = invoiceAllItem.clientprice;
-					dataRow["tarih"] = Dbase.GetDateFn(newInvoice.date).Date;
+					dataRow["tarih"] = Dbase.FieldToDateTime(newInvoice.transdate).Date;
 					dataRow["toplam"] = invoiceAllItem.total;
 					dataRow["kdvtutari"] = invoiceAllItem.taxamount;
-					dataRow["kdvtoplam"] = invoiceAllItem.taxtotal;
-					dataRow["kayittarihi"] = Dbase.GetDateFn(invoiceAllItem.insertdate);
+					dataRow["kdvtoplam"] = invoiceAllItem.vattotal;
+					dataRow["kayittarihi"] = Dbase.FieldToDateTime(invoiceAllItem.insertdate);
 					dataRow["insuser"] = invoiceAllItem.insertuserid;
-					dataRow["editdt"] = Dbase.GetDateFn(invoiceAllItem.editdate);
+					dataRow["editdt"] = Dbase.FieldToDateTime(invoiceAllItem.editdate);
 					dataRow["edituser"] = invoiceAllItem.edituserid;
 					itemTable.Rows.Add(dataRow);
 					itemTable.AcceptChanges();
@@ -201,30 +201,30 @@ public partial class EntegrasyonLib
 							stokSeriHrk.RootId = invoiceId;
 							stokSeriHrk.RootReceiptItemNo = lineNo;
 							stokSeriHrk.RootReceiptNo = newInvoice.receiptno;
-							stokSeriHrk.StockSeriesId = seriesList.stokSeriHrkId;
-							stokSeriHrk.StockSeriesNo = seriesList.seriNo;
-							stokSeriHrk.StockId = seriesList.stokId;
-							stokSeriHrk.TransDate = Convert.ToDateTime(newInvoice.date).Date;
-							stokSeriHrk.WarrantyStart = Convert.ToDateTime(newInvoice.date).Date;
-							stokSeriHrk.WarrantyEnd = Convert.ToDateTime(newInvoice.date).AddYears(2).Date;
+							stokSeriHrk.StockSeriesId = seriesList.STOCKSERIESID;
+							stokSeriHrk.StockSeriesNo = seriesList.SERIESNO;
+							stokSeriHrk.StockId = seriesList.STOCKID;
+							stokSeriHrk.TransDate = Convert.ToDateTime(newInvoice.transdate).Date;
+							stokSeriHrk.WarrantyStart = Convert.ToDateTime(newInvoice.transdate).Date;
+							stokSeriHrk.WarrantyEnd = Convert.ToDateTime(newInvoice.transdate).AddYears(2).Date;
 							stokSeriHrk.ActId = newInvoice.actid.Value;
-							new LibWrapper
+							new BellavexEntegrasyon
 							{
-								Srv = Dbase
-							}.YeniSeriKayit(stokSeriHrk);
+								SrvLib = Dbase
+							}.AddStockSeriesTrans(stokSeriHrk);
 						}
 					}
 
 					if (lotControl)
 					{
-						if (invoiceAllItem.stselectlotsid > 0)
+						if (invoiceAllItem.LotId > 0)
 						{
 							ArrayList arrayList = new ArrayList();
-							Dbase.GrpParamEkle(arrayList, "firmaid", companyId);
-							Dbase.GrpParamEkle(arrayList, "stoklotid", invoiceAllItem.stselectlotsid);
-							Dbase.GrpParamEkle(arrayList, "depoid", invoiceAllItem.depotid);
-							Dbase.GrpParamEkle(arrayList, "stokid", stockId);
-							DataTable dataTable5 = (DataTable)Dbase.Select(
+							Dbase.AddParams(arrayList, "firmaid", companyId);
+							Dbase.AddParams(arrayList, "stoklotid", invoiceAllItem.LotId);
+							Dbase.AddParams(arrayList, "depoid", invoiceAllItem.depotid);
+							Dbase.AddParams(arrayList, "stokid", stockId);
+							DataTable dataTable5 = Dbase.GetDataTableParam(
 								"select stoklot.stoklotid, stoklot.ymerkedilecekadet, stoklot.ymmerkedilmisadet, stoklot.stokid, stoklot.depoid, stoklot.durum from stoklot left join stok on stok.stokid = stoklot.stokid left join depo on depo.depoid = stoklot.depoid where 1=1 "
 								+ "and stoklot.durum = 0 "
 								+ "and (@firmaid = -1 or stok.bulunduguisyeriid = @firmaid) "
@@ -233,7 +233,7 @@ public partial class EntegrasyonLib
 								+ "and (stok.stokid = @stokid or dbo.fn_stokkodbarcode_HesapPusulasiStokid(stok.stokid) = @stokid)", arrayList);
 							try
 							{
-								if (Dbase.HasRow(dataTable5) && !(Dbase.Val(dataTable5.Rows[0]["ymerkedilecekadet"]) < invoiceAllItem.quantity))
+								if (Dbase.KayitVarmi(dataTable5) && !(Dbase.FieldToFloat(dataTable5.Rows[0]["ymerkedilecekadet"]) < invoiceAllItem.quantity))
 								{
 									StockLotTrans stockLotHrk = new StockLotTrans();
 									stockLotHrk.CompanyId = invoiceAllItem.companyid;
@@ -244,18 +244,18 @@ public partial class EntegrasyonLib
 									stockLotHrk.Root = newInvoice.transtype.Value;
 									stockLotHrk.RootId = invoiceId;
 									stockLotHrk.RootReceiptItemNo = lineNo;
-									stockLotHrk.StockLotsId = invoiceAllItem.stselectlotsid;
+									stockLotHrk.StockLotsId = invoiceAllItem.LotId;
 									stockLotHrk.unitIdTrans = invoiceAllItem.stockcode;
-									stockLotHrk.TransDate = Dbase.GetDate(newInvoice.date).Date;
-									new LibWrapper
+									stockLotHrk.TransDate = Dbase.FieldToDateTime(newInvoice.transdate).Date;
+									new BellavexEntegrasyon
 									{
-										Srv = Dbase
-									}.YeniLotKayit(stockLotHrk);
+										SrvLib = Dbase
+									}.AddStockLotTrans(stockLotHrk);
 								}
 								else
 								{
-									Dbase.CheckOpenedFirmDB();
-									ExceptionHelper.ThrowFaultException<StockNotFoundException>("LotCode: " + invoiceAllItem.stselectlotsid.ToString(), HttpStatusCode.NotFound);
+									Dbase.RollBackTransaction();
+									ExceptionHelper.ThrowFaultException<StockNotFoundException>("LotCode: " + invoiceAllItem.LotId.ToString(), HttpStatusCode.NotFound);
 								}
 							}
 							finally
@@ -268,7 +268,7 @@ public partial class EntegrasyonLib
 						}
 						else
 						{
-							Dbase.CheckOpenedFirmDB();
+							Dbase.RollBackTransaction();
 							ExceptionHelper.ThrowFaultException<StockNotFoundException>("Lot Secilmemis!", HttpStatusCode.NotFound);
 						}
 					}
@@ -276,11 +276,11 @@ public partial class EntegrasyonLib
 				}
 			}
 
-			Dbase.ExecuteScalar("select cariunvan from carikart where firmaid = " + companyId.ToString() + " and carikartid = " + newInvoice.employeeid.ToString() + " ");
+			Dbase.GetScalarValue("select cariunvan from carikart where firmaid = " + companyId.ToString() + " and carikartid = " + newInvoice.employeeid.ToString() + " ");
 			parameters.Clear();
-			if (newInvoice.currency == "TL")
+			if (newInvoice.currcode == "TL")
 			{
-				newInvoice.currencyrate = 1d;
+				newInvoice.currexc = 1d;
 			}
 			if (newInvoice.iseinvoice && newInvoice.transtype == 101)
 			{
@@ -289,7 +289,7 @@ public partial class EntegrasyonLib
 				{
 					text = "TEKERLEKLI MUSTERI KARTI:";
 				}
-				string text2 = Dbase.GetEInvoiceNo(newInvoice.transtype.Value, newInvoice.companyid, newInvoice.einvoiceprefix, text);
+				string text2 = Dbase.GetEBelgeOffLineNumberTerminalNo(newInvoice.transtype.Value, newInvoice.companyid, newInvoice.einvoiceprefix, text);
 				if (!string.IsNullOrEmpty(text2))
 				{
 					newInvoice.einvoiceno = text2;
@@ -309,13 +309,13 @@ public partial class EntegrasyonLib
 			headerRow["satistipi"] = newInvoice.salestype;
 			headerRow["cariadi"] = newInvoice.accountname;
 			headerRow["carikodu"] = newInvoice.accountcode;
-			headerRow["vergino"] = newInvoice.taxnumber;
+			headerRow["vergino"] = newInvoice.taxno;
 			headerRow["vergidairesi"] = newInvoice.taxoffice;
 			headerRow["odemetipi"] = newInvoice.paymenttype;
 			headerRow["adres"] = newInvoice.billaddress;
-			headerRow["aciklama1"] = newInvoice.explanation1;
+			headerRow["aciklama1"] = newInvoice.description1;
 			headerRow["il"] = newInvoice.city;
-			headerRow["aciklama2"] = newInvoice.explanation2;
+			headerRow["aciklama2"] = newInvoice.description2;
 			headerRow["ilce"] = newInvoice.district;
 			headerRow["ulke"] = newInvoice.country;
 			headerRow["postakodu"] = newInvoice.postalcode;
@@ -333,29 +333,29 @@ public partial class EntegrasyonLib
 			headerRow["teslimadi"] = newInvoice.deliveryname;
 			headerRow["teslimadres"] = newInvoice.deliveryaddress;
 			headerRow["teslimsehir"] = newInvoice.deliverycity;
-			headerRow["teslimtarihi"] = Dbase.GetDateFn(newInvoice.deliverydate);
+			headerRow["teslimtarihi"] = Dbase.FieldToDateTime(newInvoice.deliverydate);
 			headerRow["kargono"] = newInvoice.cargono;
-			headerRow["aciklama"] = newInvoice.explanation;
-			headerRow["belgetarihi"] = Dbase.GetDateFn(newInvoice.date).Date;
-			headerRow["vadetarihi"] = Dbase.GetDateFn(newInvoice.expirationdate).Date;
-			headerRow["tarih"] = Dbase.GetDateFn(newInvoice.transdate).Date;
-			headerRow["dovizkuru"] = newInvoice.currencyrate;
-			headerRow["dovizkodu"] = newInvoice.currency;
+			headerRow["aciklama"] = newInvoice.description;
+			headerRow["belgetarihi"] = Dbase.FieldToDateTime(newInvoice.transdate).Date;
+			headerRow["vadetarihi"] = Dbase.FieldToDateTime(newInvoice.duedate).Date;
+			headerRow["tarih"] = Dbase.FieldToDateTime(newInvoice.transdate).Date;
+			headerRow["dovizkuru"] = newInvoice.currexc;
+			headerRow["dovizkodu"] = newInvoice.currcode;
 			headerRow["personelid"] = newInvoice.employeeid;
 			headerRow["ozelkod"] = newInvoice.specialcode;
 			headerRow["islemtipi"] = newInvoice.transtype;
 			headerRow["vadegun"] = newInvoice.dueday;
 			headerRow["durum"] = newInvoice.status;
 			headerRow["toplam"] = newInvoice.total;
-			headerRow["kdvtoplam"] = newInvoice.taxtotal;
+			headerRow["kdvtoplam"] = newInvoice.vatsum;
 			headerRow["ozelkod"] = newInvoice.specialcode;
 			headerRow["efaturano"] = newInvoice.einvoiceno;
 			headerRow["efaturabelgeno"] = newInvoice.documentno;
 			headerRow["sid"] = newInvoice.sid;
 			headerRow["kayittipi"] = newInvoice.recordtype;
-			headerRow["editdt"] = Dbase.GetDateFn(newInvoice.editdate);
+			headerRow["editdt"] = Dbase.FieldToDateTime(newInvoice.editdate);
 			headerRow["edituser"] = newInvoice.edituserid;
-			headerRow["kayittarihi"] = Dbase.GetDateFn(newInvoice.insertdate);
+			headerRow["kayittarihi"] = Dbase.FieldToDateTime(newInvoice.insertdate);
 			headerRow["insuser"] = newInvoice.insertuserid;
 			if (GeldiGiYer == 1)
 			{
@@ -391,17 +391,17 @@ public partial class EntegrasyonLib
 				string columnName = headerTable.Columns[columnIndex].ColumnName;
 				if (headerTable.Rows[0][columnName].ToString() != "")
 				{
-					Dbase.GrpParamEkle(arrayList2, columnName, headerRow[columnName]);
+					Dbase.AddParams(arrayList2, columnName, headerRow[columnName]);
 				}
 			}
-			Dbase.CheckParamColumns(arrayList2, "stokfazlabilgi");
+			Dbase.ParamVarsayilanDegerAt(arrayList2, "stokfazlabilgi");
 			if (!isInsert)
 			{
-				Dbase.UpdateRecord("stokfazlabilgi", arrayList2, "firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and stokfherino = " + invoiceId.ToString());
+				Dbase.UpdateTable("stokfazlabilgi", arrayList2, "firmaid = " + companyId.ToString() + " and doneminid = " + periodId.ToString() + " and stokfherino = " + invoiceId.ToString());
 			}
 			else
 			{
-				Dbase.SaveRecord("stokfazlabilgi", arrayList2);
+				Dbase.InsertTable("stokfazlabilgi", arrayList2);
 			}
 
 			arrayList2 = new ArrayList();
@@ -413,34 +413,34 @@ public partial class EntegrasyonLib
 					string columnName = itemTable.Columns[j].ColumnName;
 					if (itemTable.Rows[rowIndex][columnName].ToString() != "")
 					{
-						Dbase.GrpParamEkle(arrayList2, columnName, itemTable.Rows[rowIndex][columnName]);
+						Dbase.AddParams(arrayList2, columnName, itemTable.Rows[rowIndex][columnName]);
 					}
 				}
-				Dbase.SaveRecord("stokkalemfazlabilgi", arrayList2);
+				Dbase.InsertTable("stokkalemfazlabilgi", arrayList2);
 			}
 
-			LibWrapper objectForFunc = new LibWrapper();
-			objectForFunc.Srv = Dbase;
-			objectForFunc.SaveOperation(headerRow, newInvoice.transtype.Value, Dbase.Val(headerRow["toplam"]));
+			BellavexEntegrasyon objectForFunc = new BellavexEntegrasyon();
+			objectForFunc.SrvLib = Dbase;
+			objectForFunc.CariHareketOlustur(headerRow, newInvoice.transtype.Value, Dbase.FieldToFloat(headerRow["toplam"]));
 			for (int rowIndex = 0; rowIndex < itemTable.Rows.Count; rowIndex++)
 			{
 				if (itemTable.Rows[rowIndex]["birim"].ToString() == "4616")
 				{
-					objectForFunc.SaveStockLog(newInvoice.transtype.Value, Dbase.ToInt(headerRow["stokfherino"]), Dbase.ToInt(itemTable.Rows[rowIndex]["kalemno"]), false, Dbase.ToInt(headerRow["firmaid"]), Dbase.ToInt(headerRow["doneminid"]));
+					objectForFunc.StokHareketOlustur(newInvoice.transtype.Value, Dbase.FieldToInt(headerRow["stokfherino"]), Dbase.FieldToInt(itemTable.Rows[rowIndex]["kalemno"]), false, Dbase.FieldToInt(headerRow["firmaid"]), Dbase.FieldToInt(headerRow["doneminid"]));
 				}
 				else
 				{
-					objectForFunc.SaveStockLog("stokfazlabilgi", newInvoice.transtype.Value, Dbase.ToInt(headerRow["stokfherino"]), Dbase.ToInt(itemTable.Rows[rowIndex]["stokunitid"]), Dbase.ToInt(headerRow["firmaid"]), Dbase.ToInt(headerRow["doneminid"]));
+					objectForFunc.GiderHareketOlustur("stokfazlabilgi", newInvoice.transtype.Value, Dbase.FieldToInt(headerRow["stokfherino"]), Dbase.FieldToInt(itemTable.Rows[rowIndex]["stokunitid"]), Dbase.FieldToInt(headerRow["firmaid"]), Dbase.FieldToInt(headerRow["doneminid"]));
 				}
 			}
-			Dbase.TimeOutControl();
-			result = Dbase.ToInt(headerRow["stokfherino"]);
+			Dbase.CommitTransaction();
+			result = Dbase.FieldToInt(headerRow["stokfherino"]);
 		}
 		catch (Exception ex)
 		{
-			Dbase.CreateErrorLogRecord("YENI VERİ TASIMA SENARYOSU DE FATURA EKLEME - " + newInvoice.receiptno, ex);
-			Dbase.CheckOpenedFirmDB();
-			PadResultMessage(Convert.ToString(ex));
+			Dbase.WriteLog("YENI VERİ TASIMA SENARYOSU DE FATURA EKLEME - " + newInvoice.receiptno, ex);
+			Dbase.RollBackTransaction();
+			Log?.Error(Convert.ToString(ex));
 			throw ex;
 		}
 		return result;

@@ -13,14 +13,14 @@ public partial class EntegrasyonLib
 {
     public int AddStockTransRec(StockTransRecModel newStockTransRec)
     {
-        if (newStockTransRec.ProgramSeriNo != Dbase.ProgramSeriNo)
+        if (newStockTransRec.ApiKey != Dbase.ProgramSeriNo)
         {
-            ExceptionHelper.ThrowFaultException<CurrentApikey>("Hatalı Program Seri No: " + newStockTransRec.ProgramSeriNo, System.Net.HttpStatusCode.NotFound);
+            ExceptionHelper.ThrowFaultException<CurrentApikey>("Hatalı Program Seri No: " + newStockTransRec.ApiKey, System.Net.HttpStatusCode.NotFound);
             return -999;
         }
 
-        StockSeriesHelper _stockSeriesHelper = new StockSeriesHelper();
-        _stockSeriesHelper.Apikey = Dbase;
+        BellavexEntegrasyon _stockSeriesHelper = new BellavexEntegrasyon();
+        _stockSeriesHelper.SrvLib = Dbase;
 
         try
         {
@@ -34,80 +34,80 @@ public partial class EntegrasyonLib
             {
                 _companyid = Dbase.Companyid;
             }
-            if (newStockTransRec.CPeriodId > 0)
+            if (newStockTransRec.Cperiodid > 0)
             {
-                _cperiodid = newStockTransRec.CPeriodId;
+                _cperiodid = newStockTransRec.Cperiodid;
             }
             else
             {
                 _cperiodid = Dbase.Cperiodid;
             }
 
-            GetSunucuTarihi(Dbase);
+            Dbase.GetDateTime();
 
             ArrayList _sqlParameters = new ArrayList();
 
-            int _reciptype = newStockTransRec.ReciptypeId;
+            int _reciptype = (int)newStockTransRec.ReceiptTypeId;
             int _reciptypeAmbarNo = newStockTransRec.ReciptypeAmbarId;
 
-            int _topRecId = GetNewId(Dbase, "ozetsp", "u_id");
+            int _topRecId = Dbase.GetTableMaxValue("ozetsp", "u_id");
 
-            _reciptype = ToInt(Dbase, ExecuteScalar(Dbase, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _reciptype + "'"));
-            _reciptypeAmbarNo = ToInt(Dbase, ExecuteScalar(Dbase, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _reciptypeAmbarNo + "'"));
+            _reciptype = Dbase.FieldToInt(Dbase.GetScalarValue("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _reciptype + "'"));
+            _reciptypeAmbarNo = Dbase.FieldToInt(Dbase.GetScalarValue("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _reciptypeAmbarNo + "'"));
 
             if (_reciptype == 0 && !string.IsNullOrEmpty(newStockTransRec.ReciptypeName))
             {
-                _reciptype = ToInt(Dbase, ExecuteScalarWithParameter("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND belgeaciklamasi = @belgeaciklamasi", "belgeaciklamasi", newStockTransRec.ReciptypeName));
+                _reciptype = Dbase.FieldToInt(ExecuteScalarWithParameter("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND belgeaciklamasi = @belgeaciklamasi", "belgeaciklamasi", newStockTransRec.ReciptypeName));
 
                 if (_reciptype == -1)
                 {
-                    DevamKontrol(Dbase);
+                    Dbase.Connectdb();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("Belge tipi ana tipte olmalıdır", System.Net.HttpStatusCode.NotFound);
                     return -999;
                 }
 
                 if (_reciptype == 0)
                 {
-                    _reciptype = GetNewIdWithFilter(Dbase, "MUHASEBEBELGETURLERI", "id", " WHERE hesap_plani_turu = " + _companyid);
-                    AddSqlP(Dbase, _sqlParameters, "hesap_plani_turu", _companyid);
-                    AddSqlP(Dbase, _sqlParameters, "id", _reciptype);
-                    AddSqlP(Dbase, _sqlParameters, "belgeaciklamasi", newStockTransRec.ReciptypeName);
-                    AddSqlP(Dbase, _sqlParameters, "kodu", newStockTransRec.ReciptypeName);
-                    AddSqlP(Dbase, _sqlParameters, "birimefile", GetUserId(Dbase));
-                    AddSqlP(Dbase, _sqlParameters, "birimilgi", -505);
-                    Insert(Dbase, "MUHASEBEBELGETURLERI", _sqlParameters);
-                    AddEvLog(Dbase, "Belge tipi eklendi, Ref: " + newStockTransRec.ReceiptNo + ", Belge Tipi: " + newStockTransRec.ReciptypeName, null);
+                    _reciptype = Dbase.GetTableMaxValue("MUHASEBEBELGETURLERI", "id", "hesap_plani_turu = " + _companyid);
+                    Dbase.AddParams(_sqlParameters, "hesap_plani_turu", _companyid);
+                    Dbase.AddParams(_sqlParameters, "id", _reciptype);
+                    Dbase.AddParams(_sqlParameters, "belgeaciklamasi", newStockTransRec.ReciptypeName);
+                    Dbase.AddParams(_sqlParameters, "kodu", newStockTransRec.ReciptypeName);
+                    Dbase.AddParams(_sqlParameters, "birimefile", Dbase.KullaniciGetir());
+                    Dbase.AddParams(_sqlParameters, "birimilgi", -505);
+                    Dbase.InsertTable("MUHASEBEBELGETURLERI", _sqlParameters);
+                    Dbase.WriteLog("Belge tipi eklendi, Ref: " + newStockTransRec.ReceiptNo + ", Belge Tipi: " + newStockTransRec.ReciptypeName, null);
                 }
             }
 
             if (_reciptypeAmbarNo == 0 && !string.IsNullOrEmpty(newStockTransRec.ReciptypeAmbarName))
             {
-                _reciptypeAmbarNo = ToInt(Dbase, ExecuteScalarWithParameter("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND belgeaciklamasi = @belgeaciklamasi", "belgeaciklamasi", newStockTransRec.ReciptypeAmbarName));
+                _reciptypeAmbarNo = Dbase.FieldToInt(ExecuteScalarWithParameter("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND belgeaciklamasi = @belgeaciklamasi", "belgeaciklamasi", newStockTransRec.ReciptypeAmbarName));
 
                 if (_reciptypeAmbarNo == -1)
                 {
-                    DevamKontrol(Dbase);
+                    Dbase.Connectdb();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("Belge tipi ana tipte olmalıdır", System.Net.HttpStatusCode.NotFound);
                     return -999;
                 }
 
                 if (_reciptypeAmbarNo == 0)
                 {
-                    _reciptypeAmbarNo = GetNewIdWithFilter(Dbase, "MUHASEBEBELGETURLERI", "id", " WHERE hesap_plani_turu = " + _companyid);
+                    _reciptypeAmbarNo = Dbase.GetTableMaxValue("MUHASEBEBELGETURLERI", "id", "hesap_plani_turu = " + _companyid);
                     _sqlParameters.Clear();
-                    AddSqlP(Dbase, _sqlParameters, "hesap_plani_turu", _companyid);
-                    AddSqlP(Dbase, _sqlParameters, "id", _reciptypeAmbarNo);
-                    AddSqlP(Dbase, _sqlParameters, "belgeaciklamasi", newStockTransRec.ReciptypeAmbarName);
-                    AddSqlP(Dbase, _sqlParameters, "kodu", newStockTransRec.ReciptypeAmbarName);
-                    AddSqlP(Dbase, _sqlParameters, "birimefile", GetUserId(Dbase));
-                    AddSqlP(Dbase, _sqlParameters, "birimilgi", -505);
-                    Insert(Dbase, "MUHASEBEBELGETURLERI", _sqlParameters);
-                    AddEvLog(Dbase, "Belge tipi eklendi, Ref: " + newStockTransRec.ReceiptNo + ", Belge Tipi: " + newStockTransRec.ReciptypeAmbarName, null);
+                    Dbase.AddParams(_sqlParameters, "hesap_plani_turu", _companyid);
+                    Dbase.AddParams(_sqlParameters, "id", _reciptypeAmbarNo);
+                    Dbase.AddParams(_sqlParameters, "belgeaciklamasi", newStockTransRec.ReciptypeAmbarName);
+                    Dbase.AddParams(_sqlParameters, "kodu", newStockTransRec.ReciptypeAmbarName);
+                    Dbase.AddParams(_sqlParameters, "birimefile", Dbase.KullaniciGetir());
+                    Dbase.AddParams(_sqlParameters, "birimilgi", -505);
+                    Dbase.InsertTable("MUHASEBEBELGETURLERI", _sqlParameters);
+                    Dbase.WriteLog("Belge tipi eklendi, Ref: " + newStockTransRec.ReceiptNo + ", Belge Tipi: " + newStockTransRec.ReciptypeAmbarName, null);
                 }
             }
 
-            DataTable _topRecTable = (DataTable)ToDataTable(Dbase, "SELECT * FROM ozetsp WHERE 1 = 2");
-            DataTable _firststocktransprocessTable = (DataTable)ToDataTable(Dbase, "SELECT * FROM firststocktransprocess WHERE 1 = 2");
+            DataTable _topRecTable = Dbase.GetDataTable("SELECT * FROM ozetsp WHERE 1 = 2");
+            DataTable _firststocktransprocessTable = Dbase.GetDataTable("SELECT * FROM firststocktransprocess WHERE 1 = 2");
 
             if (newStockTransRec.StockTransRecItemList != null && newStockTransRec.StockTransRecItemList.Count > 0)
             {
@@ -121,29 +121,29 @@ public partial class EntegrasyonLib
                     _sqlParameters.Clear();
 
                     _depotId = _item.DepotId;
-                    _depotId = ToInt(Dbase, ExecuteScalar(Dbase, "SELECT depoid FROM depot WHERE fission = 0 AND hesap_plani_turu = " + _companyid + " AND depoid = " + _depotId));
+                    _depotId = Dbase.FieldToInt(Dbase.GetScalarValue("SELECT depoid FROM depot WHERE fission = 0 AND hesap_plani_turu = " + _companyid + " AND depoid = " + _depotId));
 
                     if (_depotId > 0)
                     {
-                        _warrantyFind = ToBool(Dbase, ExecuteScalar(Dbase, "SELECT cloned_kod1 FROM depot WHERE fission = 0 AND hesap_plani_turu = " + _companyid + " AND depoid = " + _depotId));
+                        _warrantyFind = Dbase.FieldToBoolean(Dbase.GetScalarValue("SELECT cloned_kod1 FROM depot WHERE fission = 0 AND hesap_plani_turu = " + _companyid + " AND depoid = " + _depotId));
                     }
                     else
                     {
-                        AddSqlP(Dbase, _sqlParameters, "metin5", _item.DepotCode);
-                        DataTable _dt = (DataTable)ToDataTable(Dbase, "select * from depot where fission = 0 and hesap_plani_turu = " + _companyid + " and metin5 = @metin5", _sqlParameters);
+                        Dbase.AddParams(_sqlParameters, "metin5", _item.DepotCode);
+                        DataTable _dt = Dbase.GetDataTableParam("select * from depot where fission = 0 and hesap_plani_turu = " + _companyid + " and metin5 = @metin5", _sqlParameters);
 
-                        if (HasAnyRow(Dbase, _dt))
+                        if (Dbase.KayitVarmi(_dt))
                         {
                             _depotId = Convert.ToInt32(_dt.Rows[0]["depoid"].ToString());
-                            _warrantyFind = ToBool(Dbase, _dt.Rows[0]["cloned_kod1"]);
+                            _warrantyFind = Dbase.FieldToBoolean(_dt.Rows[0]["cloned_kod1"]);
                         }
                         else
                         {
-                            DevamKontrol(Dbase);
+                            Dbase.Connectdb();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Veri Tabanınızda Stokta Depo Alanına Girilen Değer Tanımlanması Gerekir. Depo Kodu: " + _item.DepotCode, System.Net.HttpStatusCode.NotFound);
                         }
 
-                        DisposeTable(Dbase, _dt);
+                        Dbase.DisposeDataTable(_dt);
                     }
 
                     if (_warrantyFind == true)
@@ -152,54 +152,54 @@ public partial class EntegrasyonLib
                         {
                             _warehouseId = _item.StockSeriesId;
 
-                            if (ToInt(Dbase, ExecuteScalar(Dbase, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.StockId.ToString() + "'")) == 0)
+                            if (Dbase.FieldToInt(Dbase.GetScalarValue("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.StockId.ToString() + "'")) == 0)
                             {
-                                DevamKontrol(Dbase);
+                                Dbase.Connectdb();
                                 ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Kodu Bulunamadı, Kodu:" + _item.StockId.ToString(), System.Net.HttpStatusCode.NotFound);
                             }
 
                             ArrayList _stockSeriParameters = new ArrayList();
-                            AddSqlP(Dbase, _stockSeriParameters, "hesap_plani_turu", _companyid);
-                            AddSqlP(Dbase, _stockSeriParameters, "stokseriid", _warehouseId);
-                            AddSqlP(Dbase, _stockSeriParameters, "id", _item.StockId);
-                            AddSqlP(Dbase, _stockSeriParameters, "depoid", _depotId);
+                            Dbase.AddParams(_stockSeriParameters, "hesap_plani_turu", _companyid);
+                            Dbase.AddParams(_stockSeriParameters, "stokseriid", _warehouseId);
+                            Dbase.AddParams(_stockSeriParameters, "id", _item.StockId);
+                            Dbase.AddParams(_stockSeriParameters, "depoid", _depotId);
 
-                            DataTable _table = (DataTable)ToDataTable(Dbase, "SELECT * FROM STOKSERI WHERE hesap_plani_turu = @hesap_plani_turu AND stokseriid = @stokseriid AND id = @id AND depoid = @depoid", _stockSeriParameters);
+                            DataTable _table = Dbase.GetDataTableParam("SELECT * FROM STOKSERI WHERE hesap_plani_turu = @hesap_plani_turu AND stokseriid = @stokseriid AND id = @id AND depoid = @depoid", _stockSeriParameters);
 
                             try
                             {
-                                if (HasAnyRow(Dbase, _table))
+                                if (Dbase.KayitVarmi(_table))
                                 {
-                                    if (ToDouble(Dbase, _table.Rows[0]["miktar"]) < _item.Miktar)
+                                    if (Dbase.FieldToFloat(_table.Rows[0]["miktar"]) < _item.Quantity)
                                     {
-                                        DevamKontrol(Dbase);
+                                        Dbase.Connectdb();
                                         ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok miktarı negatife düşüyor Kodu:" + _item.StockSeriesId.ToString(), System.Net.HttpStatusCode.NotFound);
                                     }
                                     else
                                     {
                                         _sqlParameters.Clear();
-                                        AddSqlP(Dbase, _sqlParameters, "hesap_plani_turu", _companyid);
-                                        AddSqlP(Dbase, _sqlParameters, "kayityili", _cperiodid);
-                                        AddSqlP(Dbase, _sqlParameters, "root", 304);
-                                        AddSqlP(Dbase, _sqlParameters, "rootid", _topRecId);
-                                        AddSqlP(Dbase, _sqlParameters, "rootreceiptitemno", _s);
-                                        AddSqlP(Dbase, _sqlParameters, "stokseriid", _warehouseId);
-                                        AddSqlP(Dbase, _sqlParameters, "rootreceiptno", newStockTransRec.ReceiptNo);
-                                        AddSqlP(Dbase, _sqlParameters, "tarih", newStockTransRec.ReceiptDate);
-                                        AddSqlP(Dbase, _sqlParameters, "id", newStockTransRec.ReciptypeAmbarId);
-                                        AddSqlP(Dbase, _sqlParameters, "kod2", _item.Miktar);
-                                        AddSqlP(Dbase, _sqlParameters, "kod3", _item.Kod3);
-                                        AddSqlP(Dbase, _sqlParameters, "kod4", _item.Kod4);
-                                        AddSqlP(Dbase, _sqlParameters, "iptal", 0);
-                                        AddSqlP(Dbase, _sqlParameters, "depotid", _depotId);
-                                        AddSqlP(Dbase, _sqlParameters, "entryexit", 2);
-                                        Insert(Dbase, "stockseriestrans", _sqlParameters);
+                                        Dbase.AddParams(_sqlParameters, "hesap_plani_turu", _companyid);
+                                        Dbase.AddParams(_sqlParameters, "kayityili", _cperiodid);
+                                        Dbase.AddParams(_sqlParameters, "root", 304);
+                                        Dbase.AddParams(_sqlParameters, "rootid", _topRecId);
+                                        Dbase.AddParams(_sqlParameters, "rootreceiptitemno", _s);
+                                        Dbase.AddParams(_sqlParameters, "stokseriid", _warehouseId);
+                                        Dbase.AddParams(_sqlParameters, "rootreceiptno", newStockTransRec.ReceiptNo);
+                                        Dbase.AddParams(_sqlParameters, "tarih", newStockTransRec.TransDate);
+                                        Dbase.AddParams(_sqlParameters, "id", newStockTransRec.ReciptypeAmbarId);
+                                        Dbase.AddParams(_sqlParameters, "kod2", _item.Quantity);
+                                        Dbase.AddParams(_sqlParameters, "kod3", _item.Kod3);
+                                        Dbase.AddParams(_sqlParameters, "kod4", _item.Kod4);
+                                        Dbase.AddParams(_sqlParameters, "iptal", 0);
+                                        Dbase.AddParams(_sqlParameters, "depotid", _depotId);
+                                        Dbase.AddParams(_sqlParameters, "entryexit", 2);
+                                        Dbase.InsertTable("stockseriestrans", _sqlParameters);
                                     }
                                 }
                                 else
                                 {
-                                    DevamKontrol(Dbase);
-                                    ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Seri ID Bulunamadı, Kodu:" + _item.StockCode, System.Net.HttpStatusCode.NotFound);
+                                    Dbase.Connectdb();
+                                    ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Seri ID Bulunamadı, Kodu:" + _item.StockNo, System.Net.HttpStatusCode.NotFound);
                                 }
                             }
                             finally
@@ -212,12 +212,12 @@ public partial class EntegrasyonLib
                         }
                         else
                         {
-                            DevamKontrol(Dbase);
+                            Dbase.Connectdb();
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Seri ID Girilmemiş, Depo Kodu:" + _item.DepotCode, System.Net.HttpStatusCode.NotFound);
                         }
                     }
 
-                    _item.Birim1Fiyat = _item.Fiyat;
+                    _item.Birim1Fiyat = _item.Price;
 
                     if ((int)_item.Carpan == 0)
                     {
@@ -225,7 +225,7 @@ public partial class EntegrasyonLib
                     }
                     else
                     {
-                        _item.Birim2Fiyat = _item.Fiyat2 * _item.Kur;
+                        _item.Birim2Fiyat = _item.CurrPrice * _item.CurrExc;
                     }
 
                     DataRow _itemTable = _firststocktransprocessTable.NewRow();
@@ -237,13 +237,13 @@ public partial class EntegrasyonLib
                     {
                         _itemTable["sourcedepotfile"] = _reciptype;
                     }
-                    else if (ToInt(Dbase, ExecuteScalar(Dbase, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.SourceDepotId.ToString() + "'")) > 0)
+                    else if (Dbase.FieldToInt(Dbase.GetScalarValue("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.SourceDepotId.ToString() + "'")) > 0)
                     {
                         _itemTable["sourcedepotfile"] = _item.SourceDepotId;
                     }
                     else
                     {
-                        DevamKontrol(Dbase);
+                        Dbase.Connectdb();
                         ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Tablosu Bulunamadı, SourceDeponotu:" + _item.SourceDepotId.ToString(), System.Net.HttpStatusCode.NotFound);
                     }
 
@@ -251,13 +251,13 @@ public partial class EntegrasyonLib
                     {
                         _itemTable["destinationdepotfile"] = _reciptypeAmbarNo;
                     }
-                    else if (ToInt(Dbase, ExecuteScalar(Dbase, "SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.StockId.ToString() + "'")) > 0)
+                    else if (Dbase.FieldToInt(Dbase.GetScalarValue("SELECT TOP 1 id FROM MUHASEBEBELGETURLERI WHERE hesap_plani_turu = " + _companyid + " AND id = '" + _item.StockId.ToString() + "'")) > 0)
                     {
                         _itemTable["destinationdepotfile"] = _item.StockId;
                     }
                     else
                     {
-                        DevamKontrol(Dbase);
+                        Dbase.Connectdb();
                         ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok Tablosu Bulunamadı, SourceDeponotu:" + _item.SourceDepotId.ToString(), System.Net.HttpStatusCode.NotFound);
                     }
 
@@ -265,19 +265,19 @@ public partial class EntegrasyonLib
                     _itemTable["kayityili"] = _cperiodid;
                     _itemTable["receiptitemno"] = _s;
                     _itemTable["actid"] = 0;
-                    _itemTable["kod1"] = _item.Fiyat;
-                    _itemTable["kod2"] = _item.Miktar;
+                    _itemTable["kod1"] = _item.Price;
+                    _itemTable["kod2"] = _item.Quantity;
                     _itemTable["kod3"] = _item.Kod3;
                     _itemTable["kod4"] = _item.Kod4;
                     _itemTable["subeid"] = _item.SubeId;
                     _itemTable["metin1"] = _item.Metin1;
-                    _itemTable["metin2"] = _item.Kur;
+                    _itemTable["metin2"] = _item.CurrExc;
                     _itemTable["metin3"] = _item.Carpan.ToString();
-                    _itemTable["metin4"] = _item.Fiyat2;
-                    _itemTable["irstarihi"] = ToDateTime(Dbase, newStockTransRec.ReceiptDate).Date;
-                    _itemTable["irsbirimi"] = _item.Fiyat * _item.Miktar;
-                    _itemTable["irsbirimi2"] = _item.Fiyat * _item.Miktar / _item.Kur;
-                    _itemTable["birimefile"] = GetUserId(Dbase);
+                    _itemTable["metin4"] = _item.CurrPrice;
+                    _itemTable["irstarihi"] = Dbase.FieldToDateTime(newStockTransRec.TransDate).Date;
+                    _itemTable["irsbirimi"] = _item.Price * _item.Quantity;
+                    _itemTable["irsbirimi2"] = _item.Price * _item.Quantity / _item.CurrExc;
+                    _itemTable["birimefile"] = Dbase.KullaniciGetir();
                     _itemTable["birimilgi"] = -505;
 
                     _firststocktransprocessTable.Rows.Add(_itemTable);
@@ -286,31 +286,31 @@ public partial class EntegrasyonLib
 
                     if (_item.seriList != null)
                     {
-                        foreach (SeriesList serie in _item.seriList)
+                        foreach (Model.SeriesList serie in _item.seriList)
                         {
                             StockSeriesTrans _stockSeriesTrans = new StockSeriesTrans();
                             _stockSeriesTrans.CompanyId = newStockTransRec.CompanyId;
-                            _stockSeriesTrans.CPeriodId = newStockTransRec.CPeriodId;
-                            _stockSeriesTrans.DepotId = serie.SourceDepotId;
+                            _stockSeriesTrans.CPeriodId = newStockTransRec.Cperiodid;
+                            _stockSeriesTrans.DepotId = serie.DEPOTIDEXIT;
                             _stockSeriesTrans.entryexit = 2;
                             _stockSeriesTrans.Root = 304;
                             _stockSeriesTrans.RootId = _topRecId;
                             _stockSeriesTrans.RootReceiptItemNo = _s;
                             _stockSeriesTrans.RootReceiptNo = newStockTransRec.ReceiptNo;
-                            _stockSeriesTrans.StockSeriesId = serie.StockSeriesId;
-                            _stockSeriesTrans.StockSeriesNo = serie.StockSeriesNo;
-                            _stockSeriesTrans.StockId = serie.StockId;
-                            _stockSeriesTrans.TransDate = Convert.ToDateTime(newStockTransRec.ReceiptDate).Date;
-                            _stockSeriesTrans.WarrantyStart = Convert.ToDateTime(newStockTransRec.ReceiptDate).Date;
-                            _stockSeriesTrans.WarrantyEnd = Convert.ToDateTime(newStockTransRec.ReceiptDate).AddYears(2).Date;
+                            _stockSeriesTrans.StockSeriesId = serie.STOCKSERIESID;
+                            _stockSeriesTrans.StockSeriesNo = serie.SERIESNO;
+                            _stockSeriesTrans.StockId = serie.STOCKID;
+                            _stockSeriesTrans.TransDate = Convert.ToDateTime(newStockTransRec.TransDate).Date;
+                            _stockSeriesTrans.WarrantyStart = Convert.ToDateTime(newStockTransRec.TransDate).Date;
+                            _stockSeriesTrans.WarrantyEnd = Convert.ToDateTime(newStockTransRec.TransDate).AddYears(2).Date;
                             _stockSeriesTrans.ActId = 0;
 
-                            _stockSeriesHelper.AddStockSeriToTrans(_stockSeriesTrans);
+                            _stockSeriesHelper.AddStockSeriesTrans(_stockSeriesTrans);
 
-                            _stockSeriesTrans.DepotId = serie.TargetDepotId;
+                            _stockSeriesTrans.DepotId = serie.DEPOTIDENTRY;
                             _stockSeriesTrans.entryexit = 1;
 
-                            _stockSeriesHelper.AddStockSeriToTrans(_stockSeriesTrans);
+                            _stockSeriesHelper.AddStockSeriesTrans(_stockSeriesTrans);
                         }
                     }
                 }
@@ -329,8 +329,8 @@ public partial class EntegrasyonLib
             _topRecItemTable["destinationdepotfile"] = _reciptypeAmbarNo;
             _topRecItemTable["kayityili"] = _cperiodid;
             _topRecItemTable["terminal"] = newStockTransRec.Terminal;
-            _topRecItemTable["tarih"] = ToDateTime(Dbase, newStockTransRec.ReceiptDate).Date;
-            _topRecItemTable["ref"] = GetNextRef(Dbase, _ref);
+            _topRecItemTable["tarih"] = Dbase.FieldToDateTime(newStockTransRec.TransDate).Date;
+            _topRecItemTable["ref"] = Dbase.GetNextNo(_ref);
             _topRecItemTable["subeid"] = newStockTransRec.SubeId;
             _topRecItemTable["belgetipi"] = 304;
             _topRecItemTable["oto_kayit"] = (int)newStockTransRec.OtoKayit;
@@ -340,8 +340,8 @@ public partial class EntegrasyonLib
 
             foreach (StockTransRecItem _item in newStockTransRec.StockTransRecItemList)
             {
-                _miktar += _item.Fiyat * _item.Miktar;
-                _irsbirimi2 += _item.Fiyat2 * _item.Miktar;
+                _miktar += _item.Price * _item.Quantity;
+                _irsbirimi2 += _item.CurrPrice * _item.Quantity;
             }
 
             _topRecTable.Rows.Add(_topRecItemTable);
@@ -353,13 +353,13 @@ public partial class EntegrasyonLib
             {
                 if (_topRecTable.Rows[0][_topRecTable.Columns[i].ColumnName].ToString() != "")
                 {
-                    AddSqlP(Dbase, _topRecBodyColumnNameList, _topRecTable.Columns[i].ColumnName, _topRecItemTable[_topRecTable.Columns[i].ColumnName]);
+                    Dbase.AddParams(_topRecBodyColumnNameList, _topRecTable.Columns[i].ColumnName, _topRecItemTable[_topRecTable.Columns[i].ColumnName]);
                 }
             }
 
-            FilterColumns(Dbase, _topRecBodyColumnNameList, "ozetsp");
+            Dbase.ParamVarsayilanDegerAt(_topRecBodyColumnNameList, "ozetsp");
 
-            Insert(Dbase, "ozetsp", _topRecBodyColumnNameList);
+            Dbase.InsertTable("ozetsp", _topRecBodyColumnNameList);
 
             ArrayList _topRecBodyColumnNameList2 = new ArrayList();
 
@@ -371,32 +371,32 @@ public partial class EntegrasyonLib
                 {
                     if (_firststocktransprocessTable.Rows[i][_firststocktransprocessTable.Columns[j].ColumnName].ToString() != "")
                     {
-                        AddSqlP(Dbase, _topRecBodyColumnNameList2, _firststocktransprocessTable.Columns[j].ColumnName, _firststocktransprocessTable.Rows[i][_firststocktransprocessTable.Columns[j].ColumnName]);
+                        Dbase.AddParams(_topRecBodyColumnNameList2, _firststocktransprocessTable.Columns[j].ColumnName, _firststocktransprocessTable.Rows[i][_firststocktransprocessTable.Columns[j].ColumnName]);
                     }
                 }
 
-                Insert(Dbase, "firststocktransprocess", _topRecBodyColumnNameList2);
+                Dbase.InsertTable("firststocktransprocess", _topRecBodyColumnNameList2);
             }
 
-            StockSeriesHelper _firstStockTransStock = new StockSeriesHelper();
-            _firstStockTransStock.Apikey = Dbase;
+            BellavexEntegrasyon _firstStockTransStock = new BellavexEntegrasyon();
+            _firstStockTransStock.SrvLib = Dbase;
 
             for (int i = 0; i < _firststocktransprocessTable.Rows.Count; i++)
             {
-                _firstStockTransStock.DataRow2CreateStockSeriesTrans(304, ObjectToInt(Dbase, _topRecItemTable["u_id"]), ObjectToInt(Dbase, _firststocktransprocessTable.Rows[i]["receiptitemno"]), false, ObjectToInt(Dbase, _topRecItemTable["hesap_plani_turu"]), ObjectToInt(Dbase, _topRecItemTable["kayityili"]));
+                _firstStockTransStock.StokHareketOlustur(304, Dbase.ObjectToInt(_topRecItemTable["u_id"]), Dbase.ObjectToInt(_firststocktransprocessTable.Rows[i]["receiptitemno"]), false, Dbase.ObjectToInt(_topRecItemTable["hesap_plani_turu"]), Dbase.ObjectToInt(_topRecItemTable["kayityili"]));
 
-                _firstStockTransStock.DataRow2CreateStockSeriesTrans(304, ObjectToInt(Dbase, _topRecItemTable["u_id"]), ObjectToInt(Dbase, _firststocktransprocessTable.Rows[i]["receiptitemno"]), true, ObjectToInt(Dbase, _topRecItemTable["hesap_plani_turu"]), ObjectToInt(Dbase, _topRecItemTable["kayityili"]));
+                _firstStockTransStock.StokHareketOlustur(304, Dbase.ObjectToInt(_topRecItemTable["u_id"]), Dbase.ObjectToInt(_firststocktransprocessTable.Rows[i]["receiptitemno"]), true, Dbase.ObjectToInt(_topRecItemTable["hesap_plani_turu"]), Dbase.ObjectToInt(_topRecItemTable["kayityili"]));
             }
 
-            CommitTrans(Dbase);
+            Dbase.CommitTransaction();
 
-            return ObjectToInt(Dbase, _topRecItemTable["u_id"]);
+            return Dbase.ObjectToInt(_topRecItemTable["u_id"]);
         }
         catch (Exception ex)
         {
-            AddEvLog(Dbase, "Ambar Fişi Eklenmesinde Hata, Ref:" + newStockTransRec.ReceiptNo, null);
-            WriteErrorLog(ex.ToString());
-            DevamKontrol(Dbase);
+            Dbase.WriteLog("Ambar Fişi Eklenmesinde Hata, Ref:" + newStockTransRec.ReceiptNo, null);
+            Dbase.WriteLog(ex.ToString(), ex);
+            Dbase.Connectdb();
             throw ex;
         }
     }
@@ -404,11 +404,11 @@ public partial class EntegrasyonLib
     private object ExecuteScalarWithParameter(string sql, string parameterName, object value)
     {
         ArrayList _parameters = new ArrayList();
-        AddSqlP(Dbase, _parameters, parameterName, value);
-        DataTable _table = (DataTable)ToDataTable(Dbase, sql, _parameters);
+        Dbase.AddParams(_parameters, parameterName, value);
+        DataTable _table = Dbase.GetDataTableParam(sql, _parameters);
         try
         {
-            return HasAnyRow(Dbase, _table) ? _table.Rows[0][0] : null;
+            return Dbase.KayitVarmi(_table) ? _table.Rows[0][0] : null;
         }
         finally
         {

@@ -23,7 +23,7 @@ public partial class EntegrasyonLib
 
         if (newStockReceipt.ApiKey != Dbase.ProgramSeriNo)
         {
-            Dbase.RollbackTransaction();
+            Dbase.RollBackTransaction();
             ExceptionHelper.ThrowFaultException<CurrentApikey>(
                 "Geçersiz ApiKey! Program seri no = " + newStockReceipt.ApiKey,
                 HttpStatusCode.NotFound
@@ -72,18 +72,18 @@ public partial class EntegrasyonLib
             requests.Add(newStockReceipt.actid.ToString());
             requests.Add("");
 
-            if ((actid = Dbase.SelectToInt32(Dbase.ExecuteScalar(string.Concat(requests)))) == -1 || actid == 0)
+            if ((actid = Dbase.FieldToInt(Dbase.GetScalarValue(string.Concat(requests)))) == -1 || actid == 0)
             {
-                Dbase.RollbackTransaction();
+                Dbase.RollBackTransaction();
 
                 ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Cari bulunamadı: " + newStockReceipt.actid.ToString(), HttpStatusCode.NotFound);
             }
 
-            Dbase.SelectToInt32(
-                                       Dbase.ExecuteScalar(string.Format("Accounts.FindCurrentActid,{0},1,0,{1}", companyId, actid))
+            Dbase.FieldToInt(
+                                       Dbase.GetScalarValue(string.Format("Accounts.FindCurrentActid,{0},1,0,{1}", companyId, actid))
                                        );
 
-            rootId = Dbase.GetNewId("Amnesty.StockMovements", "RootId");
+            rootId = Dbase.GetTableMaxValue("Amnesty.StockMovements", "RootId");
 
             if (newStockReceipt.Address != null)
             {
@@ -97,23 +97,23 @@ public partial class EntegrasyonLib
                 requests.Add("");
                 requests.Add(EscapeSql(newStockReceipt.Address.City));
                 requests.Add("");
-                requests.Add(EscapeSql(newStockReceipt.Address.County));
+                requests.Add(EscapeSql(newStockReceipt.Address.Town));
                 requests.Add("0");
-                requests.Add(EscapeSql(newStockReceipt.Address.District));
+                requests.Add(EscapeSql(newStockReceipt.Address.Address2));
                 requests.Add("0");
-                requests.Add(EscapeSql(newStockReceipt.Address.Street));
+                requests.Add(EscapeSql(newStockReceipt.Address.Address1));
                 requests.Add("0");
 
-                if ((addressId = Dbase.SelectToInt32(Dbase.ExecuteScalar(string.Concat(requests)))) == -1)
+                if ((addressId = Dbase.FieldToInt(Dbase.GetScalarValue(string.Concat(requests)))) == -1)
                 {
-                    Dbase.RollbackTransaction();
+                    Dbase.RollBackTransaction();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("Cari hesaba ait adres bulunamadı!", HttpStatusCode.NotFound);
                     return -999;
                 }
 
                 if (addressId == 0)
                 {
-                    addressId = this.InnerFindSetAddressId(newStockReceipt.Address, actid, companyId);
+                    addressId = this.AddAddress(newStockReceipt.Address, actid, companyId);
                 }
             }
 
@@ -136,22 +136,22 @@ public partial class EntegrasyonLib
 
                     if (item.unit == "KUTU")
                     {
-                        DataTable dtVatBaseId = (DataTable)Dbase.GetDataTable("0;VatBase;VatBaseId;" + companyId.ToString() + ";1=1 AND VatRate=" + item.stockId.ToString() + "");
+                        DataTable dtVatBaseId = (DataTable)Dbase.GetDataTable("0;VatBase;VatBaseId;" + companyId.ToString() + ";1=1 AND VatRate=" + item.stockid.ToString() + "");
 
 
-                        if (Dbase.IsDataSetHaveRecord(dtVatBaseId))
+                        if (Dbase.KayitVarmi(dtVatBaseId))
                         {
                             vatBaseId = Convert.ToInt32(dtVatBaseId.Rows[0]["VatBaseId"].ToString());
                             Convert.ToDecimal(item.vat.Value);
-                            useStockLots = Dbase.ConvertToBoolean(dtVatBaseId.Rows[0]["StockLotTracking"]);
+                            useStockLots = Dbase.FieldToBoolean(dtVatBaseId.Rows[0]["StockLotTracking"]);
                         }
                         else
                         {
-                            Dbase.RollbackTransaction();
-                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok kartı bulunamadı : " + item.stockId.ToString(), HttpStatusCode.NotFound);
+                            Dbase.RollBackTransaction();
+                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok kartı bulunamadı : " + item.stockid.ToString(), HttpStatusCode.NotFound);
                         }
 
-                        Dbase.ResetServerTable(dtVatBaseId);
+                        Dbase.DisposeDataTable(dtVatBaseId);
                     }
                     else
                     {
@@ -163,23 +163,23 @@ public partial class EntegrasyonLib
                         requests.Add("");
                         DataTable dtCurrExcTypeId = (DataTable)Dbase.GetDataTable(string.Concat(requests));
 
-                        if (Dbase.IsDataSetHaveRecord(dtCurrExcTypeId))
+                        if (Dbase.KayitVarmi(dtCurrExcTypeId))
                         {
                             currExcTypeId = Convert.ToInt32(dtCurrExcTypeId.Rows[0]["ExchangeTypeId"].ToString());
                             Convert.ToDecimal(item.vat.Value);
                         }
                         else
                         {
-                            Dbase.RollbackTransaction();
-                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok kartı bulunamadı : " + item.stockId.ToString(), HttpStatusCode.NotFound);
+                            Dbase.RollBackTransaction();
+                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok kartı bulunamadı : " + item.stockid.ToString(), HttpStatusCode.NotFound);
                         }
 
 
-                        Dbase.ResetServerTable(dtCurrExcTypeId);
+                        Dbase.DisposeDataTable(dtCurrExcTypeId);
                     }
                     item.currprice = item.price;
 
-                    if (item.currencycode == "945")
+                    if (item.currcode == "945")
                     {
                         item.currexc = 1;
                     }
@@ -214,14 +214,14 @@ public partial class EntegrasyonLib
                     row["vatinout"] = item.vatinout;
                     row["activitycode"] = item.activitycode;
                     row["currexc"] = item.currexc;
-                    row["exprevid"] = item.currencycode.ToString();
+                    row["exprevid"] = item.currcode;
                     row["currprice"] = item.currprice;
-                    row["duedate"] = Dbase.FormatDate(newStockReceipt.ltrans).Date;
+                    row["duedate"] = Dbase.FieldToDateTime(newStockReceipt.transdate).Date;
                     row["total"] = item.total;
                     row["currtotal"] = item.currtotal;
-                    row["paydate"] = Dbase.FormatDate(item.paydocdate);
+                    row["paydate"] = Dbase.FieldToDateTime(item.paydocdate);
                     row["insertuserid"] = item.insertuserid;
-                    row["creationdate"] = Dbase.FormatDate(item.creationdate);
+                    row["creationdate"] = Dbase.FieldToDateTime(item.insertdate);
                     row["edituserid"] = item.edituserid;
                     dtGeciciStockMovements.Rows.Add(row);
 
@@ -235,68 +235,68 @@ public partial class EntegrasyonLib
                         {
                             stockSeriesInfo = new StockSeriesTrans();
 
-                            stockSeriesInfo.CompanyId = item.companyId;
-                            stockSeriesInfo.CPeriodId = item.CPeriodId;
+                            stockSeriesInfo.CompanyId = item.companyid;
+                            stockSeriesInfo.CPeriodId = item.cperiodid;
                             stockSeriesInfo.DepotId = item.depotid;
                             stockSeriesInfo.entryexit = 2;
                             stockSeriesInfo.Root = newStockReceipt.transtype.Value;
                             stockSeriesInfo.RootId = rootId;
                             stockSeriesInfo.RootReceiptItemNo = index;
-                            stockSeriesInfo.RootReceiptNo = (string)newStockReceipt.docno;
-                            stockSeriesInfo.StockSeriesId = serilot.SeriLotId;
-                            stockSeriesInfo.StockSeriesNo = (string)serilot.SeriLotNo;
-                            stockSeriesInfo.StockId = serilot.StockId;
-                            stockSeriesInfo.TransDate = Convert.ToDateTime(newStockReceipt.ltrans).Date;
-                            stockSeriesInfo.WarrantyStart = Convert.ToDateTime(newStockReceipt.ltrans).Date;
-                            stockSeriesInfo.WarrantyEnd = Convert.ToDateTime(newStockReceipt.ltrans).AddYears(2).Date;
+                            stockSeriesInfo.RootReceiptNo = (string)newStockReceipt.receiptno;
+                            stockSeriesInfo.StockSeriesId = serilot.STOCKSERIESID;
+                            stockSeriesInfo.StockSeriesNo = (string)serilot.SERIESNO;
+                            stockSeriesInfo.StockId = serilot.STOCKID;
+                            stockSeriesInfo.TransDate = Convert.ToDateTime(newStockReceipt.transdate).Date;
+                            stockSeriesInfo.WarrantyStart = Convert.ToDateTime(newStockReceipt.transdate).Date;
+                            stockSeriesInfo.WarrantyEnd = Convert.ToDateTime(newStockReceipt.transdate).AddYears(2).Date;
                             stockSeriesInfo.ActId = newStockReceipt.actid.Value;
 
-                            new IntegrationHelpers.StockPostingService { LibSrv = Dbase }.SaveStockSeriesTrans(stockSeriesInfo);
+                            new BellavexEntegrasyon { SrvLib = Dbase }.AddStockSeriesTrans(stockSeriesInfo);
                         }
                     }
 
                     if (useStockLots)
                     {
-                        if (item.StockLotsId > 0)
+                        if (item.LotId > 0)
                         {
                             ArrayList array = new ArrayList();
-                            Dbase.AddInstDbParamList(array, "CompanyId", companyId);
-                            Dbase.AddInstDbParamList(array, "StockLotsId", item.StockLotsId);
-                            Dbase.AddInstDbParamList(array, "DepotId", item.depotid);
-                            Dbase.AddInstDbParamList(array, "VatBaseId", vatBaseId);
-                            DataTable dtStockLots = (DataTable)Dbase.GetDataTableByParams("Amnesty.StockLots", array);
+                            Dbase.AddParams(array, "CompanyId", companyId);
+                            Dbase.AddParams(array, "StockLotsId", item.LotId);
+                            Dbase.AddParams(array, "DepotId", item.depotid);
+                            Dbase.AddParams(array, "VatBaseId", vatBaseId);
+                            DataTable dtStockLots = (DataTable)Dbase.GetTableByFields("Amnesty.StockLots", array);
                             try
                             {
-                                if (!Dbase.IsDataSetHaveRecord(dtStockLots))
+                                if (!Dbase.KayitVarmi(dtStockLots))
                                 {
-                                    Dbase.RollbackTransaction();
+                                    Dbase.RollBackTransaction();
 
                                     ExceptionHelper.ThrowFaultException<StockNotFoundException>(
-                                    "Stok kartı miktarı yeterli değil : " + item.StockLotsId.ToString(),
+                                    "Stok kartı miktarı yeterli değil : " + item.LotId.ToString(),
                                     HttpStatusCode.NotFound);
                                 }
-                                else if (Dbase.ConvertDecimalToInt32(dtStockLots.Rows[0]["BalQuantity"]) < item.quantity)
+                                else if (Dbase.FieldToInt(dtStockLots.Rows[0]["BalQuantity"]) < item.quantity)
                                 {
-                                    Dbase.RollbackTransaction();
-                                    ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok kartı miktarı yeterli değil : " + item.StockLotsId.ToString(), HttpStatusCode.NotFound);
+                                    Dbase.RollBackTransaction();
+                                    ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok kartı miktarı yeterli değil : " + item.LotId.ToString(), HttpStatusCode.NotFound);
                                 }
                                 else
                                 {
                                     stockLotInfo = new StockLotTrans();
 
-                                    stockLotInfo.CompanyId = item.companyId;
-                                    stockLotInfo.CPeriodId = item.CPeriodId;
+                                    stockLotInfo.CompanyId = item.companyid;
+                                    stockLotInfo.CPeriodId = item.cperiodid;
                                     stockLotInfo.DepotId = item.depotid;
                                     stockLotInfo.Quantity = item.quantity;
                                     stockLotInfo.entryexit = 2;
                                     stockLotInfo.Root = newStockReceipt.transtype.Value;
                                     stockLotInfo.RootId = rootId;
                                     stockLotInfo.RootReceiptItemNo = index;
-                                    stockLotInfo.StockLotsId = item.StockLotsId;
-                                    stockLotInfo.unitIdTrans = item.stockId;
-                                    stockLotInfo.TransDate = Dbase.FormatDate(newStockReceipt.ltrans).Date;
+                                    stockLotInfo.StockLotsId = item.LotId;
+                                    stockLotInfo.unitIdTrans = item.stockid;
+                                    stockLotInfo.TransDate = Dbase.FieldToDateTime(newStockReceipt.transdate).Date;
 
-                                    new IntegrationHelpers.StockPostingService { LibSrv = Dbase }.SaveStockLotTrans(stockLotInfo);
+                                    new BellavexEntegrasyon { SrvLib = Dbase }.AddStockLotTrans(stockLotInfo);
                                 }
                             }
                             finally
@@ -309,7 +309,7 @@ public partial class EntegrasyonLib
                         }
                         else
                         {
-                            Dbase.RollbackTransaction();
+                            Dbase.RollBackTransaction();
 
                             ExceptionHelper.ThrowFaultException<StockNotFoundException>(
                                 "Stok Kartina Ait Kdv Tipi Bulunamadı",
@@ -327,11 +327,11 @@ public partial class EntegrasyonLib
             requests.Add(",0,");
             requests.Add(newStockReceipt.employeeid.ToString());
             requests.Add("");
-            Convert.ToInt32(Dbase.ExecuteScalar(string.Concat(requests)));
+            Convert.ToInt32(Dbase.GetScalarValue(string.Concat(requests)));
 
             instDbParams.Clear();
 
-            if (newStockReceipt.currencycode == "945")
+            if (newStockReceipt.currcode == "945")
             {
                 newStockReceipt.currexc = 1;
             }
@@ -341,7 +341,7 @@ public partial class EntegrasyonLib
             rowMovements["CPeriodId"] = cperiodId;
             rowMovements["ActId"] = actid;
             rowMovements["RootId"] = rootId;
-            rowMovements["no"] = newStockReceipt.docno;
+            rowMovements["no"] = newStockReceipt.receiptno;
             rowMovements["docnoprefix"] = newStockReceipt.docnoprefix;
             rowMovements["docnosuffix"] = newStockReceipt.docnosuffix;
             rowMovements["breakid"] = newStockReceipt.breakid;
@@ -365,11 +365,11 @@ public partial class EntegrasyonLib
             rowMovements["AddressId"] = newStockReceipt.addressid;
             rowMovements["DeliveryAddressId"] = newStockReceipt.deliveryaddressid;
             rowMovements["receipttype"] = newStockReceipt.receipttype;
-            rowMovements["tdate"] = Dbase.FormatDate(newStockReceipt.ltrans).Date;
-            rowMovements["odate"] = Dbase.FormatDate(newStockReceipt.ddate).Date;
-            rowMovements["duedate"] = Dbase.FormatDate(newStockReceipt.docdate).Date;
+            rowMovements["tdate"] = Dbase.FieldToDateTime(newStockReceipt.transdate).Date;
+            rowMovements["odate"] = Dbase.FieldToDateTime(newStockReceipt.deliverydate).Date;
+            rowMovements["duedate"] = Dbase.FieldToDateTime(newStockReceipt.duedate).Date;
             rowMovements["currexc"] = newStockReceipt.currexc;
-            rowMovements["exprevid"] = newStockReceipt.currencycode;
+            rowMovements["exprevid"] = newStockReceipt.currcode;
             rowMovements["Employeeid"] = newStockReceipt.employeeid;
             rowMovements["activitycode"] = newStockReceipt.activitycode;
             rowMovements["OperationType"] = newStockReceipt.transtype;
@@ -382,9 +382,9 @@ public partial class EntegrasyonLib
             rowMovements["useertargettype"] = newStockReceipt.useertargettype;
             rowMovements["sid"] = newStockReceipt.sid;
             rowMovements["breaktotal"] = newStockReceipt.breaktotal;
-            rowMovements["creationdate"] = Dbase.FormatDate(newStockReceipt.creationdate);
+            rowMovements["creationdate"] = Dbase.FieldToDateTime(newStockReceipt.insertdate);
             rowMovements["edituserid"] = newStockReceipt.edituserid;
-            rowMovements["paydate"] = Dbase.FormatDate(newStockReceipt.paydocdate);
+            rowMovements["paydate"] = Dbase.FieldToDateTime(newStockReceipt.paydocdate);
             rowMovements["insertuserid"] = newStockReceipt.insertuserid;
 
             if (depotId > 0)
@@ -407,12 +407,12 @@ public partial class EntegrasyonLib
             {
                 if (dtStockMovements.Rows[0][dtStockMovements.Columns[i].ColumnName].ToString() != "")
                 {
-                    Dbase.AddInstDbParamList(list, dtStockMovements.Columns[i].ColumnName, rowMovements[dtStockMovements.Columns[i].ColumnName]);
+                    Dbase.AddParams(list, dtStockMovements.Columns[i].ColumnName, rowMovements[dtStockMovements.Columns[i].ColumnName]);
                 }
             }
-            Dbase.InstallNewDbParamList(list, "Amnesty.StockMovements");
+            Dbase.ParamVarsayilanDegerAt(list, "Amnesty.StockMovements");
 
-            Dbase.InsertData("Amnesty.StockMovements", list);
+            Dbase.InsertTable("Amnesty.StockMovements", list);
 
             list = new ArrayList();
             for (int i = 0; i < dtGeciciStockMovements.Rows.Count; i++)
@@ -422,55 +422,55 @@ public partial class EntegrasyonLib
                 {
                     if (dtGeciciStockMovements.Rows[i][dtGeciciStockMovements.Columns[j].ColumnName].ToString() != "")
                     {
-                        Dbase.AddInstDbParamList(list, dtGeciciStockMovements.Columns[j].ColumnName,
+                        Dbase.AddParams(list, dtGeciciStockMovements.Columns[j].ColumnName,
                             dtGeciciStockMovements.Rows[i][dtGeciciStockMovements.Columns[j].ColumnName]);
                     }
                 }
-                Dbase.InsertData("Amnesty.TmpPrtStockMovements", list);
+                Dbase.InsertTable("Amnesty.TmpPrtStockMovements", list);
             }
 
-            IntegrationHelpers.StockPostingService integratedService = new IntegrationHelpers.StockPostingService();
-            integratedService.LibSrv = Dbase;
+            BellavexEntegrasyon integratedService = new BellavexEntegrasyon();
+            integratedService.SrvLib = Dbase;
 
-            integratedService.PostReceipt(
+            integratedService.CariHareketOlustur(
                                         rowMovements, newStockReceipt.transtype.Value,
-                                        Dbase.ConvertDecimalToInt32(rowMovements["total"]));
+                                        Dbase.FieldToInt(rowMovements["total"]));
 
             for (int i = 0; i < dtGeciciStockMovements.Rows.Count; i++)
             {
                 if (dtGeciciStockMovements.Rows[i]["unit"].ToString() == "KUTU")
                 {
-                    integratedService.PostStockLine(
+                    integratedService.StokHareketOlustur(
                                                 newStockReceipt.transtype.Value,
-                                                Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["RootId"]),
-                                                Dbase.ConvertFormattedDecimalStringToInt32(dtGeciciStockMovements.Rows[i]["sidrecordno"]),
+                                                Dbase.FieldToInt(rowMovements["RootId"]),
+                                                Dbase.FieldToInt(dtGeciciStockMovements.Rows[i]["sidrecordno"]),
                                                 false,
-                                                Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["CompanyId"]),
-                                                Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["CPeriodId"])
+                                                Dbase.FieldToInt(rowMovements["CompanyId"]),
+                                                Dbase.FieldToInt(rowMovements["CPeriodId"])
                                                 );
                 }
                 else
                 {
-                    integratedService.PostCurrentLine(
+                    integratedService.GiderHareketOlustur(
                                                         "StockCurrents",
                                                         newStockReceipt.transtype.Value,
-                                                        Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["RootId"]),
-                                                        Dbase.ConvertFormattedDecimalStringToInt32(dtGeciciStockMovements.Rows[i]["ExchangeTypeId"]),
-                                                        Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["CompanyId"]),
-                                                        Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["CPeriodId"]));
+                                                        Dbase.FieldToInt(rowMovements["RootId"]),
+                                                        Dbase.FieldToInt(dtGeciciStockMovements.Rows[i]["ExchangeTypeId"]),
+                                                        Dbase.FieldToInt(rowMovements["CompanyId"]),
+                                                        Dbase.FieldToInt(rowMovements["CPeriodId"]));
 
                 }
             }
 
             Dbase.CommitTransaction();
 
-            result = Dbase.ConvertFormattedDecimalStringToInt32(rowMovements["RootId"]);
+            result = Dbase.FieldToInt(rowMovements["RootId"]);
         }
         catch (Exception ex)
         {
-            Dbase.LogError("AddStockMovementsNew:(" + newStockReceipt.docno, ex);
-            this.WriteLog(ex.ToString());
-            Dbase.RollbackTransaction();
+            Dbase.WriteLog("AddStockMovementsNew:(" + newStockReceipt.receiptno, ex);
+            Log?.Error(ex.ToString());
+            Dbase.RollBackTransaction();
             throw ex;
         }
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using CyraRia.WinSvc;
 using CyraRia.WinSvc.Model;
+using CyraRia.WinSvc.Helper;
 namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
@@ -18,9 +19,8 @@ public partial class EntegrasyonLib
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string AddSevk(sevkModel newSevkModel)
         {
-            // Any WebFaultException raised inside, including the ones newRuleError raises, is
-            // logged and rethrown below. The finally block always releases the lookup lock, on
-            // success and on failure alike.
+            // A rule the document breaks stops it with a GeneralException fault; a WebFaultException
+            // raised inside is logged and rethrown below.
             try
             {
                 System.Int32 i;
@@ -28,7 +28,7 @@ public partial class EntegrasyonLib
                 System.Int16 j;
                 System.String IrsNo;
                 // Fatura holds the document being built. It is an InvoiceAll or a DeliveryAll,
-                // chosen by isInvoice or isDelivery, and it is posted when RECEIPTID changes and
+                // chosen by EvrakFatura or EvrakIrsaliye, and it is posted when RECEIPTID changes and
                 // again after the last row.
                 IEvrak Fatura=null;
                 StockSeriesTrans StockSeriesTransInfo=null;
@@ -39,9 +39,9 @@ public partial class EntegrasyonLib
                 #region Check ProgramSeriNo
                 // Validates the caller's key against the program serial number before any work is
                 // done. A failing check throws a fault with HTTP 404.
-                if (Check_NetXSeriNo(Convert_SevkModel_To_CurrentApikey(newSevkModel), Dbase.ProgramSeriNo))
+                if (newSevkModel.ApiKey != Dbase.ProgramSeriNo)
                 {
-                    CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Geçersiz Seri Nosu! " + Convert_SevkModel_To_CurrentApikey(newSevkModel), System.Net.HttpStatusCode.NotFound);
+                    CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>("Geçersiz Seri Nosu! " + newSevkModel.ApiKey, System.Net.HttpStatusCode.NotFound);
                 }
                 #endregion 
                 //kaynaklara gore siralama
@@ -49,22 +49,20 @@ public partial class EntegrasyonLib
             
                 // This null test runs after RECEIPT has already been dereferenced by the sort
                 // above, so a null model fails there first.
-                if (newSevkModel == null) { newRuleError("Belge eklenirken hata!"); }
+                if (newSevkModel == null) { ExceptionHelper.ThrowGeneralFaultException("Belge eklenirken hata!"); }
 
-                DT = Dbase.NetbiReadQuery("SELECT * FROM Companies WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID));
+                DT = Dbase.GetDataTable("SELECT * FROM Companies WHERE CompanyId=" + Convert.ToInt32(newSevkModel.CompanyId));
                 try
                 {
                     // DovizVar is true when the company query returns usable rows. It later
                     // chooses between the plain FicheNo lookup and the series-based numbering.
-                    DovizVar = DataTableConrol(LorvilioLibSrv, DT);
+                    DovizVar = Dbase.KayitVarmi(DT);
                 }
                 finally
                 {
                     if (DT != null)
                         DT.Dispose();
                 }
-                // Flushes cached lookups so the ActId reads below see current values.
-                Dbase.FlushLookUp();
 
                 #region Check Root and Id
                 Fatura = null;
@@ -81,7 +79,7 @@ public partial class EntegrasyonLib
                     sevkModel.eRECEIPT R = newSevkModel.RECEIPT[x];
                     // Invoice and delivery follow the same pattern and differ only in lookup
                     // table, Root (101 or 102) and concrete type.
-                    if (isInvoice(newSevkModel))
+                    if (newSevkModel.EvrakFatura)
                     {
                         // The first row creates the document. Every later row with a different
                         // RECEIPTID first posts the pending document, then starts a fresh one. j
@@ -103,12 +101,12 @@ public partial class EntegrasyonLib
                         // Root.
                         if (Fatura.actid != Convert.ToInt32(R.RECEIPTID)) 
                         {
-                            i = Dbase.NetbiGetLookUpActId("InvSaleInvoice", "ActId");
+                            i = Dbase.GetTableMaxValue("InvSaleInvoice", "ActId");
                             Root = 101;
-                            Fatura.LogicalRef = i.ToString();
+                            Fatura.receiptid = i.ToString();
                         }
                     }
-                    else if (isDelivery(newSevkModel))
+                    else if (newSevkModel.EvrakIrsaliye)
                     {
                         if (Fatura == null)
                         {
@@ -124,55 +122,55 @@ public partial class EntegrasyonLib
                         }
                         if (Fatura.actid != Convert.ToInt32(R.RECEIPTID))
                         {
-                            i = Dbase.NetbiGetLookUpActId("SalesDeliveryNote", "ActId");
+                            i = Dbase.GetTableMaxValue("SalesDeliveryNote", "ActId");
                             Root = 102;
-                            Fatura.LogicalRef = i.ToString();
+                            Fatura.receiptid = i.ToString();
                         }
                     }
 
                     // Set after the ActId check above so that the next row can detect a change of
                     // receipt.
                     Fatura.actid = Convert.ToInt32(R.RECEIPTID);
-                    Fatura.apikey = Convert_SevkModel_To_CurrentApikey(newSevkModel);
+                    Fatura.ApiKey = newSevkModel.ApiKey;
                     #region Harici Alan 1
                     // The looked-up value is stored in extrefid and then compared with currency
                     // ids, so it acts as the document currency code. An empty result becomes "xx",
                     // which then has to be found in CURR or the call fails.
-                    Fatura.extrefid = (string)Dbase.NetbiLOOKUP("SELECT ExtRef FROM Bb2Tb2 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND ActId=" + Convert.ToInt32(R.RECEIPTID));
+                    Fatura.currcode = (string)Dbase.GetScalarValue("SELECT ExtRef FROM Bb2Tb2 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.CompanyId) + " AND ActId=" + Convert.ToInt32(R.RECEIPTID));
                     // result picks between the two invoice numbering series below: true gives
                     // salestype 4 and false gives salestype 5.
-                    result = (bool)Dbase.NetbiLOOKUP("SELECT ExtRef2 FROM ExtRef2Tb2 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND ActId=" + Convert.ToInt32(R.RECEIPTID));
-                    if (Fatura.extrefid == "")
+                    result = (bool)Dbase.GetScalarValue("SELECT ExtRef2 FROM ExtRef2Tb2 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.CompanyId) + " AND ActId=" + Convert.ToInt32(R.RECEIPTID));
+                    if (Fatura.currcode == "")
                     {
-                        Fatura.extrefid = "xx";
+                        Fatura.currcode = "xx";
                     }
                     // When the document currency equals the request currency the rate is 1.
                     // Otherwise the rate comes from the matching CURR entry and must be positive,
                     // or the document is rejected.
-                    if (newSevkModel.CURRENCYID == Fatura.extrefid)
+                    if (newSevkModel.SystemDovizi == Fatura.currcode)
                     {
-                        Fatura.CCur2Rate = 1d;
+                        Fatura.currexc = 1d;
                     }
                     else
                     {
-                        sevkModel.eCURR cu = newSevkModel.CURR.Find(c => c.CURRID == Fatura.extrefid);
-                        if (cu != null && Convert_ToDouble(cu.CURRRATE) > 0)
+                        sevkModel.eCURR cu = newSevkModel.CURR.Find(c => c.CURRCODE == Fatura.currcode);
+                        if (cu != null && Dbase.FieldToFloat(cu.CURRSELL) > 0)
                         {
-                            Fatura.CCur2Rate = Convert_ToDouble(sevkModel.eCURR.GetValueNotNull(cu.CURRRATE, "CURRRATE", "1"));
+                            Fatura.currexc = Dbase.FieldToFloat(cu.CURRSELL);
                         }
                         else
                         {
-                            newRuleError("Belgede Tanımsız Döviz mevcut!!!");
+                            ExceptionHelper.ThrowGeneralFaultException("Belgede Tanımsız Döviz mevcut!!!");
                         }
                     }
                     #endregion 
 
                     // Series settings per company, Root and user. Which column is read depends on
                     // DovizVar, result and Root.
-                    DT = Dbase.NetbiReadQuery("SELECT * FROM DocSeries WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root + " AND UserId=" + Convert.ToInt32(newSevkModel.USERID));
+                    DT = Dbase.GetDataTable("SELECT * FROM DocSeries WHERE CompanyId=" + Convert.ToInt32(newSevkModel.CompanyId) + " AND Root=" + Root + " AND UserId=" + Convert.ToInt32(newSevkModel.UserId));
                     try
                     {
-                        if (DataTableConrol(LorvilioLibSrv, DT))
+                        if (Dbase.KayitVarmi(DT))
                         {
                             // Without DovizVar, FicheNo is the last value looked up for the table,
                             // company and Root, and the tracking number is a copy of it.
@@ -181,14 +179,14 @@ public partial class EntegrasyonLib
                                 Fatura.DocSeriesId = Convert.ToInt32(DT.Rows[0]["Column3944"]);
                                 if (Root != 102)
                                 {
-                                    Fatura.FicheNo = Dbase.NetbiLOOKUP("InvSaleInvoice", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
+                                    Fatura.receiptno = Dbase.GetTableMaxNo("InvSaleInvoice", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.CompanyId) + " AND Root=" + Root);
                                     ((InvoiceAll)Fatura).salestype = 0;
                                 }
                                 else
                                 {
-                                    Fatura.FicheNo = Dbase.NetbiLOOKUP("SalesDeliveryNote", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
+                                    Fatura.receiptno = Dbase.GetTableMaxNo("SalesDeliveryNote", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.CompanyId) + " AND Root=" + Root);
                                 }
-                                Fatura.DocTrackingNr = Fatura.FicheNo;
+                                Fatura.documentno = Fatura.receiptno;
                             }
                             else if (result && Root == 101)
                             {
@@ -198,19 +196,19 @@ public partial class EntegrasyonLib
                                 // the next two branches.
                                 if (Fatura.DocSeriesId <= 0)
                                 {
-                                    newRuleError("Hata!");
+                                    ExceptionHelper.ThrowGeneralFaultException("Hata!");
                                 }
                                 else
                                 {
-                                    IrsNo = (string)newMethodReceipt(LorvilioLibSrv, Root, Convert.ToInt32(newSevkModel.COMPANYID), Fatura.DocSeriesId);
+                                    IrsNo = (string)Dbase.GetEBelgeOffLineNumber(Root, Convert.ToInt32(newSevkModel.CompanyId), Fatura.DocSeriesId);
                                     if (string.IsNullOrEmpty(IrsNo))
                                     {
-                                        newRuleError("Hata!");
+                                        ExceptionHelper.ThrowGeneralFaultException("Hata!");
                                     }
                                     else
                                     {
-                                        Fatura.DocTrackingNr = IrsNo;
-                                        Fatura.FicheNo = IrsNo;
+                                        Fatura.documentno = IrsNo;
+                                        Fatura.receiptno = IrsNo;
                                         ((InvoiceAll)Fatura).salestype = 4;
                                     }
                                 }
@@ -220,19 +218,19 @@ public partial class EntegrasyonLib
                                 Fatura.DocSeriesId = Convert.ToInt32(DT.Rows[0]["Column3864"]);
                                 if (Fatura.DocSeriesId <= 0)
                                 {
-                                    newRuleError("Hata!");
+                                    ExceptionHelper.ThrowGeneralFaultException("Hata!");
                                 }
                                 else
                                 {
-                                    IrsNo = (string)newMethodReceipt(LorvilioLibSrv, Root, Convert.ToInt32(newSevkModel.COMPANYID), Fatura.DocSeriesId);
+                                    IrsNo = (string)Dbase.GetEBelgeOffLineNumber(Root, Convert.ToInt32(newSevkModel.CompanyId), Fatura.DocSeriesId);
                                     if (string.IsNullOrEmpty(IrsNo))
                                     {
-                                        newRuleError("Hata!");
+                                        ExceptionHelper.ThrowGeneralFaultException("Hata!");
                                     }
                                     else
                                     {
-                                        Fatura.DocTrackingNr = IrsNo;
-                                        Fatura.FicheNo = IrsNo;
+                                        Fatura.documentno = IrsNo;
+                                        Fatura.receiptno = IrsNo;
                                         ((InvoiceAll)Fatura).salestype = 5;
                                     }
                                 }
@@ -242,19 +240,19 @@ public partial class EntegrasyonLib
                                 Fatura.DocSeriesId = Convert.ToInt32(DT.Rows[0]["Column3904"]);
                                 if (Fatura.DocSeriesId <= 0)
                                 {
-                                    newRuleError("Hata!");
+                                    ExceptionHelper.ThrowGeneralFaultException("Hata!");
                                 }
                                 else
                                 {
-                                    IrsNo = (string)newMethodReceipt(LorvilioLibSrv, Root, Convert.ToInt32(newSevkModel.COMPANYID), Fatura.DocSeriesId);
+                                    IrsNo = (string)Dbase.GetEBelgeOffLineNumber(Root, Convert.ToInt32(newSevkModel.CompanyId), Fatura.DocSeriesId);
                                     if (string.IsNullOrEmpty(IrsNo))
                                     {
-                                        newRuleError("Hata!");
+                                        ExceptionHelper.ThrowGeneralFaultException("Hata!");
                                     }
                                     else
                                     {
-                                        Fatura.DocTrackingNr = IrsNo;
-                                        Fatura.FicheNo = IrsNo;
+                                        Fatura.documentno = IrsNo;
+                                        Fatura.receiptno = IrsNo;
                                     }
                                 }
                             }
@@ -265,14 +263,14 @@ public partial class EntegrasyonLib
                             // lookup. salestype is set to 0 only for invoices.
                             if (Root != 102)
                             {
-                                Fatura.FicheNo = Dbase.NetbiLOOKUP("InvSaleInvoice", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
+                                Fatura.receiptno = Dbase.GetTableMaxNo("InvSaleInvoice", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.CompanyId) + " AND Root=" + Root);
                             }
                             else
                             {
-                                Fatura.FicheNo = Dbase.NetbiLOOKUP("SalesDeliveryNote", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND Root=" + Root);
+                                Fatura.receiptno = Dbase.GetTableMaxNo("SalesDeliveryNote", "FicheNo", "CompanyId=" + Convert.ToInt32(newSevkModel.CompanyId) + " AND Root=" + Root);
                             }
-                            Fatura.DocTrackingNr = Fatura.FicheNo;
-                            if (isInvoice(newSevkModel))
+                            Fatura.documentno = Fatura.receiptno;
+                            if (newSevkModel.EvrakFatura)
                             {
                                 ((InvoiceAll)Fatura).salestype = 0;
                             }
@@ -284,28 +282,28 @@ public partial class EntegrasyonLib
                             DT.Dispose();
                     }
 
-                    Fatura.CPeriodId = Convert.ToInt32(newSevkModel.PERIODID);
-                    Fatura.CompanyId = Convert.ToInt32(newSevkModel.COMPANYID);
-                    Fatura.Date = Dbase.ProgramDate.ToString();
+                    Fatura.cperiodid = Convert.ToInt32(newSevkModel.CPeriodId);
+                    Fatura.companyid = Convert.ToInt32(newSevkModel.CompanyId);
+                    Fatura.transdate = Dbase.GetDate().ToString();
                     // LogicalRef is written again from i, the ActId taken for this receipt.
-                    Fatura.LogicalRef = i.ToString();
+                    Fatura.receiptid = i.ToString();
                     Fatura.transtype = (System.Int16)Root;
-                    Fatura.TransDate = Dbase.ProgramDate.ToString();
-                    Fatura.insertuserid = Convert.ToInt32(newSevkModel.USERID);
-                    Fatura.edituserid = Convert.ToInt32(newSevkModel.USERID);
-                    Fatura.TransTime = Dbase.ProgramTime.ToString();
+                    Fatura.transdate = Dbase.GetDate().ToString();
+                    Fatura.insertuserid = Convert.ToInt32(newSevkModel.UserId);
+                    Fatura.edituserid = Convert.ToInt32(newSevkModel.UserId);
+                    Fatura.TransTime = Dbase.GetDateTime().ToString("HH:mm:ss");
                     Fatura.status = 2;
                     // Staff defaults for the user. employeeid is copied to every line, and
                     // delivery notes also take the despatching employee, pay term and shipping
                     // agent.
-                    DT = Dbase.NetbiReadQuery("SELECT * FROM EXtRef2Th2_3 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.COMPANYID) + " AND UserId=" + Convert.ToInt32(newSevkModel.USERID));
+                    DT = Dbase.GetDataTable("SELECT * FROM EXtRef2Th2_3 WHERE CompanyId=" + Convert.ToInt32(newSevkModel.CompanyId) + " AND UserId=" + Convert.ToInt32(newSevkModel.UserId));
                     try
                     {
-                        if (DataTableConrol(LorvilioLibSrv, DT))
+                        if (Dbase.KayitVarmi(DT))
                         {
                             Fatura.employeeid = Convert.ToInt32(DT.Rows[0]["Column2000"]);
                         }
-                        if (isDelivery(newSevkModel) && DataTableConrol(LorvilioLibSrv, DT))
+                        if (newSevkModel.EvrakIrsaliye && Dbase.KayitVarmi(DT))
                         {
                             ((DeliveryAll)Fatura).DespatchingEmployeeId = DT.Rows[0]["Column4150"].ToString();
                             ((DeliveryAll)Fatura).PayTermId = DT.Rows[0]["Cindex1"].ToString();
@@ -321,17 +319,17 @@ public partial class EntegrasyonLib
                     #region Fatura genel değerleri
                     // Every document gets payment type 5000.
                     Fatura.paymenttype = 5000;
-                    InstLogo4Netbi _logo = new InstLogo4Netbi();
-                    _logo.LorvilioLogoIns = LorvilioLibSrv;
+                    BellavexEntegrasyon _logo = new BellavexEntegrasyon();
+                    _logo.SrvLib = Dbase;
                     ArrayList _pList = new ArrayList();
-                    Dbase.NetbiAddParameter(_pList, "CompanyId", Convert.ToInt32(newSevkModel.COMPANYID));
-                    Dbase.NetbiAddParameter(_pList, "PeriodId", Convert.ToInt32(newSevkModel.PERIODID));
-                    Dbase.NetbiAddParameter(_pList, "ActId", R.RECEIPTID);
-                    Dbase.NetbiAddParameter(_pList, "RootReceiptItemNo", R.ITEMNO);
-                    Dbase.NetbiAddParameter(_pList, "StockSeriesNo", R.SERINO);
+                    Dbase.AddParams(_pList, "CompanyId", Convert.ToInt32(newSevkModel.CompanyId));
+                    Dbase.AddParams(_pList, "PeriodId", Convert.ToInt32(newSevkModel.CPeriodId));
+                    Dbase.AddParams(_pList, "ActId", R.RECEIPTID);
+                    Dbase.AddParams(_pList, "RootReceiptItemNo", R.ITEMNO);
+                    Dbase.AddParams(_pList, "StockSeriesNo", R.SERINO);
                     // Reads stock movements for this receipt line and serial number. Each row can
                     // produce lines in several external depots.
-                    using (DataTable _pDs = Dbase.NetbiReadQueryP("GetStockSeriesTrans", _pList))
+                    using (DataTable _pDs = Dbase.GetDataTableForCTParam("GetStockSeriesTrans", CommandType.StoredProcedure, _pList))
                     {
                         for (int pdti = 0; pdti < _pDs.Rows.Count; pdti++)
                         {
@@ -340,41 +338,41 @@ public partial class EntegrasyonLib
                             // The column names do not match the targets, for example stockid comes
                             // from RootReceiptItemNo and depotid from StockSeriesNo. These ints
                             // are what the EXTDEPOT matching below compares against.
-                            stockid = Dbase.NetbiToInt(_pDs.Rows[pdti]["RootReceiptItemNo"]);
-                            unitid = Dbase.NetbiToInt(_pDs.Rows[pdti]["Quantity"]);
-                            depotid = Dbase.NetbiToInt(_pDs.Rows[pdti]["StockSeriesNo"]);
-                            PropDamageCount = Dbase.NetbiToDouble(_pDs.Rows[pdti]["Column2144"]);
-                            GrossAmountVatIncl = Convert_ToDouble(_pDs.Rows[pdti]["Column2150"]);
-                            StockSeriesTrans_Status = IsThisTrue(Dbase.NetbiToInt(_pDs.Rows[pdti]["Column2155"]));
+                            stockid = Dbase.FieldToInt(_pDs.Rows[pdti]["RootReceiptItemNo"]);
+                            unitid = Dbase.FieldToInt(_pDs.Rows[pdti]["Quantity"]);
+                            depotid = Dbase.FieldToInt(_pDs.Rows[pdti]["StockSeriesNo"]);
+                            PropDamageCount = Dbase.FieldToFloat(_pDs.Rows[pdti]["Column2144"]);
+                            GrossAmountVatIncl = Dbase.FieldToFloat(_pDs.Rows[pdti]["Column2150"]);
+                            StockSeriesTrans_Status = Dbase.FieldToInt(_pDs.Rows[pdti]["Column2155"]) == 1;
                             double initialValue = 1.0;
                             string currCode = _pDs.Rows[pdti]["CurrCode"].ToString();
                             // A per-row currency rate, defaulting to 1.0. A matching currency
                             // overwrites the document's CCur2Rate with 1.0 rather than setting
                             // initialValue. A non-positive parsed rate falls back to 1.0.
-                            if (newSevkModel.CURRENCYID == currCode)
+                            if (newSevkModel.SystemDovizi == currCode)
                             {
-                                Fatura.CCur2Rate = 1.0;
+                                Fatura.currexc = 1.0;
                             }
                             else
                             {
-                                sevkModel.eCURR cu = newSevkModel.CURR.Find(c => c.CURRID == currCode);
-                                // newRuleError is expected to throw here. If it returns instead,
-                                // cu.CURRRATE on the next line throws NullReferenceException.
-                                if (cu == null) { newRuleError("Belgede Tanımsız Döviz mevcut!!!"); }
-                                if (Convert_ToDouble(cu.CURRRATE) > 0)
+                                sevkModel.eCURR cu = newSevkModel.CURR.Find(c => c.CURRCODE == currCode);
+                                // ThrowGeneralFaultException throws here. If it returns instead,
+                                // cu.CURRSELL on the next line throws NullReferenceException.
+                                if (cu == null) { ExceptionHelper.ThrowGeneralFaultException("Belgede Tanımsız Döviz mevcut!!!"); }
+                                if (Dbase.FieldToFloat(cu.CURRSELL) > 0)
                                 {
-                                    initialValue = Convert_ToDouble(sevkModel.eCURR.GetValueNotNull(cu.CURRRATE, "CURRRATE", "1"));
+                                    initialValue = Dbase.FieldToFloat(cu.CURRSELL);
                                     if (initialValue <= 0) initialValue = 1.0;
                                 }
                                 else
                                 {
-                                    newRuleError("Belgede Tanımsız Döviz mevcut!!!");
+                                    ExceptionHelper.ThrowGeneralFaultException("Belgede Tanımsız Döviz mevcut!!!");
                                 }
                             }
 
                             // The quantity still to allocate from this movement row. It is reduced
                             // as depot entries are used up.
-                            double mProcessQuantity = Dbase.NetbiToDouble(_pDs.Rows[pdti]["ProcessQuantity"]);
+                            double mProcessQuantity = Dbase.FieldToFloat(_pDs.Rows[pdti]["ProcessQuantity"]);
                             for (int ix = 0; ix < newSevkModel.EXTDEPOT.Count; ix++) {
                                 for (int jx = 0; jx < newSevkModel.EXTDEPOT[ix].stockArr.Count; jx++)
                                 {
@@ -383,62 +381,62 @@ public partial class EntegrasyonLib
                                     // capacity (PROCESSQTY - ORG_USED_CAN_QTY > 0) take a line.
                                     // For example, PROCESSQTY 10 with ORG_USED_CAN_QTY 10 is
                                     // skipped.
-                                    if (curArr.STOCKID == stockid && curArr.DEPOT == depotid && curArr.PROCESSQTY - curArr.ORG_USED_CAN_QTY > 0)
+                                    if (curArr.STOCKID == stockid && curArr.DEPOTID == depotid && curArr.SevkEdilenMik - curArr.IslenenSevkEdilenMiktar > 0)
                                     {
                                         IEvrakItem K0 = null;
-                                        if (isInvoice(newSevkModel))
+                                        if (newSevkModel.EvrakFatura)
                                         {
                                             K0 = new InvoiceAllItem();
                                         }
-                                        if (isDelivery(newSevkModel))
+                                        if (newSevkModel.EvrakIrsaliye)
                                         {
                                             K0 = new DeliveryAllItem();
                                         }
                                         // If the model is neither an invoice nor a delivery, K0 is
                                         // still null here and this line throws.
-                                        K0.CompanyId = Convert.ToInt32(newSevkModel.COMPANYID);
-                                        K0.PeriodId = Convert.ToInt32(newSevkModel.PERIODID);
+                                        K0.companyid = Convert.ToInt32(newSevkModel.CompanyId);
+                                        K0.cperiodid = Convert.ToInt32(newSevkModel.CPeriodId);
                                         K0.itemno = (System.Int16)j;
-                                        K0.actid = curArr.STOCKID;
+                                        K0.stockid = curArr.STOCKID;
                                         K0.unitid = unitid;
                                         // Qty is the damage count scaled by the row currency rate.
                                         // For example, 4 at rate 2.5 gives 10.
-                                        K0.Qty = PropDamageCount * initialValue;
-                                        K0.SquareQty = PropDamageCount;
+                                        K0.quantity = PropDamageCount * initialValue;
+                                        K0.quantity2 = PropDamageCount;
                                         K0.UnitCode1 = curArr.UNIT;
                                         K0.UnitCode2 = "";
-                                        K0.CCurCode = currCode;
-                                        K0.CCurrate = initialValue;
-                                        K0.AmountDebit = Convert.ToDecimal(GrossAmountVatIncl);
-                                        K0.KdvIncl = StockSeriesTrans_Status;
+                                        K0.currcode = currCode;
+                                        K0.currexc = initialValue;
+                                        K0.total = Convert.ToDecimal(GrossAmountVatIncl);
+                                        K0.vatinout = StockSeriesTrans_Status;
                                         K0.gradeid = curArr.GRADEID;
                                         K0.ColorCodeId = curArr.COLORID;
                                         K0.employeeid = Fatura.employeeid;
-                                        K0.insertuserid = Convert.ToInt32(newSevkModel.USERID);
-                                        K0.edituserid = Convert.ToInt32(newSevkModel.USERID);
+                                        K0.insertuserid = Convert.ToInt32(newSevkModel.UserId);
+                                        K0.edituserid = Convert.ToInt32(newSevkModel.UserId);
                                         if (curArr.seriList != null)
                                         {
                                             foreach (sevkModel.SeriesList SeriesInfo in curArr.seriList)
                                             {
                                                 StockSeriesTransInfo = new StockSeriesTrans();
-                                                StockSeriesTransInfo.CompanyId = Convert.ToInt32(newSevkModel.COMPANYID);
-                                                StockSeriesTransInfo.CPeriodId = Convert.ToInt32(newSevkModel.PERIODID);
-                                                StockSeriesTransInfo.DepotId = Convert.ToInt32(SeriesInfo.Depo);
+                                                StockSeriesTransInfo.CompanyId = Convert.ToInt32(newSevkModel.CompanyId);
+                                                StockSeriesTransInfo.CPeriodId = Convert.ToInt32(newSevkModel.CPeriodId);
+                                                StockSeriesTransInfo.DepotId = Convert.ToInt32(SeriesInfo.DEPOTID);
                                                 StockSeriesTransInfo.entryexit=2;
                                                 StockSeriesTransInfo.Root = Root;
                                                 StockSeriesTransInfo.RootId = i;
                                                 StockSeriesTransInfo.RootReceiptItemNo = j;
-                                                StockSeriesTransInfo.RootReceiptNo = Fatura.FicheNo;
-                                                StockSeriesTransInfo.StockSeriesId = SeriesInfo.EXTFICHENO;
-                                                StockSeriesTransInfo.StockSeriesNo = SeriesInfo.SERINO;
+                                                StockSeriesTransInfo.RootReceiptNo = Fatura.receiptno;
+                                                StockSeriesTransInfo.StockSeriesId = SeriesInfo.STOCKSERIESID;
+                                                StockSeriesTransInfo.StockSeriesNo = SeriesInfo.SERIESNO;
                                                 StockSeriesTransInfo.StockId = Convert.ToInt32(SeriesInfo.STOCKID);
-                                                StockSeriesTransInfo.TransDate = ConvertToDateTime(Fatura.Date).Date;
-                                                StockSeriesTransInfo.WarrantyStart = ConvertToDateTime(Fatura.Date).Date;
+                                                StockSeriesTransInfo.TransDate = Dbase.FieldToDateTime(Fatura.transdate).Date;
+                                                StockSeriesTransInfo.WarrantyStart = Dbase.FieldToDateTime(Fatura.transdate).Date;
                                                 // Warranty runs two years from the document date,
                                                 // with the time part dropped.
-                                                StockSeriesTransInfo.WarrantyEnd = ConvertToDateTime(Fatura.Date).AddYears(2).Date;
+                                                StockSeriesTransInfo.WarrantyEnd = Dbase.FieldToDateTime(Fatura.transdate).AddYears(2).Date;
                                                 StockSeriesTransInfo.ActId = Fatura.actid.Value;
-                                                _logo.WriteSeri(StockSeriesTransInfo);
+                                                _logo.AddStockSeriesTrans(StockSeriesTransInfo);
                                             }
                                         }
 
@@ -447,18 +445,18 @@ public partial class EntegrasyonLib
                                             foreach (sevkModel.LotList Lo in curArr.lotList)
                                             {
                                                 StockLotTransInfo = new StockLotTrans();
-                                                StockLotTransInfo.CompanyId = Convert.ToInt32(newSevkModel.COMPANYID);
-                                                StockLotTransInfo.CPeriodId = Convert.ToInt32(newSevkModel.PERIODID);
-                                                StockLotTransInfo.DepotId = Convert.ToInt32(Lo.EXTDEPOSTO);
-                                                StockLotTransInfo.Quantity = Convert_ToDouble(Lo.QTY);
+                                                StockLotTransInfo.CompanyId = Convert.ToInt32(newSevkModel.CompanyId);
+                                                StockLotTransInfo.CPeriodId = Convert.ToInt32(newSevkModel.CPeriodId);
+                                                StockLotTransInfo.DepotId = Convert.ToInt32(Lo.DEPOTID);
+                                                StockLotTransInfo.Quantity = Dbase.FieldToFloat(Lo.LOTSevkEdilenMik);
                                                 StockLotTransInfo.entryexit = 2;
                                                 StockLotTransInfo.Root = Root;
                                                 StockLotTransInfo.RootId = i;
                                                 StockLotTransInfo.RootReceiptItemNo = j;
-                                                StockLotTransInfo.StockLotsId = Lo.EXTFICHENO;
-                                                StockLotTransInfo.unitIdTrans = Convert.ToInt32(Lo.UNITID);
-                                                StockLotTransInfo.TransDate = ConvertToDateTime(Fatura.Date).Date;
-                                                _logo.AddInLotTrans(StockLotTransInfo);
+                                                StockLotTransInfo.StockLotsId = Lo.STOCKLOTSID;
+                                                StockLotTransInfo.unitIdTrans = Convert.ToInt32(Lo.STOCKID);
+                                                StockLotTransInfo.TransDate = Dbase.FieldToDateTime(Fatura.transdate).Date;
+                                                _logo.AddStockLotTrans(StockLotTransInfo);
                                             }
                                         }
 
@@ -469,28 +467,28 @@ public partial class EntegrasyonLib
                                         // mProcessQuantity 7 book 4. mProcessQuantity then drops
                                         // by the whole PROCESSQTY (7 - 10 = -3), not by the 4
                                         // actually booked.
-                                        if (mProcessQuantity <= curArr.PROCESSQTY - curArr.ORG_USED_CAN_QTY)
+                                        if (mProcessQuantity <= curArr.SevkEdilenMik - curArr.IslenenSevkEdilenMiktar)
                                         {
-                                            InstLineInsAnmt(_logo, Convert.ToInt32(newSevkModel.COMPANYID), Convert.ToInt32(newSevkModel.PERIODID), R.RECEIPTID, depotid, Root, i, j, mProcessQuantity);
+                                            InstLineInsAnmt(_logo, Convert.ToInt32(newSevkModel.CompanyId), Convert.ToInt32(newSevkModel.CPeriodId), R.RECEIPTID, depotid, Root, i, j, mProcessQuantity);
                                             // j advances only after InstLineInsAnmt has used it,
                                             // so each movement and its matching line share a
                                             // number. The K0 built above already carries the
                                             // earlier j.
                                             j = (short)(j + 1);
-                                            curArr.ORG_USED_CAN_QTY = (curArr.ORG_USED_CAN_QTY + mProcessQuantity);
+                                            curArr.IslenenSevkEdilenMiktar = (curArr.IslenenSevkEdilenMiktar + mProcessQuantity);
                                             K0.IndRate = mProcessQuantity;
-                                            K0.pureAmount = curArr.netmiktar;
+                                            K0.netprice = curArr.netmiktar;
                                             K0.DiscTotal = curArr.TOLERANS;
-                                            K0.ActTotalNet = Convert.ToDecimal(K0.pureAmount * K0.IndRate);
-                                            K0.ActTotal = K0.Qty * K0.IndRate;
+                                            K0.nettotal = Convert.ToDecimal(K0.netprice * K0.IndRate);
+                                            K0.ActTotal = K0.quantity * K0.IndRate;
                                         }
                                         else
                                         {
-                                            InstLineInsAnmt(_logo, Convert.ToInt32(newSevkModel.COMPANYID), Convert.ToInt32(newSevkModel.PERIODID), R.RECEIPTID, depotid, Root, i, j, (curArr.PROCESSQTY - curArr.ORG_USED_CAN_QTY));
+                                            InstLineInsAnmt(_logo, Convert.ToInt32(newSevkModel.CompanyId), Convert.ToInt32(newSevkModel.CPeriodId), R.RECEIPTID, depotid, Root, i, j, (curArr.SevkEdilenMik - curArr.IslenenSevkEdilenMiktar));
                                             j = (short)(j + 1);
-                                            curArr.ORG_USED_CAN_QTY = curArr.PROCESSQTY;
-                                            mProcessQuantity = mProcessQuantity - curArr.PROCESSQTY;
-                                            K0.IndRate = curArr.PROCESSQTY;
+                                            curArr.IslenenSevkEdilenMiktar = curArr.SevkEdilenMik;
+                                            mProcessQuantity = mProcessQuantity - curArr.SevkEdilenMik;
+                                            K0.IndRate = curArr.SevkEdilenMik;
                                         }
 
                                         // The average price replaces pureAmount when exactly one
@@ -498,17 +496,17 @@ public partial class EntegrasyonLib
                                         // row when more come back. Each is IndRate * AveragePrice
                                         // / Column4842. A zero in Column4842 makes the double
                                         // division infinite or NaN.
-                                        using (DataTable _gdt = Dbase.NetbiReadQuery(string.Format("AdvancedAveragePrice {0},{1}", Convert.ToInt32(newSevkModel.COMPANYID), curArr.STOCKID)))
+                                        using (DataTable _gdt = Dbase.GetDataTable(string.Format("AdvancedAveragePrice {0},{1}", Convert.ToInt32(newSevkModel.CompanyId), curArr.STOCKID)))
                                         {
-                                            if (DataTableConrol(LorvilioLibSrv, _gdt))
+                                            if (Dbase.KayitVarmi(_gdt))
                                             {
                                                 if (_gdt.Rows.Count == 1)
                                                 {
-                                                    K0.pureAmount = K0.IndRate * Convert_ToDouble(_gdt.Rows[0]["AveragePrice"]) / Convert_ToDouble(_gdt.Rows[0]["Column4842"]);
+                                                    K0.netprice = K0.IndRate * Dbase.FieldToFloat(_gdt.Rows[0]["AveragePrice"]) / Dbase.FieldToFloat(_gdt.Rows[0]["Column4842"]);
                                                 }
                                                 if (_gdt.Rows.Count > 1)
                                                 {
-                                                    K0.DiscTotal = K0.IndRate * Convert_ToDouble(_gdt.Rows[1]["AveragePrice"]) / Convert_ToDouble(_gdt.Rows[1]["Column4842"]);
+                                                    K0.DiscTotal = K0.IndRate * Dbase.FieldToFloat(_gdt.Rows[1]["AveragePrice"]) / Dbase.FieldToFloat(_gdt.Rows[1]["Column4842"]);
                                                 }
                                             }
                                         }
@@ -528,29 +526,29 @@ public partial class EntegrasyonLib
 
                                         if (string.Equals(stockseriesprosess, "ProcessQuantity"))
                                         {
-                                            K0.ActTotalNet = Convert.ToDecimal(K0.pureAmount * K0.IndRate);
-                                            K0.ActTotal = K0.Qty * K0.IndRate;
+                                            K0.nettotal = Convert.ToDecimal(K0.netprice * K0.IndRate);
+                                            K0.ActTotal = K0.quantity * K0.IndRate;
                                         }
                                         // The advanced modes apply only when the item's own
                                         // quantity field is positive, and they also record which
                                         // mode was used.
                                         if (string.Equals(stockseriesprosess, "AdMiktar") && K0.AD_MIKTAR > 0)
                                         {
-                                            K0.ActTotalNet = Convert.ToDecimal(K0.pureAmount * K0.AD_MIKTAR);
-                                            K0.ActTotal = K0.Qty * K0.AD_MIKTAR;
+                                            K0.nettotal = Convert.ToDecimal(K0.netprice * K0.AD_MIKTAR);
+                                            K0.ActTotal = K0.quantity * K0.AD_MIKTAR;
                                             K0.StockSeriesAdvancedQty = "AD_MIKTAR";
                                         }
                                         if (string.Equals(stockseriesprosess, "AdvEndWeight") && K0.ADV_END_WEIGHT > 0)
                                         {
-                                            K0.ActTotalNet = Convert.ToDecimal(K0.pureAmount * K0.ADV_END_WEIGHT);
-                                            K0.ActTotal = K0.Qty * K0.ADV_END_WEIGHT;
+                                            K0.nettotal = Convert.ToDecimal(K0.netprice * K0.ADV_END_WEIGHT);
+                                            K0.ActTotal = K0.quantity * K0.ADV_END_WEIGHT;
                                             K0.StockSeriesAdvancedQty = "ADV_END_WEIGHT";
                                         }
 
                                         #region Fatura BÖlümüne Ekleniyor
                                         // Lists are created on first use and then collect every
                                         // line of the current document.
-                                        if (isInvoice(newSevkModel))
+                                        if (newSevkModel.EvrakFatura)
                                         {
                                             if (((InvoiceAll)Fatura).InvoiceItemList == null)
                                             {
@@ -558,7 +556,7 @@ public partial class EntegrasyonLib
                                             }
                                             ((InvoiceAll)Fatura).InvoiceItemList.Add((InvoiceAllItem)K0);
                                         }
-                                        else if (isDelivery(newSevkModel))
+                                        else if (newSevkModel.EvrakIrsaliye)
                                         {
                                             if (((DeliveryAll)Fatura).DeliveryItemList == null)
                                             {
@@ -577,11 +575,11 @@ public partial class EntegrasyonLib
                     // will trigger it. When RECEIPT is empty nothing is posted.
                     if (x == newSevkModel.RECEIPT.Count - 1)
                     {
-                        if (isInvoice(newSevkModel))
+                        if (newSevkModel.EvrakFatura)
                         {
                             AddInvoiceNew((InvoiceAll)Fatura, true, 1);
                         }
-                        else if (isDelivery(newSevkModel))
+                        else if (newSevkModel.EvrakIrsaliye)
                         {
                             AddDeliveryNew((DeliveryAll)Fatura, true, 1);
                         }
@@ -591,21 +589,18 @@ public partial class EntegrasyonLib
                 }
 
                 #endregion
-                Dbase.NetbiFlushLookUp();
                 return ("Belgenelerin Eklenmesi Tamamlandı!");
             }
             catch (System.ServiceModel.Web.WebFaultException hex)
             {
-                // The lock is released here and again in finally. newRuleError may throw a new
+                // ThrowGeneralFaultException throws a new
                 // fault first, so the rethrow below is not always reached.
-                Dbase.NetbiLogException("tlArfDnmL", hex);
-                Dbase.NetbiUnlockLookUp();
-                newRuleError(hex.Message);
+                Dbase.WriteLog("tlArfDnmL", hex);
+                ExceptionHelper.ThrowGeneralFaultException(hex.Message);
                 throw hex;
             }
             finally
             {
-                Dbase.NetbiUnlockLookUp();
             }
         }
 

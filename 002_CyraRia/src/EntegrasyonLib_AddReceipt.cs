@@ -23,31 +23,31 @@ public partial class EntegrasyonLib
         int sourceindex;
         int accountindex;
         ArrayList parameters;
-        ReceiptJobs.Poster trans;
+        BellavexEntegrasyon trans;
         string result;
 
         try
         {
-            if (newactreceipt.APIKey != Dbase.ProgramSeriNo)
+            if (newactreceipt.ApiKey != Dbase.ProgramSeriNo)
             {
-                RollbackTransaction(Dbase);
-                ExceptionHelper.ThrowFaultException<CurrentApikey>("Apikey bulunamadı:" + newactreceipt.APIKey, HttpStatusCode.NotFound);
-                WriteErrorLog("Apikey bulunamadı:" + newactreceipt.APIKey);
+                Dbase.RollBackTransaction();
+                ExceptionHelper.ThrowFaultException<CurrentApikey>("Apikey bulunamadı:" + newactreceipt.ApiKey, HttpStatusCode.NotFound);
+                Dbase.WriteLog("Apikey bulunamadı:" + newactreceipt.ApiKey, null);
                 return DecodeString(1740);
             }
 
-            if (newactreceipt.companyid > 0)
+            if (newactreceipt.CompanyId > 0)
             {
-                companyid = newactreceipt.companyid;
+                companyid = newactreceipt.CompanyId;
             }
             else
             {
                 companyid = Dbase.Companyid;
             }
 
-            if (newactreceipt.periodid > 0)
+            if (newactreceipt.Cperiodid > 0)
             {
-                perodid = newactreceipt.periodid;
+                perodid = newactreceipt.Cperiodid;
             }
             else
             {
@@ -56,175 +56,175 @@ public partial class EntegrasyonLib
 
             tableactrans = DecodeString(1752);
 
-            if ((newactreceipt.transtype == ActReceiptModel.TransType.KKartiTahsilat)
-                || (newactreceipt.transtype == ActReceiptModel.TransType.KKartiOdeme)
-                || (newactreceipt.transtype == ActReceiptModel.TransType.GelenHavaleBank))
+            if ((newactreceipt.Transtype == ActReceiptModel.TransType.KKartiTahsilat)
+                || (newactreceipt.Transtype == ActReceiptModel.TransType.KKartiOdeme)
+                || (newactreceipt.Transtype == ActReceiptModel.TransType.GelenHavaleBank))
             {
                 tableactrans = DecodeString(1776);
             }
 
-            BeginTransaction(Dbase);
+            Dbase.BeginTransaction();
 
-            sourceindex = newactreceipt.current;
+            sourceindex = newactreceipt.ActId;
 
             if (sourceindex == 0)
             {
-                sourceindex = ToInt(Dbase, GetFirstValue(SelectTable(Dbase, string.Concat(new string[] { DecodeString(1802), companyid.ToString(), DecodeString(1886), EscapeSqlValue(newactreceipt.currentcode), DecodeString(1688) }))));
+                sourceindex = Dbase.FieldToInt(Dbase.GetScalarValue(string.Concat(new string[] { DecodeString(1802), companyid.ToString(), DecodeString(1886), EscapeSqlValue(newactreceipt.ActNo), DecodeString(1688) })));
             }
 
             if (sourceindex == 0)
             {
-                RollbackTransaction(Dbase);
-                ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Cari bulunamadı:" + newactreceipt.currentcode, HttpStatusCode.NotFound);
+                Dbase.RollBackTransaction();
+                ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Cari bulunamadı:" + newactreceipt.ActNo, HttpStatusCode.NotFound);
                 return DecodeString(1740);
             }
 
             accountindex = 0;
 
-            if (newactreceipt.bankid > 0)
+            if (newactreceipt.BankId > 0)
             {
-                accountindex = newactreceipt.bankid;
+                accountindex = newactreceipt.BankId;
             }
 
-            if (newactreceipt.cash > 0)
+            if (newactreceipt.CashId > 0)
             {
-                accountindex = newactreceipt.cash;
+                accountindex = newactreceipt.CashId;
             }
 
             if (accountindex == 0)
             {
-                if ((newactreceipt.transtype == ActReceiptModel.TransType.NakitOdeme)
-                    || (newactreceipt.transtype == ActReceiptModel.TransType.NakitTahsilat))
+                if ((newactreceipt.Transtype == ActReceiptModel.TransType.NakitOdeme)
+                    || (newactreceipt.Transtype == ActReceiptModel.TransType.NakitTahsilat))
                 {
-                    accountindex = ToInt(Dbase, GetFirstValue(SelectTable(Dbase, string.Concat(new string[] { DecodeString(1994), companyid.ToString(), DecodeString(2082), EscapeSqlValue(newactreceipt.cashcode), DecodeString(1688) }))));
+                    accountindex = Dbase.FieldToInt(Dbase.GetScalarValue(string.Concat(new string[] { DecodeString(1994), companyid.ToString(), DecodeString(2082), EscapeSqlValue(newactreceipt.CashNo), DecodeString(1688) })));
                 }
                 else
                 {
-                    accountindex = ToInt(Dbase, GetFirstValue(SelectTable(Dbase, string.Concat(new string[] { DecodeString(2112), companyid.ToString(), DecodeString(2200), EscapeSqlValue(newactreceipt.bankcode), DecodeString(1688) }))));
+                    accountindex = Dbase.FieldToInt(Dbase.GetScalarValue(string.Concat(new string[] { DecodeString(2112), companyid.ToString(), DecodeString(2200), EscapeSqlValue(newactreceipt.BankNo), DecodeString(1688) })));
                 }
             }
 
             if (accountindex == 0)
             {
-                RollbackTransaction(Dbase);
-                ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>(DecodeString(2230) + newactreceipt.cashcode + DecodeString(2314) + newactreceipt.bankcode, HttpStatusCode.NotFound);
+                Dbase.RollBackTransaction();
+                ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>(DecodeString(2230) + newactreceipt.CashNo + DecodeString(2314) + newactreceipt.BankNo, HttpStatusCode.NotFound);
                 return DecodeString(1740);
             }
 
-            fisno = GetNextFicheNo(Dbase, tableactrans, "ficheno");
+            fisno = Dbase.GetTableMaxValue(tableactrans, "ficheno");
 
             parameters = new ArrayList();
-            AddParameter(Dbase, parameters, DecodeString(2344), companyid);
-            AddParameter(Dbase, parameters, DecodeString(2366), perodid);
-            AddParameter(Dbase, parameters, DecodeString(2388), newactreceipt.branch);
-            AddParameter(Dbase, parameters, "transtype", (int)newactreceipt.transtype);
-            AddParameter(Dbase, parameters, DecodeString(2434), ParseDate(Dbase, newactreceipt.date).Date);
+            Dbase.AddParams(parameters, DecodeString(2344), companyid);
+            Dbase.AddParams(parameters, DecodeString(2366), perodid);
+            Dbase.AddParams(parameters, DecodeString(2388), newactreceipt.branch);
+            Dbase.AddParams(parameters, "transtype", (int)newactreceipt.Transtype);
+            Dbase.AddParams(parameters, DecodeString(2434), Dbase.FieldToDateTime(newactreceipt.TransDate).Date);
 
-            if ((newactreceipt.transtype == ActReceiptModel.TransType.NakitOdeme)
-                || (newactreceipt.transtype == ActReceiptModel.TransType.NakitTahsilat))
+            if ((newactreceipt.Transtype == ActReceiptModel.TransType.NakitOdeme)
+                || (newactreceipt.Transtype == ActReceiptModel.TransType.NakitTahsilat))
             {
-                AddParameter(Dbase, parameters, "source_cash", accountindex);
+                Dbase.AddParams(parameters, "source_cash", accountindex);
             }
             else
             {
-                AddParameter(Dbase, parameters, "bank", accountindex);
+                Dbase.AddParams(parameters, "bank", accountindex);
             }
 
             if (tableactrans == DecodeString(1776))
             {
-                if (newactreceipt.transtype == ActReceiptModel.TransType.KKartiTahsilat)
+                if (newactreceipt.Transtype == ActReceiptModel.TransType.KKartiTahsilat)
                 {
-                    AddParameter(Dbase, parameters, DecodeString(2488), newactreceipt.comission);
+                    Dbase.AddParams(parameters, DecodeString(2488), newactreceipt.comission);
                 }
 
-                AddParameter(Dbase, parameters, DecodeString(2510), newactreceipt.description);
-                WriteLog(Dbase, newactreceipt.description, null);
+                Dbase.AddParams(parameters, DecodeString(2510), newactreceipt.Description);
+                Dbase.WriteLog(newactreceipt.Description, null);
             }
 
-            AddParameter(Dbase, parameters, "ficheno", fisno);
-            AddParameter(Dbase, parameters, DecodeString(2532), newactreceipt.reference);
-            AddParameter(Dbase, parameters, "current", sourceindex);
-            AddParameter(Dbase, parameters, DecodeString(2572), newactreceipt.detail);
-            AddParameter(Dbase, parameters, DecodeString(2598), newactreceipt.docnumber);
-            AddParameter(Dbase, parameters, DecodeString(2620), newactreceipt.docnumber);
-            AddParameter(Dbase, parameters, DecodeString(2644), newactreceipt.currency.ToString());
-            AddParameter(Dbase, parameters, DecodeString(2664), ParseDate(Dbase, newactreceipt.date).Date);
-            AddParameter(Dbase, parameters, DecodeString(2684), newactreceipt.amount);
-            AddParameter(Dbase, parameters, DecodeString(2702), newactreceipt.rate);
-            AddParameter(Dbase, parameters, DecodeString(2716), newactreceipt.specialcode);
-            AddParameter(Dbase, parameters, DecodeString(2738), ToDbDate(Dbase, newactreceipt.insertdate));
-            AddParameter(Dbase, parameters, "insertuserid", newactreceipt.insertuserid);
-            AddParameter(Dbase, parameters, DecodeString(2790), ToDbDate(Dbase, newactreceipt.editdate));
-            AddParameter(Dbase, parameters, "edituserid", newactreceipt.edituserid);
-            AddParameter(Dbase, parameters, DecodeString(2834), newactreceipt.approved ? 2 : 3);
+            Dbase.AddParams(parameters, "ficheno", fisno);
+            Dbase.AddParams(parameters, DecodeString(2532), newactreceipt.reference);
+            Dbase.AddParams(parameters, "current", sourceindex);
+            Dbase.AddParams(parameters, DecodeString(2572), newactreceipt.detail);
+            Dbase.AddParams(parameters, DecodeString(2598), newactreceipt.ReceiptNo);
+            Dbase.AddParams(parameters, DecodeString(2620), newactreceipt.ReceiptNo);
+            Dbase.AddParams(parameters, DecodeString(2644), newactreceipt.CurrCode);
+            Dbase.AddParams(parameters, DecodeString(2664), Dbase.FieldToDateTime(newactreceipt.TransDate).Date);
+            Dbase.AddParams(parameters, DecodeString(2684), newactreceipt.Total);
+            Dbase.AddParams(parameters, DecodeString(2702), newactreceipt.CurrExc);
+            Dbase.AddParams(parameters, DecodeString(2716), newactreceipt.specialcode);
+            Dbase.AddParams(parameters, DecodeString(2738), Dbase.FieldToDateTime(newactreceipt.insertdate));
+            Dbase.AddParams(parameters, "insertuserid", newactreceipt.insertuserid);
+            Dbase.AddParams(parameters, DecodeString(2790), Dbase.FieldToDateTime(newactreceipt.editdate));
+            Dbase.AddParams(parameters, "edituserid", newactreceipt.edituserid);
+            Dbase.AddParams(parameters, DecodeString(2834), newactreceipt.Status ? 2 : 3);
 
-            InsertRecord(Dbase, tableactrans, parameters);
+            Dbase.InsertTable(tableactrans, parameters);
 
             parameters.Clear();
-            AddParameter(Dbase, parameters, DecodeString(2344), companyid);
-            AddParameter(Dbase, parameters, DecodeString(2366), perodid);
-            AddParameter(Dbase, parameters, DecodeString(2388), newactreceipt.branch);
-            AddParameter(Dbase, parameters, "ficheno", fisno);
-            AddParameter(Dbase, parameters, DecodeString(2850), 1);
+            Dbase.AddParams(parameters, DecodeString(2344), companyid);
+            Dbase.AddParams(parameters, DecodeString(2366), perodid);
+            Dbase.AddParams(parameters, DecodeString(2388), newactreceipt.branch);
+            Dbase.AddParams(parameters, "ficheno", fisno);
+            Dbase.AddParams(parameters, DecodeString(2850), 1);
 
             if (tableactrans == DecodeString(1776))
             {
-                AddParameter(Dbase, parameters, "current", sourceindex);
+                Dbase.AddParams(parameters, "current", sourceindex);
             }
-            else if ((newactreceipt.transtype == ActReceiptModel.TransType.NakitOdeme)
-                || (newactreceipt.transtype == ActReceiptModel.TransType.NakitTahsilat))
+            else if ((newactreceipt.Transtype == ActReceiptModel.TransType.NakitOdeme)
+                || (newactreceipt.Transtype == ActReceiptModel.TransType.NakitTahsilat))
             {
-                AddParameter(Dbase, parameters, "source_cash", accountindex);
+                Dbase.AddParams(parameters, "source_cash", accountindex);
             }
             else
             {
-                AddParameter(Dbase, parameters, "bank", accountindex);
+                Dbase.AddParams(parameters, "bank", accountindex);
             }
 
-            AddParameter(Dbase, parameters, DecodeString(2572), newactreceipt.detail);
-            AddParameter(Dbase, parameters, DecodeString(2644), newactreceipt.currency.ToString());
-            AddParameter(Dbase, parameters, DecodeString(2684), newactreceipt.amount);
-            AddParameter(Dbase, parameters, DecodeString(2664), ParseDate(Dbase, newactreceipt.date).Date);
-            AddParameter(Dbase, parameters, DecodeString(2702), newactreceipt.rate);
-            AddParameter(Dbase, parameters, DecodeString(2716), newactreceipt.specialcode);
-            AddParameter(Dbase, parameters, DecodeString(2738), ToDbDate(Dbase, newactreceipt.insertdate));
-            AddParameter(Dbase, parameters, "insertuserid", newactreceipt.insertuserid);
-            AddParameter(Dbase, parameters, DecodeString(2790), ToDbDate(Dbase, newactreceipt.editdate));
-            AddParameter(Dbase, parameters, "edituserid", newactreceipt.edituserid);
+            Dbase.AddParams(parameters, DecodeString(2572), newactreceipt.detail);
+            Dbase.AddParams(parameters, DecodeString(2644), newactreceipt.CurrCode);
+            Dbase.AddParams(parameters, DecodeString(2684), newactreceipt.Total);
+            Dbase.AddParams(parameters, DecodeString(2664), Dbase.FieldToDateTime(newactreceipt.TransDate).Date);
+            Dbase.AddParams(parameters, DecodeString(2702), newactreceipt.CurrExc);
+            Dbase.AddParams(parameters, DecodeString(2716), newactreceipt.specialcode);
+            Dbase.AddParams(parameters, DecodeString(2738), Dbase.FieldToDateTime(newactreceipt.insertdate));
+            Dbase.AddParams(parameters, "insertuserid", newactreceipt.insertuserid);
+            Dbase.AddParams(parameters, DecodeString(2790), Dbase.FieldToDateTime(newactreceipt.editdate));
+            Dbase.AddParams(parameters, "edituserid", newactreceipt.edituserid);
 
-            InsertRecord(Dbase, tableactrans + DecodeString(2866), parameters);
+            Dbase.InsertTable(tableactrans + DecodeString(2866), parameters);
 
-            CommitTransaction(Dbase);
+            Dbase.CommitTransaction();
 
-            trans = new ReceiptJobs.Poster();
-            trans.Lib = Dbase;
+            trans = new BellavexEntegrasyon();
+            trans.SrvLib = Dbase;
 
-            if (newactreceipt.transtype != ActReceiptModel.TransType.GelenHavaleBank)
+            if (newactreceipt.Transtype != ActReceiptModel.TransType.GelenHavaleBank)
             {
-                trans.PostCurrentAccount(tableactrans, (int)newactreceipt.transtype, fisno, companyid, perodid);
+                trans.CariHareketOlustur(tableactrans, (int)newactreceipt.Transtype, fisno, companyid, perodid);
             }
 
-            if ((newactreceipt.transtype == ActReceiptModel.TransType.NakitOdeme)
-                || (newactreceipt.transtype == ActReceiptModel.TransType.NakitTahsilat))
+            if ((newactreceipt.Transtype == ActReceiptModel.TransType.NakitOdeme)
+                || (newactreceipt.Transtype == ActReceiptModel.TransType.NakitTahsilat))
             {
-                trans.PostCash(tableactrans, (int)newactreceipt.transtype, fisno, companyid, perodid);
+                trans.KasaHareketOlustur(tableactrans, (int)newactreceipt.Transtype, fisno, companyid, perodid);
             }
             else
             {
-                trans.PostBank(tableactrans, (int)newactreceipt.transtype, fisno, companyid, perodid);
+                trans.BankaHareketOlustur(tableactrans, (int)newactreceipt.Transtype, fisno, companyid, perodid);
             }
 
-            WriteLog(Dbase, DecodeString(2878) + fisno.ToString(), null);
+            Dbase.WriteLog(DecodeString(2878) + fisno.ToString(), null);
 
             result = fisno.ToString();
         }
         catch (Exception ex)
         {
-            RollbackTransaction(Dbase);
+            Dbase.RollBackTransaction();
 
-            LogException(Dbase, ex, false, "AddReceipt. Dekont detayı: " + newactreceipt.docnumber);
+            Dbase.ExceptionLog(ex, false, "AddReceipt. Dekont detayı: " + newactreceipt.ReceiptNo);
 
-            WriteErrorLog(ex.ToString());
+            Dbase.WriteLog(ex.ToString(), ex);
 
             throw ex;
         }

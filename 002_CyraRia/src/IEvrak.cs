@@ -319,4 +319,10 @@ public interface IEvrak
     /// Delivery or billing address object. It is null unless someone assigns it.
     /// </summary>
     Address Address { get; set; }
+
+    // Read by EntegrasyonLib.AddSevk: the document series the number was taken from, and the time
+    // of the document.
+    int DocSeriesId { get; set; }
+
+    string TransTime { get; set; }
     }

@@ -240,4 +240,23 @@ public interface IEvrakItem
     string editdate { get; set; }
 
     int? glbalertid { get; set; }
+
+    // Read by EntegrasyonLib.AddSevk when it builds the lines of a shipment.
+    string UnitCode1 { get; set; }
+
+    string UnitCode2 { get; set; }
+
+    int ColorCodeId { get; set; }
+
+    double IndRate { get; set; }
+
+    double DiscTotal { get; set; }
+
+    double ActTotal { get; set; }
+
+    double AD_MIKTAR { get; set; }
+
+    double ADV_END_WEIGHT { get; set; }
+
+    string StockSeriesAdvancedQty { get; set; }
     }

@@ -1840,5 +1840,44 @@ namespace CyraRia.WinSvc
 
 
         string _apiKey;
+
+        // Read by EntegrasyonLib.AddDeliveryNew.
+        [DataMember] public bool autonumber { get; set; }
+        [DataMember] public string receiptserie { get; set; }
+        [DataMember] public string branchdescription { get; set; }
+        [DataMember] public string reftransnote { get; set; }
+        [DataMember] public string reftransancillarycostnote { get; set; }
+        [DataMember] public string planningnote { get; set; }
+        [DataMember] public string sdispatchtype { get; set; }
+        [DataMember] public string partyzoneid { get; set; }
+        [DataMember] public string spaymenttype { get; set; }
+        [DataMember] public double taxprivatetotal { get; set; }
+        [DataMember] public int sscreditedactid { get; set; }
+        [DataMember] public int packagetypeid { get; set; }
+        [DataMember] public double totalpricevat { get; set; }
+        [DataMember] public double totalpricevatincluded { get; set; }
+        [DataMember] public double totalpricevatexcluded { get; set; }
+        [DataMember] public double crate { get; set; }
+        [DataMember] public double basecrate { get; set; }
+        [DataMember] public double drate { get; set; }
+        [DataMember] public int paymentplanid { get; set; }
+        [DataMember] public string projectcode { get; set; }
+        [DataMember] public string paymenttypename { get; set; }
+        [DataMember] public int branchid { get; set; }
+        [DataMember] public string waybilldate { get; set; }
+        [DataMember] public string shipmentdate { get; set; }
+        [DataMember] public string specialcode { get; set; }
+        [DataMember] public string note1 { get; set; }
+        [DataMember] public string note2 { get; set; }
+        [DataMember] public int sourceid { get; set; }
+
+        // IEvrak members read by EntegrasyonLib.AddSevk.
+        [DataMember] public int DocSeriesId { get; set; }
+        [DataMember] public string TransTime { get; set; }
+
+        // Read by EntegrasyonLib.AddSevk for a delivery.
+        [DataMember] public string DespatchingEmployeeId { get; set; }
+        [DataMember] public string PayTermId { get; set; }
+        [DataMember] public string ShippingAgentCode { get; set; }
     }
 }

@@ -38,23 +38,23 @@ namespace CyraRia.WinSvc
                 int num = 0;
                 // A BranchId above zero picks the depot. Zero or a negative value falls back to
                 // Companyid. Every item lookup and item row uses this depot.
-                if (Convert.ToInt32(newStockCount.BranchId) > 0)
+                if (Convert.ToInt32(newStockCount.depotid) > 0)
                 {
-                    num = Convert.ToInt32(newStockCount.BranchId);
+                    num = Convert.ToInt32(newStockCount.depotid);
                 }
                 else
                 {
                     num = Dbase.Companyid;
                 }
-                Dbase.ConnOpen();
+                Dbase.Connectdb();
                 ArrayList arrayList = new ArrayList();
                 // The number is taken once, before any rows are built, so the header and all of
                 // its lines share the same FIS_ID.
-                int num3 = Dbase.GetNextFisNo("SAYIM", "FIS_ID");
+                int num3 = Dbase.GetTableMaxValue("SAYIM", "FIS_ID");
                 // The query "0=1" returns no rows, only the column layout, so NewRow gives rows
                 // shaped like the table.
-                DataTable dataTable = (DataTable)Dbase.NewDataRow("select * from SAYIM where 0=1");
-                DataTable dataTable2 = (DataTable)Dbase.NewDataRow("select * from SAYIM_ITEM where 0=1");
+                DataTable dataTable = (DataTable)Dbase.GetDataTable("select * from SAYIM where 0=1");
+                DataTable dataTable2 = (DataTable)Dbase.GetDataTable("select * from SAYIM_ITEM where 0=1");
                 // A null or empty item list still saves a header with no lines.
                 if (newStockCount.StockCountItemList != null && newStockCount.StockCountItemList.Count() > 0)
                 {
@@ -66,36 +66,36 @@ namespace CyraRia.WinSvc
                     foreach (Model.StockCountItem item in newStockCount.StockCountItemList)
                     {
                         arrayList.Clear();
-                        num4 = item.StokId;
+                        num4 = item.stockid;
                         // Only a stock that is active ('A') in the chosen depot passes. A result
                         // of zero or less means it was not found.
-                        num4 = Dbase.GetStokID(Dbase.DbStr("select so.stok_id from stk_stok so where so.stok_durum='A' and so.ambar_id=" + num.ToString() + " and so.stok_id=" + num4.ToString()));
+                        num4 = Dbase.FieldToInt(Dbase.GetScalarValue("select so.stok_id from stk_stok so where so.stok_durum='A' and so.ambar_id=" + num.ToString() + " and so.stok_id=" + num4.ToString()));
                         if (num4 <= 0)
                         {
                             // The connection is closed before the fault is thrown, so an unknown
                             // product stops the whole count before anything is written.
-                            Dbase.ConnClose();
-                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok bulunamadı. StokId=" + item.StokId.ToString(), HttpStatusCode.NotFound);
+                            Dbase.CloseConnection();
+                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok bulunamadı. StokId=" + item.stockid.ToString(), HttpStatusCode.NotFound);
                         }
                         else
                         {
-                            flag2 = Dbase.StokKavMiktarKontrol(Dbase.DbStr("so.ambar_id=" + num.ToString() + " and so.stok_id=" + num4.ToString()));
+                            flag2 = Dbase.StokKavMiktarKontrol("so.ambar_id=" + num.ToString() + " and so.stok_id=" + num4.ToString());
                         }
                         // When the depot keeps this stock by variant, each line must name a
                         // StokKavId above zero.
                         if (flag2 && item.StokKavId <= 0)
                         {
-                            Dbase.ConnClose();
-                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok varyantı bulunamadı. StokId=" + item.StokId.ToString(), HttpStatusCode.NotFound);
+                            Dbase.CloseConnection();
+                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok varyantı bulunamadı. StokId=" + item.stockid.ToString(), HttpStatusCode.NotFound);
                         }
                         dataRow = (DataRow)dataTable2.NewRow();
                         dataRow["AMBAR_ID"] = num;
                         dataRow["FIS_ID"] = num3;
                         dataRow["NO"] = num5;
-                        dataRow["STOK_ID"] = item.StokId;
+                        dataRow["STOK_ID"] = item.stockid;
                         dataRow["STOK_KODU"] = item.StokKodu;
-                        dataRow["ACIKLAMA"] = item.UrunAciklamasi;
-                        dataRow["MIKTAR"] = Convert.ToDecimal(item.Miktar);
+                        dataRow["ACIKLAMA"] = item.description;
+                        dataRow["MIKTAR"] = Convert.ToDecimal(item.quantitycount);
                         dataRow["REYON_KODU"] = item.ReyonKodu;
                         dataRow["ALIS_KDV_ORANI"] = item.KdvOrani;
                         dataRow["STOK_KAV_ID"] = item.StokKavId;
@@ -104,23 +104,23 @@ namespace CyraRia.WinSvc
                         dataRow["COLI_NO"] = item.ColiNo;
                         // OL_MIKTAR holds the recorded quantity from the database, so it can be
                         // compared with the counted MIKTAR. It is 0 when no record exists.
-                        dataRow["OL_MIKTAR"] = GetStokMiktar(num, item.StokKavId, item.ReyonKodu, item.StokId);
+                        dataRow["OL_MIKTAR"] = GetStokMiktar(num, item.StokKavId, item.ReyonKodu, item.stockid);
                         dataRow["AK_MIKTAR"] = item.AkMiktar;
-                        dataRow["ALIS_FIYATI_KDV_HARIC"] = item.BirimFiyat;
+                        dataRow["ALIS_FIYATI_KDV_HARIC"] = item.price;
                         dataRow["A_FIYAT"] = item.AlisFiyati;
                         dataRow["PLASIYER_ID"] = item.PlasiyerId;
                         dataRow["BIRLIK"] = item.BirimCins;
-                        dataRow["TARIH"] = Dbase.GetDate(item.FisTarihi);
+                        dataRow["TARIH"] = Dbase.FieldToDateTime(item.FisTarihi);
                         dataRow["ALIS_BIRIMFIYAT_KOD"] = item.BirimFiyatKod;
                         dataRow["STOK_FIYATLAR_ID"] = item.StokFiyatlarId;
                         dataRow["KAYIT_FIS_ID"] = item.KayitFisId;
                         dataRow["FIS_TURU"] = item.FisTuru;
                         dataRow["CINSI"] = item.Cinsi;
                         dataRow["SAAT"] = item.Saat;
-                        dataRow["KULLANICI"] = item.UserId;
-                        dataRow["KAYIT_TARIHI"] = Dbase.GetDate(item.CreatedDate);
+                        dataRow["KULLANICI"] = item.insertuserid;
+                        dataRow["KAYIT_TARIHI"] = Dbase.FieldToDateTime(item.insertdate);
                         dataRow["DURUM"] = item.Status;
-                        dataRow["GUNCELLEME_TARIHI"] = Dbase.GetDate(item.UpdatedDate);
+                        dataRow["GUNCELLEME_TARIHI"] = Dbase.FieldToDateTime(item.editdate);
                         dataRow["IADEMI"] = item.Iademi;
                         dataTable2.Rows.Add(dataRow);
                         dataTable2.AcceptChanges();
@@ -129,15 +129,15 @@ namespace CyraRia.WinSvc
                 }
                 arrayList.Clear();
                 dataRow = (DataRow)dataTable.NewRow();
-                dataRow["AMBAR_ID"] = newStockCount.BranchId;
+                dataRow["AMBAR_ID"] = newStockCount.depotid;
                 dataRow["FIS_ID"] = num3;
-                dataRow["SAYIM_TARIHI"] = Dbase.GetDate(newStockCount.CountDate).Date;
-                dataRow["ACIKLAMA"] = newStockCount.Description;
+                dataRow["SAYIM_TARIHI"] = Dbase.FieldToDateTime(newStockCount.transdate).Date;
+                dataRow["ACIKLAMA"] = newStockCount.description;
                 dataRow["REYON_KODU"] = newStockCount.ReyonKodu;
-                dataRow["KULLANICI"] = newStockCount.UserId;
-                dataRow["KAYIT_TARIHI"] = Dbase.GetDate(newStockCount.CreatedDate);
+                dataRow["KULLANICI"] = newStockCount.insertuserid;
+                dataRow["KAYIT_TARIHI"] = Dbase.FieldToDateTime(newStockCount.insertdate);
                 dataRow["DURUM"] = newStockCount.Status;
-                dataRow["GUNCELLEME_TARIHI"] = Dbase.GetDate(newStockCount.UpdatedDate);
+                dataRow["GUNCELLEME_TARIHI"] = Dbase.FieldToDateTime(newStockCount.editdate);
                 dataTable.Rows.Add(dataRow);
                 dataTable.AcceptChanges();
                 ArrayList arrayList2 = new ArrayList();
@@ -147,11 +147,11 @@ namespace CyraRia.WinSvc
                     // list, so unset DBNull columns are not sent.
                     if (dataTable.Rows[0][dataTable.Columns[i].ColumnName].ToString() != "")
                     {
-                        Dbase.Add2Insert(arrayList2, dataTable.Columns[i].ColumnName, dataRow[dataTable.Columns[i].ColumnName]);
+                        Dbase.AddParams(arrayList2, dataTable.Columns[i].ColumnName, dataRow[dataTable.Columns[i].ColumnName]);
                     }
                 }
-                Dbase.InsertSQL(arrayList2, "SAYIM");
-                Dbase.UpdateSQLNoWhereStrFormat("SAYIM", arrayList2);
+                Dbase.InsertTable("SAYIM", arrayList2);
+                Dbase.UpdateTable("SAYIM", arrayList2, "FIS_ID=" + num3);
                 arrayList2 = new ArrayList();
                 // The list is cleared for each line, so each SAYIM_ITEM write carries only that
                 // line's columns.
@@ -162,21 +162,21 @@ namespace CyraRia.WinSvc
                     {
                         if (dataTable2.Rows[j][dataTable2.Columns[k].ColumnName].ToString() != "")
                         {
-                            Dbase.Add2Insert(arrayList2, dataTable2.Columns[k].ColumnName, dataTable2.Rows[j][dataTable2.Columns[k].ColumnName]);
+                            Dbase.AddParams(arrayList2, dataTable2.Columns[k].ColumnName, dataTable2.Rows[j][dataTable2.Columns[k].ColumnName]);
                         }
                     }
-                    Dbase.UpdateSQLNoWhereStrFormat("SAYIM_ITEM", arrayList2);
+                    Dbase.InsertTable("SAYIM_ITEM", arrayList2);
                 }
-                new AppManager().LorvilioLibSrv = Dbase;
-                Dbase.Faturaduzelt();
+                new BellavexEntegrasyon().SrvLib = Dbase;
+                Dbase.CloseConnection();
                 // The caller gets back the shared count number that was taken at the start.
-                return Dbase.ToInt(dataRow["FIS_ID"]);
+                return Dbase.FieldToInt(dataRow["FIS_ID"]);
             }
             catch (Exception ex)
             {
-                Dbase.StokSayimSil("Exception occurred on StockCountTransaction.AddStockCount, ex.Message=" + JsonConvert.SerializeObject((object)newStockCount).ToString(), null);
-                GunlukYaz(ex.ToString());
-                Dbase.ConnClose();
+                Dbase.WriteLog("Exception occurred on StockCountTransaction.AddStockCount, ex.Message=" + JsonConvert.SerializeObject((object)newStockCount).ToString(), null);
+                Dbase.WriteLog(ex.ToString(), ex);
+                Dbase.CloseConnection();
                 throw ex;
             }
         }
@@ -190,15 +190,15 @@ namespace CyraRia.WinSvc
         private double GetStokMiktar(int ambarId, int stokKavId, int reyonKodu, int stokId)
         {
             ArrayList arrayList = new ArrayList();
-            Dbase.Add2Insert(arrayList, "AMBAR_ID", ambarId);
-            Dbase.Add2Insert(arrayList, "STOK_KAV_ID", stokKavId);
-            Dbase.Add2Insert(arrayList, "REYON_KODU", reyonKodu);
-            Dbase.Add2Insert(arrayList, "STOK_ID", stokId);
-            using (DataTable dataTable = (DataTable)Dbase.GetDataTable("sp_StokKavMiktar", arrayList))
+            Dbase.AddParams(arrayList, "AMBAR_ID", ambarId);
+            Dbase.AddParams(arrayList, "STOK_KAV_ID", stokKavId);
+            Dbase.AddParams(arrayList, "REYON_KODU", reyonKodu);
+            Dbase.AddParams(arrayList, "STOK_ID", stokId);
+            using (DataTable dataTable = Dbase.GetDataTableForCTParam("sp_StokKavMiktar", CommandType.StoredProcedure, arrayList))
             {
-                if (Dbase.HasRecord(dataTable))
+                if (Dbase.KayitVarmi(dataTable))
                 {
-                    return Dbase.ToDouble(dataTable.Rows[0]["KMIktar"]);
+                    return Dbase.FieldToFloat(dataTable.Rows[0]["KMIktar"]);
                 }
                 return 0.0;
             }

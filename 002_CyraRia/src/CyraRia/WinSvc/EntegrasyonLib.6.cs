@@ -15,10 +15,10 @@ namespace CyraRia.WinSvc
 
         public int AddDelivery(DeliveryModel newDelivery)
         {
-            if (this.Dbase.ProgramSeriNo != newDelivery.ProgramSeriNo)
+            if (this.Dbase.ProgramSeriNo != newDelivery.ApiKey)
             {
-                Dbase.ELicens();
-                ExceptionHelper.ThrowFaultException<CurrentApikey>("Geçersiz Program Seri No : " + newDelivery.ProgramSeriNo, HttpStatusCode.NotFound);
+                Dbase.RollBackTransaction();
+                ExceptionHelper.ThrowFaultException<CurrentApikey>("Geçersiz Program Seri No : " + newDelivery.ApiKey, HttpStatusCode.NotFound);
                 return -999;
             }
             try
@@ -33,7 +33,7 @@ namespace CyraRia.WinSvc
                 bool isNewTrans;
                 string paymentPlan;
 
-                if (newDelivery.Companyid > 0) companyid = newDelivery.Companyid;
+                if (newDelivery.CompanyId > 0) companyid = newDelivery.CompanyId;
                 else
                     companyid = Dbase.Companyid;
 
@@ -41,90 +41,90 @@ namespace CyraRia.WinSvc
                 else
                     cperiodid = Dbase.Cperiodid;
 
-                Dbase.MustLogin();
+                Dbase.BeginTransaction();
                 sqlList = new ArrayList();
 
                 informationNumber = 0; addressid = 0; depotId = Dbase.vdepotid; paymentDays = 0;
                 isNewTrans = false;
 
-                cariId = Dbase.getIntValue(Dbase.selectOneValue("select Id from CustomersSuppliers where Companyid=" + companyid + " and Code='" + EscapeSqlValue(newDelivery.CurrentAccount) + "'"));
+                cariId = Dbase.FieldToInt(Dbase.GetScalarValue("select Id from CustomersSuppliers where Companyid=" + companyid + " and Code='" + EscapeSqlValue(newDelivery.ActNo) + "'"));
 
                 if (cariId == -1 || cariId == 0)
                 {
-                    Dbase.ELicens();
-                    ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("CurrentAccount, " + newDelivery.CurrentAccount, HttpStatusCode.NotFound);
+                    Dbase.RollBackTransaction();
+                    ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("CurrentAccount, " + newDelivery.ActNo, HttpStatusCode.NotFound);
                 }
 
-                informationNumber = Dbase.getIntValue(Dbase.selectOneValue("select InformationNumber from LorvilioConnectDespatch where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and Receiptno='" + EscapeSqlValue(newDelivery.ExternalId) + "'"));
+                informationNumber = Dbase.FieldToInt(Dbase.GetScalarValue("select InformationNumber from LorvilioConnectDespatch where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and Receiptno='" + EscapeSqlValue(newDelivery.ReceiptNo) + "'"));
 
                 if (informationNumber == -1)
                 {
-                    Dbase.ELicens();
+                    Dbase.RollBackTransaction();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("Kayıt Bulunamadı!", HttpStatusCode.NotFound);
                     return -999;
                 }
 
-                paymentDays = Dbase.getIntValue(Dbase.selectOneValue("select PaymentDays from CustomersSuppliers where Companyid=" + companyid + " and Id=" + cariId));
+                paymentDays = Dbase.FieldToInt(Dbase.GetScalarValue("select PaymentDays from CustomersSuppliers where Companyid=" + companyid + " and Id=" + cariId));
 
                 if (informationNumber == 0)
                 {
                     isNewTrans = true;
-                    informationNumber = Dbase.getIncNumber("LorvilioConnectDespatch", "InformationNumber");
+                    informationNumber = Dbase.GetTableMaxValue("LorvilioConnectDespatch", "InformationNumber");
                 }
 
                 //Adresi varsa adresini bulalım..
-                if (newDelivery.DeliveryAddress != null)
+                if (newDelivery.Address != null)
                 {
-                    addressid = Dbase.getIntValue(Dbase.selectOneValue("select Id from Addresses where Companyid=" + companyid +
-                        " and AddressType=" + ((int)newDelivery.DeliveryAddress.AddressType).ToString() +
-                        " and Title='" + EscapeSqlValue(newDelivery.DeliveryAddress.Title) +
-                        "' and Address1='" + EscapeSqlValue(newDelivery.DeliveryAddress.Address1) +
-                        "' and Address2='" + EscapeSqlValue(newDelivery.DeliveryAddress.Address2) +
-                        "' and City='" + EscapeSqlValue(Convert.ToString(newDelivery.DeliveryAddress.City)) +
-                        "' and Town='" + EscapeSqlValue(Convert.ToString(newDelivery.DeliveryAddress.Town)) +
-                        "' and CountryCode='" + EscapeSqlValue(Convert.ToString(newDelivery.DeliveryAddress.CountryCode)) +
+                    addressid = Dbase.FieldToInt(Dbase.GetScalarValue("select Id from Addresses where Companyid=" + companyid +
+                        " and AddressType=" + ((int)newDelivery.Address.AddressType).ToString() +
+                        " and Title='" + EscapeSqlValue(newDelivery.Address.Name) +
+                        "' and Address1='" + EscapeSqlValue(newDelivery.Address.Address1) +
+                        "' and Address2='" + EscapeSqlValue(newDelivery.Address.Address2) +
+                        "' and City='" + EscapeSqlValue(Convert.ToString(newDelivery.Address.City)) +
+                        "' and Town='" + EscapeSqlValue(Convert.ToString(newDelivery.Address.Town)) +
+                        "' and CountryCode='" + EscapeSqlValue(Convert.ToString(newDelivery.Address.Country)) +
                         "' "));
                     if (addressid == -1)
                     {
-                        Dbase.ELicens();
+                        Dbase.RollBackTransaction();
                         ExceptionHelper.ThrowFaultException<CurrentApikey>("Kayıt Bulunamadı!", HttpStatusCode.NotFound);
                         return -999;
                     }
                     if (addressid == 0)
-                        addressid = insertAdres(newDelivery.DeliveryAddress, cariId, companyid);
+                        addressid = AddAddress(newDelivery.Address, cariId, companyid);
                 }
 
-                if (depotId <= 0 && !string.IsNullOrEmpty(newDelivery.WarehouseId))
+                if (depotId <= 0 && !string.IsNullOrEmpty(newDelivery.DepotNo))
                 {
-                    depotId = Dbase.getIntValue(Dbase.selectOneValue("select vdepotid from Warehouses where Companyid=" + companyid + " and WarehouseCode='" + EscapeSqlValue(newDelivery.WarehouseId) + "'"));
+                    depotId = Dbase.FieldToInt(Dbase.GetScalarValue("select vdepotid from Warehouses where Companyid=" + companyid + " and WarehouseCode='" + EscapeSqlValue(newDelivery.DepotNo) + "'"));
                     if (depotId == -1)
                     {
-                        Dbase.ELicens();
+                        Dbase.RollBackTransaction();
                         ExceptionHelper.ThrowFaultException<CurrentApikey>("Kayıt Bulunamadı!", HttpStatusCode.NotFound);
                         return -999;
                     }
                     if (depotId == 0)
                     {
-                        depotId = Dbase.getIncNumber("Warehouses", "vdepotid", "where Companyid=" + companyid);
-                        Dbase.addField(sqlList, "Companyid", companyid);
-                        Dbase.addField(sqlList, "vdepotid", depotId);
-                        Dbase.addField(sqlList, "WarehouseCode", newDelivery.WarehouseId);
-                        Dbase.addField(sqlList, "WarehouseName", newDelivery.WarehouseId);
-                        Dbase.addField(sqlList, "UserMaster", Dbase.InterfaceUserId);
-                        Dbase.addField(sqlList, "Recstatus", -505);
-                        Dbase.insertRecord("Warehouses", sqlList);
-                        Dbase.eventLog("Yeni depo eklendi. ExternalId : " + newDelivery.ExternalId + ", Depo : " + newDelivery.WarehouseId, null);
+                        depotId = Dbase.GetTableMaxValue("Warehouses", "vdepotid", "Companyid=" + companyid);
+                        Dbase.AddParams(sqlList, "Companyid", companyid);
+                        Dbase.AddParams(sqlList, "vdepotid", depotId);
+                        Dbase.AddParams(sqlList, "WarehouseCode", newDelivery.DepotNo);
+                        Dbase.AddParams(sqlList, "WarehouseName", newDelivery.DepotNo);
+                        Dbase.AddParams(sqlList, "UserMaster", Dbase.KullaniciGetir());
+                        Dbase.AddParams(sqlList, "Recstatus", -505);
+                        Dbase.InsertTable("Warehouses", sqlList);
+                        Dbase.WriteLog("Yeni depo eklendi. ExternalId : " + newDelivery.ReceiptNo + ", Depo : " + newDelivery.DepotNo, null);
                     }
                 }
 
                 if (!isNewTrans)
                 {
-                    Dbase.execSql("delete from StockTransactions where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and Ftirsip=" + ((int)newDelivery.DeliveryType).ToString() + " and Ficheno=" + informationNumber, null);
-                    Dbase.execSql("delete from LorvilioConnectDespatchLines where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and InformationNumber=" + informationNumber, null);
+                    Dbase.RunCommand("delete from StockTransactions where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and Ftirsip=" + ((int)newDelivery.DeliveryType).ToString() + " and Ficheno=" + informationNumber, null);
+                    Dbase.RunCommand("delete from LorvilioConnectDespatchLines where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and InformationNumber=" + informationNumber, null);
                 }
 
-                dtLorvilioConnectDespatch = (DataTable)Dbase.execSqlGetDataTable("select * from LorvilioConnectDespatch where Id is NULL");
-                dtLorvilioConnectDespatchLines = (DataTable)Dbase.execSqlGetDataTable("select * from LorvilioConnectDespatchLines where Id is NULL");
+                dtLorvilioConnectDespatch = Dbase.GetDataTable("select * from LorvilioConnectDespatch where Id is NULL");
+                dtLorvilioConnectDespatchLines = Dbase.GetDataTable("select * from LorvilioConnectDespatchLines where Id is NULL");
 
                 #region SATIRLAR
                 if (newDelivery.DeliveryItemList != null && newDelivery.DeliveryItemList.Count() > 0)
@@ -135,25 +135,25 @@ namespace CyraRia.WinSvc
                     foreach (DeliveryItem deliveryItem in newDelivery.DeliveryItemList)
                     {
                         sqlList.Clear();
-                        DataTable dtItems = (DataTable)Dbase.execSqlGetDataTable("select Itemref from Items where Companyid=" + companyid + " and Code='" + EscapeSqlValue(deliveryItem.ProductCode) + "'");
+                        DataTable dtItems = Dbase.GetDataTable("select Itemref from Items where Companyid=" + companyid + " and Code='" + EscapeSqlValue(deliveryItem.StockNo) + "'");
 
-                        if (Dbase.hasRecord(dtItems))
+                        if (Dbase.KayitVarmi(dtItems))
                         {
                             itemId = int.Parse(dtItems.Rows[0]["Itemref"].ToString());
-                            lastVatRate = deliveryItem.VatRate;
+                            lastVatRate = deliveryItem.Vat;
                         }
                         else
                         {
-                            Dbase.ELicens();
-                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok hareket dağıtımı beklemede" + "|" + deliveryItem.ProductCode, HttpStatusCode.NotFound);
+                            Dbase.RollBackTransaction();
+                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stok hareket dağıtımı beklemede" + "|" + deliveryItem.StockNo, HttpStatusCode.NotFound);
                         }
-                        Dbase.removeDataTable(dtItems);
+                        Dbase.DisposeDataTable(dtItems);
 
-                        deliveryItem.ExchangePrice = deliveryItem.Price;
-                        if ((int)deliveryItem.Currency == 0)
-                            deliveryItem.ExchangeRate = 1d;
+                        deliveryItem.CurrPrice = deliveryItem.Price;
+                        if ((int)deliveryItem.CurrCode == 0)
+                            deliveryItem.CurrExc = 1d;
                         else
-                            deliveryItem.Price = deliveryItem.ExchangePrice * deliveryItem.ExchangeRate;
+                            deliveryItem.Price = deliveryItem.CurrPrice * deliveryItem.CurrExc;
 
                         drLorvilioConnectDespatchLines = dtLorvilioConnectDespatchLines.NewRow();
                         drLorvilioConnectDespatchLines["InformationNumber"] = informationNumber;
@@ -163,8 +163,8 @@ namespace CyraRia.WinSvc
                         drLorvilioConnectDespatchLines["Cperiodid"] = cperiodid;
                         drLorvilioConnectDespatchLines["Cindexno"] = cindexno;
                         drLorvilioConnectDespatchLines["Price"] = deliveryItem.Price;
-                        drLorvilioConnectDespatchLines["Unitid"] = getUnitId(deliveryItem.Unit, companyid);
-                        drLorvilioConnectDespatchLines["Amount"] = deliveryItem.Amount;
+                        drLorvilioConnectDespatchLines["Unitid"] = getUnitId(deliveryItem.UnitName, companyid);
+                        drLorvilioConnectDespatchLines["Amount"] = deliveryItem.Quantity;
                         drLorvilioConnectDespatchLines["BarkodNo"] = deliveryItem.Barcode;
                         drLorvilioConnectDespatchLines["Itemtype"] = deliveryItem.Type;
                         drLorvilioConnectDespatchLines["Feature"] = deliveryItem.Feature1;
@@ -173,16 +173,16 @@ namespace CyraRia.WinSvc
                         drLorvilioConnectDespatchLines["Feature2"] = deliveryItem.Feature2;
                         drLorvilioConnectDespatchLines["Feature3"] = deliveryItem.Feature3;
                         drLorvilioConnectDespatchLines["Feature4"] = deliveryItem.Feature4;
-                        drLorvilioConnectDespatchLines["Vatrate"] = deliveryItem.VatRate > 0d ? deliveryItem.VatRate : lastVatRate;
-                        drLorvilioConnectDespatchLines["Discountrate"] = deliveryItem.DiscountRate;
+                        drLorvilioConnectDespatchLines["Vatrate"] = deliveryItem.Vat > 0d ? deliveryItem.Vat : lastVatRate;
+                        drLorvilioConnectDespatchLines["Discountrate"] = deliveryItem.Discount1;
                         drLorvilioConnectDespatchLines["Specode"] = deliveryItem.SpeCode;
-                        drLorvilioConnectDespatchLines["Rate"] = deliveryItem.ExchangeRate;
-                        drLorvilioConnectDespatchLines["CyCode"] = deliveryItem.Currency.ToString();
-                        drLorvilioConnectDespatchLines["ExchangePrice"] = deliveryItem.ExchangePrice;
-                        drLorvilioConnectDespatchLines["Vdate"] = Convert.ToDateTime(newDelivery.DeliveryTime).Date;
-                        drLorvilioConnectDespatchLines["TotalValue"] = deliveryItem.Price * deliveryItem.Amount;
-                        drLorvilioConnectDespatchLines["netTotalValue"] = deliveryItem.Price * deliveryItem.Amount / deliveryItem.ExchangeRate;
-                        drLorvilioConnectDespatchLines["UserMaster"] = Dbase.InterfaceUserId;
+                        drLorvilioConnectDespatchLines["Rate"] = deliveryItem.CurrExc;
+                        drLorvilioConnectDespatchLines["CyCode"] = deliveryItem.CurrCode.ToString();
+                        drLorvilioConnectDespatchLines["ExchangePrice"] = deliveryItem.CurrPrice;
+                        drLorvilioConnectDespatchLines["Vdate"] = Convert.ToDateTime(newDelivery.TransDate).Date;
+                        drLorvilioConnectDespatchLines["TotalValue"] = deliveryItem.Price * deliveryItem.Quantity;
+                        drLorvilioConnectDespatchLines["netTotalValue"] = deliveryItem.Price * deliveryItem.Quantity / deliveryItem.CurrExc;
+                        drLorvilioConnectDespatchLines["UserMaster"] = Dbase.KullaniciGetir();
                         drLorvilioConnectDespatchLines["Recstatus"] = -505;
 
                         dtLorvilioConnectDespatchLines.Rows.Add(drLorvilioConnectDespatchLines);
@@ -192,40 +192,40 @@ namespace CyraRia.WinSvc
                 }
                 #endregion
 
-                paymentPlan = Convert.ToString(Dbase.selectOneValue("select Id from PaymentPlans where Companyid=" + companyid + " and Code='" + EscapeSqlValue(newDelivery.PaymentCode) + "'"));
+                paymentPlan = Convert.ToString(Dbase.GetScalarValue("select Id from PaymentPlans where Companyid=" + companyid + " and Code='" + EscapeSqlValue(newDelivery.PaymentCode) + "'"));
                 sqlList.Clear();
-                if ((int)newDelivery.Currency == 0)
-                    newDelivery.ExchangeAmount = 1d;
+                if ((int)newDelivery.CurrCode == 0)
+                    newDelivery.CurrExc = 1d;
 
                 #region BASLIK
                 drLorvilioConnectDespatch = dtLorvilioConnectDespatch.NewRow();
                 drLorvilioConnectDespatch["InformationNumber"] = informationNumber;
-                drLorvilioConnectDespatch["Receiptno"] = newDelivery.ExternalId;
+                drLorvilioConnectDespatch["Receiptno"] = newDelivery.ReceiptNo;
                 drLorvilioConnectDespatch["CustomersSuppliersId"] = cariId;
                 drLorvilioConnectDespatch["Companyid"] = companyid;
                 drLorvilioConnectDespatch["Cperiodid"] = cperiodid;
                 drLorvilioConnectDespatch["CustomersSuppliersId"] = cariId;
                 drLorvilioConnectDespatch["Shipmentinfoid"] = 5000;
                 drLorvilioConnectDespatch["Apikey"] = newDelivery.ApiKey;
-                drLorvilioConnectDespatch["Document_Date"] = Convert.ToDateTime(newDelivery.DeliveryTime).Date;
+                drLorvilioConnectDespatch["Document_Date"] = Convert.ToDateTime(newDelivery.TransDate).Date;
                 drLorvilioConnectDespatch["VdDesc"] = newDelivery.DueDateDesc;
                 drLorvilioConnectDespatch["MasNum1"] = newDelivery.CustomerNumber1;
                 drLorvilioConnectDespatch["MasNum2"] = newDelivery.CustomerNumber2;
-                drLorvilioConnectDespatch["Vade_Tarihi"] = Convert.ToDateTime(newDelivery.DeliveryTime).Date.AddDays(paymentDays);
-                drLorvilioConnectDespatch["Dispatch_Date"] = Convert.ToDateTime(newDelivery.DeliveryTime).Date;
-                drLorvilioConnectDespatch["Vdate"] = Convert.ToDateTime(newDelivery.DeliveryTime).Date;
-                drLorvilioConnectDespatch["Rate"] = newDelivery.ExchangeAmount;
-                drLorvilioConnectDespatch["CyCode"] = newDelivery.Currency.ToString();
-                drLorvilioConnectDespatch["PayCode"] = Dbase.getValueForNull(paymentPlan);
+                drLorvilioConnectDespatch["Vade_Tarihi"] = Convert.ToDateTime(newDelivery.TransDate).Date.AddDays(paymentDays);
+                drLorvilioConnectDespatch["Dispatch_Date"] = Convert.ToDateTime(newDelivery.TransDate).Date;
+                drLorvilioConnectDespatch["Vdate"] = Convert.ToDateTime(newDelivery.TransDate).Date;
+                drLorvilioConnectDespatch["Rate"] = newDelivery.CurrExc;
+                drLorvilioConnectDespatch["CyCode"] = newDelivery.CurrCode.ToString();
+                drLorvilioConnectDespatch["PayCode"] = Dbase.FieldToInt(paymentPlan);
                 drLorvilioConnectDespatch["SendDate"] = newDelivery.SendDate;
                 drLorvilioConnectDespatch["Docode"] = newDelivery.DocumentCode;
                 drLorvilioConnectDespatch["GondericiAltUnvani1"] = newDelivery.Uxcode1;
                 drLorvilioConnectDespatch["GondericiAltUnvani2"] = newDelivery.Uxcode2;
-                drLorvilioConnectDespatch["Specode"] = newDelivery.SpeCode;
-                drLorvilioConnectDespatch["EBelgeIl"] = newDelivery.SendToCity;
-                drLorvilioConnectDespatch["EBelgeIlce"] = newDelivery.SendToTown;
+                drLorvilioConnectDespatch["Specode"] = newDelivery.SpecCode1;
+                drLorvilioConnectDespatch["EBelgeIl"] = newDelivery.Receiver_City;
+                drLorvilioConnectDespatch["EBelgeIlce"] = newDelivery.Receiver_Town;
                 drLorvilioConnectDespatch["ReceipttypeId"] = (int)newDelivery.DeliveryType;
-                drLorvilioConnectDespatch["UserMaster"] = Dbase.InterfaceUserId;
+                drLorvilioConnectDespatch["UserMaster"] = Dbase.KullaniciGetir();
                 drLorvilioConnectDespatch["PayTime"] = paymentDays;
                 drLorvilioConnectDespatch["CsTypeCode"] = (int)newDelivery.CsTypeCode;
                 drLorvilioConnectDespatch["ConfirmPublic"] = 0;
@@ -235,9 +235,9 @@ namespace CyraRia.WinSvc
                 drLorvilioConnectDespatch["Shipment_Agent_Code"] = newDelivery.TasiyiciKodu;
                 drLorvilioConnectDespatch["ReceiptSerial"] = newDelivery.IrsaliyeSerial;
                 drLorvilioConnectDespatch["ReceiptNumber"] = newDelivery.IrsaliyeNumber;
-                drLorvilioConnectDespatch["CurrentApikey_Vkn_Tckno"] = newDelivery.TaxNumber;
+                drLorvilioConnectDespatch["CurrentApikey_Vkn_Tckno"] = newDelivery.Receiver_Taxno;
                 drLorvilioConnectDespatch["CurrentApikey_Owner"] = newDelivery.TaxOffice;
-                drLorvilioConnectDespatch["EInvoiceId"] = newDelivery.EInvoiceId;
+                drLorvilioConnectDespatch["EInvoiceId"] = newDelivery.Ettn;
                 drLorvilioConnectDespatch["AuxilliaryCode"] = newDelivery.AuxilliaryCode;
                 drLorvilioConnectDespatch["DocId"] = newDelivery.DocumentId;
                 drLorvilioConnectDespatch["Description1"] = newDelivery.Description1;
@@ -247,24 +247,24 @@ namespace CyraRia.WinSvc
                 drLorvilioConnectDespatch["ProductionDateTime"] = newDelivery.ProductionDate;
                 drLorvilioConnectDespatch["CargoTaxNumber"] = newDelivery.CargoTaxNumber;
                 drLorvilioConnectDespatch["ExchangePrice"] = Dbase.getExchPrice(newDelivery.ReportCurrency);
-                drLorvilioConnectDespatch["Explanation"] = newDelivery.Explanation;
+                drLorvilioConnectDespatch["Explanation"] = newDelivery.Description;
                 #endregion
 
                 #region Notes
                 if (!string.IsNullOrEmpty(newDelivery.Note))
                 {
                     NotesModel note = new NotesModel();
-                    note.ProgramSeriNo = newDelivery.ProgramSeriNo;
-                    note.Companyid = companyid;
-                    note.Cperiodid = cperiodid;
+                    note.ApiKey = newDelivery.ApiKey;
+                    note.companyid = companyid;
+                    note.cperiodid = cperiodid;
                     if (!string.IsNullOrEmpty(newDelivery.ShippingNote))
                     {
-                        note.Note1 = newDelivery.Note + Environment.NewLine;
-                        note.Note2 = "Sevk Notu : " + newDelivery.ShippingNote + Environment.NewLine;
+                        note.notes = newDelivery.Note + Environment.NewLine;
+                        note.notes2 = "Sevk Notu : " + newDelivery.ShippingNote + Environment.NewLine;
                     }
                     else
                     {
-                        note.Note1 = newDelivery.Note + Environment.NewLine;
+                        note.notes = newDelivery.Note + Environment.NewLine;
                     }
                     drLorvilioConnectDespatch["NoteId"] = AddNotes(note);
                 }
@@ -274,7 +274,7 @@ namespace CyraRia.WinSvc
 
                 if (newDelivery.DeliveryType == DeliveryType.Satis || newDelivery.DeliveryType == DeliveryType.SatinalmaIade)
                 {
-                    Dbase.setEBelgeOffLineNumber(drLorvilioConnectDespatch, (int)newDelivery.DeliveryType, companyid, newDelivery.WaybillItemType, newDelivery.ExternalId, "", false);
+                    Dbase.setEBelgeOffLineNumber(drLorvilioConnectDespatch, (int)newDelivery.DeliveryType, companyid, newDelivery.WaybillItemType, newDelivery.ReceiptNo, "", false);
                 }
 
                 newTotal = 0;
@@ -284,8 +284,8 @@ namespace CyraRia.WinSvc
                 {
                     foreach (DeliveryItem deliveryItem in newDelivery.DeliveryItemList)
                     {
-                        newTotal += deliveryItem.Price * deliveryItem.Amount;
-                        newExchangeTotal += deliveryItem.ExchangePrice * deliveryItem.Amount;
+                        newTotal += deliveryItem.Price * deliveryItem.Quantity;
+                        newExchangeTotal += deliveryItem.CurrPrice * deliveryItem.Quantity;
                     }
                 }
                 drLorvilioConnectDespatch["TotalValue"] = newTotal;
@@ -307,17 +307,17 @@ namespace CyraRia.WinSvc
                 {
                     if (dtLorvilioConnectDespatch.Rows[0][dtLorvilioConnectDespatch.Columns[col].ColumnName].ToString() != "")
                     {
-                        Dbase.addField(fieldList, dtLorvilioConnectDespatch.Columns[col].ColumnName, drLorvilioConnectDespatch[dtLorvilioConnectDespatch.Columns[col].ColumnName]);
+                        Dbase.AddParams(fieldList, dtLorvilioConnectDespatch.Columns[col].ColumnName, drLorvilioConnectDespatch[dtLorvilioConnectDespatch.Columns[col].ColumnName]);
                     }
                 }
-                Dbase.prepareFieldList(fieldList, "LorvilioConnectDespatch");
+                Dbase.ParamVarsayilanDegerAt(fieldList, "LorvilioConnectDespatch");
                 if (!isNewTrans)
                 {
-                    Dbase.updateRecord("LorvilioConnectDespatch", fieldList, "where Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and InformationNumber=" + informationNumber);
+                    Dbase.UpdateTable("LorvilioConnectDespatch", fieldList, "Companyid=" + companyid + " and Cperiodid=" + cperiodid + " and InformationNumber=" + informationNumber);
                 }
                 else
                 {
-                    Dbase.insertRecord("LorvilioConnectDespatch", fieldList);
+                    Dbase.InsertTable("LorvilioConnectDespatch", fieldList);
                 }
 
                 fieldList = new ArrayList();
@@ -328,32 +328,32 @@ namespace CyraRia.WinSvc
                     {
                         if (dtLorvilioConnectDespatchLines.Rows[row][dtLorvilioConnectDespatchLines.Columns[col].ColumnName].ToString() != "")
                         {
-                            Dbase.addField(fieldList, dtLorvilioConnectDespatchLines.Columns[col].ColumnName, dtLorvilioConnectDespatchLines.Rows[row][dtLorvilioConnectDespatchLines.Columns[col].ColumnName]);
+                            Dbase.AddParams(fieldList, dtLorvilioConnectDespatchLines.Columns[col].ColumnName, dtLorvilioConnectDespatchLines.Rows[row][dtLorvilioConnectDespatchLines.Columns[col].ColumnName]);
                         }
                     }
-                    Dbase.insertRecord("LorvilioConnectDespatchLines", fieldList);
+                    Dbase.InsertTable("LorvilioConnectDespatchLines", fieldList);
                 }
 
-                StockMovementService stockMovement = new StockMovementService();
-                stockMovement.Context = Dbase;
+                BellavexEntegrasyon stockMovement = new BellavexEntegrasyon();
+                stockMovement.SrvLib = Dbase;
                 for (int row = 0; row < dtLorvilioConnectDespatchLines.Rows.Count; row++)
                 {
-                    stockMovement.CreateMovement((int)newDelivery.DeliveryType,
-                        Dbase.toInt(drLorvilioConnectDespatch["InformationNumber"]),
-                        Dbase.toInt(dtLorvilioConnectDespatchLines.Rows[row]["Cindexno"]),
+                    stockMovement.StokHareketOlustur((int)newDelivery.DeliveryType,
+                        Dbase.FieldToInt(drLorvilioConnectDespatch["InformationNumber"]),
+                        Dbase.FieldToInt(dtLorvilioConnectDespatchLines.Rows[row]["Cindexno"]),
                         false,
-                        Dbase.toInt(drLorvilioConnectDespatch["Companyid"]),
-                        Dbase.toInt(drLorvilioConnectDespatch["Cperiodid"]));
+                        Dbase.FieldToInt(drLorvilioConnectDespatch["Companyid"]),
+                        Dbase.FieldToInt(drLorvilioConnectDespatch["Cperiodid"]));
                 }
-                Dbase.ExecActivity();
+                Dbase.CommitTransaction();
 
-                return Dbase.toInt(drLorvilioConnectDespatch["InformationNumber"]);
+                return Dbase.FieldToInt(drLorvilioConnectDespatch["InformationNumber"]);
             }
             catch (Exception e)
             {
-                Dbase.eventLog("AddDelivery Hata : " + newDelivery.ExternalId + e.Message, null);
-                this.eventLogWrite(e.Message);
-                Dbase.ELicens();
+                Dbase.WriteLog("AddDelivery Hata : " + newDelivery.ReceiptNo + e.Message, null);
+                Log?.Error(e.Message);
+                Dbase.RollBackTransaction();
                 throw e;
             }
         }

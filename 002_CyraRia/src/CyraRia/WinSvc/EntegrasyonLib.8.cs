@@ -27,7 +27,7 @@ namespace CyraRia.WinSvc
         {
             if (newDelivery.ApiKey != this.Dbase.ProgramSeriNo)
             {
-                this.Dbase.RollbackTransaction();
+                this.Dbase.RollBackTransaction();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("api-key-not-found|" + newDelivery.ApiKey, HttpStatusCode.NotFound);
                 return -999;
             }
@@ -46,44 +46,44 @@ namespace CyraRia.WinSvc
                     StokEkliMi1 = newDelivery.cperiodid;
                 else
                     StokEkliMi1 = this.Dbase.Cperiodid;
-                this.Dbase.ProgramCheck();
+                this.Dbase.BeginTransaction();
                 ArrayList _progFields = new ArrayList();
-                int num1 = Convert.ToInt32(newDelivery.id);
+                int num1 = Convert.ToInt32(newDelivery.receiptid);
                 int Depo3 = 0;
                 int depoid = this.Dbase.vdepotid;
                 bool flag = isNew;
-                int int32 = this.Dbase.GetIntValue(this.Dbase.ExecuteScalar("SELECT TOP 1 dbo.cari.carihesid FROM cari WITH (NOLOCK) WHERE (dbo.cari.FIRMNR = " + Cperiodid1.ToString() + ") AND dbo.cari.cariid = " + newDelivery.actid.ToString() + " "));
+                int int32 = this.Dbase.FieldToInt(this.Dbase.GetScalarValue("SELECT TOP 1 dbo.cari.carihesid FROM cari WITH (NOLOCK) WHERE (dbo.cari.FIRMNR = " + Cperiodid1.ToString() + ") AND dbo.cari.cariid = " + newDelivery.actid.ToString() + " "));
                 if (int32 == -1 || int32 == 0)
                 {
-                    this.Dbase.RollbackTransaction();
+                    this.Dbase.RollBackTransaction();
                     ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>("Current Account is Not exist! id: " + newDelivery.actid.ToString(), HttpStatusCode.NotFound);
                 }
-                this.Dbase.GetIntValue(this.Dbase.ExecuteScalar("select TOP 1 caritipi from dbo.cari with(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND caritipi=" + int32.ToString()));
+                this.Dbase.FieldToInt(this.Dbase.GetScalarValue("select TOP 1 caritipi from dbo.cari with(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND caritipi=" + int32.ToString()));
                 if (num1 == 0)
                 {
                     flag = true;
-                    num1 = this.Dbase.GenerateNewRef("firmalar", "FATIRSNO");
+                    num1 = this.Dbase.GetTableMaxValue("firmalar", "FATIRSNO");
                 }
-                if (newDelivery.DeliveryAddress != null)
+                if (newDelivery.Address != null)
                 {
-                    Depo3 = this.Dbase.GetIntValue(this.Dbase.ExecuteScalar("SELECT TOP 1 carponid FROM dbo.carponlar WITH(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND caritipi=" + newDelivery.DeliveryAddress.ActId.ToString() + " AND kod='" + EscapeSql(newDelivery.DeliveryAddress.Name) + "' AND kod2='" + EscapeSql(newDelivery.DeliveryAddress.District) + "' AND kod3='" + EscapeSql(newDelivery.DeliveryAddress.City) + "' AND kod4='" + EscapeSql(newDelivery.DeliveryAddress.Country) + "' AND kod5='" + EscapeSql(newDelivery.DeliveryAddress.PostCode) + "' "));
+                    Depo3 = this.Dbase.FieldToInt(this.Dbase.GetScalarValue("SELECT TOP 1 carponid FROM dbo.carponlar WITH(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND caritipi=" + newDelivery.Address.ActId.ToString() + " AND kod='" + EscapeSql(newDelivery.Address.Name) + "' AND kod2='" + EscapeSql(newDelivery.Address.Town) + "' AND kod3='" + EscapeSql(newDelivery.Address.City) + "' AND kod4='" + EscapeSql(newDelivery.Address.Country) + "' AND kod5='" + EscapeSql(newDelivery.Address.PostalCode) + "' "));
                     if (Depo3 == -1)
                     {
-                        this.Dbase.RollbackTransaction();
+                        this.Dbase.RollBackTransaction();
                         ExceptionHelper.ThrowFaultException<CurrentApikey>("api-d-not-found", HttpStatusCode.NotFound);
                         return -999;
                     }
                     if (Depo3 == 0)
-                        Depo3 = this.AddAddress((Address)newDelivery.DeliveryAddress, int32, Cperiodid1);
+                        Depo3 = this.AddAddress((Address)newDelivery.Address, int32, Cperiodid1);
                 }
                 if (!flag)
                 {
-                    this.Dbase.ExecuteNonQuery("DELETE FROM dbo.firmalar WHERE firmnr = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND faturatip=" + newDelivery.transtype.Value.ToString() + " AND faturano=" + num1.ToString(), null);
-                    this.Dbase.ExecuteNonQuery("DELETE FROM dbo.cari WHERE FIRMNR = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND faturatip=" + newDelivery.transtype.Value.ToString() + " AND faturano=" + num1.ToString(), null);
-                    this.Dbase.ExecuteNonQuery("DELETE FROM dbo.stok_bag_hesap WHERE firmnr = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND fatirsid=" + num1.ToString(), null);
+                    this.Dbase.RunCommand("DELETE FROM dbo.firmalar WHERE firmnr = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND faturatip=" + newDelivery.transtype.Value.ToString() + " AND faturano=" + num1.ToString(), null);
+                    this.Dbase.RunCommand("DELETE FROM dbo.cari WHERE FIRMNR = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND faturatip=" + newDelivery.transtype.Value.ToString() + " AND faturano=" + num1.ToString(), null);
+                    this.Dbase.RunCommand("DELETE FROM dbo.stok_bag_hesap WHERE firmnr = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND fatirsid=" + num1.ToString(), null);
                 }
-                DataTable dataTable1 = (DataTable)this.Dbase.GetTable("SELECT TOP 0 * FROM dbo.firmalar");
-                DataTable table1 = (DataTable)this.Dbase.GetTable("SELECT TOP 0 * FROM SYSARP.ficheSatirlari");
+                DataTable dataTable1 = this.Dbase.GetDataTable("SELECT TOP 0 * FROM dbo.firmalar");
+                DataTable table1 = this.Dbase.GetDataTable("SELECT TOP 0 * FROM SYSARP.ficheSatirlari");
                 if (newDelivery.DeliveryItemList != null && newDelivery.DeliveryItemList.Count > 0)
                 {
                     int num2 = 0;
@@ -95,38 +95,38 @@ namespace CyraRia.WinSvc
                         _progFields.Clear();
                         if (deliveryAllItem.stocktypelines == "SERI")
                         {
-                            DataTable table2 = (DataTable)this.Dbase.GetTable("SELECT TOP 1 dbo.stok.stokid, dbo.stok.P1 FROM dbo.stok WITH(NOLOCK) WHERE dbo.stok.FIRMNR = " + Cperiodid1.ToString() + " AND dbo.stok.stokid=" + deliveryAllItem.stockid.ToString() + " ");
-                            if (this.Dbase.IsNotNullDataTable(table2))
+                            DataTable table2 = this.Dbase.GetDataTable("SELECT TOP 1 dbo.stok.stokid, dbo.stok.P1 FROM dbo.stok WITH(NOLOCK) WHERE dbo.stok.FIRMNR = " + Cperiodid1.ToString() + " AND dbo.stok.stokid=" + deliveryAllItem.stockid.ToString() + " ");
+                            if (this.Dbase.KayitVarmi(table2))
                             {
                                 num2 = Convert.ToInt32(table2.Rows[0]["stokid"].ToString());
-                                flag2 = this.Dbase.GetNullableValue<bool>(table2.Rows[0]["P1"]);
+                                flag2 = table2.Rows[0]["P1"] is bool && (bool)table2.Rows[0]["P1"];
                             }
                             else
                             {
-                                this.Dbase.RollbackTransaction();
+                                this.Dbase.RollBackTransaction();
                                 ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock is Not exist! id: " + deliveryAllItem.stockid.ToString(), HttpStatusCode.NotFound);
                             }
-                            this.Dbase.GetTableClose(table2);
+                            this.Dbase.DisposeDataTable(table2);
                         }
                         else
                         {
-                            DataTable table2 = (DataTable)this.Dbase.GetTable("SELECT TOP 1 * FROM dbo.KALEM with (NOLOCK) WHERE dbo.KALEM.firmnr = " + Cperiodid1.ToString() + " AND dbo.KALEM.KALEMID=" + deliveryAllItem.exprevid.ToString() + " ");
-                            if (this.Dbase.IsNotNullDataTable(table2))
+                            DataTable table2 = this.Dbase.GetDataTable("SELECT TOP 1 * FROM dbo.KALEM with (NOLOCK) WHERE dbo.KALEM.firmnr = " + Cperiodid1.ToString() + " AND dbo.KALEM.KALEMID=" + deliveryAllItem.exprevid.ToString() + " ");
+                            if (this.Dbase.KayitVarmi(table2))
                             {
                                 num3 = Convert.ToInt32(table2.Rows[0]["KALEMID"].ToString());
                             }
                             else
                             {
-                                this.Dbase.RollbackTransaction();
+                                this.Dbase.RollBackTransaction();
                                 ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock is Not exist! id: " + deliveryAllItem.stockid.ToString(), HttpStatusCode.NotFound);
                             }
-                            this.Dbase.GetTableClose(table2);
+                            this.Dbase.DisposeDataTable(table2);
                         }
-                        deliveryAllItem.baseunitamount = deliveryAllItem.unitamount;
-                        if (deliveryAllItem.currencycode == "TL")
-                            deliveryAllItem.conversionrate = 1.0;
+                        deliveryAllItem.baseunitamount = deliveryAllItem.price;
+                        if (deliveryAllItem.currcode == "TL")
+                            deliveryAllItem.currexc = 1.0;
                         else
-                            deliveryAllItem.localprice = deliveryAllItem.packageprice * deliveryAllItem.conversionrate;
+                            deliveryAllItem.localprice = deliveryAllItem.packageprice * deliveryAllItem.currexc;
                         DataRow dataRow = table1.NewRow();
                         dataRow["FATIRSNO"] = (object)num1;
                         dataRow["stokid"] = (object)num2;
@@ -135,16 +135,16 @@ namespace CyraRia.WinSvc
                         dataRow["FIRMNR"] = (object)Cperiodid1;
                         dataRow["customCompanyId"] = (object)StokEkliMi1;
                         dataRow["SIRANO"] = (object)index1;
-                        dataRow["EEM"] = (object)deliveryAllItem.unitamount;
-                        dataRow["MIKTAR"] = (object)deliveryAllItem.amount;
+                        dataRow["EEM"] = (object)deliveryAllItem.price;
+                        dataRow["MIKTAR"] = (object)deliveryAllItem.quantity;
                         dataRow["F1"] = (object)deliveryAllItem.discountrate;
                         dataRow["FT"] = (object)deliveryAllItem.discounttotal;
                         dataRow["KDV2"] = deliveryAllItem.description;
-                        dataRow["USD"] = (object)this.Dbase.GetNullableValue<double>((object)deliveryAllItem.usdamount);
+                        dataRow["USD"] = (object)this.Dbase.FieldToFloat((object)deliveryAllItem.usdamount);
                         dataRow["UNITID"] = (object)deliveryAllItem.unitid;
                         dataRow["BAKIYE"] = deliveryAllItem.stocktypelines == "SERI" ? "SERI" : "VE";
                         dataRow["STHAR_KDVSIZ"] = (object)deliveryAllItem.taxprivatetotal;
-                        dataRow["STHAR_KDV"] = (object)deliveryAllItem.taxtotal;
+                        dataRow["STHAR_KDV"] = (object)deliveryAllItem.vattotal;
                         dataRow["NF1"] = (object)deliveryAllItem.packunitsamount;
                         dataRow["NF2"] = (object)deliveryAllItem.mainunitsamount;
                         dataRow["NF3"] = (object)deliveryAllItem.discountedunitprice;
@@ -154,15 +154,15 @@ namespace CyraRia.WinSvc
                         dataRow["EU"] = (object)deliveryAllItem.unitcode;
                         dataRow["NF6"] = (object)deliveryAllItem.conversionratelines;
                         dataRow["OZELKOD"] = deliveryAllItem.specialcode;
-                        dataRow["DOVFIATI"] = (object)deliveryAllItem.conversionrate;
-                        dataRow["DOVTIPI"] = deliveryAllItem.currencycode.ToString();
+                        dataRow["DOVFIATI"] = (object)deliveryAllItem.currexc;
+                        dataRow["DOVTIPI"] = deliveryAllItem.currcode.ToString();
                         dataRow["FIRMFIYATI"] = (object)deliveryAllItem.packageprice;
-                        dataRow["SEVKTARIHI"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.transdate).Date;
-                        dataRow["ACIK1"] = (object)deliveryAllItem.totalprice;
-                        dataRow["ACIK2"] = (object)deliveryAllItem.totalcurrencyprice;
-                        dataRow["TARIH_ZAMAN"] = (object)this.Dbase.GetNullableValue<DateTime>(deliveryAllItem.insertdate);
+                        dataRow["SEVKTARIHI"] = (object)this.Dbase.FieldToDateTime(newDelivery.transdate).Date;
+                        dataRow["ACIK1"] = (object)deliveryAllItem.total;
+                        dataRow["ACIK2"] = (object)deliveryAllItem.currtotal;
+                        dataRow["TARIH_ZAMAN"] = (object)this.Dbase.FieldToDateTime(deliveryAllItem.insertdate);
                         dataRow["SLIP_OZELKOD"] = (object)deliveryAllItem.insertuserid;
-                        dataRow["EDITTARIH"] = (object)this.Dbase.GetNullableValue<DateTime>(deliveryAllItem.editdate);
+                        dataRow["EDITTARIH"] = (object)this.Dbase.FieldToDateTime(deliveryAllItem.editdate);
                         dataRow["EDITID"] = (object)deliveryAllItem.edituserid;
                         table1.Rows.Add(dataRow);
                         table1.AcceptChanges();
@@ -179,34 +179,34 @@ namespace CyraRia.WinSvc
                                 seriesTrans.RootId = num1;
                                 seriesTrans.RootReceiptItemNo = index1;
                                 seriesTrans.RootReceiptNo = newDelivery.receiptno;
-                                seriesTrans.StockSeriesId = seri.StockSeriesId;
-                                seriesTrans.StockSeriesNo = seri.StockSeriesNo;
-                                seriesTrans.StockId = seri.StockId;
+                                seriesTrans.StockSeriesId = seri.STOCKSERIESID;
+                                seriesTrans.StockSeriesNo = seri.SERIESNO;
+                                seriesTrans.StockId = seri.STOCKID;
                                 seriesTrans.TransDate = Convert.ToDateTime(newDelivery.transdate).Date;
                                 seriesTrans.WarrantyStart = Convert.ToDateTime(newDelivery.transdate).Date;
                                 seriesTrans.WarrantyEnd = Convert.ToDateTime(newDelivery.transdate).AddYears(2).Date;
                                 seriesTrans.ActId = newDelivery.actid.Value;
-                                new StockTransService() { Lib = this.Dbase }.AddSeriesTrans(seriesTrans);
+                                new BellavexEntegrasyon() { SrvLib = this.Dbase }.AddStockSeriesTrans(seriesTrans);
                             }
                         }
-                        if (flag2 && deliveryAllItem.uselot)
+                        if (flag2 && deliveryAllItem.LotTrans)
                         {
-                            if (deliveryAllItem.stocklotsid > 0)
+                            if (deliveryAllItem.LotId > 0)
                             {
                                 ArrayList lotFields = new ArrayList();
-                                this.Dbase.AddHashTable(lotFields, "FIRMNR", (object)Cperiodid1);
-                                this.Dbase.AddHashTable(lotFields, "STOKLOTID", (object)deliveryAllItem.stocklotsid);
-                                this.Dbase.AddHashTable(lotFields, "depoid", (object)deliveryAllItem.depotid);
-                                this.Dbase.AddHashTable(lotFields, "stokid", (object)num2);
+                                this.Dbase.AddParams(lotFields, "FIRMNR", (object)Cperiodid1);
+                                this.Dbase.AddParams(lotFields, "STOKLOTID", (object)deliveryAllItem.LotId);
+                                this.Dbase.AddParams(lotFields, "depoid", (object)deliveryAllItem.depotid);
+                                this.Dbase.AddParams(lotFields, "stokid", (object)num2);
                                 DataTable lotTable = (DataTable)this.Dbase.GetTableByFields("STOKLOT", lotFields);
                                 try
                                 {
-                                    if (this.Dbase.IsNotNullDataTable(lotTable))
+                                    if (this.Dbase.KayitVarmi(lotTable))
                                     {
-                                        if (this.Dbase.GetNullableValue<double>(lotTable.Rows[0]["KALANMIKTAR"]) < deliveryAllItem.amount)
+                                        if (this.Dbase.FieldToFloat(lotTable.Rows[0]["KALANMIKTAR"]) < deliveryAllItem.quantity)
                                         {
-                                            this.Dbase.RollbackTransaction();
-                                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock lot is Not exist! id: " + deliveryAllItem.stocklotsid.ToString(), HttpStatusCode.NotFound);
+                                            this.Dbase.RollBackTransaction();
+                                            ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock lot is Not exist! id: " + deliveryAllItem.LotId.ToString(), HttpStatusCode.NotFound);
                                         }
                                         else
                                         {
@@ -214,21 +214,21 @@ namespace CyraRia.WinSvc
                                             lotTrans.CompanyId = deliveryAllItem.companyid;
                                             lotTrans.CPeriodId = deliveryAllItem.cperiodid;
                                             lotTrans.DepotId = deliveryAllItem.depotid;
-                                            lotTrans.Quantity = deliveryAllItem.amount;
+                                            lotTrans.Quantity = deliveryAllItem.quantity;
                                             lotTrans.entryexit = 2;
                                             lotTrans.Root = newDelivery.transtype.Value;
                                             lotTrans.RootId = num1;
                                             lotTrans.RootReceiptItemNo = index1;
-                                            lotTrans.StockLotsId = deliveryAllItem.stocklotsid;
+                                            lotTrans.StockLotsId = deliveryAllItem.LotId;
                                             lotTrans.unitIdTrans = deliveryAllItem.stockid;
-                                            lotTrans.TransDate = this.Dbase.GetDateTime(newDelivery.transdate).Date;
-                                            new StockTransService() { Lib = this.Dbase }.AddLotTrans(lotTrans);
+                                            lotTrans.TransDate = this.Dbase.FieldToDateTime(newDelivery.transdate).Date;
+                                            new BellavexEntegrasyon() { SrvLib = this.Dbase }.AddStockLotTrans(lotTrans);
                                         }
                                     }
                                     else
                                     {
-                                        this.Dbase.RollbackTransaction();
-                                        ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock lot is Not exist! id: " + deliveryAllItem.stocklotsid.ToString(), HttpStatusCode.NotFound);
+                                        this.Dbase.RollBackTransaction();
+                                        ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock lot is Not exist! id: " + deliveryAllItem.LotId.ToString(), HttpStatusCode.NotFound);
                                     }
                                 }
                                 finally
@@ -239,23 +239,23 @@ namespace CyraRia.WinSvc
                             }
                             else
                             {
-                                this.Dbase.RollbackTransaction();
+                                this.Dbase.RollBackTransaction();
                                 ExceptionHelper.ThrowFaultException<StockNotFoundException>("Stock lot is Not exist!", HttpStatusCode.NotFound);
                             }
                         }
                         ++index1;
                     }
                 }
-                this.Dbase.ExecuteScalar("SELECT TOP 1 personelid FROM dbo.personel WITH(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND personelid=" + newDelivery.employeeid.ToString() + " ");
+                this.Dbase.GetScalarValue("SELECT TOP 1 personelid FROM dbo.personel WITH(NOLOCK) WHERE firmnr=" + Cperiodid1.ToString() + " AND personelid=" + newDelivery.employeeid.ToString() + " ");
                 _progFields.Clear();
-                if (newDelivery.currencycode == "TL")
-                    newDelivery.conversionrate = 1.0;
+                if (newDelivery.currcode == "TL")
+                    newDelivery.currexc = 1.0;
                 if (newDelivery.autonumber)
                 {
                     if (newDelivery.transtype == 102)
                     {
                         string seri = "IRS";
-                        string receiptNo = (string)this.Dbase.GetNewReceiptNo(newDelivery.transtype.Value, newDelivery.companyid, newDelivery.receiptserie, seri);
+                        string receiptNo = (string)this.Dbase.GetEBelgeOffLineNumberTerminalNo(newDelivery.transtype.Value, newDelivery.companyid, newDelivery.receiptserie, seri);
                         if (!string.IsNullOrEmpty(receiptNo))
                         {
                             newDelivery.receiptno = receiptNo;
@@ -282,7 +282,7 @@ namespace CyraRia.WinSvc
                 dr1["ISTIP#"] = (object)newDelivery.spaymenttype;
                 dr1["STHAR_KDVSIZ"] = (object)newDelivery.taxprivatetotal;
                 dr1["CARI#"] = (object)newDelivery.sscreditedactid;
-                dr1["STHAR_KDV"] = (object)newDelivery.taxtotal;
+                dr1["STHAR_KDV"] = (object)newDelivery.vatsum;
                 dr1["DEPO_TURU"] = (object)newDelivery.packagetypeid;
                 dr1["genelTOPLAM"] = (object)newDelivery.totalpricevat;
                 dr1["KDV_DAHIL"] = (object)newDelivery.totalpricevatincluded;
@@ -291,7 +291,7 @@ namespace CyraRia.WinSvc
                 dr1["ALTDOV"] = (object)newDelivery.basecrate;
                 dr1["DOVFIYA"] = (object)newDelivery.drate;
                 dr1["IND_TUTAR"] = (object)newDelivery.taxprivatesum;
-                dr1["IND_TUTAR"] = (object)newDelivery.sumofitemdiscount;
+                dr1["IND_TUTAR"] = (object)newDelivery.discountsum;
                 dr1["depoid"] = (object)newDelivery.depotid;
                 dr1["BUTCECD"] = (object)newDelivery.budgetid;
                 dr1["GITYER"] = (object)newDelivery.addressid;
@@ -299,29 +299,29 @@ namespace CyraRia.WinSvc
                 dr1["ODEMEPLANI"] = (object)newDelivery.paymentplanid;
                 dr1["PROJEID"] = (object)newDelivery.projectid;
                 dr1["PROJEKOD"] = newDelivery.projectcode;
-                dr1["ODUTARIH"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.duedate);
+                dr1["ODUTARIH"] = (object)this.Dbase.FieldToDateTime(newDelivery.duedate);
                 dr1["UZUNAC"] = newDelivery.paymenttypename;
                 dr1["SUBEID"] = (object)newDelivery.branchid;
-                dr1["TARIH"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.transdate).Date;
-                dr1["IRSTARIHI"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.waybilldate).Date;
-                dr1["SEVKTARIHI"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.shipmentdate).Date;
-                dr1["DOVFIATI"] = (object)newDelivery.conversionrate;
-                dr1["DOVTIPI"] = newDelivery.currencycode;
+                dr1["TARIH"] = (object)this.Dbase.FieldToDateTime(newDelivery.transdate).Date;
+                dr1["IRSTARIHI"] = (object)this.Dbase.FieldToDateTime(newDelivery.waybilldate).Date;
+                dr1["SEVKTARIHI"] = (object)this.Dbase.FieldToDateTime(newDelivery.shipmentdate).Date;
+                dr1["DOVFIATI"] = (object)newDelivery.currexc;
+                dr1["DOVTIPI"] = newDelivery.currcode;
                 dr1["KAR"] = (object)newDelivery.employeeid;
                 dr1["OZELKOD"] = newDelivery.specialcode;
                 dr1["FTIRSIP"] = (object)newDelivery.transtype;
                 dr1["VADEGUN"] = (object)newDelivery.dueday;
                 dr1["FTIRSIP2"] = (object)newDelivery.status;
-                dr1["ACIK1"] = (object)newDelivery.totalprice;
-                dr1["ACIK2"] = (object)newDelivery.totalcurrencyprice;
+                dr1["ACIK1"] = (object)newDelivery.total;
+                dr1["ACIK2"] = (object)newDelivery.currtotal;
                 dr1["OZELKOD"] = newDelivery.specialcode;
                 dr1["ACIK10"] = newDelivery.note1;
                 dr1["ACIK11"] = newDelivery.note2;
                 dr1["NF5"] = (object)newDelivery.sid;
                 dr1["OzelKod3"] = (object)newDelivery.sourceid;
-                dr1["EDITTARIH"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.editdate);
+                dr1["EDITTARIH"] = (object)this.Dbase.FieldToDateTime(newDelivery.editdate);
                 dr1["EDITID"] = (object)newDelivery.edituserid;
-                dr1["TARIH_ZAMAN"] = (object)this.Dbase.GetNullableValue<DateTime>(newDelivery.insertdate);
+                dr1["TARIH_ZAMAN"] = (object)this.Dbase.FieldToDateTime(newDelivery.insertdate);
                 dr1["SLIP_OZELKOD"] = (object)newDelivery.insertuserid;
                 if (GeldiGiYer == 1)
                 {
@@ -329,8 +329,8 @@ namespace CyraRia.WinSvc
                     double num6 = 0.0;
                     foreach (DeliveryAllItem deliveryAllItem in newDelivery.DeliveryItemList)
                     {
-                        num5 += deliveryAllItem.unitamount * deliveryAllItem.amount;
-                        num6 += deliveryAllItem.packageprice * deliveryAllItem.amount;
+                        num5 += deliveryAllItem.price * deliveryAllItem.quantity;
+                        num6 += deliveryAllItem.packageprice * deliveryAllItem.quantity;
                     }
                     dr1["ACIK1"] = (object)num5;
                     dr1["ACIK2"] = (object)num6;
@@ -350,13 +350,13 @@ namespace CyraRia.WinSvc
                 for (int index = 0; index < dataTable1.Columns.Count; ++index)
                 {
                     if (dataTable1.Rows[0][dataTable1.Columns[index].ColumnName].ToString() != "")
-                        this.Dbase.AddHashTable(arraylist, dataTable1.Columns[index].ColumnName, dr1[dataTable1.Columns[index].ColumnName]);
+                        this.Dbase.AddParams(arraylist, dataTable1.Columns[index].ColumnName, dr1[dataTable1.Columns[index].ColumnName]);
                 }
-                this.Dbase.HashTableCopyUpper(arraylist, "firmalar");
+                this.Dbase.ParamVarsayilanDegerAt(arraylist, "firmalar");
                 if (!flag)
-                    this.Dbase.PostHashTableTranstype("firmalar", arraylist, " WHERE firmnr=" + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND fatirsid=" + num1.ToString());
+                    this.Dbase.UpdateTable("firmalar", arraylist, "firmnr=" + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND fatirsid=" + num1.ToString());
                 else
-                    this.Dbase.PostHashTable("firmalar", arraylist);
+                    this.Dbase.InsertTable("firmalar", arraylist);
                 ArrayList _fields1 = new ArrayList();
                 for (int index = 0; index < table1.Rows.Count; ++index)
                 {
@@ -364,27 +364,27 @@ namespace CyraRia.WinSvc
                     for (int index2 = 0; index2 < table1.Columns.Count; ++index2)
                     {
                         if (table1.Rows[index][table1.Columns[index2].ColumnName].ToString() != "")
-                            this.Dbase.AddHashTable(_fields1, table1.Columns[index2].ColumnName, table1.Rows[index][table1.Columns[index2].ColumnName]);
+                            this.Dbase.AddParams(_fields1, table1.Columns[index2].ColumnName, table1.Rows[index][table1.Columns[index2].ColumnName]);
                     }
-                    this.Dbase.PostHashTable("SYSARP.ficheSatirlari", _fields1);
+                    this.Dbase.InsertTable("SYSARP.ficheSatirlari", _fields1);
                 }
-                StockTransService stockTransService = new StockTransService();
-                stockTransService.Lib = this.Dbase;
+                BellavexEntegrasyon stockTransService = new BellavexEntegrasyon();
+                stockTransService.SrvLib = this.Dbase;
                 for (int index = 0; index < table1.Rows.Count; ++index)
                 {
                     if (table1.Rows[index]["BAKIYE"].ToString() == "SERI")
-                        stockTransService.SeriEkleGuncelle(newDelivery.transtype.Value, this.Dbase.GetNullableValue<int>(dr1["FATIRSNO"]), this.Dbase.GetNullableValue<int>(table1.Rows[index]["SIRANO"]), false, this.Dbase.GetNullableValue<int>(dr1["FIRMNR"]), this.Dbase.GetNullableValue<int>(dr1["customCompanyId"]));
+                        stockTransService.StokHareketOlustur(newDelivery.transtype.Value, this.Dbase.FieldToInt(dr1["FATIRSNO"]), this.Dbase.FieldToInt(table1.Rows[index]["SIRANO"]), false, this.Dbase.FieldToInt(dr1["FIRMNR"]), this.Dbase.FieldToInt(dr1["customCompanyId"]));
                     else
-                        stockTransService.StokEkleGuncelle("firmalar", newDelivery.transtype.Value, this.Dbase.GetNullableValue<int>(dr1["FATIRSNO"]), this.Dbase.GetNullableValue<int>(table1.Rows[index]["KALEMID"]), this.Dbase.GetNullableValue<int>(dr1["FIRMNR"]), this.Dbase.GetNullableValue<int>(dr1["customCompanyId"]));
+                        stockTransService.GiderHareketOlustur("firmalar", newDelivery.transtype.Value, this.Dbase.FieldToInt(dr1["FATIRSNO"]), this.Dbase.FieldToInt(table1.Rows[index]["KALEMID"]), this.Dbase.FieldToInt(dr1["FIRMNR"]), this.Dbase.FieldToInt(dr1["customCompanyId"]));
                 }
                 this.Dbase.CommitTransaction();
-                return this.Dbase.GetNullableValue<int>(dr1["FATIRSNO"]);
+                return this.Dbase.FieldToInt(dr1["FATIRSNO"]);
             }
             catch (Exception ex)
             {
-                this.Dbase.ErrorSave("EntegrasyonLib_002" + newDelivery.receiptno, ex);
-                this.Log(Enviroment.GetExceptionMessage(ex));
-                this.Dbase.RollbackTransaction();
+                this.Dbase.WriteLog("EntegrasyonLib_002" + newDelivery.receiptno, ex);
+                Log?.Error(ex.Message);
+                this.Dbase.RollBackTransaction();
                 throw ex;
             }
         }

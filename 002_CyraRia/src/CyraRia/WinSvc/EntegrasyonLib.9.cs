@@ -32,11 +32,6 @@ namespace CyraRia.WinSvc
             return builder.ToString();
         }
 
-        private static string EscapeSql(object value)
-        {
-            return (Convert.ToString(value) ?? "").Replace("'", "''");
-        }
-        
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string GetStockWeb(string barcode, string ApiKey)
         {
@@ -92,7 +87,7 @@ namespace CyraRia.WinSvc
             // Geçersiz ApiKey için erken çıkış. 404 statusü
             if (ApiKey != Dbase.ProgramSeriNo)
             {
-                this.Dbase.SqlConnectionCheck();
+                this.Dbase.Connectdb();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("ApiKey doğrulanamadı. Lütfen doğru ApiKey kullanıldığından emin olun. ApiKey: " + ApiKey, HttpStatusCode.NotFound);
                 return "";
             }
@@ -108,11 +103,11 @@ namespace CyraRia.WinSvc
             
             sql = string.Format("SELECT TEMP_TBLSERVISSD.EXC_RECNUM, TEMP_STOK_SERINO.SERINO FROM TEMP_STOK_SERINO INNER JOIN TEMP_STOK_SERIHAR ON TEMP_STOK_SERINO.SERINO_ID = TEMP_STOK_SERIHAR.SERINO_ID INNER JOIN TEMP_TBLSERVISSD ON TEMP_TBLSERVISSD.PROD_ID = TEMP_STOK_SERIHAR.PROD_ID WHERE TEMP_STOK_SERINO.DURUM = 'STOK' AND TEMP_TBLSERVISSD.PROD_ID = {0} {1} {2}", CompanyId, stockFilter, serialFilter);
             
-            table = (DataTable)Dbase.OpenDSNconnection(sql);
+            table = Dbase.GetDataTable(sql);
             
             try
             {
-                if (this.Dbase.HasData(table))
+                if (this.Dbase.KayitVarmi(table))
                 {
                     result = JsonConvert.SerializeObject(table);
                 }
@@ -149,22 +144,22 @@ namespace CyraRia.WinSvc
                 
                 string selectSql = string.Format("SELECT EXCID FROM TEMP_TBLSERVIS WHERE ADD3='{0}' AND PROMOTION_CODE='{1}'", this.Dbase.Companyid, EscapeSql(ReceiptNo));
                 
-                excId = (int)this.Dbase.executeScalar(selectSql);
+                excId = this.Dbase.FieldToInt(this.Dbase.GetScalarValue(selectSql));
                 
                 string deleteSql = string.Format("DELETE FROM TEMP_TBLSERVIS WHERE PROMOTION_CODE='{0}'", EscapeSql(ReceiptNo));
-                this.Dbase.executeNonQuery(deleteSql, null);
+                this.Dbase.RunCommand(deleteSql, null);
                 
                 string deleteLinesSql = string.Format("DELETE FROM TEMP_TBLSERVISSD WHERE EXCID={1}", this.Dbase.Companyid, excId);
-                this.Dbase.executeNonQuery(deleteLinesSql, null);
+                this.Dbase.RunCommand(deleteLinesSql, null);
                 
                 string deletePaymentsSql = string.Format("DELETE FROM TEMP_TBLSERVISSF1 WHERE EXCID={1}", this.Dbase.Companyid, excId);
-                this.Dbase.executeNonQuery(deletePaymentsSql, null);
+                this.Dbase.RunCommand(deletePaymentsSql, null);
 
                 this.Dbase.CommitTransaction();
             }
             catch (Exception ex)
             {
-                this.Dbase.SqlConnectionCheck();
+                this.Dbase.Connectdb();
                 throw ex;
             }
 
@@ -183,7 +178,7 @@ namespace CyraRia.WinSvc
 
             try
             {
-                DataTable table = (DataTable)this.Dbase.OpenDSNconnection("SELECT TOP 1 * FROM TEMP_TBLSERVIS");
+                DataTable table = this.Dbase.GetDataTable("SELECT TOP 1 * FROM TEMP_TBLSERVIS");
                 this.Dbase.BeginTransaction();
 
                 DataRow row = table.NewRow();
@@ -196,31 +191,31 @@ namespace CyraRia.WinSvc
                 
                 while (columnIndex < table.Columns.Count)
                 {
-                    this.Dbase.addSqlParameter(parameters, table.Columns[columnIndex].ColumnName, row[table.Columns[columnIndex].ColumnName]);
+                    this.Dbase.AddParams(parameters, table.Columns[columnIndex].ColumnName, row[table.Columns[columnIndex].ColumnName]);
                     columnIndex++;
                 }
                 
                 string deleteSql = string.Format("DELETE FROM TEMP_TBLSERVIS WHERE PROMOTION_CODE='{0}'", EscapeSql(ReceiptNo));
-                this.Dbase.executeNonQuery(deleteSql, null);
+                this.Dbase.RunCommand(deleteSql, null);
 
-                this.Dbase.insertRecord("TEMP_TBLSERVIS", parameters);
+                this.Dbase.InsertTable("TEMP_TBLSERVIS", parameters);
                 
                 int receiptIndex = 0;
                 while (receiptIndex < newTempSaveSevk.RECEIPT.Count)
                 {
-                    this.Dbase.executeNonQuery(string.Format("INSERT INTO TEMP_TBLSERVISSF1 (EXC_QUANTITY,EXC_UNITCODE,EXC_PRICE,EXC_TYPE,DCREDIT,ADD1) VALUES('{0}','{1}','{2}','{3}','{4}','{5}')", 
+                    this.Dbase.RunCommand(string.Format("INSERT INTO TEMP_TBLSERVISSF1 (EXC_QUANTITY,EXC_UNITCODE,EXC_PRICE,EXC_TYPE,DCREDIT,ADD1) VALUES('{0}','{1}','{2}','{3}','{4}','{5}')", 
                         EscapeSql(newTempSaveSevk.RECEIPT[receiptIndex].Quantity), EscapeSql(newTempSaveSevk.RECEIPT[receiptIndex].UnitCode), EscapeSql(newTempSaveSevk.RECEIPT[receiptIndex].Price), EscapeSql(newTempSaveSevk.Type), EscapeSql(newTempSaveSevk.dCredit), EscapeSql(newTempSaveSevk.RECEIPT[receiptIndex].Add1)), null);
                     receiptIndex++;
                 }
 
-                this.Dbase.executeNonQuery(string.Format("EXEC TEMP_SEVK_KAYDET '{0}','{1}'", EscapeSql(newTempSaveSevk.Type), EscapeSql(newTempSaveSevk.dCredit)), null);
+                this.Dbase.RunCommand(string.Format("EXEC TEMP_SEVK_KAYDET '{0}','{1}'", EscapeSql(newTempSaveSevk.Type), EscapeSql(newTempSaveSevk.dCredit)), null);
 
                 this.Dbase.CommitTransaction();
                 return true;
             }
             catch (Exception ex)
             {
-                this.Dbase.SqlConnectionCheck();
+                this.Dbase.Connectdb();
                 throw ex;
             }
         }
@@ -242,7 +237,7 @@ namespace CyraRia.WinSvc
             {
                 if (ApiKey != Dbase.ProgramSeriNo)
                 {
-                    this.Dbase.SqlConnectionCheck();
+                    this.Dbase.Connectdb();
                     ExceptionHelper.ThrowFaultException<CurrentApikey>("ApiKey doğrulanamadı. Lütfen doğru ApiKey kullanıldığından emin olun. ApiKey: " + ApiKey, HttpStatusCode.NotFound);
                     return "";
                 }
@@ -250,15 +245,15 @@ namespace CyraRia.WinSvc
                 if (ReceiptNo.Length > 0)
                 {
                     string MAIN_ID = "";
-                    using (DataTable promotionCodesTable = (DataTable)this.Dbase.OpenDSNconnection(
+                    using (DataTable promotionCodesTable = this.Dbase.GetDataTable(
                         string.Format("SELECT PROMOTION_CODE FROM TEMP_TBLSERVIS WHERE ADD3={0} AND PROMOTION_CODE LIKE '{1}'", CompanyId, EscapeSql(ReceiptNo))))
                     {
-                        if (!this.Dbase.HasData(promotionCodesTable))
+                        if (!this.Dbase.KayitVarmi(promotionCodesTable))
                         {
-                            using (DataTable mainTable = (DataTable)this.Dbase.OpenDSNconnection(
+                            using (DataTable mainTable = this.Dbase.GetDataTable(
                                 string.Format("SELECT PROMOTION_CODE FROM TEMP_TBLSERVIS WHERE ADD3= {0} AND ADD2 LIKE '{1}' AND MODE LIKE 'BAL'", CompanyId, EscapeSql(ReceiptNo))))
                             {
-                                if (this.Dbase.HasData(mainTable))
+                                if (this.Dbase.KayitVarmi(mainTable))
                                 {
                                     MAIN_ID = mainTable.Rows[0]["PROMOTION_CODE"].ToString();
                                 }
@@ -285,10 +280,10 @@ namespace CyraRia.WinSvc
                     }
 
                     ArrayList parameters = new ArrayList();
-                    this.Dbase.addSqlParameter(parameters, "@companyId", CompanyId);
-                    this.Dbase.addSqlParameter(parameters, "@startDate", this.Dbase.date(StartDate));
-                    this.Dbase.addSqlParameter(parameters, "@endDate", this.Dbase.date(EndDate + " 23:59:59"));
-                    return JsonConvert.SerializeObject(this.Dbase.executeDataTable(sql, parameters));
+                    this.Dbase.AddParameterValue("@companyId", CompanyId, parameters);
+                    this.Dbase.AddParameterValue("@startDate", this.Dbase.FieldToDateTime(StartDate), parameters);
+                    this.Dbase.AddParameterValue("@endDate", this.Dbase.FieldToDateTime(EndDate + " 23:59:59"), parameters);
+                    return JsonConvert.SerializeObject(this.Dbase.GetDataTableParam(sql, parameters));
                 }
 
                 if (mode.Equals("B"))
@@ -305,10 +300,10 @@ namespace CyraRia.WinSvc
                     }
 
                     ArrayList parameters = new ArrayList();
-                    this.Dbase.addSqlParameter(parameters, "@companyId", CompanyId);
-                    this.Dbase.addSqlParameter(parameters, "@startDate", this.Dbase.date(StartDate));
-                    this.Dbase.addSqlParameter(parameters, "@endDate", this.Dbase.date(EndDate + " 23:59:59"));
-                    DataTable mainTable = (DataTable)this.Dbase.executeDataTable(sql, CommandType.Text, parameters);
+                    this.Dbase.AddParameterValue("@companyId", CompanyId, parameters);
+                    this.Dbase.AddParameterValue("@startDate", this.Dbase.FieldToDateTime(StartDate), parameters);
+                    this.Dbase.AddParameterValue("@endDate", this.Dbase.FieldToDateTime(EndDate + " 23:59:59"), parameters);
+                    DataTable mainTable = this.Dbase.GetDataTableForCTParam(sql, CommandType.Text, parameters);
                     mainTable.TableName = "MainTable";
 
                     if (ReceiptNo.Length > 0)
@@ -321,19 +316,19 @@ namespace CyraRia.WinSvc
                     }
 
                     parameters.Clear();
-                    this.Dbase.addSqlParameter(parameters, "@companyId", CompanyId);
-                    this.Dbase.addSqlParameter(parameters, "@userCompanyId", CompanyId);
-                    this.Dbase.addSqlParameter(parameters, "@employeeId", employeeId);
-                    this.Dbase.addSqlParameter(parameters, "@startDate", this.Dbase.date(StartDate));
-                    this.Dbase.addSqlParameter(parameters, "@endDate", this.Dbase.date(EndDate + " 23:59:59"));
-                    DataTable detailTable = (DataTable)this.Dbase.executeDataTable(sql, CommandType.Text, parameters);
+                    this.Dbase.AddParameterValue("@companyId", CompanyId, parameters);
+                    this.Dbase.AddParameterValue("@userCompanyId", CompanyId, parameters);
+                    this.Dbase.AddParameterValue("@employeeId", employeeId, parameters);
+                    this.Dbase.AddParameterValue("@startDate", this.Dbase.FieldToDateTime(StartDate), parameters);
+                    this.Dbase.AddParameterValue("@endDate", this.Dbase.FieldToDateTime(EndDate + " 23:59:59"), parameters);
+                    DataTable detailTable = this.Dbase.GetDataTableForCTParam(sql, CommandType.Text, parameters);
                     detailTable.TableName = "DetailTable";
 
                     parameters.Clear();
-                    this.Dbase.addSqlParameter(parameters, "@companyId", CompanyId);
-                    this.Dbase.addSqlParameter(parameters, "@userCompanyId", CompanyId);
-                    this.Dbase.addSqlParameter(parameters, "@employeeId", employeeId);
-                    DataTable userTable = (DataTable)this.Dbase.executeDataTable("SELECT ID AS EmployeeId, NAME AS EmployeeName FROM NEWPORTAL.dbo.USERS WHERE ID=@employeeId AND COMPANYID=@userCompanyId", parameters);
+                    this.Dbase.AddParameterValue("@companyId", CompanyId, parameters);
+                    this.Dbase.AddParameterValue("@userCompanyId", CompanyId, parameters);
+                    this.Dbase.AddParameterValue("@employeeId", employeeId, parameters);
+                    DataTable userTable = this.Dbase.GetDataTableParam("SELECT ID AS EmployeeId, NAME AS EmployeeName FROM NEWPORTAL.dbo.USERS WHERE ID=@employeeId AND COMPANYID=@userCompanyId", parameters);
                     userTable.TableName = "UserTable";
                     
                     DataSet cc = new DataSet();

@@ -378,5 +378,35 @@ namespace CyraRia.WinSvc
         [System.ComponentModel.Description("e-Despatch durumu. Faturanın e-İrsaliye sistemindeki durumu.")]
         public string edesstatus { get; set; }
 
+        // Read by EntegrasyonLib.AddInvoiceNew.
+        [DataMember] public bool iseinvoice { get; set; }
+        [DataMember] public string einvoiceprefix { get; set; }
+        [DataMember] public string einvoiceno { get; set; }
+        [DataMember] public string invoiceserie { get; set; }
+        [DataMember] public string ettn { get; set; }
+        [DataMember] public string scenario { get; set; }
+        [DataMember] public string accountname { get; set; }
+        [DataMember] public string accountcode { get; set; }
+        [DataMember] public string billaddress { get; set; }
+        [DataMember] public string city { get; set; }
+        [DataMember] public string district { get; set; }
+        [DataMember] public string country { get; set; }
+        [DataMember] public string postalcode { get; set; }
+        [DataMember] public string phone { get; set; }
+        [DataMember] public string email { get; set; }
+        [DataMember] public string tckn { get; set; }
+        [DataMember] public double subtotal { get; set; }
+        [DataMember] public double overallsum { get; set; }
+        [DataMember] public string saleslocationcode { get; set; }
+        [DataMember] public string deliveryaddress { get; set; }
+        [DataMember] public string deliverycity { get; set; }
+        [DataMember] public string cargono { get; set; }
+        [DataMember] public string specialcode { get; set; }
+        [DataMember] public int recordtype { get; set; }
+
+
+        // IEvrak members read by EntegrasyonLib.AddSevk.
+        [DataMember] public int DocSeriesId { get; set; }
+        [DataMember] public string TransTime { get; set; }
     }
 }

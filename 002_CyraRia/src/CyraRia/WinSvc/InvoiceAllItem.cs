@@ -971,5 +971,36 @@ namespace CyraRia.WinSvc
         public InvoiceAllItem()
         {
         }
+
+        // Read by EntegrasyonLib.AddInvoiceNew.
+        [DataMember] public string barcodesend { get; set; }
+        [DataMember] public int stockcode { get; set; }
+        [DataMember] public double localprice { get; set; }
+        [DataMember] public double listprice { get; set; }
+        [DataMember] public double vatrate { get; set; }
+        [DataMember] public string explanation1 { get; set; }
+        [DataMember] public string explanation2 { get; set; }
+        [DataMember] public string explanation3 { get; set; }
+        [DataMember] public string explanation4 { get; set; }
+        [DataMember] public string explanation5 { get; set; }
+        [DataMember] public string explanation6 { get; set; }
+        [DataMember] public string stockname { get; set; }
+        [DataMember] public string unitname { get; set; }
+        [DataMember] public string expirationdate { get; set; }
+        [DataMember] public string lotno { get; set; }
+        [DataMember] public string specialcode { get; set; }
+        [DataMember] public double clientprice { get; set; }
+        [DataMember] public double taxamount { get; set; }
+
+        // IEvrakItem members read by EntegrasyonLib.AddSevk.
+        [DataMember] public string UnitCode1 { get; set; }
+        [DataMember] public string UnitCode2 { get; set; }
+        [DataMember] public int ColorCodeId { get; set; }
+        [DataMember] public double IndRate { get; set; }
+        [DataMember] public double DiscTotal { get; set; }
+        [DataMember] public double ActTotal { get; set; }
+        [DataMember] public double AD_MIKTAR { get; set; }
+        [DataMember] public double ADV_END_WEIGHT { get; set; }
+        [DataMember] public string StockSeriesAdvancedQty { get; set; }
     }
 }

@@ -653,5 +653,31 @@ namespace CyraRia.WinSvc
         /// </summary>
         [DataMember, Description("Seri numara listesi. Kaleme ait ürünlerin seri numaraları.")]
         public List<SeriesList> seriList { get; set; }
+
+        // Read by EntegrasyonLib.AddDeliveryNew.
+        [DataMember] public string stocktypelines { get; set; }
+        [DataMember] public double baseunitamount { get; set; }
+        [DataMember] public double localprice { get; set; }
+        [DataMember] public double packageprice { get; set; }
+        [DataMember] public double discountrate { get; set; }
+        [DataMember] public double usdamount { get; set; }
+        [DataMember] public double packunitsamount { get; set; }
+        [DataMember] public double mainunitsamount { get; set; }
+        [DataMember] public double discountedunitprice { get; set; }
+        [DataMember] public double discountedprice { get; set; }
+        [DataMember] public string unitcode { get; set; }
+        [DataMember] public double conversionratelines { get; set; }
+        [DataMember] public string specialcode { get; set; }
+
+        // IEvrakItem members read by EntegrasyonLib.AddSevk.
+        [DataMember] public string UnitCode1 { get; set; }
+        [DataMember] public string UnitCode2 { get; set; }
+        [DataMember] public int ColorCodeId { get; set; }
+        [DataMember] public double IndRate { get; set; }
+        [DataMember] public double DiscTotal { get; set; }
+        [DataMember] public double ActTotal { get; set; }
+        [DataMember] public double AD_MIKTAR { get; set; }
+        [DataMember] public double ADV_END_WEIGHT { get; set; }
+        [DataMember] public string StockSeriesAdvancedQty { get; set; }
     }
 }

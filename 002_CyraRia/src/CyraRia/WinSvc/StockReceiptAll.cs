@@ -2483,5 +2483,15 @@ namespace CyraRia.WinSvc
                 _address = value;
             }
         }
+
+        // Read by EntegrasyonLib.AddStockReceiptNew.
+        [DataMember] public string docnoprefix { get; set; }
+        [DataMember] public string docnosuffix { get; set; }
+        [DataMember] public int breakid { get; set; }
+        [DataMember] public int payseriesacttypeid { get; set; }
+        [DataMember] public string activitycode { get; set; }
+        [DataMember] public string useertarget { get; set; }
+        [DataMember] public string useertargettype { get; set; }
+        [DataMember] public string paydocdate { get; set; }
     }
 }

@@ -384,5 +384,10 @@ namespace CyraRia.WinSvc
         [DataMember]
         [Description("Seri listesi. Kalemin bağlı olduğu seri veya lot numaralarının listesidir.")]
         public List<SeriesList> seriList { get; set; }
+
+        // Read by EntegrasyonLib.AddStockReceiptNew.
+        [DataMember] public string unit { get; set; }
+        [DataMember] public string activitycode { get; set; }
+        [DataMember] public string paydocdate { get; set; }
     }
 }

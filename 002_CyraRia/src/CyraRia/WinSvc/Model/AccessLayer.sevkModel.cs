@@ -396,6 +396,10 @@ namespace CyraRia.WinSvc.Model
                 set { _SEVKEDILEN = value; }
             }
 
+            // Read by EntegrasyonLib.AddSevk.
+            [DataMember] public string Depot { get; set; }
+            [DataMember] public string SERINO { get; set; }
+
         }
 
         public class eCURR // Data class
@@ -590,6 +594,12 @@ namespace CyraRia.WinSvc.Model
                 lotList = new List<LotList>();
                 seriList = new List<SeriesList>();
             }
+
+            // Read by EntegrasyonLib.AddSevk.
+            [DataMember] public string UNIT { get; set; }
+            [DataMember] public int COLORID { get; set; }
+            [DataMember] public double netmiktar { get; set; }
+            [DataMember] public double TOLERANS { get; set; }
 
         }
 

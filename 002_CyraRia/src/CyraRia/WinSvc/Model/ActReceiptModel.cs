@@ -306,5 +306,12 @@ namespace CyraRia.WinSvc.Model
         [DataMember]
         [Description("Fişin düzenlenme tarihi. Format: \"gg.aa.yyyy\".")]
         public string editdate { get; set; }
+
+        // Read by EntegrasyonLib.AddReceipt.
+        [DataMember] public int branch { get; set; }
+        [DataMember] public double comission { get; set; }
+        [DataMember] public string reference { get; set; }
+        [DataMember] public string detail { get; set; }
+        [DataMember] public string specialcode { get; set; }
     }
 }

@@ -117,5 +117,11 @@ namespace CyraRia.WinSvc.Model
             Country = "";
             PostalCode = "";
         }
+
+        // Read by EntegrasyonLib.AddDeliveryNew, AddInvoiceNew and AddAddress: the address's own id,
+        // its name and its account.
+        [DataMember] public int Id { get; set; }
+        [DataMember(EmitDefaultValue = false)] public string Name { get; set; }
+        [DataMember] public int ActId { get; set; }
     }
 }

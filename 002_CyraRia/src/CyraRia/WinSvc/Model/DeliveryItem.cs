@@ -112,5 +112,16 @@ namespace CyraRia.WinSvc.Model
         [DataMember,
         Description("Birim adı. Teslimat kaleminin ölçü birimi adıdır.")]
         public string UnitName { get; set; }            
+
+        // Read by EntegrasyonLib.AddDelivery.
+        [DataMember] public string Barcode { get; set; }
+        [DataMember] public int Type { get; set; }
+        [DataMember] public string Feature1 { get; set; }
+        [DataMember] public string Feature2 { get; set; }
+        [DataMember] public string Feature3 { get; set; }
+        [DataMember] public string Feature4 { get; set; }
+        [DataMember] public string Color { get; set; }
+        [DataMember] public string Size1 { get; set; }
+        [DataMember] public string SpeCode { get; set; }
     }
 }

@@ -243,5 +243,33 @@ namespace CyraRia.WinSvc.Model
         [Description("Teslimat kalemleri listesi. Teslimat kapsamında gönderilen ürün veya hizmetlerin listesidir.")]
         [DataMember(IsRequired = true, EmitDefaultValue = false)]
         public List<DeliveryItem> DeliveryItemList { get; set; }
+
+        // Read by EntegrasyonLib.AddDelivery.
+        [DataMember] public string PaymentCode { get; set; }
+        [DataMember] public string DueDateDesc { get; set; }
+        [DataMember] public string CustomerNumber1 { get; set; }
+        [DataMember] public string CustomerNumber2 { get; set; }
+        [DataMember] public string SendDate { get; set; }
+        [DataMember] public string DocumentCode { get; set; }
+        [DataMember] public string Uxcode1 { get; set; }
+        [DataMember] public string Uxcode2 { get; set; }
+        [DataMember] public int CsTypeCode { get; set; }
+        [DataMember] public string EBelgeCargoCompany { get; set; }
+        [DataMember] public string FirmaKodu { get; set; }
+        [DataMember] public string NakliyeKodu { get; set; }
+        [DataMember] public string TasiyiciKodu { get; set; }
+        [DataMember] public string IrsaliyeSerial { get; set; }
+        [DataMember] public string IrsaliyeNumber { get; set; }
+        [DataMember] public string TaxOffice { get; set; }
+        [DataMember] public string AuxilliaryCode { get; set; }
+        [DataMember] public string DocumentId { get; set; }
+        [DataMember] public string Description3 { get; set; }
+        [DataMember] public string SevkTarihi { get; set; }
+        [DataMember] public string ProductionDate { get; set; }
+        [DataMember] public string CargoTaxNumber { get; set; }
+        [DataMember] public string ReportCurrency { get; set; }
+        [DataMember] public string Note { get; set; }
+        [DataMember] public string ShippingNote { get; set; }
+        [DataMember] public string WaybillItemType { get; set; }
     }
 }

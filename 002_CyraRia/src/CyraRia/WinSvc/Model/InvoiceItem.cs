@@ -315,5 +315,22 @@ namespace CyraRia.WinSvc.Model
         }
 
         #endregion
+
+        // Read by EntegrasyonLib.AddInvoice.
+        [DataMember] public int ItemType { get; set; }
+        [DataMember] public double UnitPrice { get; set; }
+        [DataMember] public string UnitDimension { get; set; }
+        [DataMember] public double qty { get; set; }
+        [DataMember] public string SpecialCode3 { get; set; }
+        [DataMember] public string WaybillNumber { get; set; }
+        [DataMember] public double VatWithholdingRate { get; set; }
+        [DataMember] public int PaymentType { get; set; }
+        [DataMember] public string CostCenter { get; set; }
+        [DataMember] public string Barcode { get; set; }
+        [DataMember] public string StockName { get; set; }
+        [DataMember] public string PromotionCode { get; set; }
+        [DataMember] public string SerialNumber { get; set; }
+        [DataMember] public string SalesPersonCode { get; set; }
+        [DataMember] public string ProjectCode { get; set; }
     }
 }

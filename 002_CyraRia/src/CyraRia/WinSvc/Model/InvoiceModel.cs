@@ -578,5 +578,39 @@ namespace CyraRia.WinSvc.Model
             // has to send its own rate. Otherwise the amounts are carried over at 1:1.
             CurrExc = 1;
         }
+
+        // Read by EntegrasyonLib.AddInvoice.
+        [DataMember] public string Title { get; set; }
+        [DataMember] public string PriceListCode { get; set; }
+        [DataMember] public double SeriesNo { get; set; }
+        [DataMember] public bool IsVatIncluded { get; set; }
+        [DataMember] public string WaybillNumber { get; set; }
+        [DataMember] public string CostCenter { get; set; }
+        [DataMember] public string DocumentTime { get; set; }
+        [DataMember] public string ProjectCode { get; set; }
+        [DataMember] public string SpecialCode3 { get; set; }
+        [DataMember] public double DiscountAmount { get; set; }
+        [DataMember] public int PaymentType { get; set; }
+        [DataMember] public string EInvoiceScenario { get; set; }
+        [DataMember] public string EInvoiceProfile { get; set; }
+        [DataMember] public string EDocumentPrefix { get; set; }
+        [DataMember] public string ShippingMethod { get; set; }
+        [DataMember] public string CargoCompany { get; set; }
+        [DataMember] public string CargoTrackingNumber { get; set; }
+        [DataMember] public string DriverName { get; set; }
+        [DataMember] public string DriverIdentityNo { get; set; }
+        [DataMember] public string VehiclePlate { get; set; }
+        [DataMember] public string TrailerPlate { get; set; }
+        [DataMember] public string OrderNumber { get; set; }
+        [DataMember] public string OrderDate { get; set; }
+        [DataMember] public string DispatchNumber { get; set; }
+        [DataMember] public string DispatchDate { get; set; }
+        [DataMember] public string ReturnInvoiceNumber { get; set; }
+        [DataMember] public string ReturnInvoiceDate { get; set; }
+        [DataMember] public bool IsExport { get; set; }
+        [DataMember] public double WithholdingRate { get; set; }
+        [DataMember] public string WithholdingCode { get; set; }
+        [DataMember] public string DeliveryDate { get; set; }
+        [DataMember] public string Notes { get; set; }
     }
 }

@@ -191,6 +191,19 @@ namespace CyraRia.WinSvc.Model
         [Description("Seri listesi. Stok kaleminin bağlı olduğu seri veya lot numaralarının listesidir.")]
         [DataMember()]
         public List<SeriesList> seriList { get; set; }
+
+        // Read by EntegrasyonLib.AddStockTransRec.
+        [DataMember()] public int DepotId { get; set; }
+        [DataMember()] public string DepotCode { get; set; }
+        [DataMember()] public int SourceDepotId { get; set; }
+        [DataMember()] public int StockSeriesId { get; set; }
+        [DataMember()] public string Kod3 { get; set; }
+        [DataMember()] public string Kod4 { get; set; }
+        [DataMember()] public double Birim1Fiyat { get; set; }
+        [DataMember()] public double Birim2Fiyat { get; set; }
+        [DataMember()] public double Carpan { get; set; }
+        [DataMember()] public int SubeId { get; set; }
+        [DataMember()] public string Metin1 { get; set; }
     }
 
     /// <summary>

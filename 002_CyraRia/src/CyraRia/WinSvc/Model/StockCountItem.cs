@@ -459,6 +459,30 @@ namespace CyraRia.WinSvc.Model
 
         #endregion
 
+        #region Members read by EntegrasyonLib.AddStockCount
+
+        [System.Runtime.Serialization.DataMember()] public string StokKodu { get; set; }
+        [System.Runtime.Serialization.DataMember()] public int ReyonKodu { get; set; }
+        [System.Runtime.Serialization.DataMember()] public double KdvOrani { get; set; }
+        [System.Runtime.Serialization.DataMember()] public int StokKavId { get; set; }
+        [System.Runtime.Serialization.DataMember()] public string RafNo { get; set; }
+        [System.Runtime.Serialization.DataMember()] public string PaletNo { get; set; }
+        [System.Runtime.Serialization.DataMember()] public string ColiNo { get; set; }
+        [System.Runtime.Serialization.DataMember()] public double AkMiktar { get; set; }
+        [System.Runtime.Serialization.DataMember()] public double AlisFiyati { get; set; }
+        [System.Runtime.Serialization.DataMember()] public int PlasiyerId { get; set; }
+        [System.Runtime.Serialization.DataMember()] public string BirimCins { get; set; }
+        [System.Runtime.Serialization.DataMember()] public string FisTarihi { get; set; }
+        [System.Runtime.Serialization.DataMember()] public string BirimFiyatKod { get; set; }
+        [System.Runtime.Serialization.DataMember()] public int StokFiyatlarId { get; set; }
+        [System.Runtime.Serialization.DataMember()] public int KayitFisId { get; set; }
+        [System.Runtime.Serialization.DataMember()] public int FisTuru { get; set; }
+        [System.Runtime.Serialization.DataMember()] public string Cinsi { get; set; }
+        [System.Runtime.Serialization.DataMember()] public string Saat { get; set; }
+        [System.Runtime.Serialization.DataMember()] public int Status { get; set; }
+        [System.Runtime.Serialization.DataMember()] public bool Iademi { get; set; }
+
+        #endregion
         #region Constructors
 
 		/// <summary>

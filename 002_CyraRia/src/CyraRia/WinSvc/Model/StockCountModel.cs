@@ -267,5 +267,9 @@ namespace CyraRia.WinSvc.Model
             get { return this.stockcountitemListField; }
             set { this.stockcountitemListField = value; }
         }
+
+        // Read by EntegrasyonLib.AddStockCount.
+        [DataMember] public int ReyonKodu { get; set; }
+        [DataMember] public int Status { get; set; }
     }
 }

@@ -108,5 +108,14 @@ namespace CyraRia.WinSvc.Model
             StockTransRecStatus = StockTransRecStatus.Open;
 
         }
+
+        // Read by EntegrasyonLib.AddStockTransRec.
+        [DataMember] public int ReciptypeAmbarId { get; set; }
+        [DataMember] public string ReciptypeName { get; set; }
+        [DataMember] public string ReciptypeAmbarName { get; set; }
+        [DataMember] public string RefSeri { get; set; }
+        [DataMember] public string Terminal { get; set; }
+        [DataMember] public int SubeId { get; set; }
+        [DataMember] public int OtoKayit { get; set; }
     }
 }

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using CyraRia.WinSvc;
+using CyraRia.WinSvc.Model;
+using Xunit;
+
+// Group C's operations whose files wait for another group's members: AddDelivery
+// (CyraRia/WinSvc/EntegrasyonLib.6.cs, group A's AddNotes) and the shipment-plan operations
+// (CyraRia/WinSvc/EntegrasyonLib.9.cs, group D's GetStockWeb beside them). Tests.csproj leaves this
+// file out until both files are in the build.
+public class OperationsCPendingTests
+{
+    static LorvilioLibSrv Seed(params string[] sql)
+    {
+        var lib = Db.Lorvilio();
+        foreach (var s in sql)
+            lib.RunCommand(s, null);
+        return lib;
+    }
+
+    [Fact]
+    public void AddDeliveryStopsAtTheMissingRateFunction()
+    {
+        var lib = Seed("INSERT INTO CustomersSuppliers (Id, Companyid, Code, PaymentDays) VALUES (7, 31, 'C31', 0)",
+            "INSERT INTO Items (Itemref, Companyid, Code) VALUES (3, 31, 'S1')", "INSERT INTO Items (Itemref, Companyid, Code) VALUES (4, 31, 'S2')");
+        var delivery = new DeliveryModel { ApiKey = "", CompanyId = 31, Cperiodid = 1, ActNo = "C31", ReceiptNo = "E31", TransDate = "2024-03-05",
+            DeliveryItemList = new List<DeliveryItem> { new DeliveryItem { StockNo = "S1", Quantity = 2, Price = 5 }, new DeliveryItem { StockNo = "S2", Quantity = 1, Price = 7 } } };
+        // The header's exchange price comes from the database's dbo.DovizTipineGoreKur.
+        var error = Assert.Throws<SqlException>(() => Db.Operations().AddDelivery(delivery));
+        Assert.Contains("DovizTipineGoreKur", error.Message);
+        Assert.Equal(0, lib.GetDataTable("SELECT * FROM LorvilioConnectDespatch WHERE Companyid = 31").Rows.Count);
+    }
+
+    [Fact]
+    public void GetStockSeriesReadsTheSerialsInStock()
+    {
+        Seed("INSERT INTO TEMP_STOK_SERINO (SERINO_ID, SERINO, DURUM) VALUES (3101, 'SN1', 'STOK')", "INSERT INTO TEMP_STOK_SERINO (SERINO_ID, SERINO, DURUM) VALUES (3102, 'SN2', 'STOK')",
+            "INSERT INTO TEMP_STOK_SERIHAR (SERINO_ID, STOK_ID, PROD_ID) VALUES (3101, 3, 31)", "INSERT INTO TEMP_STOK_SERIHAR (SERINO_ID, STOK_ID, PROD_ID) VALUES (3102, 3, 31)",
+            "INSERT INTO TEMP_TBLSERVISSD (EXCID, EXC_RECNUM, PROD_ID) VALUES (310, 1, 31)");
+        Assert.Equal("[{\"EXC_RECNUM\":1,\"SERINO\":\"SN1\"},{\"EXC_RECNUM\":1,\"SERINO\":\"SN2\"}]", Db.Operations().getStockSeries(31, 3, "", ""));
+    }
+
+    [Fact]
+    public void TempSaveSevkStopsAtItsHeaderInsert()
+    {
+        var plan = new CyraRia.WinSvc.Model.TempSaveSevk { Type = "S", dCredit = 1,
+            RECEIPT = new List<CyraRia.WinSvc.Model.TempSaveSevk.eRECEIPT> { new CyraRia.WinSvc.Model.TempSaveSevk.eRECEIPT { Quantity = 2 }, new CyraRia.WinSvc.Model.TempSaveSevk.eRECEIPT { Quantity = 1 } } };
+        var error = Assert.Throws<Exception>(() => Db.Operations().TempSaveSevk("R31", "{}", "{}", plan, ""));
+        Assert.StartsWith("unrecognized token: \":\"", error.Message);
+    }
+
+    [Fact]
+    public void TempDelSevkDeletesThePlanAndItsLines()
+    {
+        // The plan is found by the connection's own company (0 here) and its receipt number.
+        var lib = Seed("INSERT INTO TEMP_TBLSERVIS (EXCID, ADD3, PROMOTION_CODE) VALUES (320, '0', 'R32')",
+            "INSERT INTO TEMP_TBLSERVISSD (EXCID, EXC_RECNUM, PROD_ID) VALUES (320, 1, 32)", "INSERT INTO TEMP_TBLSERVISSD (EXCID, EXC_RECNUM, PROD_ID) VALUES (320, 2, 32)",
+            "INSERT INTO TEMP_TBLSERVISSF1 (EXCID, EXC_QUANTITY) VALUES (320, 3)");
+        Assert.True(Db.Operations().TempDelSevk("R32", ""));
+        Assert.Equal(0, lib.GetDataTable("SELECT * FROM TEMP_TBLSERVIS WHERE EXCID = 320").Rows.Count);
+        Assert.Equal(0, lib.GetDataTable("SELECT * FROM TEMP_TBLSERVISSD WHERE EXCID = 320").Rows.Count);
+        Assert.Equal(0, lib.GetDataTable("SELECT * FROM TEMP_TBLSERVISSF1 WHERE EXCID = 320").Rows.Count);
+    }
+
+    [Fact]
+    public void GetSevkiyatPlansReadsAPlanWithItsTwoParts()
+    {
+        Seed("INSERT INTO TEMP_TBLSERVIS (EXCID, PROMOTION_CODE, ADD3, PROD_NAME) VALUES (330, 'R33', '31', 'Act')",
+            "INSERT INTO TEMP_TBLSERVIS (EXCID, PROMOTION_CODE, ADD2, ADD3, PROD_NAME) VALUES (331, 'R33-1', 'R33', '31', 'Act')",
+            "INSERT INTO TEMP_TBLSERVIS (EXCID, PROMOTION_CODE, ADD2, ADD3, PROD_NAME) VALUES (332, 'R33-2', 'R33', '31', 'Act')",
+            "INSERT INTO USERS (ID, NAME, COMPANYID) VALUES (5, 'U5', 31)");
+        var plans = Newtonsoft.Json.Linq.JObject.Parse(Db.Operations().getSevkiyatPlans("2024-03-01", "2024-03-31", 31, "", "", "B", "5", "R33"));
+        Assert.Equal("R33", (string)plans["MainTable"][0]["ReceiptNo"]);
+        Assert.Equal(new[] { "R33-1", "R33-2" }, new[] { (string)plans["DetailTable"][0]["ReceiptNo"], (string)plans["DetailTable"][1]["ReceiptNo"] });
+        Assert.Equal("U5", (string)plans["UserTable"][0]["EmployeeName"]);
+    }
+}
