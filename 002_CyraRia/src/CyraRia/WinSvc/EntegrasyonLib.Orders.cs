@@ -90,28 +90,6 @@ namespace CyraRia.WinSvc
         }
 
         /// <summary>
-        /// The header totals of AddOrder and AddOrderRecId: every amount column (its name holds
-        /// TOTAL or AMOUNT) that the header and its lines both have becomes the sum of the lines.
-        /// </summary>
-        private void BaslikHesapla(ref DataRow header, ref DataTable lines)
-        {
-            foreach (DataColumn column in header.Table.Columns)
-            {
-                string name = column.ColumnName.ToUpperInvariant();
-                if (!(name.Contains("TOTAL") || name.Contains("AMOUNT")) || !lines.Columns.Contains(column.ColumnName))
-                {
-                    continue;
-                }
-                double sum = 0d;
-                foreach (DataRow line in lines.Rows)
-                {
-                    sum += Dbase.FieldToFloat(line[column.ColumnName]);
-                }
-                header[column.ColumnName] = sum;
-            }
-        }
-
-        /// <summary>
         /// AddOrdersNew's warehouse card for a delivery address it does not know yet: the card is
         /// coded with the address title, so the next order with that address finds it.
         /// </summary>

@@ -123,5 +123,11 @@ namespace CyraRia.WinSvc.Model
         [ DataMember ] public string Title { get; set; }
         [ DataMember ] public string District { get; set; }
         [ DataMember ] public string Code { get; set; }
+
+        // Read by EntegrasyonLib.AddDeliveryNew, AddInvoiceNew and AddAddress: the address's own id,
+        // its name and its account.
+        [DataMember] public int Id { get; set; }
+        [DataMember(EmitDefaultValue = false)] public string Name { get; set; }
+        [DataMember] public int ActId { get; set; }
     }
 }
