@@ -69,8 +69,8 @@ public class OperationsCPendingTests
         Seed("INSERT INTO TEMP_TBLSERVIS (EXCID, PROMOTION_CODE, ADD3, PROD_NAME) VALUES (330, 'R33', '31', 'Act')",
             "INSERT INTO TEMP_TBLSERVIS (EXCID, PROMOTION_CODE, ADD2, ADD3, PROD_NAME) VALUES (331, 'R33-1', 'R33', '31', 'Act')",
             "INSERT INTO TEMP_TBLSERVIS (EXCID, PROMOTION_CODE, ADD2, ADD3, PROD_NAME) VALUES (332, 'R33-2', 'R33', '31', 'Act')",
-            "INSERT INTO USERS (ID, NAME, COMPANYID) VALUES (5, 'U5', 31)");
-        var plans = Newtonsoft.Json.Linq.JObject.Parse(Db.Operations().getSevkiyatPlans("2024-03-01", "2024-03-31", 31, "", "", "B", "5", "R33"));
+            "INSERT INTO USERS (ID, NAME, COMPANYID) VALUES (3105, 'U5', 31)");
+        var plans = Newtonsoft.Json.Linq.JObject.Parse(Db.Operations().getSevkiyatPlans("2024-03-01", "2024-03-31", 31, "", "", "B", "3105", "R33"));
         Assert.Equal("R33", (string)plans["MainTable"][0]["ReceiptNo"]);
         Assert.Equal(new[] { "R33-1", "R33-2" }, new[] { (string)plans["DetailTable"][0]["ReceiptNo"], (string)plans["DetailTable"][1]["ReceiptNo"] });
         Assert.Equal("U5", (string)plans["UserTable"][0]["EmployeeName"]);

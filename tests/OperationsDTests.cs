@@ -125,6 +125,22 @@ public class OperationsDTests
         }
     }
 
+    // GetStockWeb asks the Bellavex service for the card of a barcode and answers its values.
+    [Fact]
+    public void StockWebAnswersTheCardOfTheBarcode()
+    {
+        using (var bellavex = new BellavexStandIn())
+        {
+            var settings = (ApplicationSettingsBase)typeof(EntegrasyonLib).Assembly.GetType("CyraRia.WinSvc.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["CyraRia_WinSvc_WebReference_BellavexApi"] = bellavex.Url;
+            bellavex.AddStock("8690001", "Vida", "AD", "1", "2", "G1", "S1", "3.5", "4.25");
+
+            Assert.Equal("{\"name\":\"Vida\",\"unitname\":\"AD\",\"buy_ratio\":\"1\",\"sell_ratio\":\"2\",\"groupcode\":\"G1\",\"speccode\":\"S1\",\"sell_price\":\"4.25\",\"buy_price\":\"3.5\"}",
+                Db.Operations().GetStockWeb("8690001", ""));
+            Assert.Equal("8690001", bellavex.Requests.Single().Value["barcode"]);
+        }
+    }
+
     [Fact]
     public void AWrongApiKeyIsRefusedWithTheCodesFault()
     {

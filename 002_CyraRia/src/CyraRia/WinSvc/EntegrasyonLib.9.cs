@@ -38,7 +38,7 @@ namespace CyraRia.WinSvc
             // Geçersiz ApiKey için erken çıkış. 404 statusü
             if (ApiKey != Dbase.ProgramSeriNo)
             {
-                this.Dbase.SqlConnectionCheck();
+                this.Dbase.Connectdb();
                 ExceptionHelper.ThrowFaultException<CurrentApikey>("ApiKey doğrulanamadı. Lütfen doğru ApiKey kullanıldığından emin olun. ApiKey: " + ApiKey, HttpStatusCode.NotFound);
                 return "";
             }
@@ -53,6 +53,7 @@ namespace CyraRia.WinSvc
             string signature = barcode + "<SIGNATURE_SECRET>";
             signature = EntegrasyonLib.ComputeMd5Hash(signature);
 
+            string K5SzpMlhq, agEFDAfFoF, OICFFVY7uI, NaeFR3jN4F, zX9FnycCR7, ku9F2kntXP, TNIFyCGbkv, IjUFetKIhn;
             service.getStock(barcode, signature,
                 out K5SzpMlhq,
                 out agEFDAfFoF,
@@ -63,16 +64,16 @@ namespace CyraRia.WinSvc
                 out TNIFyCGbkv,
                 out IjUFetKIhn);
 
-            XIOWJuCm3.Success = K5SzpMlhq;
-            XIOWJuCm3.ErrorCode = agEFDAfFoF;
-            XIOWJuCm3.ErrorDesc = OICFFVY7uI;
-            XIOWJuCm3.StockId = NaeFR3jN4F;
-            XIOWJuCm3.StockCode = zX9FnycCR7;
-            XIOWJuCm3.Barcode = ku9F2kntXP;
-            XIOWJuCm3.SAPCode = TNIFyCGbkv;
-            XIOWJuCm3.IsSerial = TNIFyCGbkv;
+            Sonuc.name = K5SzpMlhq;
+            Sonuc.unitname = agEFDAfFoF;
+            Sonuc.buy_ratio = OICFFVY7uI;
+            Sonuc.sell_ratio = NaeFR3jN4F;
+            Sonuc.groupcode = zX9FnycCR7;
+            Sonuc.speccode = ku9F2kntXP;
+            Sonuc.buy_price = TNIFyCGbkv;
+            Sonuc.sell_price = IjUFetKIhn;
 
-            return JsonConvert.SerializeObject(XIOWJuCm3);
+            return JsonConvert.SerializeObject(Sonuc);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
