@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using CyraRia.WinSvc.Model;
 using Xunit;
 
-// The order and offer operations whose files need AddNotes (group A, src/EntegrasyonLib.4.cs) and
-// InsertAddress and CreateParams (src/EntegrasyonLib.17.cs); tests/Tests.csproj leaves this file out
-// until those are in the build. The first line is looked up, then its write stops at the
-// hidden parameter names and nothing of the order is stored.
+// The order and offer operations that call AddNotes (group A) and InsertAddress and CreateParams
+// (src/EntegrasyonLib.17.cs). The first line is looked up, then its write stops at the hidden
+// parameter names and nothing of the order is stored.
 public partial class OperationsBTests
 {
     [Fact]

@@ -613,7 +613,13 @@ CREATE TABLE DRAVAFEN_CONF_Stokkart_Temel (iCompanyId int, iRetRef int, sCode nv
 -- AddSalesOfferNew (EntegrasyonLib.13.cs): offers in Offers, lines in OfferItems (names in Resource.cs).
 CREATE TABLE LorvilioUsers (id int, Companyid int, code nvarchar(30), currencies_id int)
 CREATE TABLE Addresses (AddressId int, CompanyId int, AddressType int, Code nvarchar(30), Title nvarchar(80),
-    Country nvarchar(50), City nvarchar(50), Town nvarchar(50), AddressLine nvarchar(200))
+    Country nvarchar(50), City nvarchar(50), Town nvarchar(50), AddressLine nvarchar(200), IsActive int, CustomerId bigint,
+    RefCode nvarchar(30), RefName nvarchar(50), District nvarchar(50), TaxNumber nvarchar(20), PostalCode nvarchar(10),
+    Email nvarchar(100), Phone nvarchar(20), Fax nvarchar(20), TaxOffice nvarchar(50), CreateDate datetime, CreatedBy int)
+-- InsertAddress (EntegrasyonLib.17.cs), for the address of AddOrder, AddOrderRecId and AddSalesOfferNew that
+-- no row matches: clears the code's AddressLinks, writes Addresses and copies the address to Customers.
+CREATE TABLE AddressLinks (CompanyId int, Code nvarchar(30))
+CREATE TABLE Customers (CustomerId bigint, City nvarchar(50), District nvarchar(50), AddressLine nvarchar(200))
 CREATE TABLE FirmDepots (Companyid int, vdepotid int, kod nvarchar(30), kodu nvarchar(30), kayittarihi datetime, kaydeden int)
 CREATE TABLE StockCards (id int, Companyid int, kod nvarchar(50), miktarsayisi int, satisfiyati float)
 CREATE TABLE SalesPersons (id int, Companyid int, code nvarchar(30))

@@ -9,6 +9,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using CyraRia.WinSvc.Model;
 using CyraRia.WinSvc.Models.BaseModel;
+using ProductionEnd = Lorvilio.Contracts.Library.PG.ProductionEnd;
 namespace CyraRia.WinSvc;
 
 public partial class EntegrasyonLib
@@ -29,7 +30,7 @@ public partial class EntegrasyonLib
         ArrayList arrayList = new ArrayList();
         // The next id is counted only among this company's addresses, so ids repeat across
         // companies.
-        int addressId = Dbase.GetNextId("Addresses", "AddressId", "CompanyId = " + companyId.ToString());
+        int addressId = Dbase.GetTableMaxValue("Addresses", "AddressId", "CompanyId = " + companyId.ToString());
 
         Dbase.AddParams(arrayList, "CompanyId", companyId);
         Dbase.AddParams(arrayList, "IsActive", 1);
@@ -42,32 +43,32 @@ public partial class EntegrasyonLib
         Dbase.AddParams(arrayList, "AddressType", (int)address.AddressType);
         Dbase.AddParams(arrayList, "City", address.City);
         Dbase.AddParams(arrayList, "District", address.District);
-        Dbase.AddParams(arrayList, "AddressLine", address.AddressLine);
+        Dbase.AddParams(arrayList, "AddressLine", address.Address1);
         Dbase.AddParams(arrayList, "TaxNumber", address.TaxNumber);
         Dbase.AddParams(arrayList, "PostalCode", address.PostalCode);
         Dbase.AddParams(arrayList, "Email", address.Email);
         Dbase.AddParams(arrayList, "Code", address.Code);
         Dbase.AddParams(arrayList, "Title", address.Title);
-        Dbase.AddParams(arrayList, "Phone", address.Phone);
+        Dbase.AddParams(arrayList, "Phone", address.Phone1);
         Dbase.AddParams(arrayList, "Fax", address.Fax);
         Dbase.AddParams(arrayList, "TaxOffice", address.TaxOffice);
-        Dbase.AddParams(arrayList, "CreateDate", Dbase.ServerDate);
+        Dbase.AddParams(arrayList, "CreateDate", Dbase.GetDateTime());
         Dbase.AddParams(arrayList, "CreatedBy", -505);
 
-        Dbase.ValidateParams(arrayList, "Addresses");
+        Dbase.ColumnCheck(arrayList, "Addresses");
         // Identity insert is switched on so the explicitly computed AddressId can be written into
         // the identity column.
-        Dbase.ExecuteNonQuery("SET IDENTITY_INSERT Addresses ON", null);
-        Dbase.Insert("Addresses", arrayList);
+        Dbase.RunCommand("SET IDENTITY_INSERT Addresses ON", null);
+        Dbase.InsertTable("Addresses", arrayList);
 
         // The customer row gets the same city, district and line, so the customer always shows the
         // address imported last.
         ArrayList updateParams = new ArrayList();
         Dbase.AddParams(updateParams, "City", address.City);
         Dbase.AddParams(updateParams, "District", address.District);
-        Dbase.AddParams(updateParams, "AddressLine", address.AddressLine);
+        Dbase.AddParams(updateParams, "AddressLine", address.Address1);
         Dbase.AddParams(updateParams, "CustomerId", customerId);
-        Dbase.ExecuteNonQuery("UPDATE Customers SET City = @City, District = @District, AddressLine = @AddressLine WHERE CustomerId = @CustomerId", updateParams);
+        Dbase.RunCommand("UPDATE Customers SET City = @City, District = @District, AddressLine = @AddressLine WHERE CustomerId = @CustomerId", updateParams);
 
         return addressId;
     }
@@ -78,7 +79,7 @@ public partial class EntegrasyonLib
     /// </summary>
     private int GetOrCreateDefinition(string code, string name)
     {
-        int definitionId = Dbase.GetIdByValue("Definitions", "Code", code, "DefinitionId");
+        int definitionId = Dbase.GetTblId("Definitions", "Code", code, "DefinitionId");
         if (definitionId != 0)
         {
             return definitionId;
@@ -86,7 +87,7 @@ public partial class EntegrasyonLib
 
         // Definition ids are numbered across the whole table, with no company filter, unlike
         // addresses.
-        definitionId = Dbase.GetNextId("Definitions", "DefinitionId", "");
+        definitionId = Dbase.GetTableMaxValue("Definitions", "DefinitionId", "");
 
         ArrayList arrayList = new ArrayList();
         Dbase.AddParams(arrayList, "CompanyId", Dbase.Companyid);
@@ -98,8 +99,8 @@ public partial class EntegrasyonLib
         Dbase.AddParams(arrayList, "CreatedBy", -505);
         Dbase.AddParams(arrayList, "CreateDate", DateTime.Now);
 
-        Dbase.ValidateParams(arrayList, "Definitions");
-        Dbase.Insert("Definitions", arrayList);
+        Dbase.ColumnCheck(arrayList, "Definitions");
+        Dbase.InsertTable("Definitions", arrayList);
 
         return definitionId;
     }
@@ -110,13 +111,13 @@ public partial class EntegrasyonLib
     /// </summary>
     private int GetOrCreateUnit(string _query)
     {
-        int unitId = Dbase.GetIdByValue("Units", "Code", _query, "UnitId");
+        int unitId = Dbase.GetTblId("Units", "Code", _query, "UnitId");
         if (unitId != 0)
         {
             return unitId;
         }
 
-        unitId = Dbase.GetNextId("Units", "UnitId", "");
+        unitId = Dbase.GetTableMaxValue("Units", "UnitId", "");
 
         ArrayList arrayList = new ArrayList();
         Dbase.AddParams(arrayList, "CompanyId", Dbase.Companyid);
@@ -124,10 +125,10 @@ public partial class EntegrasyonLib
         Dbase.AddParams(arrayList, "Code", _query);
         Dbase.AddParams(arrayList, "Name", _query);
         Dbase.AddParams(arrayList, "CreatedBy", -505);
-        Dbase.AddParams(arrayList, "CreateDate", Dbase.ServerDate);
+        Dbase.AddParams(arrayList, "CreateDate", Dbase.GetDateTime());
 
-        Dbase.ValidateParams(arrayList, "Units");
-        Dbase.Insert("Units", arrayList);
+        Dbase.ColumnCheck(arrayList, "Units");
+        Dbase.InsertTable("Units", arrayList);
 
         return unitId;
     }
@@ -200,14 +201,14 @@ public partial class EntegrasyonLib
             // export of the same order overwrites it.
             if (workOrder.LotNo == null)
             {
-                fileName = workOrder.WorkOrderNo;
+                fileName = workOrder.ReceiptNo;
             }
             else
             {
                 // With a lot, the first five characters of a new GUID are added so repeated
                 // exports of the same order and lot get separate files, for example
                 // "WO1_L2_3f9a1.usp".
-                fileName = workOrder.WorkOrderNo + "_" + workOrder.LotNo + "_" + Guid.NewGuid().ToString().Substring(0, 5);
+                fileName = workOrder.ReceiptNo + "_" + workOrder.LotNo + "_" + Guid.NewGuid().ToString().Substring(0, 5);
             }
             // When this is true the file goes only to the e-way folder, otherwise only to the
             // output folder.
@@ -228,7 +229,7 @@ public partial class EntegrasyonLib
         }
         catch (Exception exc)
         {
-            Dbase.WriteErrorLog(exc, false, fileName + " xml could not be created");
+            Dbase.ExceptionLog(exc, false, fileName + " xml could not be created");
         }
     }
 
@@ -243,9 +244,9 @@ public partial class EntegrasyonLib
             XmlSerializer serializer = new XmlSerializer(typeof(TechControlDefinition));
             // A product with no code falls back to a "TechControl_" prefix. The GUID suffix keeps
             // the names of repeated exports apart.
-            fileName = techControl.Product.Code == null
+            fileName = techControl.StockData.StockNo == null
                 ? "TechControl_" + Guid.NewGuid().ToString().Substring(0, 5)
-                : techControl.Product.Code + "_" + Guid.NewGuid().ToString().Substring(0, 5);
+                : techControl.StockData.StockNo + "_" + Guid.NewGuid().ToString().Substring(0, 5);
             if (SendToEwayOnly)
             {
                 writer = new XmlTextWriter(FolderSettings.Current.EwayFolder + "\\" + fileName + ".usp", Encoding.UTF8);
@@ -262,7 +263,7 @@ public partial class EntegrasyonLib
         }
         catch (Exception exc)
         {
-            Dbase.WriteErrorLog(exc, false, fileName + " xml could not be created");
+            Dbase.ExceptionLog(exc, false, fileName + " xml could not be created");
         }
     }
 
@@ -277,9 +278,9 @@ public partial class EntegrasyonLib
             XmlSerializer serializer = new XmlSerializer(typeof(ProductionEnd));
             // Reads the first produced stock. An empty list throws here, and the catch below logs
             // it.
-            fileName = productionEnd.ProducedStocks[0].SerialNumber == null
+            fileName = productionEnd.ProducedStocks[0].LotNo == null
                 ? "ProductionEnd_" + Guid.NewGuid().ToString().Substring(0, 5)
-                : productionEnd.SerialNumber + "_" + Guid.NewGuid().ToString().Substring(0, 5);
+                : productionEnd.LotNo + "_" + Guid.NewGuid().ToString().Substring(0, 5);
             if (SendToEwayOnly)
             {
                 writer = new XmlTextWriter(FolderSettings.Current.EwayFolder + "\\" + fileName + ".usp", Encoding.UTF8);
@@ -296,7 +297,7 @@ public partial class EntegrasyonLib
         }
         catch (Exception exc)
         {
-            Dbase.WriteErrorLog(exc, false, fileName + " xml could not be created");
+            Dbase.ExceptionLog(exc, false, fileName + " xml could not be created");
         }
     }
 }

@@ -123,5 +123,10 @@ namespace CyraRia.WinSvc.Model
         [ DataMember ] public string Title { get; set; }
         [ DataMember ] public string District { get; set; }
         [ DataMember ] public string Code { get; set; }
+
+        // Written with the address by InsertAddress (Addresses).
+        [ DataMember ] public string TaxNumber { get; set; }
+        [ DataMember ] public string TaxOffice { get; set; }
+        [ DataMember ] public string Fax { get; set; }
     }
 }

@@ -230,6 +230,13 @@ namespace CyraRia.WinSvc.Models.BaseModel
         public System.Collections.Generic.List<WorkOrderDetailModel> WODetail { get; set; }
 
         /// <summary>
+        /// Lot Numarası - Üretilecek partinin numarası (SaveWorkOrderXml names the work order's file with it)
+        /// </summary>
+        [Description("Lot Numarası - Üretilecek partinin numarası")]
+        [DataMember]
+        public String LotNo { get; set; }
+
+        /// <summary>
         /// This constructor runs only when the model is built in code, not when WCF deserializes
         /// it. Anything that must hold in both cases has to be repeated in the OnDeserializing
         /// callback below. WorkStationId, WorkCenterId, ReceiptId, ProcessId and EquipmentId carry
