@@ -129,5 +129,10 @@ namespace CyraRia.WinSvc.Model
         [DataMember] public int Id { get; set; }
         [DataMember(EmitDefaultValue = false)] public string Name { get; set; }
         [DataMember] public int ActId { get; set; }
+
+        // Written with the address by InsertAddress (Addresses).
+        [ DataMember ] public string TaxNumber { get; set; }
+        [ DataMember ] public string TaxOffice { get; set; }
+        [ DataMember ] public string Fax { get; set; }
     }
 }
