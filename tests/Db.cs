@@ -28,10 +28,16 @@ static class Db
         return lib;
     }
 
-    // The operations over that library, with no licence serial (ProgramSeriNo ""), as the service
-    // starts without a licence file.
-    public static EntegrasyonLib Operations()
+    // The operations as the service host creates them (LorvilioWebService), over the settings that
+    // EntegrasyonService read, with no licence serial (ProgramSeriNo ""), as the service starts without a
+    // licence file.
+    public static LorvilioWebService Operations()
     {
-        return new EntegrasyonLib(Lorvilio());
+        var service = typeof(LorvilioWebService).Assembly.GetType("CyraRia.WinSvc.EntegrasyonService");
+        service.GetField("ServerName").SetValue(null, Server);
+        service.GetField("DatabaseName").SetValue(null, "Lorvilio");
+        service.GetField("SqlUser").SetValue(null, "sa");
+        service.GetField("SqlPass").SetValue(null, "x");
+        return new LorvilioWebService();
     }
 }

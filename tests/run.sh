@@ -28,6 +28,8 @@ trap 'kill $server 2>/dev/null || true' EXIT
 for _ in $(seq 100); do grep -q '^listening on ' "$work/server.log" && break; sleep 0.1; done
 export TEST_SQL_SERVER="$(sed -n 's/^listening on \([0-9.]*\):\([0-9]*\)$/\1,\2/p' "$work/server.log")"
 
+# The service builds its paths with backslashes (ServiceInfo.txt, TDSLib.lic, XML-OK).
+export MONO_IOMAP=all
 runner="$(dotnet nuget locals global-packages --list | sed 's/^[^:]*: *//')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 display=; [ -n "${DISPLAY:-}" ] || display="xvfb-run -a"
 $display mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow -xml "$work/results.xml" || true

@@ -21,3 +21,24 @@ namespace CyraRia.WinSvc
         }
     }
 }
+
+// The obfuscator's start-up hooks, which return nothing: empty.
+namespace oHWTKy9iapJj3aYPFF
+{
+    internal static class s6p6hTndNnpRwXnPlY
+    {
+        internal static void qnBXEdDzpoFdG()
+        {
+        }
+    }
+}
+
+namespace CyraRia.WinSvc
+{
+    internal partial class WindowsService
+    {
+        private static void LOqEkjUVnr3p0KvqJkq(object service)
+        {
+        }
+    }
+}

@@ -1,7 +1,7 @@
 // Stand-in for the Bellavex web service (http://api.bellavex.net/), which can't be had here: a SOAP 1.1
 // server (rpc/encoded, as 002's client CyraRia/WinSvc/bellavexapi/BellavexApi.cs speaks it) over HTTP
-// on 127.0.0.1, hosted in-process by the tests. It answers the two operations that the client is
-// called for, from the stock cards that its caller adds:
+// on 127.0.0.1, hosted in-process by the tests or run on its own by Program.cs. It answers the two
+// operations that the client is called for, from the stock cards that its caller adds:
 //   getStock(barcode, auth_code): result 1 and the card of that barcode (name, unit, buy_ratio,
 //     sell_ratio, group_code, spec_code, buy_price, sell_price); result 0 and no values for a barcode
 //     it does not hold.
@@ -33,12 +33,16 @@ public sealed class BellavexStandIn : IDisposable
     // The operation and the values of every request, in order.
     public List<KeyValuePair<string, Dictionary<string, string>>> Requests { get; } = new List<KeyValuePair<string, Dictionary<string, string>>>();
 
-    public BellavexStandIn()
+    // On the given port, or on a free one.
+    public BellavexStandIn(int port = 0)
     {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
+        if (port == 0)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+        }
         Url = "http://127.0.0.1:" + port + "/v2/index.php";
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         listener.Start();

@@ -2,13 +2,18 @@
 // 002_CyraRia/CyraRia.csproj and put on the service's endpoint in place of <webHttp/> by configuration
 // (<wrappedJsonWebHttp/>, app.config). Mono reads a wrapped JSON request body once per parameter and
 // fails at the second; this request formatter reads the body once and fills every parameter by name.
-// Mono also answers a WebFaultException<T> without its status code and detail; this error handler
-// answers it with the status code and the detail as JSON, as the real host does.
+// Mono also passes to the error handlers only what the operation itself throws: a refusal thrown by a
+// message inspector or a body that can't be read is answered 200 with no body, or ends the process. Here
+// such an error is held on the request and thrown again in place of the operation, so that it reaches
+// the error handler too; that answers a WebFaultException<T> with its status code and the detail as
+// JSON, as the real host does, a body that can't be read with 400 and any other error with 500, with
+// the error's message as a JSON string.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Runtime.Serialization.Json;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -42,6 +47,132 @@ namespace WcfJsonHost
         {
             base.AddServerErrorHandlers(endpoint, endpointDispatcher);
             endpointDispatcher.ChannelDispatcher.ErrorHandlers.Insert(0, new WebFaultErrorHandler());
+        }
+
+        public override void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher)
+        {
+            base.ApplyDispatchBehavior(endpoint, endpointDispatcher);
+            DispatchRuntime runtime = endpointDispatcher.DispatchRuntime;
+            foreach (DispatchOperation operation in runtime.Operations)
+            {
+                operation.Formatter = new HeldErrorFormatter(operation.Formatter);
+                operation.Invoker = new HeldErrorInvoker(operation.Invoker);
+            }
+            // The endpoint's other behaviours add their inspectors after this one runs.
+            endpointDispatcher.ChannelDispatcher.Opened += (sender, e) =>
+            {
+                for (int i = 0; i < runtime.MessageInspectors.Count; i++)
+                {
+                    if (!(runtime.MessageInspectors[i] is HeldErrorInspector))
+                    {
+                        runtime.MessageInspectors[i] = new HeldErrorInspector(runtime.MessageInspectors[i]);
+                    }
+                }
+            };
+        }
+
+        internal const string HeldError = "WcfJsonHost.HeldError";
+    }
+
+    // An inspector whose refusal is held on the request.
+    class HeldErrorInspector : IDispatchMessageInspector
+    {
+        readonly IDispatchMessageInspector inner;
+
+        public HeldErrorInspector(IDispatchMessageInspector inner)
+        {
+            this.inner = inner;
+        }
+
+        public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext instanceContext)
+        {
+            try
+            {
+                return inner.AfterReceiveRequest(ref request, channel, instanceContext);
+            }
+            catch (Exception error)
+            {
+                if (!request.Properties.ContainsKey(WrappedJsonWebHttpBehavior.HeldError))
+                {
+                    request.Properties[WrappedJsonWebHttpBehavior.HeldError] = error;
+                }
+                return null;
+            }
+        }
+
+        public void BeforeSendReply(ref Message reply, object correlationState)
+        {
+            inner.BeforeSendReply(ref reply, correlationState);
+        }
+    }
+
+    // A request that was refused is not read; a body that can't be read is held as a bad request.
+    class HeldErrorFormatter : IDispatchMessageFormatter
+    {
+        readonly IDispatchMessageFormatter inner;
+
+        public HeldErrorFormatter(IDispatchMessageFormatter inner)
+        {
+            this.inner = inner;
+        }
+
+        public void DeserializeRequest(Message message, object[] parameters)
+        {
+            if (message.Properties.ContainsKey(WrappedJsonWebHttpBehavior.HeldError))
+            {
+                return;
+            }
+            try
+            {
+                inner.DeserializeRequest(message, parameters);
+            }
+            catch (Exception error)
+            {
+                message.Properties[WrappedJsonWebHttpBehavior.HeldError] = new WebFaultException<string>(error.Message, HttpStatusCode.BadRequest);
+            }
+        }
+
+        public Message SerializeReply(MessageVersion messageVersion, object[] parameters, object result)
+        {
+            return inner.SerializeReply(messageVersion, parameters, result);
+        }
+    }
+
+    // Throws the held error in place of the operation, as the operation's own error.
+    class HeldErrorInvoker : IOperationInvoker
+    {
+        readonly IOperationInvoker inner;
+
+        public HeldErrorInvoker(IOperationInvoker inner)
+        {
+            this.inner = inner;
+        }
+
+        public bool IsSynchronous => inner.IsSynchronous;
+
+        public object[] AllocateInputs()
+        {
+            return inner.AllocateInputs();
+        }
+
+        public object Invoke(object instance, object[] inputs, out object[] outputs)
+        {
+            object held;
+            if (OperationContext.Current != null && OperationContext.Current.IncomingMessageProperties.TryGetValue(WrappedJsonWebHttpBehavior.HeldError, out held))
+            {
+                throw new TargetInvocationException((Exception)held);
+            }
+            return inner.Invoke(instance, inputs, out outputs);
+        }
+
+        public IAsyncResult InvokeBegin(object instance, object[] inputs, AsyncCallback callback, object state)
+        {
+            return inner.InvokeBegin(instance, inputs, callback, state);
+        }
+
+        public object InvokeEnd(object instance, out object[] outputs, IAsyncResult result)
+        {
+            return inner.InvokeEnd(instance, out outputs, result);
         }
     }
 
@@ -86,22 +217,19 @@ namespace WcfJsonHost
     }
 
     // A WebFaultException or WebFaultException<T> becomes a reply with its status code and, for <T>, the
-    // detail serialized as JSON.
+    // detail serialized as JSON; any other error a reply with 500 and its message.
     class WebFaultErrorHandler : IErrorHandler
     {
         public bool HandleError(Exception error)
         {
-            return StatusOf(error) != null;
+            return true;
         }
 
         public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
         {
             HttpStatusCode? status = StatusOf(error);
-            if (status == null)
-            {
-                return;
-            }
-            object detail = error.GetType().IsGenericType ? error.GetType().GetProperty("Detail").GetValue(error) : null;
+            object detail = status == null ? error.Message : error.GetType().IsGenericType ? error.GetType().GetProperty("Detail").GetValue(error) : null;
+            status = status ?? HttpStatusCode.InternalServerError;
             fault = detail == null
                 ? Message.CreateMessage(version, null)
                 : Message.CreateMessage(version, null, detail, new DataContractJsonSerializer(detail.GetType()));

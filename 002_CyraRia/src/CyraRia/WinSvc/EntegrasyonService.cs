@@ -120,6 +120,7 @@ namespace CyraRia.WinSvc
             tls.DatabaseName = DatabaseName;
             tls.Sqluser = SqlUser;
             tls.Sqlpass = SqlPass;
+            tls.Connectdb();
 
             string connectionString = "Integrated Security=False; Data Source=" + ServerName + ";Initial Catalog=" + DatabaseName + "; User ID=" + SqlUser + ";Password=" + SqlPass;
             // The designer connection string is stored Base64-encoded UTF-8. It is rebuilt from

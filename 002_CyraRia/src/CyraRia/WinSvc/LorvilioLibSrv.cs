@@ -145,7 +145,7 @@ namespace CyraRia.WinSvc
             }
         }
 
-        public string RunCommand(String sqlString, ArrayList SqlParams)
+        public string RunCommand(String sqlString, ArrayList SqlParams = null)
         {
             SqlCommand comm = null;
 
