@@ -27,4 +27,5 @@ server=$!
 trap 'kill $server 2>/dev/null || true' EXIT
 
 display=; [ -n "${DISPLAY:-}" ] || display="xvfb-run -a"
-$display mono 001_VelnoVik/bin/Release/net48/VelnoVik.exe
+# GlbLibSrv builds its paths with backslashes (FileManager\<settings file>).
+MONO_IOMAP=all $display mono 001_VelnoVik/bin/Release/net48/VelnoVik.exe
