@@ -5,11 +5,9 @@ using CyraRia.WinSvc;
 using CyraRia.WinSvc.Model;
 using Xunit;
 
-// Group C's operations whose files wait for another group's members: AddDelivery
-// (CyraRia/WinSvc/EntegrasyonLib.6.cs, group A's AddNotes) and the shipment-plan operations
-// (CyraRia/WinSvc/EntegrasyonLib.9.cs, group D's GetStockWeb beside them). Tests.csproj leaves this
-// file out until both files are in the build.
-public class OperationsCPendingTests
+// Group C's AddDelivery (CyraRia/WinSvc/EntegrasyonLib.6.cs) and the shipment-plan operations
+// (CyraRia/WinSvc/EntegrasyonLib.9.cs).
+public class OperationsCDeliveryTests
 {
     static LorvilioLibSrv Seed(params string[] sql)
     {
