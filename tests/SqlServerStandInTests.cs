@@ -10,8 +10,8 @@ public class SqlServerStandInTests
     public void ServiceTableTextRunsAndParametersRoundTrip()
     {
         var lib = Db.Glb();
-        // EntegrasyonService's own CREATE TABLE text.
-        lib.RunCommand(@"CREATE TABLE [dbo].[stiConnections](
+        // EntegrasyonService's own CREATE TABLE text for stiConnections, under a name of this test's.
+        lib.RunCommand(@"CREATE TABLE [dbo].[stiConnectionsProbe](
 	                [Id] [int] IDENTITY(1,1) NOT NULL,
 	                [ConnectionName] [nvarchar](50) NULL,
 	                [ConnectionString] [nvarchar](500) NULL
@@ -21,9 +21,9 @@ public class SqlServerStandInTests
             var list = new ArrayList();
             lib.AddParams(list, "ConnectionName", name);
             lib.AddParams(list, "ConnectionString", "RGF0YQ==");
-            lib.InsertTable("stiConnections", list);
+            lib.InsertTable("stiConnectionsProbe", list);
         }
-        DataTable table = lib.GetDataTable("SELECT * FROM stiConnections ORDER BY Id");
+        DataTable table = lib.GetDataTable("SELECT * FROM stiConnectionsProbe ORDER BY Id");
         Assert.Equal(2, table.Rows.Count);
         Assert.Equal(typeof(int), table.Columns["Id"].DataType);
         Assert.Equal(2, table.Rows[1]["Id"]);
