@@ -292,7 +292,7 @@ public partial class EntegrasyonLib
     }
     internal static void AddStockSeriesTrans(object a, object e)
     {
-        ((TransRepository)a).AddStockSeriesTrans((CyraRia.WinSvc.StockSeriesTrans)e);
+        ((BellavexEntegrasyon)a).AddStockSeriesTrans((CyraRia.WinSvc.StockSeriesTrans)e);
     }
     internal static bool GetStockArrFollowLot(object a)
     {
@@ -316,7 +316,7 @@ public partial class EntegrasyonLib
     }
     internal static void AddStockLotTrans(object a, object e)
     {
-        ((TransRepository)a).AddStockLotTrans((CyraRia.WinSvc.StockLotTrans)e);
+        ((BellavexEntegrasyon)a).AddStockLotTrans((CyraRia.WinSvc.StockLotTrans)e);
     }
     internal static void SetStockArrIslenenSevkEdilenMiktar(object a, double value)
     {
@@ -416,7 +416,7 @@ public partial class EntegrasyonLib
     /// </summary>
     internal static void AddOrdersTrans(object a, object e, object f)
     {
-        ((TransRepository)a).AddOrdersTrans((CyraRia.WinSvc.OrdersTrans)e, (string)f);
+        ((BellavexEntegrasyon)a).AddOrdersTrans((CyraRia.WinSvc.OrdersTrans)e, (string)f);
     }
     internal static object RunCommand(object a, object e, object f)
     {

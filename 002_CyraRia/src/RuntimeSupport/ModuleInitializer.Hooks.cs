@@ -1,0 +1,10 @@
+// The obfuscator's start-up hook that ModuleInitializer's constructor calls; it returns nothing: empty.
+namespace RuntimeSupport
+{
+    internal partial class ModuleInitializer
+    {
+        private static void CPYjBqHK5Kqrvl5WNG2(object initializer)
+        {
+        }
+    }
+}
