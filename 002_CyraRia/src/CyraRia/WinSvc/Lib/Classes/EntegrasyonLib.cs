@@ -147,7 +147,7 @@ namespace CyraRia.WinSvc
         /// </summary>
         internal static void CallRuntimeHelper(object helper, int first, int second, int third, bool flag, long start, long end)
         {
-            ((Jh47wBiIsC3L3Q63cT.vH7h6SBsGwimFf67Mo)helper).HXoMjVIn3b(first, second, third, flag, start, end);
+            ((BellavexEntegrasyon)helper).StokHareketOlustur(first, second, third, flag, start, end);
         }
 
         internal static object GetStockCountApiKey(object model)
