@@ -10,6 +10,8 @@ public class SqlServerStandInTests
     public void ServiceTableTextRunsAndParametersRoundTrip()
     {
         var lib = Db.Glb();
+        // The service's start (ServiceTests, when it runs first) creates the same table.
+        if (lib.TabloVarmi("stiConnections")) lib.RunCommand("DROP TABLE stiConnections", null);
         // EntegrasyonService's own CREATE TABLE text.
         lib.RunCommand(@"CREATE TABLE [dbo].[stiConnections](
 	                [Id] [int] IDENTITY(1,1) NOT NULL,
