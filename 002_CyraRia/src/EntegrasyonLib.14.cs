@@ -499,12 +499,12 @@ public partial class EntegrasyonLib
                 "WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
 
             DataRow headRow = headTable.Rows[0];
-            ArrayList rowVals = RowToParams(headRow, new List<string>() { "FIRMNR", "PERIOD", "LOGICALREF" });
+            ArrayList rowVals = CreateParams(headRow, new List<string>() { "FIRMNR", "PERIOD", "LOGICALREF" });
             Dbase.UpdateTable("ARDIYEKAPAT_HEAD", rowVals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
 
             foreach (DataRow lineRow in lineTable.Rows)
             {
-                rowVals = RowToParams(lineRow, new List<string>() { "FIRMNR", "PERIOD", "LOGICALREF", "LINENO" });
+                rowVals = CreateParams(lineRow, new List<string>() { "FIRMNR", "PERIOD", "LOGICALREF", "LINENO" });
                 Dbase.UpdateTable("ARDIYEKAPAT_LINE", rowVals, " FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid
                     + " AND LINENO=" + Convert.ToInt32(lineRow["LINENO"].ToString()).ToString());
 

@@ -43,18 +43,6 @@ namespace CyraRia.WinSvc
             return id;
         }
 
-        // A row's values as a parameter list, without its key columns (which go in the WHERE).
-        private ArrayList RowToParams(DataRow row, List<string> keyColumns)
-        {
-            ArrayList list = new ArrayList();
-            foreach (DataColumn column in row.Table.Columns)
-            {
-                if (!keyColumns.Exists(key => string.Equals(key, column.ColumnName, StringComparison.OrdinalIgnoreCase)))
-                    Dbase.AddParams(list, column.ColumnName, row[column]);
-            }
-            return list;
-        }
-
         // The id of a company's definition (group, special, producer code, unit, price list) in a
         // definition table: the row whose kind is the field name and whose code is the value; 0
         // for an empty value or one not defined.

@@ -40,8 +40,8 @@ namespace CyraRia.WinSvc
             return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(id);
         }
 
-        // Moved here from EntegrasyonLib.9.cs, which stays out of the build until GetStockWeb's
-        // SOAP client is in: AddDeliveryNew and AddInvoiceNew quote their SQL values with it.
+        // Quotes a value (text or number) for the SQL of AddDeliveryNew, AddInvoiceNew, AddStockReceiptNew
+        // and the shipment-plan operations; EntegrasyonLib.9.cs's string-only copy gave way to it.
         private static string EscapeSql(object value)
         {
             return (Convert.ToString(value) ?? "").Replace("'", "''");
