@@ -6,32 +6,13 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 
-missing=
-command -v mono >/dev/null || missing="mono-complete"
-if [ -z "${DISPLAY:-}" ]; then
-  command -v xvfb-run >/dev/null || missing="$missing xvfb"
-  command -v xauth >/dev/null || missing="$missing xauth"
-fi
-if [ -n "$missing" ]; then
-  sudo=; [ "$(id -u)" = 0 ] || sudo=sudo
-  $sudo apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq $missing >/dev/null
-fi
-
-dotnet build Program.sln -c Release -v q -nologo
-dotnet build stubs/SqlServer -c Release -v q -nologo
-
-work="$(mktemp -d)"
-dotnet stubs/SqlServer/bin/Release/net10.0/SqlServerStandIn.dll --port 0 --db "$work/test.db" 002_CyraRia/sql/tables.sql > "$work/server.log" &
-server=$!
-trap 'kill $server 2>/dev/null || true' EXIT
-for _ in $(seq 100); do grep -q '^listening on ' "$work/server.log" && break; sleep 0.1; done
-export TEST_SQL_SERVER="$(sed -n 's/^listening on \([0-9.]*\):\([0-9]*\)$/\1,\2/p' "$work/server.log")"
+. ./prepare.sh
+prepare 0 display
+export TEST_SQL_SERVER="$sql_server"
 
 # The service builds its paths with backslashes (ServiceInfo.txt, TDSLib.lic, XML-OK).
 export MONO_IOMAP=all
 runner="$(dotnet nuget locals global-packages --list | sed 's/^[^:]*: *//')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-display=; [ -n "${DISPLAY:-}" ] || display="xvfb-run -a"
 $display mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow -xml "$work/results.xml" || true
 python3 - "$work/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
