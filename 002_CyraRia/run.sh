@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the service (EntegrasyonService, in this console) with its stand-ins: installs Mono when it is
 # missing (Debian's mono-complete), builds, starts the SQL Server stand-in on 127.0.0.1,1433 with a fresh
-# database holding 002's tables and the Bellavex stand-in on 127.0.0.1:8734 (given a cards file as its
+# database holding 002's tables and procedures and the Bellavex stand-in on 127.0.0.1:8734 (given a cards file as its
 # argument, if any), then the service, which prints the address it listens on. Ctrl+C stops them all.
 set -euo pipefail
 cd "$(dirname "$0")/.."

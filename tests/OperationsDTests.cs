@@ -92,17 +92,55 @@ public class OperationsDTests
         Assert.Equal("null", ops.GetAct(4104, ""));
     }
 
-    // The stock, depot and risk figures come from the database's DRAVAFEN_ENT_* procedures, which the
-    // stand-in cannot hold: the stock information lets the server's error through, the other two
-    // log it and answer ConfigInfo.ErrorResult.
-    [Fact]
-    public void StockDepotAndRiskInformationStopAtTheMissingProcedures()
+    // The stock, depot and risk figures come from the database's DRAVAFEN_ENT_* procedures
+    // (002_CyraRia/sql/procedures.sql) over the movements, with dates written as text.
+    static void StockMovements(int company)
     {
+        Run("INSERT INTO Warehouses (Companyid, vdepotid, WarehouseCode, WarehouseName) VALUES (" + company + ", 1, 'D01', 'Merkez'), (" + company + ", 2, 'D02', 'Sube')",
+            "INSERT INTO STOCKTRANS (COMPANYID, STOCKID, DEPOTID, TRANSDATE, QENTRY, QEXIT, PRICE, CURRPRICE, CURRCODE, CURREXC) VALUES " +
+            "(" + company + ", 7, 1, '2026-12-01', 10, 0, 8, NULL, 'TL', 1), (" + company + ", 7, 1, '2026-12-03 10:00', 5, 0, 9, NULL, 'TL', 1), " +
+            "(" + company + ", 7, 2, '2026-12-02', 7, 0, 30, 1, 'USD', 30), (" + company + ", 7, 1, '2026-12-04', 0, 3, 12, NULL, 'TL', 1), " +
+            "(" + company + ", 7, 2, '2026-12-05', 0, 2, 40, 1.2, 'USD', 33), (" + company + ", 8, 1, '2026-12-06', 4, 0, 1, NULL, 'TL', 1)");
+    }
+
+    [Fact]
+    public void StockInfoGathersPricesDepotsAndTheLastBuysAndSales()
+    {
+        StockMovements(4105);
+        Run("INSERT INTO STOCKPRICES (COMPANYID, STOCKID, PRICE, CURRCODE) VALUES (4105, 7, 10, 'TL'), (4105, 7, 0.3, 'USD'), (4108, 7, 11, 'TL')");
         var ops = Db.Operations();
-        var error = Assert.Throws<SqlException>(() => ops.GetStockInfo("4105", "1", "", true, 0));
-        Assert.Contains("DRAVAFEN_ENT_STOCK_CURRPRICE", error.Message);
-        Assert.Equal("Hata", ops.GetStockDepotStatus("4105", "1", ""));
-        Assert.Equal("Hata", ops.GetActRiskInfo("4105", "1", ""));
+
+        var info = JObject.Parse(ops.GetStockInfo("4105", "7", "", true, 0));
+        Assert.Equal(new[] { "10|TL", "0.3|USD", "11|TL" }, info["currPriceList"].Select(p => p["OfferPrice"] + "|" + p["CurrAbbr"]));
+        Assert.Equal(new[] { "Merkez|12", "Sube|5" }, info["depotCountList"].Select(d => d["DepotName"] + "|" + d["Remain"]));
+        Assert.Equal(new[] { "03.12.2026 10:00|TL|9|12", "02.12.2026 00:00|USD|1|5" },
+            info["lastBuyLists"].Select(b => b["InvoiceDate"] + "|" + b["CurrAbbr"] + "|" + b["InputPrice"] + "|" + b["RemainAmount"]));
+        Assert.Equal(new[] { "04.12.2026 00:00|TL|3", "05.12.2026 00:00|USD|2" },
+            info["lastSellLists"].Select(b => b["InvoiceDate"] + "|" + b["CurrAbbr"] + "|" + b["Amount"]));
+        Assert.Equal("03.12.2026 10:00|9|17", info["LastBuyDate"] + "|" + info["LastBuyInputPrice"] + "|" + info["LastBuyRemainAmount"]);
+        Assert.Equal("USD|33|1.2", info["StockCurrAbbr"] + "|" + info["StockCurrRate"] + "|" + info["StockInputPrice"]);
+
+        // Without the buy-price view the prices are the company's own, and no last buys are read.
+        info = JObject.Parse(ops.GetStockInfo("4105", "7", "", false, 0));
+        Assert.Equal(2, info["currPriceList"].Count());
+        Assert.Equal(JTokenType.Null, info["lastBuyLists"].Type);
+    }
+
+    [Fact]
+    public void StockDepotStatusListsWhatRemainsInEachDepot()
+    {
+        StockMovements(4109);
+        var rows = Rows(Db.Operations().GetStockDepotStatus("4109", "7", ""));
+        Assert.Equal(new[] { "D01|Merkez|12", "D02|Sube|5" }, rows.Select(r => r["DEPOTNO"] + "|" + r["DEPOTNAME"] + "|" + r["REMAIN"]));
+        Assert.Null(Db.Operations().GetStockDepotStatus("4109", "99", ""));
+    }
+
+    [Fact]
+    public void ActRiskInfoSumsTheAccountsMovements()
+    {
+        Run("INSERT INTO ACTTRANS (COMPANYID, ACTID, DEBIT, CREDIT) VALUES (4110, 8, 100, 0), (4110, 8, 0, 30), (4110, 9, 5, 0), (4111, 8, 1, 0)");
+        var row = Rows(Db.Operations().GetActRiskInfo("4110", "8", "")).Single();
+        Assert.Equal("8|100|30|70", row["ACTID"] + "|" + row["DEBIT"] + "|" + row["CREDIT"] + "|" + row["BALANCE"]);
     }
 
     // activateAddon asks the Bellavex service at the address of the client's setting; the stand-in,

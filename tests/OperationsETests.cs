@@ -64,13 +64,19 @@ public class OperationsETests
     [Fact]
     public void ExtViewerListsTheAccountsTransactionsOfThePeriod()
     {
-        Run("INSERT INTO ACTTRANS (COMPANYID, ACTID, TRANSDATE, ITEMNO, ROOT, ROOTID, ROOTRECEIPTNO, DESCRIPTION, DEBIT, CREDIT) VALUES " +
-            "(55, 8, '2024-05-02 09:00:00', 1, 3, 40, 'F-40', 'Fatura', 100, 0), (55, 8, '2024-05-01 12:00:00', 1, 4, 41, 'T-41', 'Tahsilat', 0, 30), " +
-            "(55, 8, '2024-06-01 12:00:00', 1, 3, 42, 'F-42', 'Fatura', 20, 0), (55, 9, '2024-05-01 12:00:00', 1, 3, 43, 'F-43', 'Fatura', 5, 0)");
-        var rows = JsonConvert.DeserializeObject<DataTable>(Db.Operations().ExtViewer("", "2024-05-01", "2024-05-31", 55, "8"));
+        // The caller's SQL writes the dates as text, as SQL Server takes them.
+        var ops = Db.Operations();
+        ops.ExecuteSQL3("INSERT INTO ACTTRANS (COMPANYID, ACTID, TRANSDATE, ITEMNO, ROOT, ROOTID, ROOTRECEIPTNO, DESCRIPTION, DEBIT, CREDIT) VALUES " +
+            "(55, 8, '2024-05-02 09:00', 1, 3, 40, 'F-40', 'Fatura', 100, 0), (55, 8, '2024-05-01', 1, 4, 41, 'T-41', 'Tahsilat', 0, 30), " +
+            "(55, 8, '2024-06-01', 1, 3, 42, 'F-42', 'Fatura', 20, 0), (55, 9, '2024-05-01', 1, 3, 43, 'F-43', 'Fatura', 5, 0)", "");
+        var rows = JsonConvert.DeserializeObject<DataTable>(ops.ExtViewer("", "2024-05-01", "2024-05-31", 55, "8"));
         Assert.Equal(2, rows.Rows.Count);
         Assert.Equal("T-41", rows.Rows[0]["ROOTRECEIPTNO"]);
         Assert.Equal(100.0, rows.Rows[1]["DEBIT"]);
+
+        ops.ExecuteSQL3("UPDATE ACTTRANS SET TRANSDATE = '2024-05-31' WHERE COMPANYID = 55 AND ROOTRECEIPTNO = 'F-42'", "");
+        rows = JsonConvert.DeserializeObject<DataTable>(ops.ExtViewer("", "2024-05-01", "2024-05-31", 55, "8"));
+        Assert.Equal("F-42", rows.Rows[2]["ROOTRECEIPTNO"]);
     }
 
     [Fact]

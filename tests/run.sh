@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Installs what is missing, builds both programs, the tests and the SQL Server stand-in, starts the
-# stand-in on a free port with 002's tables (002_CyraRia/sql/tables.sql), runs the tests under Mono
+# stand-in on a free port with 002's tables and procedures (002_CyraRia/sql/), runs the tests under Mono
 # against it (TEST_SQL_SERVER) and ends with the runner's own count: "N passed, N failed". The tests
 # of 001's window need a display: without one they run under Xvfb (xvfb-run).
 set -euo pipefail

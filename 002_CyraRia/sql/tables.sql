@@ -1494,6 +1494,15 @@ CREATE TABLE STOCKLOTS (
     GRADEID int NOT NULL DEFAULT 0,
     QUANTITY float NOT NULL DEFAULT 0
 )
+-- A stock card's offer prices, one per currency (GetStockInfo, through DRAVAFEN_ENT_STOCK_CURRPRICE in
+-- procedures.sql). Its movements are STOCKTRANS (group E), its depots Warehouses (group C).
+CREATE TABLE STOCKPRICES (
+    ID int IDENTITY(1, 1) NOT NULL PRIMARY KEY,
+    COMPANYID int NOT NULL,
+    STOCKID int NOT NULL,
+    PRICE float NOT NULL,
+    CURRCODE nvarchar(10) NOT NULL
+)
 -- Account transactions (ACTTRANS): in the group E section below.
 GO
 

@@ -50,6 +50,8 @@ public sealed class Engine : IDisposable
         db.Open();
         Exec("PRAGMA journal_mode=WAL; PRAGMA busy_timeout=10000; PRAGMA foreign_keys=ON;");
         RegisterFunctions();
+        // Stored procedures, kept in the database as SQL Server keeps them (hidden from sysobjects by its name).
+        Exec("CREATE TABLE IF NOT EXISTS main.\"sqlite$procedures\" (name TEXT PRIMARY KEY COLLATE NOCASE, source TEXT NOT NULL)");
         Exec("""
             CREATE TEMP VIEW sysobjects AS SELECT name COLLATE NOCASE AS name, rowid AS id,
               CASE type WHEN 'view' THEN 'V' ELSE 'U' END AS xtype, CASE type WHEN 'view' THEN 'V' ELSE 'U' END AS type, 1 AS uid
@@ -133,8 +135,35 @@ public sealed class Engine : IDisposable
                     results.Add(new Result { EnvType = 1, EnvDatabase = u.Database });
                     break;
                 case ErrorStmt e: results.Add(new Result { ErrorNumber = e.Number, Error = e.Message }); break;
+                case ProcStmt p:
+                    using (var cmd = Command("INSERT OR IGNORE INTO main.\"sqlite$procedures\" VALUES (@n, @s)", new Dictionary<string, object> { ["@n"] = p.Name, ["@s"] = p.Source }))
+                        if (cmd.ExecuteNonQuery() == 0) throw new TSqlException(2714, $"There is already an object named '{p.Name}' in the database.");
+                    break;
+                case ExecStmt x: Call(x, results); break;
             }
         }
+    }
+
+    /// <summary>Runs a stored procedure's body with its parameters bound to the arguments, converted to their types.</summary>
+    void Call(ExecStmt x, List<Result> results)
+    {
+        string source;
+        using (var cmd = Command("SELECT source FROM main.\"sqlite$procedures\" WHERE name = @n", new Dictionary<string, object> { ["@n"] = x.Name }))
+            source = cmd.ExecuteScalar() as string ?? throw new TSqlException(2812, $"Could not find stored procedure '{x.Name}'.");
+        var proc = TSqlTranslator.ParseProcedure(source);
+        if (x.Args == null) throw new TSqlException(40000, x.Unsupported);
+        var args = new Dictionary<string, object>();
+        foreach (var name in x.Args.Keys.Where(a => !proc.Params.Any(p => p.Name == a)))
+            throw new TSqlException(8145, $"{name} is not a parameter for procedure {proc.Name}.");
+        foreach (var (name, type, dflt) in proc.Params)
+        {
+            if (!x.Args.TryGetValue(name, out var v) && dflt == null)
+                throw new TSqlException(201, $"Procedure or function '{proc.Name}' expects parameter '{name}', which was not supplied.");
+            args[name] = Cast(x.Args.ContainsKey(name) ? v : TSqlTranslator.Literal(dflt), type, -1);
+        }
+        bool noCount = NoCount;   // a SET inside the procedure ends with it
+        RunAll(TSqlTranslator.Translate(proc.Body), args, results);
+        NoCount = noCount;
     }
 
     public static Result SqliteError(SqliteException e)
@@ -168,6 +197,7 @@ public sealed class Engine : IDisposable
         if (FmtOnly && s.CurCmd != TSqlTranslator.CmdSelect) return;
         using var cmd = Command(s.Sql, args);
         using var r = cmd.ExecuteReader();
+        if (s.DatesOf != null) DateTriggers(s.DatesOf);
         if (r.FieldCount > 0) results.Add(ReadRows(r, s.CurCmd));
         else
         {
@@ -447,11 +477,29 @@ public sealed class Engine : IDisposable
         return d.ToString(d.Millisecond == 0 ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd HH:mm:ss.fff", Inv);
     }
 
+    /// <summary>SQL Server stores a date, whatever text it was given; SQLite keeps the text. Triggers on the
+    /// table's date and datetime columns rewrite date text as a parameter or GETDATE() gives it, so
+    /// comparisons with those are right.</summary>
+    void DateTriggers(string table)
+    {
+        var dates = DeclaredTypes(table, new()).Where(c => ColumnFor(c.Value)?.Type is SqlType.DateTime or SqlType.Date)
+            .Select(c => (Name: "\"" + c.Key.Replace("\"", "\"\"") + "\"", Date: ColumnFor(c.Value).Type == SqlType.Date ? 1 : 0)).ToList();
+        if (dates.Count == 0) return;
+        string t = "\"" + table.Replace("\"", "\"\"") + "\"", set = string.Join(", ", dates.Select(c => $"{c.Name} = tdate({c.Name}, {c.Date})"));
+        foreach (var (suffix, on) in new[] { ("$dates_insert", "INSERT"), ("$dates_update", "UPDATE OF " + string.Join(", ", dates.Select(c => c.Name))) })
+        {
+            string trigger = "\"" + table.Replace("\"", "\"\"") + suffix + "\"";
+            Exec($"DROP TRIGGER IF EXISTS {trigger}; CREATE TRIGGER {trigger} AFTER {on} ON {t} BEGIN UPDATE {t} SET {set} WHERE rowid = NEW.rowid; END;");
+        }
+    }
+
     // ---------------------------------------------------------------- T-SQL functions
 
     void RegisterFunctions()
     {
         db.CreateFunction("getdate", () => DateText(DateTime.Now));
+        db.CreateFunction("tdate", (object v, long date) => v is string s && s.Trim().Length > 0 && TryParseDate(s, out var d)
+            ? (date == 1 ? d.ToString("yyyy-MM-dd", Inv) : DateText(d)) : v, true);
         db.CreateFunction("db_name", (object[] _) => Database);
         db.CreateFunction("len", (object v) => v is DBNull or null ? null : (object)(long)Text(v).TrimEnd(' ').Length, true);
         db.CreateFunction("objname", (object v) => v is DBNull or null ? null : Text(v).Split('.')[^1].Trim('[', ']', '"'), true);

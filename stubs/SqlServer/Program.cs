@@ -39,9 +39,14 @@
 //   INSERT without INTO, DELETE without FROM
 //   SET NOCOUNT (suppresses counts), SET FMTONLY, SET NO_BROWSETABLE; other SET options are ignored
 //   BEGIN TRAN / COMMIT / ROLLBACK / SAVE TRAN in batch text; USE db
-//   EXEC proc / a bare procedure name -> error 2812 "Could not find stored procedure"
-// Values: '' read from a number or date column gives 0 or 1900-01-01, as SQL Server converts it.
-// Not supported: variables (DECLARE / SET @x), stored procedures and functions, + string concatenation,
+//   CREATE PROC[EDURE] name [(]@p type [= literal], ...[)] AS body (the rest of the batch), kept in the
+//   database; EXEC name / a bare name at the start of a batch, with @p = literal arguments (a bare word is
+//   text, as in SQL Server), runs the body with the arguments, converted to the parameters' types, bound to
+//   the parameters (error 2812 when there is no such procedure, 201 / 8145 for a missing / unknown argument)
+// Values: '' read from a number or date column gives 0 or 1900-01-01, as SQL Server converts it. Date
+// text written to a date or datetime column (INSERT or UPDATE) is stored as a parameter or GETDATE() gives
+// it (triggers that CREATE TABLE and ALTER TABLE ... ADD set), so comparisons with those are right.
+// Not supported: variables (DECLARE / SET @x), procedures called as RPC, functions, + string concatenation,
 // TRUNCATE, temp tables, SqlBulkCopy, MARS, TLS, output parameters; an IDENTITY column reads back as int.
 using System.Net;
 using System.Net.Sockets;

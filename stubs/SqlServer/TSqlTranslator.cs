@@ -15,8 +15,9 @@ public sealed record Tok(TokKind Kind, string Text)
 }
 
 public abstract record Stmt;
-/// <summary>SQLite text to run; CurCmd is the TDS DONE command code (SELECT, INSERT, ...).</summary>
-public sealed record SqlStmt(string Sql, ushort CurCmd) : Stmt;
+/// <summary>SQLite text to run; CurCmd is the TDS DONE command code (SELECT, INSERT, ...); DatesOf names the
+/// table that CREATE TABLE or ALTER TABLE ... ADD changes, whose date columns the Engine then watches.</summary>
+public sealed record SqlStmt(string Sql, ushort CurCmd, string DatesOf = null) : Stmt;
 public sealed record IfStmt(string Condition, List<Stmt> Then, List<Stmt> Else) : Stmt;
 /// <summary>BEGIN ... END, or one T-SQL statement that became several SQLite statements.</summary>
 public sealed record BlockStmt(List<Stmt> Body) : Stmt;
@@ -27,6 +28,13 @@ public sealed record TranStmt(string Op, string Name) : Stmt;
 public sealed record AddDefaultStmt(string Table, string Column, string Expr) : Stmt;
 public sealed record UseStmt(string Database) : Stmt;
 public sealed record ErrorStmt(int Number, string Message) : Stmt;
+/// <summary>CREATE PROCEDURE: Source is the whole statement, kept to be parsed again by each EXEC.</summary>
+public sealed record ProcStmt(string Name, string Source) : Stmt;
+/// <summary>EXEC name @param = literal, ...: the arguments by lower-case parameter name; null when they
+/// aren't of that form (Unsupported is then the error).</summary>
+public sealed record ExecStmt(string Name, Dictionary<string, object> Args, string Unsupported) : Stmt;
+/// <summary>A stored procedure's parameters (lower-case name, type, default literal or null) and body.</summary>
+public sealed record Procedure(string Name, List<(string Name, string Type, List<Tok> Default)> Params, string Body);
 public sealed record NoOp : Stmt;
 
 public sealed class TSqlException(int number, string message) : Exception(message)
@@ -175,6 +183,13 @@ public static class TSqlTranslator
                 return new IfStmt(Expr(cond), then, other);
             }
             if (t.Is("BEGIN") && !IsTranWord(Peek(1))) return new BlockStmt(Block());
+            if (t.Is("CREATE") && Peek(1) != null && (Peek(1).Is("PROC") || Peek(1).Is("PROCEDURE")))
+            {
+                // The procedure is the rest of the batch, as in SQL Server.
+                var rest = toks.GetRange(pos, toks.Count - pos);
+                pos = toks.Count;
+                return new ProcStmt(ParseProcedure(Source(rest)).Name, Source(rest));
+            }
             if (t.Is("END") || t.Is("ELSE")) throw Syntax(t);
             var stmt = Collect(t);
             return Simple(stmt, first);
@@ -288,10 +303,18 @@ public static class TSqlTranslator
             }
         }
 
+        /// <summary>A call with named arguments whose values are literals.</summary>
         static Stmt Proc(List<Tok> t)
         {
-            var name = string.Join(".", NameChain(t, 0, out _));
-            return new ErrorStmt(2812, $"Could not find stored procedure '{name}'.");
+            var name = NameChain(t, 0, out int i);
+            var args = new Dictionary<string, object>();
+            foreach (var a in SplitCommas(t, i, t.Count).Where(a => a.Count > 0))
+            {
+                var v = a.Count < 3 || a[0].Kind != TokKind.Var || !a[1].IsOp("=") ? null : Literal(a.Skip(2).ToList());
+                if (v == null && !(a.Count == 3 && a[2].Is("NULL"))) args = null;   // the Engine answers "not supported" if it is there
+                else if (args != null) args[a[0].Text] = v;
+            }
+            return new ExecStmt(string.Join(".", name.Where(n => !n.Equals("dbo", StringComparison.OrdinalIgnoreCase))), args, Unsupported(t).Message);
         }
 
         static Stmt Set(List<Tok> t)
@@ -308,6 +331,46 @@ public static class TSqlTranslator
 
     static TSqlException Syntax(Tok t) =>
         new(102, t == null ? "Incorrect syntax near the end of the batch." : $"Incorrect syntax near '{t.Text}'.");
+
+    // ---------------------------------------------------------------- procedures
+
+    /// <summary>CREATE PROC[EDURE] name [(] @p type [= literal] [OUTPUT], ... [)] AS body.</summary>
+    public static Procedure ParseProcedure(string source)
+    {
+        var t = Tokenize(source);
+        var name = NameChain(t, 2, out int i).Where(n => !n.Equals("dbo", StringComparison.OrdinalIgnoreCase));
+        int asAt = t.FindIndex(i, x => x.Is("AS")), end = asAt;
+        if (asAt < 0) throw Syntax(null);
+        if (i < asAt && t[i].IsOp("(") && Match(t, i) == asAt - 1) (i, end) = (i + 1, asAt - 1);
+        var ps = new List<(string, string, List<Tok>)>();
+        foreach (var p in SplitCommas(t, i, end).Where(p => p.Count > 0))
+        {
+            int k = 1;
+            string type = TypeText(p, ref k);
+            if (p[0].Kind != TokKind.Var || type == "") throw Syntax(p[0]);
+            ps.Add((p[0].Text, type, k < p.Count && p[k].IsOp("=") ? p.Skip(k + 1).Where(x => !x.Is("OUTPUT")).ToList() : null));
+        }
+        return new Procedure(string.Join(".", name), ps, Source(t.Skip(asAt + 1)));
+    }
+
+    /// <summary>A literal argument or default: a number, text, or a bare word, which SQL Server takes as
+    /// text; null for NULL and for anything else.</summary>
+    public static object Literal(List<Tok> v) => v switch
+    {
+        [{ Kind: TokKind.Num } n] => double.Parse(n.Text, System.Globalization.CultureInfo.InvariantCulture),
+        [var m, { Kind: TokKind.Num } n] when m.IsOp("-") => -double.Parse(n.Text, System.Globalization.CultureInfo.InvariantCulture),
+        [{ Kind: TokKind.Str or TokKind.Word } w] when !w.Is("NULL") => w.Text,
+        _ => null,
+    };
+
+    /// <summary>T-SQL text again from tokens.</summary>
+    static string Source(IEnumerable<Tok> t) => string.Join(" ", t.Select(x => x.Kind switch
+    {
+        TokKind.Str => "N'" + x.Text.Replace("'", "''") + "'",
+        TokKind.Name => "[" + x.Text.Replace("]", "]]") + "]",
+        TokKind.Hex => "0x" + x.Text,
+        _ => x.Text,
+    }));
 
     // ---------------------------------------------------------------- DDL
 
@@ -333,7 +396,7 @@ public static class TSqlTranslator
             }
             else outElems.Add(ColumnDef(e, identity));
         }
-        return new SqlStmt($"CREATE TABLE {Quote(table)} ({string.Join(", ", outElems)})", 0);
+        return new SqlStmt($"CREATE TABLE {Quote(table)} ({string.Join(", ", outElems)})", 0, table);
     }
 
     static bool IsTableConstraint(List<Tok> e) =>
@@ -447,7 +510,7 @@ public static class TSqlTranslator
                     stmts.Add(new AddDefaultStmt(table, it[f + 1].Text, DefaultExpr(it.GetRange(k + 1, f - k - 1))));
                 }
                 else if (it.Count > 0 && !IsTableConstraint(it))
-                    stmts.Add(new SqlStmt($"ALTER TABLE {Quote(table)} ADD COLUMN {ColumnDef(it, null)}", 0));
+                    stmts.Add(new SqlStmt($"ALTER TABLE {Quote(table)} ADD COLUMN {ColumnDef(it, null)}", 0, table));
                 else throw new TSqlException(40000, "The SQLite stand-in does not support ALTER TABLE ... ADD of this constraint.");
             }
             return stmts.Count == 1 ? stmts[0] : new BlockStmt(stmts);
