@@ -157,9 +157,10 @@ public sealed class Engine : IDisposable
             throw new TSqlException(8145, $"{name} is not a parameter for procedure {proc.Name}.");
         foreach (var (name, type, dflt) in proc.Params)
         {
-            if (!x.Args.TryGetValue(name, out var v) && dflt == null)
+            bool given = x.Args.TryGetValue(name, out var v);
+            if (!given && dflt == null)
                 throw new TSqlException(201, $"Procedure or function '{proc.Name}' expects parameter '{name}', which was not supplied.");
-            args[name] = Cast(x.Args.ContainsKey(name) ? v : TSqlTranslator.Literal(dflt), type, -1);
+            args[name] = Cast(given ? v : TSqlTranslator.Literal(dflt), type, -1);
         }
         bool noCount = NoCount;   // a SET inside the procedure ends with it
         RunAll(TSqlTranslator.Translate(proc.Body), args, results);
@@ -483,12 +484,12 @@ public sealed class Engine : IDisposable
     void DateTriggers(string table)
     {
         var dates = DeclaredTypes(table, new()).Where(c => ColumnFor(c.Value)?.Type is SqlType.DateTime or SqlType.Date)
-            .Select(c => (Name: "\"" + c.Key.Replace("\"", "\"\"") + "\"", Date: ColumnFor(c.Value).Type == SqlType.Date ? 1 : 0)).ToList();
+            .Select(c => (Name: TSqlTranslator.Quote(c.Key), Date: ColumnFor(c.Value).Type == SqlType.Date ? 1 : 0)).ToList();
         if (dates.Count == 0) return;
-        string t = "\"" + table.Replace("\"", "\"\"") + "\"", set = string.Join(", ", dates.Select(c => $"{c.Name} = tdate({c.Name}, {c.Date})"));
+        string t = TSqlTranslator.Quote(table), set = string.Join(", ", dates.Select(c => $"{c.Name} = tdate({c.Name}, {c.Date})"));
         foreach (var (suffix, on) in new[] { ("$dates_insert", "INSERT"), ("$dates_update", "UPDATE OF " + string.Join(", ", dates.Select(c => c.Name))) })
         {
-            string trigger = "\"" + table.Replace("\"", "\"\"") + suffix + "\"";
+            string trigger = TSqlTranslator.Quote(table + suffix);
             Exec($"DROP TRIGGER IF EXISTS {trigger}; CREATE TRIGGER {trigger} AFTER {on} ON {t} BEGIN UPDATE {t} SET {set} WHERE rowid = NEW.rowid; END;");
         }
     }

@@ -186,9 +186,9 @@ public static class TSqlTranslator
             if (t.Is("CREATE") && Peek(1) != null && (Peek(1).Is("PROC") || Peek(1).Is("PROCEDURE")))
             {
                 // The procedure is the rest of the batch, as in SQL Server.
-                var rest = toks.GetRange(pos, toks.Count - pos);
+                string source = Source(toks.GetRange(pos, toks.Count - pos));
                 pos = toks.Count;
-                return new ProcStmt(ParseProcedure(Source(rest)).Name, Source(rest));
+                return new ProcStmt(ParseProcedure(source).Name, source);
             }
             if (t.Is("END") || t.Is("ELSE")) throw Syntax(t);
             var stmt = Collect(t);
@@ -314,7 +314,7 @@ public static class TSqlTranslator
                 if (v == null && !(a.Count == 3 && a[2].Is("NULL"))) args = null;   // the Engine answers "not supported" if it is there
                 else if (args != null) args[a[0].Text] = v;
             }
-            return new ExecStmt(string.Join(".", name.Where(n => !n.Equals("dbo", StringComparison.OrdinalIgnoreCase))), args, Unsupported(t).Message);
+            return new ExecStmt(ProcName(name), args, Unsupported(t).Message);
         }
 
         static Stmt Set(List<Tok> t)
@@ -338,7 +338,7 @@ public static class TSqlTranslator
     public static Procedure ParseProcedure(string source)
     {
         var t = Tokenize(source);
-        var name = NameChain(t, 2, out int i).Where(n => !n.Equals("dbo", StringComparison.OrdinalIgnoreCase));
+        var name = NameChain(t, 2, out int i);
         int asAt = t.FindIndex(i, x => x.Is("AS")), end = asAt;
         if (asAt < 0) throw Syntax(null);
         if (i < asAt && t[i].IsOp("(") && Match(t, i) == asAt - 1) (i, end) = (i + 1, asAt - 1);
@@ -350,8 +350,11 @@ public static class TSqlTranslator
             if (p[0].Kind != TokKind.Var || type == "") throw Syntax(p[0]);
             ps.Add((p[0].Text, type, k < p.Count && p[k].IsOp("=") ? p.Skip(k + 1).Where(x => !x.Is("OUTPUT")).ToList() : null));
         }
-        return new Procedure(string.Join(".", name), ps, Source(t.Skip(asAt + 1)));
+        return new Procedure(ProcName(name), ps, Source(t.Skip(asAt + 1)));
     }
+
+    /// <summary>A procedure's name as kept and looked up: its dotted parts without the dbo schema.</summary>
+    static string ProcName(List<string> parts) => string.Join(".", parts.Where(n => !n.Equals("dbo", StringComparison.OrdinalIgnoreCase)));
 
     /// <summary>A literal argument or default: a number, text, or a bare word, which SQL Server takes as
     /// text; null for NULL and for anything else.</summary>
@@ -522,7 +525,7 @@ public static class TSqlTranslator
 
     // ---------------------------------------------------------------- expressions
 
-    static string Quote(string name) => "\"" + name.Replace("\"", "\"\"") + "\"";
+    public static string Quote(string name) => "\"" + name.Replace("\"", "\"\"") + "\"";
 
     static int Match(List<Tok> t, int open)
     {
