@@ -18,7 +18,7 @@ public partial class GlbLibSrv
 
         // Blanks are set before copying so matched values replace them. Reversing the two loops
         // would wipe copied values.
-        for (j = 0; j < DestDt.Columns.Count - 1; j++)
+        for (j = 0; j < DestDt.Columns.Count; j++)
         {
             ColName = DestDt.Columns[j].ColumnName;
             string TypeName = DestDt.Columns[j].DataType.Name;
@@ -51,11 +51,11 @@ public partial class GlbLibSrv
                 Dest[ColName] = "";
         }
 
-        for (i = 0; i < SrcDt.Columns.Count - 1; i++)
+        for (i = 0; i < SrcDt.Columns.Count; i++)
         {
             KarsAd = SrcDt.Columns[i].ColumnName;
 
-            for (j = 0; j < DestDt.Columns.Count - 1; j++)
+            for (j = 0; j < DestDt.Columns.Count; j++)
             {
                 // The name check is ordinal and case-sensitive. Column names are unique per
                 // DataTable, so each source column matches at most once.
