@@ -342,7 +342,7 @@ public partial class GlbLibSrv
                     }
                     else
                     {
-                        if ((Convert.ToDateTime(GetDateTime().TimeOfDay.ToString()) >= Convert.ToDateTime(ShiftTable.Rows[Convert.ToInt32(i)]["START_HOUR"].ToString())) & (Convert.ToDateTime(GetDateTime().TimeOfDay.ToString()) <= Convert.ToDateTime(ShiftTable.Rows[Convert.ToInt32(i)]["END_HOUR"].ToString())))
+                        if ((Convert.ToDateTime(GetDateTime().TimeOfDay.ToString()) >= Convert.ToDateTime(ShiftTable.Rows[Convert.ToInt32(i)]["START_HOUR"].ToString())) | (Convert.ToDateTime(GetDateTime().TimeOfDay.ToString()) <= Convert.ToDateTime(ShiftTable.Rows[Convert.ToInt32(i)]["END_HOUR"].ToString())))
                         {
                             Kontrol = ShiftTable.Rows[Convert.ToInt32(i)]["SHIFT_NAME"].ToString() == vardiya;
                         }
