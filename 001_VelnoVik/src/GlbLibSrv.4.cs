@@ -45,9 +45,9 @@ public partial class GlbLibSrv
                     // is kept, so the comparisons below work on today's date with the date part
                     // dropped.
                     nowtime = Convert.ToDateTime(GetDateTime().TimeOfDay.ToString());
-                    // A row matches when the current time lies between its end and start times, or
-                    // between midnight and its start time.
-                    if ((nowtime >= bitir && nowtime <= basla) || (nowtime >= Convert.ToDateTime("00:00:00") && nowtime <= basla))
+                    // A row matches when the current time is at or after its start time, or at or
+                    // before its end time.
+                    if (nowtime.TimeOfDay >= basla.TimeOfDay || nowtime.TimeOfDay <= bitir.TimeOfDay)
                     {
                         return Convert.ToString(ShiftTable.Rows[varref]["vardiyakodu"]) != vardiya;
                     }
@@ -95,7 +95,7 @@ public partial class GlbLibSrv
                 else
                 {
                     nowtime = Convert.ToDateTime(GetDateTime().TimeOfDay.ToString());
-                    if ((nowtime >= bitir && nowtime <= basla) || (nowtime >= Convert.ToDateTime("00:00:00") && nowtime <= basla))
+                    if (nowtime.TimeOfDay >= basla.TimeOfDay || nowtime.TimeOfDay <= bitir.TimeOfDay)
                     {
                         return ShiftTable.Rows[varref]["vardiyakodu"].ToString();
                     }
@@ -120,7 +120,7 @@ public partial class GlbLibSrv
         retArrayList = new ArrayList();
         while (cnt_i < SendData.Columns.Count)
         {
-            AddParams(retArrayList, SendData.Columns[cnt_i].ColumnName, SendData.Rows[cnt_i]);
+            AddParams(retArrayList, SendData.Columns[cnt_i].ColumnName, SendData.Rows[0][cnt_i]);
             cnt_i += 1;
         }
         return retArrayList;
