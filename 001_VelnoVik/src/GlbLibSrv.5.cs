@@ -266,7 +266,7 @@ TarihSaat = "";
             ArrayList ParamCol;
             // A lot is identified by company, stock, grade and LotNo; when one exists, its id is
             // returned and the other arguments are ignored.
-            ret = GetDataTable("Select * From [StockLotTransaction] Where CompanyId='" + Companyid + "' And StockId='" + StockId + "' And GradeId='" + GradeId + "' And LotNo='" + (LotNo ?? "").Replace("'", "''") + "'");
+            ret = GetDataTable("Select * From [StockLotTransaction] Where CompanyId='" + Companyid + "' And StockId='" + StockId + "' And GradeId='" + GradeId + "' And BarCode='" + (LotNo ?? "").Replace("'", "''") + "'");
             if (ret.Rows.Count == 0)
             {
                 ParamCol = new ArrayList();
