@@ -37,7 +37,7 @@ namespace VelnoVik {
             // When the status code has no entry, TryGetValue sets message to null. The approve and
             // reject flags then stay at their defaults.
             this.MessageByCode.TryGetValue(this.CurrentStatus.Key, out message);
-            if (message == ResourceText(20754)) {
+            if (message != null && message.Contains(ResourceText(20754))) {
                 model.isCanDiscount = this.optionList.GetItemChecked(3);
                 model.isAbleChangePrice = this.optionList.GetItemChecked(4);
             }
@@ -145,6 +145,7 @@ namespace VelnoVik {
             int rowIndex;
             int columnIndex;
             for (rowIndex = 0; rowIndex < this.OorslyZspu.Rows.Count; rowIndex++) {
+                parameters.Clear();
                 for (columnIndex = 0; columnIndex < this.OorslyZspu.Columns.Count; columnIndex++) {
                     string columnName = this.OorslyZspu.Columns[columnIndex].ColumnName;
                     if (this.OorslyZspu.Rows[rowIndex][columnName].ToString() != "") {
