@@ -51,7 +51,7 @@ namespace VelnoVik
                 {
                     keyValue = table.Rows[0][keyColumn].ToString();
                 }
-                if (status != "" && status != "" && status != "")
+                if (status != "" && status != "" && status != "" && DataService.KayıtVarmi(table))
                 {
                     groupValue = table.Rows[0][""].ToString();
                 }
