@@ -198,9 +198,18 @@ namespace VelnoVik
         {
             try
             {
-                Bitmap logo = new Bitmap(GetImagePath(FilterBox.Text));
+                Bitmap logo;
+                using (Bitmap source = new Bitmap(GetImagePath(FilterBox.Text)))
+                {
+                    logo = new Bitmap(source);
+                }
                 ReplaceBitmapColor(logo, Color.FromArgb(0, 0, 0, 0), DetailsPanel.BackColor);
+                Image previous = colorSwatch.Image;
                 colorSwatch.Image = logo;
+                if (previous != null)
+                {
+                    previous.Dispose();
+                }
             }
             catch
             {
@@ -270,6 +279,7 @@ namespace VelnoVik
             else
             {
                 Application.Exit();
+                return;
             }
 
             dtbl_Users = (DataTable)DataService.GetDataTable("<users query>");
