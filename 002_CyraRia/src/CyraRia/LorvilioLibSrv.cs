@@ -182,7 +182,7 @@ namespace CyraRia.WinSvc
                         }
                     }
                     else if (Convert.ToDateTime("" + GetDateTime().TimeOfDay) >= dtBasla
-                        & Convert.ToDateTime("" + GetDateTime().TimeOfDay) <= dtbitis)
+                        & Convert.ToDateTime("" + GetDateTime().TimeOfDay) < Convert.ToDateTime("00:00:00").AddDays(1))
                     {
                         result = Equals(Convert.ToString(dtDtable.Rows[i]["VARDIYA_NO"]), vardiya);
                     }
@@ -234,7 +234,7 @@ namespace CyraRia.WinSvc
                     else
                     {
                         if (Convert.ToDateTime("" + GetDateTime().TimeOfDay) >= dtBasla
-                            && Convert.ToDateTime("" + GetDateTime().TimeOfDay) <= dtbitis)
+                            && Convert.ToDateTime("" + GetDateTime().TimeOfDay) < Convert.ToDateTime("00:00:00").AddDays(1))
                         {
                             result = Equals(Convert.ToString(dtDtable.Rows[i]["VARDIYA_NO"]), vardiya);
                             return result;
