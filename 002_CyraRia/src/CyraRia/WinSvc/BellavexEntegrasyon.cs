@@ -209,7 +209,7 @@ namespace CyraRia.WinSvc
                     {
                         // When both rates sum to zero, dCutTotal keeps the value from the previous
                         // instalment, which is 0 if no earlier instalment had a rate.
-                        dCutTotal = Math.Round((dTotalOle / (SrvLib.FieldToInt(dtPos.Rows[i]["INTERESTRATE"]) + SrvLib.FieldToInt(dtPos.Rows[i]["PERCENTAGE"])) / 100), 2);
+                        dCutTotal = Math.Round((dTotalOle * (SrvLib.FieldToInt(dtPos.Rows[i]["INTERESTRATE"]) + SrvLib.FieldToInt(dtPos.Rows[i]["PERCENTAGE"])) / 100), 2);
                     }
                     ArrayList param1 = new ArrayList();
                     SrvLib.AddParams(param1, "COMPANYID", BankTrans_.CompanyId);
@@ -373,7 +373,7 @@ namespace CyraRia.WinSvc
             ExprevTrans_.CurrCode = dr["CURRCODE"].ToString();
             ExprevTrans_.CurrCodeTrans = ExprevTrans_.CurrCode;
             ExprevTrans_.CurrDate = SrvLib.StrToDateTime(dr["CURRDATE"].ToString());
-            ExprevTrans_.CurrExc = SrvLib.StrToInt(dr["CURREXC"].ToString());
+            ExprevTrans_.CurrExc = SrvLib.FieldToFloat(dr["CURREXC"]);
             ExprevTrans_.CurrDebit = ExprevTrans_.Debit;
             ExprevTrans_.CurrCredit = ExprevTrans_.Credit;
             AddExprevTrans(ExprevTrans_);
@@ -811,7 +811,7 @@ namespace CyraRia.WinSvc
             {
                 OrdersTrans OrdersTrans_ = new OrdersTrans();
                 OrdersTrans_.CompanyId = SrvLib.FieldToInt(fisrow["COMPANYID"]);
-                OrdersTrans_.CPeriodId = SrvLib.FieldToInt(fisrow["CPEIODID"]);
+                OrdersTrans_.CPeriodId = SrvLib.FieldToInt(fisrow["CPERIODID"]);
                 OrdersTrans_.ReceiptId = SrvLib.StrToInt(fisrow["GLBALERTID"].ToString());
                 OrdersTrans_.ItemNo = SrvLib.StrToInt(fisrow["EDITUSERID"].ToString());
                 OrdersTrans_.Root = VRoot;
