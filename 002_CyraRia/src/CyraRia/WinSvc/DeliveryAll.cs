@@ -11,6 +11,7 @@ namespace CyraRia.WinSvc
     /// plain pass-through to its backing field, so this type does no validation or calculation of
     /// its own.
     /// </summary>
+    [DataContract]
     public class DeliveryAll : IEvrak
     {
         /// <summary>
@@ -1365,11 +1366,8 @@ namespace CyraRia.WinSvc
         }
 
 
-        /// <summary>
-        /// Carries no DataMember attribute, unlike the other members. The same applies to
-        /// edesstatus.
-        /// </summary>
         [Description("e-Des entegrasyon GUID değeri. Belgeye ait e-Des sistemindeki benzersiz kimlik.")]
+        [DataMember]
         public string edesguid
         {
             get { return this._edesguid; }
@@ -1378,6 +1376,7 @@ namespace CyraRia.WinSvc
 
 
         [Description("e-Des entegrasyon durumu. Belgenin e-Des sistemindeki işlem durumu.")]
+        [DataMember]
         public string edesstatus
         {
             get { return this._edesstatus; }
