@@ -72,10 +72,11 @@ namespace CyraRia.WinSvc
         internal double RoundToDigits(double value, int digits)
         {
             double result = value * Power(10D, digits);
-            // The fraction is rounded to one digit first, so a fraction of 0.46 counts as 0.5 and
-            // rounds up. For negative values the fraction is always below 0.5, so those values are
+            // The fraction is rounded to nine digits first, so a fraction a binary value leaves
+            // just under 0.5 (267.49999999999997 for 2.675) counts as 0.5, while 0.46 stays below
+            // it. For negative values the fraction is always below 0.5, so those values are
             // truncated toward zero.
-            if (RoundTo(Frac(result), 1) < 0.5)
+            if (RoundTo(Frac(result), 9) < 0.5)
             {
                 result -= Frac(result);
             }
