@@ -163,12 +163,11 @@ namespace CyraRia.WinSvc
             {
                 if (cavity > 1)
                 {
-                    // cavity / multiplier is integer division, so the ratio is truncated before
-                    // scaling: cavity 3, multiplier 2 gives 1 and leaves the rates unchanged;
-                    // cavity 2, multiplier 4 gives 0 and zeroes both rates. Only taken for
-                    // transfer types 7603, 7604 and 7606 with cavity above 1.
-                    cycleRate *= cavity / multiplier;
-                    unitRate *= cavity / multiplier;
+                    // The rates are scaled by the ratio cavity / multiplier as a fraction:
+                    // cavity 3, multiplier 2 gives 1.5; cavity 2, multiplier 4 gives 0.5. Only
+                    // taken for transfer types 7603, 7604 and 7606 with cavity above 1.
+                    cycleRate *= (double)cavity / multiplier;
+                    unitRate *= (double)cavity / multiplier;
                 }
             }
             Dbase.AddParam(plnNR, "p13640", cycleRate);
