@@ -7,6 +7,7 @@ using CyraRia.WinSvc.Model;
 namespace CyraRia.WinSvc
 {
     /// <summary>Muhasebe ile Entegrasyonda kullanılan Fatura Nesnesi </summary>
+    [DataContract]
     public class InvoiceAll:IEvrak
     {
         /// <summary>
@@ -369,14 +370,13 @@ namespace CyraRia.WinSvc
         [DataMember]
         public Address Address { get; set; }
         /// <summary>
-        /// edesguid and edesstatus carry no DataMember attribute, unlike the members above. Their
-        /// handling therefore differs from the marked members under any serializer that honours
-        /// DataMember.
+        /// edesguid and edesstatus are plain optional members like most of those above, and stay
+        /// null when the sender omits them.
         /// </summary>
         [System.ComponentModel.Description("e-Despatch GUID. Faturanın e-İrsaliye sistemindeki benzersiz kimliği.")]
-        public string edesguid { get; set; }
+        [DataMember]public string edesguid { get; set; }
         [System.ComponentModel.Description("e-Despatch durumu. Faturanın e-İrsaliye sistemindeki durumu.")]
-        public string edesstatus { get; set; }
+        [DataMember]public string edesstatus { get; set; }
 
         // Read by EntegrasyonLib.AddInvoiceNew.
         [DataMember] public bool iseinvoice { get; set; }
