@@ -31,12 +31,11 @@ namespace CyraRia.WinSvc
             bool paramVarmi;
             string paramName;
             string dataType;
-            // The loop walks the columns of the returned DataTable, not its rows, and stops before
-            // the last column.
-            for (int col = 0; col < dt.Columns.Count - 1; col++)
+            // The loop walks the rows of the returned DataTable, one row per table column.
+            for (int row = 0; row < dt.Rows.Count; row++)
             {
                 paramVarmi = false;
-                paramName = dt.Columns[col].ColumnName;
+                paramName = dt.Rows[row]["COLUMN_NAME"].ToString();
                 // The loop does not stop at the first match, so a match anywhere in the list
                 // counts. Names are compared exactly, with an "@" prefix, so a parameter supplied
                 // without "@" counts as missing.
@@ -53,7 +52,7 @@ namespace CyraRia.WinSvc
                 {
                     // Only the numeric CLR types below get 0 and String gets an empty string. Any
                     // other type, such as DateTime or Boolean, gets no parameter at all.
-                    dataType = dt.Columns[col].DataType.Name;
+                    dataType = SqlTipiClrAdi(dt.Rows[row]["DATA_TYPE"].ToString());
                     if (dataType == "Int32")
                     {
                         AddParams(VarParam, paramName, 0);
@@ -217,6 +216,30 @@ namespace CyraRia.WinSvc
                 WriteLog("Karsilastirma sirasinda sorun olustu;" + err.Message, err);
 
                 return true;
+            }
+        }
+
+        private static string SqlTipiClrAdi(string sqlType)
+        {
+            switch ((sqlType ?? "").ToLowerInvariant())
+            {
+                case "int": return "Int32";
+                case "smallint": return "Int16";
+                case "bigint": return "Int64";
+                case "tinyint": return "Byte";
+                case "real": return "Single";
+                case "float": return "Double";
+                case "decimal":
+                case "numeric":
+                case "money":
+                case "smallmoney": return "Decimal";
+                case "char":
+                case "varchar":
+                case "nchar":
+                case "nvarchar":
+                case "text":
+                case "ntext": return "String";
+                default: return sqlType;
             }
         }
     }
