@@ -58,8 +58,7 @@ namespace CyraRia.WinSvc
         {
             ArrayList SqlParams = new ArrayList();
             AddParameterValue("@currency", currency ?? "", SqlParams);
-            // CreateCommand hands on its parameters only to SQL that holds an "=".
-            SqlCommand command = CreateCommand("SELECT dbo.DovizTipineGoreKur(@currency, GETDATE()) AS KUR WHERE 1 = 1", SqlParams);
+            SqlCommand command = CreateCommand("SELECT dbo.DovizTipineGoreKur(@currency, GETDATE()) AS KUR", SqlParams);
             try
             {
                 return FieldToFloat(command.ExecuteScalar());

@@ -33,9 +33,13 @@ namespace CyraRia.WinSvc
                     boolConnectionOpen = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                if (!boolConnectionOpen)
+                {
+                    WriteLog("Transaction başlatılırken hata oluştu. Hata mesajı: " + ex.Message, ex);
+                    throw;
+                }
             }
         }
 
@@ -51,9 +55,10 @@ namespace CyraRia.WinSvc
 
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                WriteLog("Transaction onaylanırken hata oluştu. Hata mesajı: " + ex.Message, ex);
+                throw;
             }
         }
 
@@ -109,7 +114,7 @@ namespace CyraRia.WinSvc
             command.CommandText = sqlString;
             command.Parameters.Clear();
 
-            if (!sqlString.Contains("="))
+            if (!sqlString.Contains("@"))
                 return command;
 
             if (SqlParams != null)
@@ -268,8 +273,8 @@ namespace CyraRia.WinSvc
                     else
                     {
                         FindStr = deger;
-                        FrmStr = "0";
-                        alanlar = alanlar + " " + deger.Replace("=", "") + FrmStr + FindStr;
+                        FrmStr = "=";
+                        alanlar = alanlar + " " + deger.Replace("@", "") + FrmStr + FindStr;
                     }
 
                     if (i < SqlParams.Count - 1) alanlar = alanlar + ",";
@@ -303,7 +308,7 @@ namespace CyraRia.WinSvc
                 String deger;
                 for (int i = 0; i < SqlParams.Count; i++)
                 {
-                    alanlar = alanlar + ((SqlParameter)SqlParams[i]).ParameterName.Replace("=", "");
+                    alanlar = alanlar + ((SqlParameter)SqlParams[i]).ParameterName.Replace("@", "");
                     degerler = degerler + ((SqlParameter)SqlParams[i]).ParameterName;
 
                     if (i < SqlParams.Count - 1)
