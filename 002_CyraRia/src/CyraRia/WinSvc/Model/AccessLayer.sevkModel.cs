@@ -63,7 +63,7 @@ namespace CyraRia.WinSvc.Model
         /// accepted as it stands and makes both flags false.
         /// </summary>
         [Description("Belge tipi. 0: İrsaliye, 1: Fatura. İşlemin türünü belirtir.")]
-        [DataMember(EmitDefaultValue = false, IsRequired = true)]
+        [DataMember(IsRequired = true)]
         public int BelgeTipi
         {
             get { return _BelgeTipi; }
