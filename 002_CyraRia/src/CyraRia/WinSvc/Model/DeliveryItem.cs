@@ -45,13 +45,13 @@ namespace CyraRia.WinSvc.Model
         }
 
         /// <summary>
-        /// With EmitDefaultValue false, a null stock code is not written to the message at all.
+        /// With EmitDefaultValue true, a null stock code is still written to the message, as a nil element.
         /// </summary>
-        [DataMember(EmitDefaultValue = false, IsRequired = true),
+        [DataMember(EmitDefaultValue = true, IsRequired = true),
         Description("Stok numarası. Teslim edilen ürünün veya hizmetin stok kodudur."),
         StringLength(50, ErrorMessage = "Karakter uzunluk sınırı aşıldı Max : 50 Karakter")]
         public string StockNo { get; set; }
-        [DataMember(EmitDefaultValue = false, IsRequired = true),
+        [DataMember(EmitDefaultValue = true, IsRequired = true),
         Description("Miktar. Teslim edilen ürün veya hizmetin miktarıdır.")]
         public double Quantity { get; set; }
         [DataMember,
