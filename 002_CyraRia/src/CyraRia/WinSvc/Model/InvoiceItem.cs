@@ -8,8 +8,8 @@ namespace CyraRia.WinSvc.Model
     /// With [DataContract], only members marked [DataMember] go over the wire, so CurrPrice is
     /// never serialized or read from a message. The [StringLength] limits are not applied by the
     /// serializer; they take effect only when the object is passed through DataAnnotations
-    /// validation. StockNo and Quantity combine IsRequired = true with EmitDefaultValue = false.
-    /// Serializing an item whose StockNo is null or whose Quantity is 0 therefore makes
+    /// validation. StockNo combines IsRequired = true with EmitDefaultValue = false.
+    /// Serializing an item whose StockNo is null therefore makes
     /// DataContractSerializer throw instead of omitting the member.
     /// </summary>
     [DataContract]
@@ -33,7 +33,7 @@ namespace CyraRia.WinSvc.Model
         /// <summary>
         /// Miktar. Fatura kaleminin miktar bilgisidir.
         /// </summary>
-        [DataMember(IsRequired = true, EmitDefaultValue = false)]
+        [DataMember(IsRequired = true, EmitDefaultValue = true)]
         [Description("Miktar. Fatura kaleminin miktar bilgisidir.")]
         public double Quantity { get; set; }
 
