@@ -4,8 +4,8 @@ using System.Runtime.Serialization;
 namespace CyraRia.WinSvc.Model
 {
     /// <summary>
-    /// Only members marked with DataMember take part in the contract. CurrPrice carries no
-    /// DataMember, so it is neither sent nor read and always stays 0 after deserialization.
+    /// Only members marked with DataMember take part in the contract. CurrPrice carries
+    /// DataMember like the other fields, so it is sent and read with them.
     /// </summary>
     [DataContract]
     [Description("Sipariş detay bilgisi için gönderilir")]
@@ -237,6 +237,7 @@ namespace CyraRia.WinSvc.Model
         /// <summary>
         ///     Döviz Kuru (Description: Döviz fiyat / Type: Number / Allow Null : N)
         /// </summary>
+        [DataMember]
         [Description("Döviz fiyatı - Orijinal para birimindeki fiyat")]
         public double CurrPrice { get; set; }
 
