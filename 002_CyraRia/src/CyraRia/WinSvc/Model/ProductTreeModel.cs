@@ -36,18 +36,22 @@ namespace CyraRia.WinSvc.Model
         {
             InitProductTreeModel();
         }
+        [DataMember]
         [Description("Ürün ağacına ait stok bilgilerini tutar.")]
         public StockModel StockData { get; set; }
         /// <summary>
         /// Defaults to an empty string rather than null.
         /// </summary>
+        [DataMember]
         [Description("Ürün ağacı için açıklama alanı. Detaylı bilgi girilebilir.")]
         public string Description { get; set; }
+        [DataMember]
         [Description("Ürün ağacının durumunu belirtir. Açık veya Kapalı olabilir.")]
         public Status Status { get; set; }
         /// <summary>
         /// Null until assigned, because neither the constructor nor the callback creates the list.
         /// </summary>
+        [DataMember]
         [Description("Ürün ağacındaki tüm ürün ve operasyonları içeren liste.")]
         public List<ProductTreeItem> treeItemList { get; set; }
     }
