@@ -72,7 +72,7 @@ namespace CyraRia.WinSvc.Model
         /// Ürün miktarı. Teklifteki ürün adedi.
         /// </summary>
         [Description("Ürün miktarı. Teklifteki ürün adedi.")]
-        [DataMember(EmitDefaultValue = false, IsRequired = true)]
+        [DataMember(EmitDefaultValue = true, IsRequired = true)]
         public double quantity { get; set; }
 
         /// <summary>
