@@ -9,10 +9,10 @@ namespace CyraRia.WinSvc.Model
   public class crmInterViewModel
   {
     /// <summary>
-    /// IsRequired makes deserialization fail when the element is absent, and EmitDefaultValue =
-    /// false leaves a null key out of the output entirely.
+    /// IsRequired makes deserialization fail when the element is absent, and a null key is
+    /// written to the output as nil.
     /// </summary>
-    [DataMember(IsRequired = true, EmitDefaultValue = false)]
+    [DataMember(IsRequired = true, EmitDefaultValue = true)]
     [StringLength(10, ErrorMessage = "Karakter uzunluk sınırı aşıldı")]
     public string ApiKey { get; set; }
 
