@@ -87,9 +87,9 @@ namespace CyraRia.WinSvc
                     // on the first one.
                     if (WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(CktvXPIWUMYGewL4ESQ(LysaXTItS82YJhIyoyY(dt), i), jyoFt1IOj2DwZYQe6ZZ(111058))) + WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(CktvXPIWUMYGewL4ESQ(LysaXTItS82YJhIyoyY(dt), i), jyoFt1IOj2DwZYQe6ZZ(111086))) > 0)
                     {
-                        // The share is divided by the sum of the two rates and then by 100, and
-                        // the result is rounded to 2 places.
-                        CutTotal = afg1WDIF8uXsAasScWd(Share / (WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(CktvXPIWUMYGewL4ESQ(LysaXTItS82YJhIyoyY(dt), i), jyoFt1IOj2DwZYQe6ZZ(111058))) + WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(CktvXPIWUMYGewL4ESQ(LysaXTItS82YJhIyoyY(dt), i), jyoFt1IOj2DwZYQe6ZZ(111086)))) / 100d, 2);
+                        // The share is multiplied by the sum of the two rates and then divided by
+                        // 100, and the result is rounded to 2 places.
+                        CutTotal = afg1WDIF8uXsAasScWd(Share * (WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(CktvXPIWUMYGewL4ESQ(LysaXTItS82YJhIyoyY(dt), i), jyoFt1IOj2DwZYQe6ZZ(111058))) + WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(CktvXPIWUMYGewL4ESQ(LysaXTItS82YJhIyoyY(dt), i), jyoFt1IOj2DwZYQe6ZZ(111086)))) / 100d, 2);
                     }
 
                     brr = new ArrayList();
