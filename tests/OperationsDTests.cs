@@ -124,6 +124,12 @@ public class OperationsDTests
         info = JObject.Parse(ops.GetStockInfo("4105", "7", "", false, 0));
         Assert.Equal(2, info["currPriceList"].Count());
         Assert.Equal(JTokenType.Null, info["lastBuyLists"].Type);
+
+        // With an account, the last buys and sales are those of the depot it last moved stock through.
+        Run("UPDATE STOCKTRANS SET ACTID = 4105 WHERE COMPANYID = 4105 AND DEPOTID = 2 AND QEXIT > 0");
+        info = JObject.Parse(ops.GetStockInfo("4105", "7", "", true, 4105));
+        Assert.Equal("02.12.2026 00:00|USD", string.Join(",", info["lastBuyLists"].Select(b => b["InvoiceDate"] + "|" + b["CurrAbbr"])));
+        Assert.Equal("05.12.2026 00:00|USD", string.Join(",", info["lastSellLists"].Select(b => b["InvoiceDate"] + "|" + b["CurrAbbr"])));
     }
 
     [Fact]

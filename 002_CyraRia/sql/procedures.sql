@@ -56,3 +56,8 @@ CREATE PROCEDURE [dbo].[DRAVAFEN_ENT_ACT_RISK_INFO] @CompanyId int, @ActId int, 
 SELECT @ActId AS ACTID, ISNULL(SUM(DEBIT), 0) AS DEBIT, ISNULL(SUM(CREDIT), 0) AS CREDIT, ISNULL(SUM(DEBIT), 0) - ISNULL(SUM(CREDIT), 0) AS BALANCE
 FROM ACTTRANS WHERE COMPANYID = @CompanyId AND ACTID = @ActId
 GO
+-- The depot an account's stock last moved through: the code of the depot of its latest movement.
+CREATE PROCEDURE [dbo].[DRAVAFEN_ENT_TICKET_STOCK_SUI] @ActId int AS
+SELECT TOP 1 W.WarehouseCode FROM STOCKTRANS T JOIN Warehouses W ON W.Companyid = T.COMPANYID AND W.vdepotid = T.DEPOTID
+WHERE T.ACTID = @ActId ORDER BY T.TRANSDATE DESC
+GO

@@ -143,7 +143,11 @@ namespace CyraRia.WinSvc
             // the last-buy and last-sell queries get @DepotCode=''.
             if (ActId > 0)
             {
-                _DepotCode = ExceptionHelper.FormatMessage("EXEC dbo.DRAVAFEN_ENT_TICKET_STOCK_SUI @ActId={0},", ActId.ToString()); //dbo.DRAVAFEN_ENT_TICKET_STOCK_SUI>ActId>Var ise
+                using (DataTable dtDepotCode = (DataTable)Dbase.SelectOrUpdateQuery(ExceptionHelper.FormatMessage("EXEC dbo.DRAVAFEN_ENT_TICKET_STOCK_SUI @ActId={0}", ActId.ToString()))) //dbo.DRAVAFEN_ENT_TICKET_STOCK_SUI>ActId>Var ise
+                {
+                    if (CrmFunctions.IsTableOk(dtDepotCode))
+                        _DepotCode = EscapeSqlText(FuncCmn.NZStr(dtDepotCode.Rows[0][0]));
+                }
             }
 
             // This method has no try/catch, so an exception from any query here reaches the caller
