@@ -116,7 +116,7 @@ namespace CyraRia.WinSvc
                     foreach (var item in newCrmInterView.crmInterViewProductList)
                     {
                         DataRow drDetay = dtDetay.NewRow();
-                        drDetay["companyid"] = item.companyid;
+                        drDetay["companyid"] = Companyid;
                         drDetay["referansno"] = Referans;
                         drDetay["unitsetid"] = item.unitsetid;
                         drDetay["stockid"] = item.stockid;
