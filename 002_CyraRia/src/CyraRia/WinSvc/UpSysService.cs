@@ -57,6 +57,9 @@ namespace CyraRia.WinSvc
             }
             catch (Exception ex) 
             {
+                var webEx = ex as WebException;
+                if (webEx != null && webEx.Response != null)
+                    webEx.Response.Close();
                 // On failure the first item carries this error text instead of the reply, and the
                 // flag is false.
                 string msg = "serviceUrl:" + serviceUrl + ", methodFormat: " + methodFormat + ", Excep: " + ex.Message;
