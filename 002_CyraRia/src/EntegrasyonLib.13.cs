@@ -136,7 +136,7 @@ public partial class EntegrasyonLib
             if (newSalesOffer.SalesOfferItemList != null && newSalesOffer.SalesOfferItemList.Count > 0)
             {
                 // miktarBir and miktarIki are declared outside the loop, so a free-text line
-                // resets miktarBir but keeps miktarIki from the line before it.
+                // resets both of them to zero.
                 int miktarBir = 0;
                 double miktarIki = 0;
                 int stkkod = 0;
@@ -183,6 +183,7 @@ public partial class EntegrasyonLib
                         else
                         {
                             miktarBir = 0;
+                            miktarIki = 0;
                         }
                         Dbase.DisposeDataTable(datatable);
                     }
