@@ -150,6 +150,11 @@ public partial class EntegrasyonLib
         return value == null ? null : value.Replace("'", "''");
     }
 
+    private static bool IsSqlIdentifier(string value)
+    {
+        return !string.IsNullOrEmpty(value) && value.All(c => char.IsLetterOrDigit(c) || c == '_');
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public StiResult stiConnect()
     {
@@ -198,6 +203,12 @@ public partial class EntegrasyonLib
             int iCperiodId = Dbase.Cperiodid;
 
             ArrayList Params = new ArrayList();
+
+            if (!IsSqlIdentifier(TableName))
+            {
+                ThrowFaultException<GeneralException>(TableName + Constants.NotExistError, HttpStatusCode.NotFound);
+                return null;
+            }
 
             string[] sonEk = TableName.Split('_');
             string ActName = sonEk[1].Substring(0, sonEk[1].Length - 3) ?? "";
