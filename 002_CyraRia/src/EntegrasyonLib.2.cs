@@ -59,11 +59,11 @@ public partial class EntegrasyonLib
             DataTable dataTable = null;
             if (workOrder.KeyFieldType == KeyField.None)
             {
-                dataTable = (DataTable)ConnectionData.SqlServerBilgiver("select KeyFieldID from LORVILIO_SERVICEORDER where CompanyID=" + ConnectionData.Companyid + " and WorkingYear=" + ConnectionData.Cperiodid + " and KeyField='" + workOrder.KeyField?.Replace("'", "''") + "' and RefNo=0");
+                dataTable = (DataTable)ConnectionData.SqlServerBilgiver("select KeyFieldID, UserReferance, LogicalReference from LORVILIO_SERVICEORDER where CompanyID=" + ConnectionData.Companyid + " and WorkingYear=" + ConnectionData.Cperiodid + " and KeyField='" + workOrder.KeyField?.Replace("'", "''") + "' and RefNo=0");
             }
             else if (workOrder.KeyFieldType == KeyField.TransCode)
             {
-                dataTable = (DataTable)ConnectionData.SqlServerBilgiver("select KeyFieldID from LORVILIO_SERVICEORDER where CompanyID=" + ConnectionData.Companyid + " and WorkingYear=" + ConnectionData.Cperiodid + " and RefNo='" + refNo(workOrder)?.Replace("'", "''") + "' and RefNo=0");
+                dataTable = (DataTable)ConnectionData.SqlServerBilgiver("select KeyFieldID, UserReferance, LogicalReference from LORVILIO_SERVICEORDER where CompanyID=" + ConnectionData.Companyid + " and WorkingYear=" + ConnectionData.Cperiodid + " and RefNo='" + refNo(workOrder)?.Replace("'", "''") + "'");
             }
 
             if (dataTable.Rows.Count > 0)
@@ -150,7 +150,7 @@ public partial class EntegrasyonLib
                 else if (workOrder.Stock.DECISIONAPPROVEDQUANTITYCOUNTER > 1)
                 {
                     ConnectionData.KaydetData(dtList, "InspectionQuantity", workOrder.Quantity * workOrder.Stock.DECISIONAPPROVEDQUANTITYCOUNTER);
-                    workOrder.AMOUNTDECISIONAPPROVED = workOrder.Quantity * workOrder.Stock.DECISIONAPPROVEDQUANTITYCOUNTER;
+                    workOrder.AMOUNTDECISIONDIE = workOrder.Quantity * workOrder.Stock.DECISIONAPPROVEDQUANTITYCOUNTER;
                 }
                 else
                 {
@@ -213,7 +213,7 @@ public partial class EntegrasyonLib
                 {
                     foreach (StockModel additionalStock in workOrder.AdditionalStocks)
                     {
-                        DataTable detailTable = (DataTable)ConnectionData.SqlServerBilgiver("select SERVICEORDERDETAILID from LORVILIO_SERVICEORDERDETAIL where CompanyID=" + ConnectionData.Companyid + " and WorkingYear=" + ConnectionData.Cperiodid + " and StockFk=" + additionalStock.StockRef + " and SERVICEORDERID=" + serviceOrderID);
+                        DataTable detailTable = (DataTable)ConnectionData.SqlServerBilgiver("select SERVICEORDERDETAILID, UserReferance, LogicalReference from LORVILIO_SERVICEORDERDETAIL where CompanyID=" + ConnectionData.Companyid + " and WorkingYear=" + ConnectionData.Cperiodid + " and StockFk=" + additionalStock.StockRef + " and SERVICEORDERID=" + serviceOrderID);
                         if (detailTable != null && detailTable.Rows.Count > 0)
                         {
                             UpdateEt = 2;
@@ -242,8 +242,8 @@ public partial class EntegrasyonLib
                         }
                         else
                         {
-                            ConnectionData.KaydetData(dtList, "UserReferance", (object)Convert.ToInt32(dataTable.Rows[0]["UserReferance"].ToString()));
-                            ConnectionData.KaydetData(dtList, "LogicalReference", (object)Convert.ToInt32(dataTable.Rows[0]["LogicalReference"].ToString()));
+                            ConnectionData.KaydetData(dtList, "UserReferance", (object)Convert.ToInt32(detailTable.Rows[0]["UserReferance"].ToString()));
+                            ConnectionData.KaydetData(dtList, "LogicalReference", (object)Convert.ToInt32(detailTable.Rows[0]["LogicalReference"].ToString()));
                             ConnectionData.KaydetData(dtList, "UpdateLogicalReference", ConnectionData.LogicalReferance);
                             ConnectionData.KaydetData(dtList, "UpdateUserLogicalReference", -505);
                             ConnectionData.KaydetUpdate("LORVILIO_SERVICEORDERDETAIL", dtList, "COMPANYID=" + ConnectionData.Companyid + " and WorkingYear=" + ConnectionData.Cperiodid + " and SERVICEORDERID=" + serviceOrderID + " and StockFk=" + additionalStock.StockRef);
