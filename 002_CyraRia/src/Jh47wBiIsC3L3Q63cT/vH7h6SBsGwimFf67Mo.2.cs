@@ -47,24 +47,23 @@ namespace Jh47wBiIsC3L3Q63cT
             // all.
             if (!IopMgswHFy(a, (string) jyoFt1IOj2DwZYQe6ZZ(4616), ref trans.TransType, ref trans.Debit, ref trans.Credit, -1d))
                 return;
-            // The row count is re-read from qykMkyrkIr on every pass, but that field is
-            // overwritten inside the loop by the item-number query, so the bound does not stay
-            // tied to the source rows.
-            for (int rowIndex = 0; rowIndex < OLR0vEID97qZjiqCpoi(LysaXTItS82YJhIyoyY(qykMkyrkIr)); rowIndex++)
+            // The source rows are kept in their own table, because qykMkyrkIr is overwritten
+            // inside the loop by the item-number query.
+            DataTable sourceTable = (DataTable) qykMkyrkIr;
+            for (int rowIndex = 0; rowIndex < OLR0vEID97qZjiqCpoi(LysaXTItS82YJhIyoyY(sourceTable)); rowIndex++)
             {
                 // A matching value ends the whole method, not just this row; rows after it are
                 // never booked.
-                if (LNINNnIdTRUDVN5Wxcb(z3x2SgIQ6uyIrk024c8(CktvXPIWUMYGewL4ESQ(LysaXTItS82YJhIyoyY(qykMkyrkIr), rowIndex), jyoFt1IOj2DwZYQe6ZZ(2834)).ToString(), jyoFt1IOj2DwZYQe6ZZ(90108)))
+                if (LNINNnIdTRUDVN5Wxcb(z3x2SgIQ6uyIrk024c8(CktvXPIWUMYGewL4ESQ(LysaXTItS82YJhIyoyY(sourceTable), rowIndex), jyoFt1IOj2DwZYQe6ZZ(2834)).ToString(), jyoFt1IOj2DwZYQe6ZZ(90108)))
                     return;
-                // This row is taken from the current qykMkyrkIr, which after the first pass holds
-                // the item-number result rather than the source rows.
-                DataRow row = (DataRow) CktvXPIWUMYGewL4ESQ(LysaXTItS82YJhIyoyY(qykMkyrkIr), rowIndex);
+                // This row is taken from the source rows.
+                DataRow row = (DataRow) CktvXPIWUMYGewL4ESQ(LysaXTItS82YJhIyoyY(sourceTable), rowIndex);
                 trans.CompanyId = (int) j;
                 trans.CPeriodId = (int) o;
                 trans.StockId = TRZvYtI2uJaijp5b6bc(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(4218)).ToString());
                 // ActId is set only when the column exists; otherwise it keeps the value from the
                 // previous row because trans is reused.
-                if (Adeh1nIfWcus9LvyIwr(Xtc1duIeyPEG5SxMHWx(qykMkyrkIr), jyoFt1IOj2DwZYQe6ZZ(2558)) > -1)
+                if (Adeh1nIfWcus9LvyIwr(Xtc1duIeyPEG5SxMHWx(sourceTable), jyoFt1IOj2DwZYQe6ZZ(2558)) > -1)
                     trans.ActId = TRZvYtI2uJaijp5b6bc(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2558)).ToString());
                 trans.GradeId = TRZvYtI2uJaijp5b6bc(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(9488)).ToString());
                 trans.TransDate = HjcPw4IZyfOxfrxyg72(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2434)).ToString());
