@@ -73,7 +73,7 @@ using System.Data;
             // no conversion is applied here.
             transaction.CurrCodeTrans = transaction.CurrCode;
             transaction.CurrDate = QxusowIg1lwu3tFLxor(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2664)).ToString());
-            transaction.CurrExc = TRZvYtI2uJaijp5b6bc(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2684)).ToString());
+            transaction.CurrExc = XbDhq7IIeXdU2g2qe0y(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2684)));
             transaction.CurrDebit = transaction.Debit;
             transaction.CurrCredit = transaction.Credit;
 
