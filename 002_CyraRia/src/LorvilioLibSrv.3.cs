@@ -66,8 +66,8 @@ public partial class LorvilioLibSrv
 
         for (int i = 0 ; i < SendData.Columns.Count ; i++)
         {
-            // Pairs column i with row i, so this needs at least as many rows as columns.
-            AddParams(Parms, SendData.Columns[i].ColumnName, SendData.Rows[i]);
+            // Pairs column i with its value in the first row.
+            AddParams(Parms, SendData.Columns[i].ColumnName, SendData.Rows[0][i]);
         }
 
         return (Parms);
