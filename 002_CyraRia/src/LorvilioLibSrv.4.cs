@@ -53,14 +53,14 @@ public partial class LorvilioLibSrv
 				}
 				else
 				{
-					// Past the size limit a new file is started instead of appending. Its name is
-					// built from the current date, for example 05032024_error.log.
+					// Past the size limit writing moves to a file whose name is built from the
+					// current date, for example 05032024_error.log, appending if it already exists.
 					bool flag7 = fileInfo.Length > KorumaliFaktoruHesapla(25);
 					if (flag7)
 					{
 						string str = DateTime.Now.ToString("ddMMyyyy").Replace(" , ", "").Replace(":", "");
 						fileInfo = new FileInfo(string.Concat(new string[] { this.ProgramPath, "\\Logs\\", str, "_error.log" }));
-						this.WriteIniFile = fileInfo.CreateText();
+						this.WriteIniFile = fileInfo.AppendText();
 					}
 					else
 					{
