@@ -303,6 +303,10 @@ public partial class LorvilioLibSrv
 				{
 					Basladi = true;
 				}
+				else if (S.TrimStart().StartsWith("["))
+				{
+					Basladi = false;
+				}
 
 				if (Basladi && desc.Length < S.Length)
 				{
