@@ -9,7 +9,7 @@ namespace LorvilioWinSv.WinSvc.Base
         /// Validation of Model is routed to ValidateModel.Validate, which writes its outcome into
         /// IsValid.
         /// </summary>
-        [CustomValidation(typeof(BaseModels<string>), "ValidateModel.Validate")]
+        [CustomValidation(typeof(BaseModels<string>.ValidateModel), "Validate")]
         public T Model { get; set; }
 
         public bool IsValid { get; set; }
