@@ -15,7 +15,7 @@ public class ObjectExtensionTests
         Assert.Equal(0, "seven".ToInt());
         Assert.Equal(0, ((object)null).ToInt());
         Assert.True("true".ToBoolean());
-        Assert.False("True".ToBoolean());
+        Assert.True(((object)true).ToBoolean());
         Assert.False(((object)null).ToBoolean());
     }
 }

@@ -24,8 +24,8 @@ public static class ObjectExtension
             {
                 return false;
             }
-            // The match is exact and case-sensitive against the lowercase text.
-            return (dt.ToString() == "true");
+            // The match is exact but ignores case, so the text form of a boxed true also matches.
+            return string.Equals(dt.ToString(), "true", StringComparison.OrdinalIgnoreCase);
         }
         catch
         {
@@ -236,7 +236,7 @@ public static class ObjectExtension
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool IsValidIPAddress(this string s)
     {
-        string pattern = @"(?:\d{1,3}\.){3}\d{1,3}";
+        string pattern = @"^(?:(?:25[0-5]|2[0-4][0-9]|1?[0-9]?[0-9])\.){3}(?:25[0-5]|2[0-4][0-9]|1?[0-9]?[0-9])\z";
 
         return Regex.IsMatch(s, pattern);
     }
