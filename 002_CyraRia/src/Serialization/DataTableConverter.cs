@@ -113,7 +113,12 @@ namespace Serialization
                     // same order as the columns above, which is the order WriteJson writes them.
                     // JSON numbers come back as long or double and are converted when the column
                     // type differs.
-                    row.ItemArray = jRowArray.ToObject<object[]>();
+                    object[] values = jRowArray.ToObject<object[]>();
+                    // Byte arrays are written as base64 text, so they are decoded back here.
+                    for (int i = 0; i < values.Length && i < table.Columns.Count; i++)
+                        if (table.Columns[i].DataType == typeof(byte[]) && values[i] is string)
+                            values[i] = Convert.FromBase64String((string)values[i]);
+                    row.ItemArray = values;
                     // Every row is added as a new row, so row states and original values are not
                     // restored.
                     table.Rows.Add(row);
