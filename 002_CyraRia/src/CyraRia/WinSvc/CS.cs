@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Data.SqlClient;
-using Jh47wBiIsC3L3Q63cT;
 
 namespace CyraRia.WinSvc
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
-using Jh47wBiIsC3L3Q63cT;
 using Newtonsoft.Json;
 using CyraRia.WinSvc.Model;
 

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using CyraRia.WinSvc;
 
-namespace Jh47wBiIsC3L3Q63cT
+namespace CyraRia.WinSvc
 {
     internal partial class LibSrvCalls
     {

@@ -1,11 +1,11 @@
-namespace Jh47wBiIsC3L3Q63cT
+namespace CyraRia.WinSvc
 {
     using System.Runtime.CompilerServices;
     using System.Collections;
     using System.Data;
     using CyraRia.WinSvc;
 
-    internal partial class vH7h6SBsGwimFf67Mo
+    internal partial class TransactionWriter
     {
         /// <summary>
         /// Books the stock lines of every source document of type a, for company j and period o, as

@@ -1,16 +1,16 @@
 using System.Collections;
 using CyraRia.WinSvc;
 
-namespace Jh47wBiIsC3L3Q63cT
+namespace CyraRia.WinSvc
 {
-    partial class vH7h6SBsGwimFf67Mo
+    partial class TransactionWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
         #region Class
 
 
-        public vH7h6SBsGwimFf67Mo()
+        public TransactionWriter()
         {
             // Each instance starts with its own empty RootList.
             this.WP4Mb0U4pb = new CyraRia.WinSvc.RootList();

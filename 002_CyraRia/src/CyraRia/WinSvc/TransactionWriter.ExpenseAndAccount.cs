@@ -1,10 +1,10 @@
-namespace Jh47wBiIsC3L3Q63cT
+namespace CyraRia.WinSvc
 {
 using System.Runtime.CompilerServices;
 using System.Collections;
 using System.Data;
 
-    internal partial class vH7h6SBsGwimFf67Mo
+    internal partial class TransactionWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ProcessExprevTransaction(string source, int root, int rootId, int recordId, int companyId, int periodId)
