@@ -9,7 +9,7 @@ using System.ServiceProcess;
 
 namespace CyraRia.WinSvc
 {
-    internal partial class ProgFunc
+    internal partial class TransactionWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void BankTransSaveToLorvilio(DataRow pRow, int pRootType, double pTotal)
