@@ -4,7 +4,7 @@ using CyraRia.WinSvc.Model;
 using Xunit;
 
 // The order and offer operations that call AddNotes (group A) and InsertAddress and CreateParams
-// (src/EntegrasyonLib.17.cs). The first line is looked up, then its write stops at the hidden
+// (src/EntegrasyonLib.Helpers.cs). The first line is looked up, then its write stops at the hidden
 // parameter names and nothing of the order is stored.
 public partial class OperationsBTests
 {

@@ -5,8 +5,8 @@ using CyraRia.WinSvc;
 using CyraRia.WinSvc.Model;
 using Xunit;
 
-// Group C's AddDelivery (CyraRia/WinSvc/EntegrasyonLib.6.cs) and the shipment-plan operations
-// (CyraRia/WinSvc/EntegrasyonLib.9.cs).
+// Group C's AddDelivery (CyraRia/WinSvc/EntegrasyonLib.AddDelivery.cs) and the shipment-plan operations
+// (CyraRia/WinSvc/EntegrasyonLib.StockWebAndShipments.cs).
 public class OperationsCDeliveryTests
 {
     static LorvilioLibSrv Seed(params string[] sql)

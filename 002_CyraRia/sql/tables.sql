@@ -526,7 +526,7 @@ CREATE TABLE LorvilioCrmActContacts (
 GO
 
 -- Group B: orders, offers, stock requests
--- AddOrder (CyraRia/WinSvc/EntegrasyonLib.11.cs) and OrderCancel: orders in ORFICHE, lines in ORFLINE.
+-- AddOrder (CyraRia/WinSvc/EntegrasyonLib.AddOrder.cs) and OrderCancel: orders in ORFICHE, lines in ORFLINE.
 CREATE TABLE CLCARD (LOGICALREF int, COMPANYREF int, CODE nvarchar(30), DELIVERYDAYS int)
 CREATE TABLE ITEMS (COMPANYREF int, STOCKREF int, CODE nvarchar(100), VAT float, Itemref int, Companyid int)
 CREATE TABLE SHIPINFO (LOGICALREF int, COMPANYREF int, ADDRTYPE int, ADDRESS1 nvarchar(200), CITY nvarchar(50), TOWN nvarchar(50), DISTRICT nvarchar(50), POSTCODE nvarchar(10), COUNTRY nvarchar(50))
@@ -551,7 +551,7 @@ CREATE TABLE ORFLINE (COMPANYREF int, CPERIODREF int, ORFICHEREF int, LINEREF in
     CURRENCY nvarchar(10), CURRENCYPRICE float, DUEDATE datetime, ORDERDATE datetime, TOTAL float, CURRENCYTOTAL float,
     CREATEDBY nvarchar(50), CREATEDSOURCE int)
 
--- AddOrderRecId (CyraRia/WinSvc/EntegrasyonLib.12.cs): orders in B_ORDER, lines in B_ORDERROW.
+-- AddOrderRecId (CyraRia/WinSvc/EntegrasyonLib.AddOrderRecId.cs): orders in B_ORDER, lines in B_ORDERROW.
 CREATE TABLE CURRENTACC (customer_recid int, deleted bit DEFAULT 0, m_cari_recid int, identity_num nvarchar(40), payment_day int)
 CREATE TABLE ADDRESS (addrid int, deleted bit DEFAULT 0, m_customer_recid int, addr_type int, addr_caption nvarchar(80),
     country nvarchar(50), city nvarchar(50), town nvarchar(50), district nvarchar(50), address nvarchar(200))
@@ -583,7 +583,7 @@ CREATE TABLE B_ORDERROW (m_cari_recid int, firmaperiod_recid int, b_order_recid 
     currency_price float, deliverydate datetime, date_ datetime, amount float, currency_amount float,
     ins_user nvarchar(50), ins_source int)
 
--- AddOrdersNew (EntegrasyonLib.10.cs): orders in SIPARIS, lines in SIPARIS_LINE.
+-- AddOrdersNew (EntegrasyonLib.AddOrdersNew.cs): orders in SIPARIS, lines in SIPARIS_LINE.
 CREATE TABLE ORP_CLCARD (LOGICALREF int, CODE nvarchar(30))
 CREATE TABLE L_CAPIFIRM (FIRM_NO int, CAPIUSER_NR int)
 CREATE TABLE SYS_COMPTABLE_NO (KEYCODE nvarchar(30), FIRM_NO int, PERIOD_NR int, LOGICALREF int, LAST_NO int)
@@ -606,18 +606,18 @@ CREATE TABLE SIPARIS_LINE (RACKNO int, LOGICALREF int, COLLI_UNIT_FACTOR int, ST
     NETTOTAL float, ORDER_INCLUDED float, CRVAT bit, FACTORYNR int, TOTAL float, REPORTNET nvarchar(10), DATE_ datetime,
     TOTALDISCOUNTS float, BILLEDTOTAL float, USERNO datetime, INVOICENO int, CONFIRMATIONDATE datetime, LOGOID int)
 
--- AddStockReqNew (EntegrasyonLib.12.cs) reads the stock cards here; it writes into @qret and @qretItem.
+-- AddStockReqNew (EntegrasyonLib.AddStockReqNew.cs) reads the stock cards here; it writes into @qret and @qretItem.
 CREATE TABLE DRAVAFEN_CONF_Stokkart_Temel (iCompanyId int, iRetRef int, sCode nvarchar(50), ilocalvalutaid int,
     snormalituri nvarchar(20), snormalmiktari decimal(18, 4))
 
--- AddSalesOfferNew (EntegrasyonLib.13.cs): offers in Offers, lines in OfferItems (names in Resource.cs).
+-- AddSalesOfferNew (EntegrasyonLib.AddSalesOfferNew.cs): offers in Offers, lines in OfferItems (names in Resource.cs).
 CREATE TABLE LorvilioUsers (id int, Companyid int, code nvarchar(30), currencies_id int)
 CREATE TABLE Addresses (AddressId int, Id int, CompanyId int, AddressType int, Code nvarchar(30), Title nvarchar(100),
     Address1 nvarchar(100), Address2 nvarchar(100), CountryCode nvarchar(100),
     Country nvarchar(50), City nvarchar(100), Town nvarchar(100), AddressLine nvarchar(200), IsActive int, CustomerId bigint,
     RefCode nvarchar(30), RefName nvarchar(50), District nvarchar(50), TaxNumber nvarchar(20), PostalCode nvarchar(10),
     Email nvarchar(100), Phone nvarchar(20), Fax nvarchar(20), TaxOffice nvarchar(50), CreateDate datetime, CreatedBy int)
--- InsertAddress (EntegrasyonLib.17.cs), for the address of AddOrder, AddOrderRecId and AddSalesOfferNew that
+-- InsertAddress (EntegrasyonLib.Helpers.cs), for the address of AddOrder, AddOrderRecId and AddSalesOfferNew that
 -- no row matches: clears the code's AddressLinks, writes Addresses and copies the address to Customers.
 CREATE TABLE AddressLinks (CompanyId int, Code nvarchar(30))
 CREATE TABLE Customers (CustomerId bigint, City nvarchar(50), District nvarchar(50), AddressLine nvarchar(200))

@@ -1,7 +1,7 @@
 namespace CyraRia.WinSvc
 {
     /// <summary>
-    /// The texts and SQL of the operations in EntegrasyonLib.16.cs. In the queries, @COMPANYID and
+    /// The texts and SQL of the operations in EntegrasyonLib.GeneralQueries.cs. In the queries, @COMPANYID and
     /// @CPERIODID stand for the company and the period: the operation puts the number in their place
     /// (GetObject does the same in the query it is sent).
     /// </summary>

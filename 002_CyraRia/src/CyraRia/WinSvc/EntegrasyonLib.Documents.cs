@@ -41,7 +41,7 @@ namespace CyraRia.WinSvc
         }
 
         // Quotes a value (text or number) for the SQL of AddDeliveryNew, AddInvoiceNew, AddStockReceiptNew
-        // and the shipment-plan operations; EntegrasyonLib.9.cs's string-only copy gave way to it.
+        // and the shipment-plan operations; EntegrasyonLib.StockWebAndShipments.cs's string-only copy gave way to it.
         private static string EscapeSql(object value)
         {
             return (Convert.ToString(value) ?? "").Replace("'", "''");

@@ -4,7 +4,7 @@ using System.Data;
 
 namespace CyraRia.WinSvc
 {
-    // The EntegrasyonLib member that InsertAddress (src/EntegrasyonLib.17.cs) calls and that the
+    // The EntegrasyonLib member that InsertAddress (src/EntegrasyonLib.Helpers.cs) calls and that the
     // class lacks.
     public partial class EntegrasyonLib
     {

@@ -24,7 +24,7 @@ namespace CyraRia.WinSvc
             return service.activateAddon(serial_nm, product_code, vendor_code, vendor_pass, version_nm, mac_id, signature);
         }
 
-        // The stock and account reads (EntegrasyonLib.15.cs) log a failure's message here first.
+        // The stock and account reads (EntegrasyonLib.StockAndActReaders.cs) log a failure's message here first.
         private void pO2NkrFjZ(string message)
         {
             Dbase.Logla("api", message);

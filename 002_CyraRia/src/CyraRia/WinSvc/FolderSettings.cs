@@ -2,7 +2,7 @@ namespace CyraRia.WinSvc
 {
     /// <summary>
     /// The folders that EntegrasyonLib's XML exports (work orders, technical controls, production
-    /// ends: src/EntegrasyonLib.17.cs) write their ".usp" files to, from the program's appSettings
+    /// ends: src/EntegrasyonLib.Helpers.cs) write their ".usp" files to, from the program's appSettings
     /// (OutputFolder, EwayFolder); "" where a setting is absent.
     /// </summary>
     public class FolderSettings

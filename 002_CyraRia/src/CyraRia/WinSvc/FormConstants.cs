@@ -1,7 +1,7 @@
 namespace CyraRia.WinSvc
 {
     /// <summary>
-    /// Names of the tables that AddOrderRecId (EntegrasyonLib.12.cs) reads and writes; its order
+    /// Names of the tables that AddOrderRecId (EntegrasyonLib.AddOrderRecId.cs) reads and writes; its order
     /// lines go to B_ORDERROW beside the B_ORDER header.
     /// </summary>
     public static class FormConstants

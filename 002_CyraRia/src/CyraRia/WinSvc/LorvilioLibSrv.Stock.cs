@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace CyraRia.WinSvc
 {
-    // The library members that the stock and account reads call (EntegrasyonLib.15/.16.cs,
+    // The library members that the stock and account reads call (EntegrasyonLib.StockAndActReaders.cs, EntegrasyonLib.GeneralQueries.cs,
     // Service/EntegrasyonLib.cs) and that no other member does.
     public partial class LorvilioLibSrv
     {

@@ -1,7 +1,7 @@
 namespace CyraRia.WinSvc
 {
     /// <summary>
-    /// The order calculation that AddOrdersNew (src/EntegrasyonLib.10.cs) hands its library to
+    /// The order calculation that AddOrdersNew (src/EntegrasyonLib.AddOrdersNew.cs) hands its library to
     /// before the library's Set_ORP_Calculate and FinishOrder run.
     /// </summary>
     public class OrderCalculation

@@ -2187,7 +2187,7 @@ namespace CyraRia.WinSvc
             }
         }
 
-        // Read by AddOrdersNew (EntegrasyonLib.10.cs), which writes them to the order header.
+        // Read by AddOrdersNew (EntegrasyonLib.AddOrdersNew.cs), which writes them to the order header.
         [DataMemberAttribute] public System.Nullable<System.Int32> eirspartiid { get; set; }
         [DataMemberAttribute] public System.Nullable<System.Int32> pointofusageid { get; set; }
         [DataMemberAttribute] public System.String EmployeeSpecCode { get; set; }

@@ -1845,7 +1845,7 @@ namespace CyraRia.WinSvc {
             }
         }
 
-        // Read by AddOrdersNew (EntegrasyonLib.10.cs): lines in the unit "Ad" are stock lines.
+        // Read by AddOrdersNew (EntegrasyonLib.AddOrdersNew.cs): lines in the unit "Ad" are stock lines.
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string measureunit { get; set; }
     }

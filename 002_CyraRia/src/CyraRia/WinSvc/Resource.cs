@@ -1,7 +1,7 @@
 namespace CyraRia.WinSvc
 {
     /// <summary>
-    /// Table names, SQL pieces and messages of AddSalesOfferNew (src/EntegrasyonLib.13.cs). A
+    /// Table names, SQL pieces and messages of AddSalesOfferNew (src/EntegrasyonLib.AddSalesOfferNew.cs). A
     /// query is joined from its pieces around the values, which the caller escapes; the pieces
     /// named _End close the quoted value before them.
     /// </summary>

@@ -520,7 +520,7 @@ namespace CyraRia.WinSvc.Model
 			this.KeyField = global::KeyField.FieldNo;
 		}
 
-		// Read by AddSalesOfferNew (EntegrasyonLib.13.cs), which writes them to the offer header.
+		// Read by AddSalesOfferNew (EntegrasyonLib.AddSalesOfferNew.cs), which writes them to the offer header.
 		[DataMember] public string ProjectCode { get; set; }
 		[DataMember] public int MRPShipID { get; set; }
 		[DataMember] public string Description2 { get; set; }

@@ -303,8 +303,8 @@ namespace CyraRia.WinSvc.Model
             CurrExc = 1;
         }
 
-        // Read by AddOrder (CyraRia/WinSvc/EntegrasyonLib.11.cs) and AddOrderRecId
-        // (CyraRia/WinSvc/EntegrasyonLib.12.cs), which write them to the order lines.
+        // Read by AddOrder (CyraRia/WinSvc/EntegrasyonLib.AddOrder.cs) and AddOrderRecId
+        // (CyraRia/WinSvc/EntegrasyonLib.AddOrderRecId.cs), which write them to the order lines.
         [DataMember] public double RemainingAmount { get; set; }
         [DataMember] public string VariantCode { get; set; }
         [DataMember] public string UnitCode { get; set; }

@@ -442,8 +442,8 @@ namespace CyraRia.WinSvc.Model
         [DataMember(EmitDefaultValue = false, IsRequired = true)]
         public List<OrderItem> OrderItemList { get; set; }
 
-        // Read by AddOrder (CyraRia/WinSvc/EntegrasyonLib.11.cs) and AddOrderRecId
-        // (CyraRia/WinSvc/EntegrasyonLib.12.cs), which write them to the order header.
+        // Read by AddOrder (CyraRia/WinSvc/EntegrasyonLib.AddOrder.cs) and AddOrderRecId
+        // (CyraRia/WinSvc/EntegrasyonLib.AddOrderRecId.cs), which write them to the order header.
         [DataMember] public int SalesmanRef { get; set; }
         [DataMember] public int ApprovalStatus { get; set; }
         [DataMember] public int CustAccepted { get; set; }

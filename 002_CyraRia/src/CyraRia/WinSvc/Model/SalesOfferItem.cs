@@ -195,7 +195,7 @@ namespace CyraRia.WinSvc.Model
         [DataMember]
         public string deliverydate { get; set; }
 
-        // Read by AddSalesOfferNew (EntegrasyonLib.13.cs), which writes them to the offer lines.
+        // Read by AddSalesOfferNew (EntegrasyonLib.AddSalesOfferNew.cs), which writes them to the offer lines.
         [DataMember] public double DiscountAmount { get; set; }
         [DataMember] public double VatAmount { get; set; }
         [DataMember] public string VariantCode { get; set; }

@@ -239,7 +239,7 @@ namespace CyraRia.WinSvc.Model
             this.status = StockReqModel.StockReqStatus.Open;
         }
 
-        // Read by AddStockReqNew (EntegrasyonLib.12.cs), which writes them to the request header.
+        // Read by AddStockReqNew (EntegrasyonLib.AddStockReqNew.cs), which writes them to the request header.
         [DataMember] public string sLogoMsg { get; set; }
         [DataMember] public int UploadStatus { get; set; }
     }

@@ -182,7 +182,7 @@ namespace CyraRia.WinSvc.Model
         [Description("Seri Numaraları - Bu kaleme ait seri numaralarının listesi")]
         public List<SeriesList> seriList { get; set; }
 
-        // Read by AddStockReqNew (EntegrasyonLib.12.cs), which writes them to the request lines.
+        // Read by AddStockReqNew (EntegrasyonLib.AddStockReqNew.cs), which writes them to the request lines.
         [DataMember] public string sItemRef { get; set; }
         [DataMember] public string sLogoMsg { get; set; }
         [DataMember] public string DOStockCode { get; set; }

@@ -1,6 +1,0 @@
-using System.Data.SqlClient;
-namespace CyraRia.WinSvc;
-
-public partial class EntegrasyonLib
-{
-}
