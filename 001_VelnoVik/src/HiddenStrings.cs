@@ -1,6 +1,5 @@
-// The look-ups of hidden strings that GlbLibSrv (RL, ITTGen) and XmlSettingsStore (the target of
-// LookupString) call and no file defines. The strings are hidden from a reader, so none is decoded
-// here: each look-up returns the marker "hidden:" + its key, and a job whose SQL or names are
+// The look-ups of hidden strings that GlbLibSrv (RL, ITTGen) calls and no file defines. The strings
+// are hidden from a reader, so none is decoded here: each look-up returns the marker "hidden:" + its key, and a job whose SQL or names are
 // hidden fails where the marker lands.
 
 public partial class GlbLibSrv
@@ -18,19 +17,9 @@ public partial class GlbLibSrv
     }
 }
 
-namespace IhLEvDi0VIZg5JZAYh
-{
-    internal static class p8hY6mGc0ac2Jaw7Sj
-    {
-        internal static object LjfmRAo4OA(int key)
-        {
-            return "hidden:" + key;
-        }
-    }
-}
-
-// Form1's look-ups of its hidden strings (GetString, ResourceText, N8aPeRXr0uTpITf54Kt and the
-// helpers' ResourceLoader.GetString): none is decoded, each returns the marker "hidden:" + id.
+// Form1's look-ups of its hidden strings (GetString, ResourceText, and ResourceLoader.GetString, which
+// its helpers and XmlSettingsStore.LookupString use): none is decoded, each returns the marker
+// "hidden:" + id.
 namespace VelnoVik
 {
     public partial class Form1
@@ -41,11 +30,6 @@ namespace VelnoVik
         }
 
         string ResourceText(int id)
-        {
-            return "hidden:" + id;
-        }
-
-        static object N8aPeRXr0uTpITf54Kt(int id)
         {
             return "hidden:" + id;
         }

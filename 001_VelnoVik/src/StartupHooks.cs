@@ -1,5 +1,5 @@
-// The obfuscator's start-up hooks that Form1 (Bootstrapper.Initialize) and XmlSettingsStore
-// (Bootstrapper.gxanag8zJMB38, eCr465gg7MakQZgMlhA) call and no file defines. They return nothing
+// The obfuscator's start-up hooks that Form1 and XmlSettingsStore (Bootstrapper.Initialize) and
+// XmlSettingsStore's constructor (StartupHook) call and no file defines. They return nothing
 // and no code relies on anything they do, so they are empty.
 
 namespace App.Startup
@@ -9,10 +9,6 @@ namespace App.Startup
         internal static void Initialize()
         {
         }
-
-        internal static void gxanag8zJMB38()
-        {
-        }
     }
 }
 
@@ -20,7 +16,7 @@ namespace DataStorage
 {
     partial class XmlSettingsStore
     {
-        static void eCr465gg7MakQZgMlhA(object store)
+        static void StartupHook(object store)
         {
         }
     }

@@ -36,31 +36,31 @@ public partial class EntegrasyonLib
         var JSONString = new StringBuilder();
         if (table.Rows.Count > 0)
         {
-            JSONString.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67222));
+            JSONString.Append(HiddenStrings.Get(67222));
             for (var i = 0; i < table.Rows.Count; i++)
             {
-                JSONString.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67228));
+                JSONString.Append(HiddenStrings.Get(67228));
                 for (var j = 0; j < table.Columns.Count; j++)
                 {
                     if (j < table.Columns.Count - 1)
                     {
-                        JSONString.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1342) + table.Columns[j].ColumnName + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67234) + table.Rows[i][j] + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1404));
+                        JSONString.Append(HiddenStrings.Get(1342) + table.Columns[j].ColumnName + HiddenStrings.Get(67234) + table.Rows[i][j] + HiddenStrings.Get(1404));
                     }
                     else if (j == table.Columns.Count - 1)
                     {
-                        JSONString.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1342) + table.Columns[j].ColumnName + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67234) + table.Rows[i][j] + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1342));
+                        JSONString.Append(HiddenStrings.Get(1342) + table.Columns[j].ColumnName + HiddenStrings.Get(67234) + table.Rows[i][j] + HiddenStrings.Get(1342));
                     }
                 }
                 if (i == table.Rows.Count - 1)
                 {
-                    JSONString.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67240));
+                    JSONString.Append(HiddenStrings.Get(67240));
                 }
                 else
                 {
-                    JSONString.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67246));
+                    JSONString.Append(HiddenStrings.Get(67246));
                 }
             }
-            JSONString.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67254));
+            JSONString.Append(HiddenStrings.Get(67254));
         }
         return JSONString.ToString();
     }
@@ -69,13 +69,13 @@ public partial class EntegrasyonLib
     public List<TableInfo> GetTableInfo(string tablename)
     {
         var tableinfo = new List<TableInfo>();
-        using (var tbl = Dbase.GetDataTable(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67260) + tablename?.Replace("'", "''") + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67508)))
+        using (var tbl = Dbase.GetDataTable(HiddenStrings.Get(67260) + tablename?.Replace("'", "''") + HiddenStrings.Get(67508)))
         {
             if (Dbase.KayitVarmi(tbl))
             {
                 for (int i = 0; i < tbl.Rows.Count; i++)
                 {
-                    tableinfo.Add(new TableInfo() { ColumnName = tbl.Rows[i][varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67566)].ToString(), ColumnSize = Dbase.FieldToInt(tbl.Rows[i][varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67578)]), ColumnType = (tbl.Rows[i][varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67590)].ToString()) });
+                    tableinfo.Add(new TableInfo() { ColumnName = tbl.Rows[i][HiddenStrings.Get(67566)].ToString(), ColumnSize = Dbase.FieldToInt(tbl.Rows[i][HiddenStrings.Get(67578)]), ColumnType = (tbl.Rows[i][HiddenStrings.Get(67590)].ToString()) });
 
                 }
                 return tableinfo;
@@ -97,14 +97,14 @@ public partial class EntegrasyonLib
         var parameters = new CompilerParameters(list);
         for (var i = 0; i < assemblies.Length; i++)
         {
-            if (assemblies[i].FullName.Contains(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67602)))
+            if (assemblies[i].FullName.Contains(HiddenStrings.Get(67602)))
             {
                 isReferenceLoaded = true;
             }
         }
         if (!isReferenceLoaded)
         {
-            parameters.ReferencedAssemblies.Add(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67626));
+            parameters.ReferencedAssemblies.Add(HiddenStrings.Get(67626));
         }
         parameters.GenerateExecutable = false;
         parameters.IncludeDebugInformation = false;
@@ -113,46 +113,46 @@ public partial class EntegrasyonLib
         parameters.WarningLevel = 2;
         parameters.TempFiles = new TempFileCollection(AppDomain.CurrentDomain.BaseDirectory, true);
         var builder = new StringBuilder();
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67970));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68000));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68040));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68088));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68158));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68192));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68230));
+        builder.Append(HiddenStrings.Get(67970));
+        builder.Append(HiddenStrings.Get(68000));
+        builder.Append(HiddenStrings.Get(68040));
+        builder.Append(HiddenStrings.Get(68088));
+        builder.Append(HiddenStrings.Get(68158));
+        builder.Append(HiddenStrings.Get(68192));
+        builder.Append(HiddenStrings.Get(68230));
         var table = (DataTable)a;
         for (var i = 0; i < table.Columns.Count; i++)
         {
-            builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68290) + table.Columns[i].DataType?.ToString() + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(366) + table.Columns[i].ColumnName + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68308));
+            builder.Append(HiddenStrings.Get(68290) + table.Columns[i].DataType?.ToString() + HiddenStrings.Get(366) + table.Columns[i].ColumnName + HiddenStrings.Get(68308));
         }
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67240));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68334));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67228));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68458));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68634));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68694));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68882));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67240));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67240));
-        builder.Append(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(67240));
+        builder.Append(HiddenStrings.Get(67240));
+        builder.Append(HiddenStrings.Get(68334));
+        builder.Append(HiddenStrings.Get(67228));
+        builder.Append(HiddenStrings.Get(68458));
+        builder.Append(HiddenStrings.Get(68634));
+        builder.Append(HiddenStrings.Get(68694));
+        builder.Append(HiddenStrings.Get(68882));
+        builder.Append(HiddenStrings.Get(67240));
+        builder.Append(HiddenStrings.Get(67240));
+        builder.Append(HiddenStrings.Get(67240));
         Debug.WriteLine(builder.ToString());
         var code = icc.CompileAssemblyFromSource(parameters, builder.ToString());
-        return code.CompiledAssembly.CreateInstance(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68922)).GetType();
+        return code.CompiledAssembly.CreateInstance(HiddenStrings.Get(68922)).GetType();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     static void GenerateDynamicType(object a, IDictionary<string, Type> b)
     {
-        var csharp = new Microsoft.CSharp.CSharpCodeProvider(new Dictionary<string, string>() {{ varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68956), varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(68990) }});
-        var cp = new CompilerParameters(new string[]{ varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69002), varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69030) }, (System.AppDomain.CurrentDomain.BaseDirectory + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69064)), false) { GenerateExecutable = false };
+        var csharp = new Microsoft.CSharp.CSharpCodeProvider(new Dictionary<string, string>() {{ HiddenStrings.Get(68956), HiddenStrings.Get(68990) }});
+        var cp = new CompilerParameters(new string[]{ HiddenStrings.Get(69002), HiddenStrings.Get(69030) }, (System.AppDomain.CurrentDomain.BaseDirectory + HiddenStrings.Get(69064)), false) { GenerateExecutable = false };
         var cu = new CodeCompileUnit();
-        var ns = new CodeNamespace(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69104));
+        var ns = new CodeNamespace(HiddenStrings.Get(69104));
         cu.Namespaces.Add(ns);
-        ns.Imports.Add(new CodeNamespaceImport(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69132)));
+        ns.Imports.Add(new CodeNamespaceImport(HiddenStrings.Get(69132)));
         var dynamicType = new CodeTypeDeclaration((string)a);
         dynamicType.Attributes = MemberAttributes.Public;
         ns.Types.Add(dynamicType);
-        var fieldName = varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69148);
+        var fieldName = HiddenStrings.Get(69148);
         var objectField = new CodeMemberField(fieldName, fieldName);
         dynamicType.Members.Add(objectField);
         foreach (var property in b)
@@ -174,8 +174,8 @@ public partial class EntegrasyonLib
     public List<ServiceStateModel> ServiceTest(string ApiKey)
     {
         var list = new List<ServiceStateModel>();
-        var j = Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69174)));
-        var e = Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69550)));
+        var j = Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(HiddenStrings.Get(69174)));
+        var e = Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(HiddenStrings.Get(69550)));
         var company = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Companys>>(j);
         var terminal = Newtonsoft.Json.JsonConvert.DeserializeObject<List<elterminali>>(e);
         list.Add(new ServiceStateModel() { ServiceConnect = true, SQLConnect = Dbase.Connectdb(), IsValidApiKey = Dbase.ProgramSeriNo == ApiKey, CompanyList = company, Terminals = terminal, LicExpireDate = Dbase.ProgramCikisTarihi });
@@ -189,8 +189,8 @@ public partial class EntegrasyonLib
         {
             if (ApiKey != Dbase.ProgramSeriNo)
             {
-                CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1694), ApiKey), HttpStatusCode.NotFound);
-                return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1740);
+                CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(HiddenStrings.Get(1694), ApiKey), HttpStatusCode.NotFound);
+                return HiddenStrings.Get(1740);
             }
             int companyId = 0;
             if (Companyid > 0)
@@ -201,15 +201,15 @@ public partial class EntegrasyonLib
             {
                 companyId = Dbase.Companyid;
             }
-            var query = varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69700) + editdate?.Replace("'", "''") + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69940);
-            query = query.Replace(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69956), companyId.ToString());
+            var query = HiddenStrings.Get(69700) + editdate?.Replace("'", "''") + HiddenStrings.Get(69940);
+            query = query.Replace(HiddenStrings.Get(69956), companyId.ToString());
             return Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(query));
         }
         catch (Exception ex)
         {
             pO2NkrFjZ(ex.Message);
             Dbase.ExceptionLog(ex, false, "");
-            CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1694), ApiKey), HttpStatusCode.NotFound);
+            CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(HiddenStrings.Get(1694), ApiKey), HttpStatusCode.NotFound);
             return null;
         }
         finally
@@ -225,8 +225,8 @@ public partial class EntegrasyonLib
         {
             if (ApiKey != Dbase.ProgramSeriNo)
             {
-                CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1694), ApiKey), HttpStatusCode.NotFound);
-                return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1740);
+                CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(HiddenStrings.Get(1694), ApiKey), HttpStatusCode.NotFound);
+                return HiddenStrings.Get(1740);
             }
             int companyId = 0;
             if (Companyid > 0)
@@ -237,8 +237,8 @@ public partial class EntegrasyonLib
             {
                 companyId = Dbase.Companyid;
             }
-            var query = varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69980) + editdate?.Replace("'", "''") + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69940);
-            query = query.Replace(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69956), companyId.ToString());
+            var query = HiddenStrings.Get(69980) + editdate?.Replace("'", "''") + HiddenStrings.Get(69940);
+            query = query.Replace(HiddenStrings.Get(69956), companyId.ToString());
             return Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(query));
         }
         catch (Exception ex)
@@ -260,8 +260,8 @@ public partial class EntegrasyonLib
         {
             if (ApiKey != Dbase.ProgramSeriNo)
             {
-                CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1694), ApiKey), HttpStatusCode.NotFound);
-                return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(1740);
+                CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(HiddenStrings.Get(1694), ApiKey), HttpStatusCode.NotFound);
+                return HiddenStrings.Get(1740);
             }
             int companyId = 0;
             if (Companyid > 0)
@@ -272,8 +272,8 @@ public partial class EntegrasyonLib
             {
                 companyId = Dbase.Companyid;
             }
-            var query = varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(70418) + editdate?.Replace("'", "''") + varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69940);
-            query = query.Replace(varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(69956), companyId.ToString());
+            var query = HiddenStrings.Get(70418) + editdate?.Replace("'", "''") + HiddenStrings.Get(69940);
+            query = query.Replace(HiddenStrings.Get(69956), companyId.ToString());
             return Newtonsoft.Json.JsonConvert.SerializeObject(Dbase.GetDataTable(query));
         }
         catch (Exception ex)

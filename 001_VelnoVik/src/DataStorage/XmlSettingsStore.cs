@@ -89,7 +89,7 @@ namespace DataStorage
             // Both ReadSetting and WriteSetting use this key, so it must be set before either is
             // called.
             encryptionKey = LookupString(90);
-            eCr465gg7MakQZgMlhA(this);
+            StartupHook(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -101,13 +101,13 @@ namespace DataStorage
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string LookupString(int index)
         {
-            return (string)IhLEvDi0VIZg5JZAYh.p8hY6mGc0ac2Jaw7Sj.LjfmRAo4OA(index);
+            return VelnoVik.ResourceLoader.GetString(index);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void Initialize()
         {
-            App.Startup.Bootstrapper.gxanag8zJMB38();
+            App.Startup.Bootstrapper.Initialize();
         }
     }
 }

@@ -15,16 +15,16 @@ namespace VelnoVik
 
             // The dot is turned into a comma so the separator is found by IndexOf whichever
             // character the formatted string uses.
-            sNumber = tutar.ToString((string)N8aPeRXr0uTpITf54Kt(22308)).Replace('.', ',');
+            sNumber = tutar.ToString(ResourceLoader.GetString(22308)).Replace('.', ',');
             sPosition = sNumber.IndexOf(',');
             gr_no = sNumber.Substring(0, sPosition);
             // Exactly two fractional digits are taken; any further digits are ignored.
             kurus = sNumber.Substring(sPosition + 1, 2);
 
             sonuc = "";
-            birler = new string[] { "", (string)N8aPeRXr0uTpITf54Kt(22316), (string)N8aPeRXr0uTpITf54Kt(22326), (string)N8aPeRXr0uTpITf54Kt(22336), (string)N8aPeRXr0uTpITf54Kt(22344), (string)N8aPeRXr0uTpITf54Kt(22356), (string)N8aPeRXr0uTpITf54Kt(22366), (string)N8aPeRXr0uTpITf54Kt(22378), (string)N8aPeRXr0uTpITf54Kt(22390), (string)N8aPeRXr0uTpITf54Kt(22404) };
-            onlar = new string[] { "", (string)N8aPeRXr0uTpITf54Kt(22418), (string)N8aPeRXr0uTpITf54Kt(22426), (string)N8aPeRXr0uTpITf54Kt(22440), (string)N8aPeRXr0uTpITf54Kt(22452), (string)N8aPeRXr0uTpITf54Kt(22464), (string)N8aPeRXr0uTpITf54Kt(22476), (string)N8aPeRXr0uTpITf54Kt(22492), (string)N8aPeRXr0uTpITf54Kt(22508), (string)N8aPeRXr0uTpITf54Kt(22524) };
-            binler = new string[] { (string)N8aPeRXr0uTpITf54Kt(22540), (string)N8aPeRXr0uTpITf54Kt(22564), (string)N8aPeRXr0uTpITf54Kt(22582), (string)N8aPeRXr0uTpITf54Kt(22598), (string)N8aPeRXr0uTpITf54Kt(22614), "" };
+            birler = new string[] { "", ResourceLoader.GetString(22316), ResourceLoader.GetString(22326), ResourceLoader.GetString(22336), ResourceLoader.GetString(22344), ResourceLoader.GetString(22356), ResourceLoader.GetString(22366), ResourceLoader.GetString(22378), ResourceLoader.GetString(22390), ResourceLoader.GetString(22404) };
+            onlar = new string[] { "", ResourceLoader.GetString(22418), ResourceLoader.GetString(22426), ResourceLoader.GetString(22440), ResourceLoader.GetString(22452), ResourceLoader.GetString(22464), ResourceLoader.GetString(22476), ResourceLoader.GetString(22492), ResourceLoader.GetString(22508), ResourceLoader.GetString(22524) };
+            binler = new string[] { ResourceLoader.GetString(22540), ResourceLoader.GetString(22564), ResourceLoader.GetString(22582), ResourceLoader.GetString(22598), ResourceLoader.GetString(22614), "" };
             // Six groups of three digits give 18 integer positions, one per entry of binler.
             gr_no3 = 6;
 
@@ -38,14 +38,14 @@ namespace VelnoVik
             {
                 grup = "";
 
-                if (gr_no.Substring(basamak, 1) != (string)N8aPeRXr0uTpITf54Kt(688))
+                if (gr_no.Substring(basamak, 1) != ResourceLoader.GetString(688))
                 {
-                    grup = grup + birler[Convert.ToInt32(gr_no.Substring(basamak, 1))] + (string)N8aPeRXr0uTpITf54Kt(22624);
+                    grup = grup + birler[Convert.ToInt32(gr_no.Substring(basamak, 1))] + ResourceLoader.GetString(22624);
                 }
 
-                if (grup == (string)N8aPeRXr0uTpITf54Kt(22634))
+                if (grup == ResourceLoader.GetString(22634))
                 {
-                    grup = (string)N8aPeRXr0uTpITf54Kt(22624);
+                    grup = ResourceLoader.GetString(22624);
                 }
 
                 grup = grup + onlar[Convert.ToInt32(gr_no.Substring(basamak + 1, 1))];
@@ -57,9 +57,9 @@ namespace VelnoVik
                     grup = grup + binler[basamak / 3];
                 }
 
-                if (grup == (string)N8aPeRXr0uTpITf54Kt(22650))
+                if (grup == ResourceLoader.GetString(22650))
                 {
-                    grup = (string)N8aPeRXr0uTpITf54Kt(22614);
+                    grup = ResourceLoader.GetString(22614);
                 }
 
                 sonuc = sonuc + grup;
@@ -68,19 +68,19 @@ namespace VelnoVik
             // The suffix is added only when the whole-currency part produced text.
             if (sonuc != "")
             {
-                sonuc = sonuc + (string)N8aPeRXr0uTpITf54Kt(22666);
+                sonuc = sonuc + ResourceLoader.GetString(22666);
             }
 
             // The length is recorded so the later check can tell whether any fractional wording
             // was added.
             tutar_int = sonuc.Length;
 
-            if (kurus.Substring(0, 1) != (string)N8aPeRXr0uTpITf54Kt(688))
+            if (kurus.Substring(0, 1) != ResourceLoader.GetString(688))
             {
                 sonuc = sonuc + onlar[Convert.ToInt32(kurus.Substring(0, 1))];
             }
 
-            if (kurus.Substring(1, 1) != (string)N8aPeRXr0uTpITf54Kt(688))
+            if (kurus.Substring(1, 1) != ResourceLoader.GetString(688))
             {
                 sonuc = sonuc + birler[Convert.ToInt32(kurus.Substring(1, 1))];
             }
@@ -88,7 +88,7 @@ namespace VelnoVik
             // The closing suffix is appended only when the fractional digits added text.
             if (sonuc.Length > tutar_int)
             {
-                sonuc = sonuc + (string)N8aPeRXr0uTpITf54Kt(22684);
+                sonuc = sonuc + ResourceLoader.GetString(22684);
             }
 
             return sonuc;

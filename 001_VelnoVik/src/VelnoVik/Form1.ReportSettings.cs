@@ -28,11 +28,11 @@ namespace VelnoVik
                 text = ParameterList.GetItemText(ParameterList.Items[number]).Split('=')[1].Trim();
                 for (int count = 0; count < dataTable.Rows.Count; count++)
                 {
-                    dataTable.Rows[count][(string)N8aPeRXr0uTpITf54Kt(21158)] = text;
+                    dataTable.Rows[count][ResourceLoader.GetString(21158)] = text;
                 }
                 // Convert.ToInt32 throws on non-numeric text. By then the column is already set in
                 // every row of the table, but none of those rows has been saved yet.
-                RunSqlCommand(DataService, (string)N8aPeRXr0uTpITf54Kt(21232) + Convert.ToInt32(text).ToString(), null);
+                RunSqlCommand(DataService, ResourceLoader.GetString(21232) + Convert.ToInt32(text).ToString(), null);
                 arrayList = new ArrayList();
                 for (int row = 0; row < dataTable.Rows.Count; row++)
                 {
@@ -49,12 +49,12 @@ namespace VelnoVik
                             AddQueryParams(DataService, arrayList, columnName, dataTable.Rows[row][columnName]);
                         }
                     }
-                    CallInsertTable(DataService, N8aPeRXr0uTpITf54Kt(17050), arrayList);
+                    CallInsertTable(DataService, ResourceLoader.GetString(17050), arrayList);
                 }
             }
             // This message is shown once, after all items, even when nothing was checked and
             // nothing was saved.
-            MessageBox.Show((string)N8aPeRXr0uTpITf54Kt(21688));
+            MessageBox.Show(ResourceLoader.GetString(21688));
         }
 
         private void CheckAllOptions(object o, EventArgs p)
@@ -68,15 +68,15 @@ namespace VelnoVik
         private void SaveFilterSettings(object o, EventArgs p)
         {
             ArrayList arrayList = new ArrayList();
-            RunSqlCommand(DataService, N8aPeRXr0uTpITf54Kt(21726), null);
-            AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21782), ShowArchivedCheck.Checked);
-            AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21804), ShowDeletedCheck.Checked);
-            AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17752), ReadOnlyCheck.Checked);
-            AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17654), ConvertFieldToFloat(DataService, AmountTextBox.Text));
-            AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(17690), CategoryComboBox.SelectedIndex);
-            CallInsertTable(DataService, N8aPeRXr0uTpITf54Kt(17364), arrayList);
-            WriteXmlValue(DataService, N8aPeRXr0uTpITf54Kt(2002), N8aPeRXr0uTpITf54Kt(21830), NoteTextBox.Text);
-            MessageBox.Show((string)N8aPeRXr0uTpITf54Kt(21862), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            RunSqlCommand(DataService, ResourceLoader.GetString(21726), null);
+            AddQueryParams(DataService, arrayList, ResourceLoader.GetString(21782), ShowArchivedCheck.Checked);
+            AddQueryParams(DataService, arrayList, ResourceLoader.GetString(21804), ShowDeletedCheck.Checked);
+            AddQueryParams(DataService, arrayList, ResourceLoader.GetString(17752), ReadOnlyCheck.Checked);
+            AddQueryParams(DataService, arrayList, ResourceLoader.GetString(17654), ConvertFieldToFloat(DataService, AmountTextBox.Text));
+            AddQueryParams(DataService, arrayList, ResourceLoader.GetString(17690), CategoryComboBox.SelectedIndex);
+            CallInsertTable(DataService, ResourceLoader.GetString(17364), arrayList);
+            WriteXmlValue(DataService, ResourceLoader.GetString(2002), ResourceLoader.GetString(21830), NoteTextBox.Text);
+            MessageBox.Show(ResourceLoader.GetString(21862), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         private void LoadReport(object o, EventArgs p)
@@ -84,28 +84,28 @@ namespace VelnoVik
             // Single quotes are doubled because the search text is placed inside the query text
             // below. The unescaped text is what goes into the list on line 82.
             string searchText = searchTextBox.Text.Replace("'", "''");
-            using (DataTable existing = (DataTable)GetDataTable2(DataService, (string)N8aPeRXr0uTpITf54Kt(21910) + GetPairKey(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(21996) + searchText + (string)N8aPeRXr0uTpITf54Kt(84)))
+            using (DataTable existing = (DataTable)GetDataTable2(DataService, ResourceLoader.GetString(21910) + GetPairKey(CurrentStatus).ToString() + ResourceLoader.GetString(21996) + searchText + ResourceLoader.GetString(84)))
             {
                 ArrayList arrayList = new ArrayList();
                 arrayList.Clear();
-                AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21174), GetPairKey(CurrentStatus));
-                AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(22040), NotifyCheck.Checked);
-                AddQueryParams(DataService, arrayList, N8aPeRXr0uTpITf54Kt(21186), searchTextBox.Text);
+                AddQueryParams(DataService, arrayList, ResourceLoader.GetString(21174), GetPairKey(CurrentStatus));
+                AddQueryParams(DataService, arrayList, ResourceLoader.GetString(22040), NotifyCheck.Checked);
+                AddQueryParams(DataService, arrayList, ResourceLoader.GetString(21186), searchTextBox.Text);
                 // The result of this check on the looked-up table decides which call saves the
                 // list. The first call also receives the same status and search condition used in
                 // the lookup.
                 if (RecordExists(DataService, existing))
                 {
-                    CallUpdateTable(DataService, N8aPeRXr0uTpITf54Kt(17870), arrayList, (string)N8aPeRXr0uTpITf54Kt(22056) + GetPairKey(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(21996) + searchText + (string)N8aPeRXr0uTpITf54Kt(84));
+                    CallUpdateTable(DataService, ResourceLoader.GetString(17870), arrayList, ResourceLoader.GetString(22056) + GetPairKey(CurrentStatus).ToString() + ResourceLoader.GetString(21996) + searchText + ResourceLoader.GetString(84));
                 }
                 else
                 {
-                    CallInsertTable(DataService, N8aPeRXr0uTpITf54Kt(17870), arrayList);
+                    CallInsertTable(DataService, ResourceLoader.GetString(17870), arrayList);
                 }
             }
             // The grid is reloaded after the save so it shows the stored state for the current
             // status.
-            GridTable = (DataTable)GetDataTable2(DataService, (string)N8aPeRXr0uTpITf54Kt(20560) + GetPairKey(CurrentStatus).ToString() + (string)N8aPeRXr0uTpITf54Kt(22074));
+            GridTable = (DataTable)GetDataTable2(DataService, ResourceLoader.GetString(20560) + GetPairKey(CurrentStatus).ToString() + ResourceLoader.GetString(22074));
             ResultGrid.DataSource = GridTable;
         }
 
@@ -122,44 +122,44 @@ namespace VelnoVik
                 case 104:
                 case 201:
                 case 204:
-                    p = (string)N8aPeRXr0uTpITf54Kt(22138);
+                    p = ResourceLoader.GetString(22138);
                     break;
                 case 102:
                 case 120:
                 case 202:
                 case 220:
-                    p = (string)N8aPeRXr0uTpITf54Kt(22102);
+                    p = ResourceLoader.GetString(22102);
                     break;
                 case 103:
                 case 203:
-                    p = (string)N8aPeRXr0uTpITf54Kt(22122);
+                    p = ResourceLoader.GetString(22122);
                     break;
                 case 301:
-                    p = (string)N8aPeRXr0uTpITf54Kt(14514);
+                    p = ResourceLoader.GetString(14514);
                     break;
                 case 302:
                 case 303:
-                    p = (string)N8aPeRXr0uTpITf54Kt(22156);
+                    p = ResourceLoader.GetString(22156);
                     break;
                 case 304:
-                    p = (string)N8aPeRXr0uTpITf54Kt(22184);
+                    p = ResourceLoader.GetString(22184);
                     break;
                 case 325:
-                    p = (string)N8aPeRXr0uTpITf54Kt(22214);
+                    p = ResourceLoader.GetString(22214);
                     break;
                 case 401:
-                    p = (string)N8aPeRXr0uTpITf54Kt(7808);
+                    p = ResourceLoader.GetString(7808);
                     break;
                 case 403:
                 case 406:
-                    p = (string)N8aPeRXr0uTpITf54Kt(22238);
+                    p = ResourceLoader.GetString(22238);
                     break;
                 case 605:
                 case 606:
-                    p = (string)N8aPeRXr0uTpITf54Kt(22262);
+                    p = ResourceLoader.GetString(22262);
                     break;
                 case 99998:
-                    p = (string)N8aPeRXr0uTpITf54Kt(22288);
+                    p = ResourceLoader.GetString(22288);
                     break;
             }
             return p;

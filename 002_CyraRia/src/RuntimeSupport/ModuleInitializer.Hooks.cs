@@ -3,7 +3,7 @@ namespace RuntimeSupport
 {
     internal partial class ModuleInitializer
     {
-        private static void CPYjBqHK5Kqrvl5WNG2(object initializer)
+        private static void StartupHook(object initializer)
         {
         }
     }

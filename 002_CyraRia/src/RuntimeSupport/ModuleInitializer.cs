@@ -17,7 +17,7 @@ namespace RuntimeSupport {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ModuleInitializer()
         {
-            CPYjBqHK5Kqrvl5WNG2(this);
+            StartupHook(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -275,7 +275,7 @@ namespace CyraRia.WinSvc
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         internal static object DecodeString(int id)
         {
-            return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(id);
+            return HiddenStrings.Get(id);
         }
         #endregion
         #region external

@@ -32,12 +32,12 @@ namespace CyraRia.WinSvc
         /// </summary>
         private static string ResourceString(int id)
         {
-            return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(id);
+            return HiddenStrings.Get(id);
         }
 
         private static string DecodeString(int id)
         {
-            return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(id);
+            return HiddenStrings.Get(id);
         }
 
         // Quotes a value (text or number) for the SQL of AddDeliveryNew, AddInvoiceNew, AddStockReceiptNew

@@ -252,7 +252,7 @@ namespace CyraRia.WinSvc
 
         internal static void InitializeRuntime()
         {
-            oHWTKy9iapJj3aYPFF.s6p6hTndNnpRwXnPlY.qnBXEdDzpoFdG();
+            RuntimeSupport.ModuleInitializer.Initialize();
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace CyraRia.WinSvc
 
         internal static object GetString(int id)
         {
-            return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(id);
+            return HiddenStrings.Get(id);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -201,7 +201,7 @@ namespace CyraRia.WinSvc
         {
             // This only forwards to the shared lookup. The same integer always yields the same
             // value for all callers in this class.
-            return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(a);
+            return HiddenStrings.Get(a);
         }
 
     }

@@ -58,7 +58,7 @@ namespace CyraRia.WinSvc
 
             InitializeRuntime();
             logFilePath = "";
-            LOqEkjUVnr3p0KvqJkq(this);
+            StartupHook(this);
             SetServiceName(this, GetString(100998));
             InitializeComponent();
             ServerName = GetSetting(GetString(101046), GetString(3404));
@@ -401,13 +401,13 @@ namespace CyraRia.WinSvc
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime()
         {
-            oHWTKy9iapJj3aYPFF.s6p6hTndNnpRwXnPlY.qnBXEdDzpoFdG();
+            RuntimeSupport.ModuleInitializer.Initialize();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetString(int id)
         {
-            return varXyde2tsrO9nSnZP.kuHtgIhjuiPcHbyRAB.Q43HbqjM5F(id);
+            return HiddenStrings.Get(id);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

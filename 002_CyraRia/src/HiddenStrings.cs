@@ -1,10 +1,10 @@
 // The missing hidden-string decoder: the program hides its strings behind these calls. Nothing is
 // decoded here; each call returns only the marker "hidden:" + id.
-namespace varXyde2tsrO9nSnZP
+namespace CyraRia.WinSvc
 {
-    internal static class kuHtgIhjuiPcHbyRAB
+    internal static class HiddenStrings
     {
-        internal static string Q43HbqjM5F(int id)
+        internal static string Get(int id)
         {
             return "hidden:" + id;
         }
@@ -22,22 +22,12 @@ namespace CyraRia.WinSvc
     }
 }
 
-// The obfuscator's start-up hooks, which return nothing: empty.
-namespace oHWTKy9iapJj3aYPFF
-{
-    internal static class s6p6hTndNnpRwXnPlY
-    {
-        internal static void qnBXEdDzpoFdG()
-        {
-        }
-    }
-}
-
+// The obfuscator's start-up hook of WindowsService's constructor, which returns nothing: empty.
 namespace CyraRia.WinSvc
 {
     internal partial class WindowsService
     {
-        private static void LOqEkjUVnr3p0KvqJkq(object service)
+        private static void StartupHook(object service)
         {
         }
     }
