@@ -127,7 +127,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.False(File.Exists(dir + "/hataKaydi.txt"));
         Call("MarkLoaded");
         Call("OnFormLoad");
-        Assert.Null(Get<DataTable>("OorslyZspu"));
+        Assert.Null(Get<DataTable>("UserMenuTable"));
         Assert.Contains("SQLString:hidden:213080", Log);
     }
 
@@ -164,7 +164,7 @@ public class VelnoVikFormTests : IDisposable
         DataTable rows = new DataTable();
         rows.Columns.Add("ID_EMPRESA", typeof(int));
         rows.Rows.Add(202);
-        Set("OorslyZspu", rows);
+        Set("UserMenuTable", rows);
         Call("OnGridCellClick", new DataGridViewCellEventArgs(0, 0));
         Assert.Equal(202, ((MessageRecord)Get<ComboBox>("GroupBox").SelectedItem).Key);
     }
@@ -178,7 +178,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Equal(new[] { "hidden:21090" }, shown);
         SelectFirstKind();
         Get<ComboBox>("FilterBox").SelectedIndex = 0;
-        Set("OorslyZspu", new DataTable());
+        Set("UserMenuTable", new DataTable());
         var error = Assert.Throws<SyntaxErrorException>(() => Call("OnSaveClick"));
         Assert.Contains("':'", error.Message);
     }
@@ -191,7 +191,7 @@ public class VelnoVikFormTests : IDisposable
         rows.Columns.Add("ID_EMPRESA", typeof(int));
         rows.Rows.Add(301);
         rows.Rows.Add(401);
-        Set("OorslyZspu", rows);
+        Set("UserMenuTable", rows);
         Call("OnFormLoad");
         Assert.Throws<Exception>(() => Call("ExportGridRows"));
         Assert.Equal(401, rows.Rows.Cast<DataRow>().Single()["ID_EMPRESA"]);
@@ -204,7 +204,7 @@ public class VelnoVikFormTests : IDisposable
     {
         DataTable rows = new DataTable();
         rows.Rows.Add();
-        Set("OorslyZspu", rows);
+        Set("UserMenuTable", rows);
         CheckedListBox users = Get<CheckedListBox>("ParameterList");
         users.Items.Add("Ayşe = 12", true);
         var error = Assert.Throws<ArgumentException>(() => Call("SaveSelectedRows"));

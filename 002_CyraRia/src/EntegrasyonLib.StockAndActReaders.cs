@@ -207,7 +207,7 @@ public partial class EntegrasyonLib
         }
         catch (Exception ex)
         {
-            pO2NkrFjZ(ex.Message);
+            LogReadError(ex.Message);
             Dbase.ExceptionLog(ex, false, "");
             CyraRia.WinSvc.Helper.ExceptionHelper.ThrowFaultException<CurrentApikey>(string.Format(HiddenStrings.Get(1694), ApiKey), HttpStatusCode.NotFound);
             return null;
@@ -243,7 +243,7 @@ public partial class EntegrasyonLib
         }
         catch (Exception ex)
         {
-            pO2NkrFjZ(ex.Message);
+            LogReadError(ex.Message);
             Dbase.ExceptionLog(ex, false, "");
             return null;
         }
@@ -278,7 +278,7 @@ public partial class EntegrasyonLib
         }
         catch (Exception ex)
         {
-            pO2NkrFjZ(ex.Message);
+            LogReadError(ex.Message);
             Dbase.ExceptionLog(ex, false, "");
             return null;
         }

@@ -38,27 +38,27 @@ public partial class EntegrasyonLib
 
             // The code is matched within one company. Single quotes are doubled so a code
             // containing one stays inside the literal, and a null code is matched as empty.
-            pDrSmfal1 = Dbase.GetDataTable("select * from TBLSTOKLAR where companyid=" + companyid.ToString() + " and CARIKOD='" + (stockItem.StockNo ?? "").Replace("'", "''") + "'");
+            cardTable = Dbase.GetDataTable("select * from TBLSTOKLAR where companyid=" + companyid.ToString() + " and CARIKOD='" + (stockItem.StockNo ?? "").Replace("'", "''") + "'");
 
-            if (pDrSmfal1 != null && pDrSmfal1.Rows.Count > 0)
+            if (cardTable != null && cardTable.Rows.Count > 0)
             {
                 // On a match the existing STOKID is kept, so the update targets this card and the
                 // unit rows hang off the same id.
-                StokID = Dbase.StrToInt(pDrSmfal1.Rows[0]["STOKID"].ToString());
+                StokID = Dbase.StrToInt(cardTable.Rows[0]["STOKID"].ToString());
 
-                if (stockItem.StockNo != pDrSmfal1.Rows[0]["CARIKOD"].ToString()) KayitTipi = 2;
-                if (stockItem.StockName != pDrSmfal1.Rows[0]["CARIADI"].ToString()) KayitTipi = 2;
-                if (stockItem.UnitName != pDrSmfal1.Rows[0]["STOKBIRIM"].ToString()) KayitTipi = 2;
-                if (((int)stockItem.StockType).ToString() != pDrSmfal1.Rows[0]["CARITIP"].ToString()) KayitTipi = 2;
+                if (stockItem.StockNo != cardTable.Rows[0]["CARIKOD"].ToString()) KayitTipi = 2;
+                if (stockItem.StockName != cardTable.Rows[0]["CARIADI"].ToString()) KayitTipi = 2;
+                if (stockItem.UnitName != cardTable.Rows[0]["STOKBIRIM"].ToString()) KayitTipi = 2;
+                if (((int)stockItem.StockType).ToString() != cardTable.Rows[0]["CARITIP"].ToString()) KayitTipi = 2;
                 // An option is compared only when the feed sends a non-empty value and the table
                 // has that column, so an empty option never counts as a change.
-                if (!string.IsNullOrEmpty(stockItem.Option1) && pDrSmfal1.Columns.IndexOf("OPSIYON1") > -1 && stockItem.Option1 != pDrSmfal1.Rows[0]["OPSIYON1"].ToString()) KayitTipi = 2;
-                if (!string.IsNullOrEmpty(stockItem.Option2) && pDrSmfal1.Columns.IndexOf("OPSIYON2") > -1 && stockItem.Option2 != pDrSmfal1.Rows[0]["OPSIYON2"].ToString()) KayitTipi = 2;
-                if (!string.IsNullOrEmpty(stockItem.Option3) && pDrSmfal1.Columns.IndexOf("OPSIYON3") > -1 && stockItem.Option3 != pDrSmfal1.Rows[0]["OPSIYON3"].ToString()) KayitTipi = 2;
+                if (!string.IsNullOrEmpty(stockItem.Option1) && cardTable.Columns.IndexOf("OPSIYON1") > -1 && stockItem.Option1 != cardTable.Rows[0]["OPSIYON1"].ToString()) KayitTipi = 2;
+                if (!string.IsNullOrEmpty(stockItem.Option2) && cardTable.Columns.IndexOf("OPSIYON2") > -1 && stockItem.Option2 != cardTable.Rows[0]["OPSIYON2"].ToString()) KayitTipi = 2;
+                if (!string.IsNullOrEmpty(stockItem.Option3) && cardTable.Columns.IndexOf("OPSIYON3") > -1 && stockItem.Option3 != cardTable.Rows[0]["OPSIYON3"].ToString()) KayitTipi = 2;
 
                 if (stockItem.FollowLot.HasValue)
                 {
-                    if (stockItem.FollowLot.Value.ToString() != pDrSmfal1.Rows[0]["LOTTAKIP"].ToString())
+                    if (stockItem.FollowLot.Value.ToString() != cardTable.Rows[0]["LOTTAKIP"].ToString())
                     {
                         KayitTipi = 2;
                     }
@@ -218,7 +218,7 @@ public partial class EntegrasyonLib
         {
             // Both tables are class fields, so they are disposed here even when a query failed
             // part way.
-            if (pDrSmfal1 != null) pDrSmfal1.Dispose();
+            if (cardTable != null) cardTable.Dispose();
             if (KujbYX9Dv != null) KujbYX9Dv.Dispose();
         }
         return result;

@@ -12,7 +12,7 @@ namespace VelnoVik
 
         // The permission rows of the user chosen in PageSelector, shown in UserGrid (J3, J4) and
         // written back row by row (J7, J8, J9).
-        DataTable OorslyZspu;
+        DataTable UserMenuTable;
 
         /// <summary>
         /// The designer's Save (StiDesigner.SavingReport): the designed report becomes the form's

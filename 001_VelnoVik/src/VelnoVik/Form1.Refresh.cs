@@ -130,8 +130,8 @@ namespace VelnoVik
 
 				// Pending changes are accepted before Select, so rows edited in the table are
 				// matched by their current values.
-				OorslyZspu.AcceptChanges();
-				rows = OorslyZspu.Select(string.Concat(new string[5]
+				UserMenuTable.AcceptChanges();
+				rows = UserMenuTable.Select(string.Concat(new string[5]
 				{
 					GetString(20976),
 					CurrentStatus.Key.ToString(),
@@ -147,7 +147,7 @@ namespace VelnoVik
 				}
 
 				// This relies on the user grid rows being in the same order as the table rows.
-				rowIndex = OorslyZspu.Rows.IndexOf(rows[0]);
+				rowIndex = UserMenuTable.Rows.IndexOf(rows[0]);
 				UserGrid.Rows[rowIndex].Selected = true;
 				UserGrid.FirstDisplayedScrollingRowIndex = UserGrid.SelectedRows[0].Index;
 

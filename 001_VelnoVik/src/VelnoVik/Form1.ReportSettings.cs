@@ -22,7 +22,7 @@ namespace VelnoVik
                 // The same table is reused for every checked item. Each pass overwrites the column
                 // written just below in all rows and then saves them, so the table ends up holding
                 // the last checked item's value.
-                dataTable = OorslyZspu;
+                dataTable = UserMenuTable;
                 // Takes the text after the first '=' of the item, so "Code = 12" gives "12". An
                 // item with no '=' throws here. Anything after a second '=' is dropped.
                 text = ParameterList.GetItemText(ParameterList.Items[number]).Split('=')[1].Trim();

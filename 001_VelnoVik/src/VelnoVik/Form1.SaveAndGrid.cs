@@ -53,8 +53,8 @@ namespace VelnoVik {
             // A fresh row is prepared, but it is replaced by the existing row for this status and
             // user when the select finds one. That makes the save an update instead of a second
             // row.
-            row = this.OorslyZspu.NewRow();
-            matches = this.OorslyZspu.Select(string.Concat(new string[] {
+            row = this.UserMenuTable.NewRow();
+            matches = this.UserMenuTable.Select(string.Concat(new string[] {
                 ResourceText(20976),
                 this.CurrentStatus.Key.ToString(),
                 ResourceText(20992),
@@ -79,24 +79,24 @@ namespace VelnoVik {
             // The row is added only when none matched. A matched row was edited in place, and
             // AcceptChanges clears its modified state before the write-out below.
             if (matches.Length == 0) {
-                this.OorslyZspu.Rows.Add(row);
+                this.UserMenuTable.Rows.Add(row);
             } else {
-                this.OorslyZspu.AcceptChanges();
+                this.UserMenuTable.AcceptChanges();
             }
             // The command keyed by the user id runs before the procedure loop. Every row in the
             // table is then sent to the procedure, not only the edited one.
             this.DataService.RunCommand(ResourceText(21232) + Convert.ToInt32(this.PageSelector.SelectedValue).ToString(), null);
             parameters = new ArrayList();
-            for (rowIndex = 0; rowIndex < this.OorslyZspu.Rows.Count; rowIndex++) {
+            for (rowIndex = 0; rowIndex < this.UserMenuTable.Rows.Count; rowIndex++) {
                 // The list is cleared per row, so each procedure call carries only that row's
                 // columns.
                 parameters.Clear();
-                for (columnIndex = 0; columnIndex < this.OorslyZspu.Columns.Count; columnIndex++) {
-                    string columnName = this.OorslyZspu.Columns[columnIndex].ColumnName;
+                for (columnIndex = 0; columnIndex < this.UserMenuTable.Columns.Count; columnIndex++) {
+                    string columnName = this.UserMenuTable.Columns[columnIndex].ColumnName;
                     // Columns whose text is empty are not sent, and DBNull also prints as empty.
                     // The procedure therefore receives a varying parameter set per row.
-                    if (this.OorslyZspu.Rows[rowIndex][columnName].ToString() != "") {
-                        this.DataService.AddParams(parameters, columnName, this.OorslyZspu.Rows[rowIndex][columnName]);
+                    if (this.UserMenuTable.Rows[rowIndex][columnName].ToString() != "") {
+                        this.DataService.AddParams(parameters, columnName, this.UserMenuTable.Rows[rowIndex][columnName]);
                     }
                 }
                 this.DataService.InsertTable("sp_webadmin_grava_menu_filhos2", parameters);
@@ -108,10 +108,10 @@ namespace VelnoVik {
             ArrayList parameters;
             int rowIndex;
             int columnIndex;
-            if (this.OorslyZspu.Rows == null) {
+            if (this.UserMenuTable.Rows == null) {
                 return;
             }
-            if (this.OorslyZspu.Rows.Count <= 0) {
+            if (this.UserMenuTable.Rows.Count <= 0) {
                 return;
             }
             if (this.UserGrid.CurrentRow.Index == -1) {
@@ -119,15 +119,15 @@ namespace VelnoVik {
             }
             // The grid row index is used as the table row index. This holds only while the grid
             // shows the table's rows in their own order, with no sorting or filtering.
-            this.OorslyZspu.Rows.RemoveAt(this.UserGrid.CurrentRow.Index);
+            this.UserMenuTable.Rows.RemoveAt(this.UserGrid.CurrentRow.Index);
             this.DataService.RunCommand(ResourceText(21232) + Convert.ToInt32(this.PageSelector.SelectedValue).ToString(), null);
             parameters = new ArrayList();
-            for (rowIndex = 0; rowIndex < this.OorslyZspu.Rows.Count; rowIndex++) {
+            for (rowIndex = 0; rowIndex < this.UserMenuTable.Rows.Count; rowIndex++) {
                 parameters.Clear();
-                for (columnIndex = 0; columnIndex < this.OorslyZspu.Columns.Count; columnIndex++) {
-                    string columnName = this.OorslyZspu.Columns[columnIndex].ColumnName;
-                    if (this.OorslyZspu.Rows[rowIndex][columnName].ToString() != "") {
-                        this.DataService.AddParams(parameters, columnName, this.OorslyZspu.Rows[rowIndex][columnName]);
+                for (columnIndex = 0; columnIndex < this.UserMenuTable.Columns.Count; columnIndex++) {
+                    string columnName = this.UserMenuTable.Columns[columnIndex].ColumnName;
+                    if (this.UserMenuTable.Rows[rowIndex][columnName].ToString() != "") {
+                        this.DataService.AddParams(parameters, columnName, this.UserMenuTable.Rows[rowIndex][columnName]);
                     }
                 }
                 this.DataService.InsertTable("sp_webadmin_grava_menu_filhos2", parameters);
@@ -144,12 +144,12 @@ namespace VelnoVik {
             ArrayList parameters = new ArrayList();
             int rowIndex;
             int columnIndex;
-            for (rowIndex = 0; rowIndex < this.OorslyZspu.Rows.Count; rowIndex++) {
+            for (rowIndex = 0; rowIndex < this.UserMenuTable.Rows.Count; rowIndex++) {
                 parameters.Clear();
-                for (columnIndex = 0; columnIndex < this.OorslyZspu.Columns.Count; columnIndex++) {
-                    string columnName = this.OorslyZspu.Columns[columnIndex].ColumnName;
-                    if (this.OorslyZspu.Rows[rowIndex][columnName].ToString() != "") {
-                        this.DataService.AddParams(parameters, columnName, this.OorslyZspu.Rows[rowIndex][columnName]);
+                for (columnIndex = 0; columnIndex < this.UserMenuTable.Columns.Count; columnIndex++) {
+                    string columnName = this.UserMenuTable.Columns[columnIndex].ColumnName;
+                    if (this.UserMenuTable.Rows[rowIndex][columnName].ToString() != "") {
+                        this.DataService.AddParams(parameters, columnName, this.UserMenuTable.Rows[rowIndex][columnName]);
                     }
                 }
                 this.DataService.InsertTable("sp_webadmin_grava_menu_filhos2", parameters);
@@ -161,9 +161,9 @@ namespace VelnoVik {
             // The table is reloaded only after the form has been marked loaded. Otherwise the grid
             // is bound to whatever table is already held.
             if (this.IsLoaded) {
-                this.OorslyZspu = this.DataService.GetDataTable(ResourceText(21308) + Convert.ToInt32(this.PageSelector.SelectedValue).ToString());
+                this.UserMenuTable = this.DataService.GetDataTable(ResourceText(21308) + Convert.ToInt32(this.PageSelector.SelectedValue).ToString());
             }
-            this.UserGrid.DataSource = this.OorslyZspu;
+            this.UserGrid.DataSource = this.UserMenuTable;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -182,7 +182,7 @@ namespace VelnoVik {
                 for (index = 0; index < this.GroupBox.Items.Count; index++) {
                     this.GroupBox.SelectedItem = this.GroupBox.Items[index];
                     code = this.CurrentStatus.Key;
-                    if (this.DataService.FieldToInt(this.OorslyZspu.Rows[p.RowIndex]["ID_EMPRESA"]) == code) {
+                    if (this.DataService.FieldToInt(this.UserMenuTable.Rows[p.RowIndex]["ID_EMPRESA"]) == code) {
                         this.GroupBox.SelectedIndex = index;
                         this.HandleRefresh(this.GroupBox, p);
                         break;
@@ -207,8 +207,8 @@ namespace VelnoVik {
                 return;
             }
             userId = Convert.ToInt32(this.PageSelector.SelectedValue);
-            this.OorslyZspu = this.DataService.GetDataTable(ResourceText(21308) + userId.ToString());
-            this.UserGrid.DataSource = this.OorslyZspu;
+            this.UserMenuTable = this.DataService.GetDataTable(ResourceText(21308) + userId.ToString());
+            this.UserGrid.DataSource = this.UserMenuTable;
             userId = Convert.ToInt32(this.PageSelector.SelectedValue);
             using (DataTable parameterTable = this.DataService.GetDataTable(string.Concat(ResourceText(21388), userId.ToString(), ResourceText(21528)))) {
                 if (this.DataService.KayıtVarmi(parameterTable)) {

@@ -11,7 +11,7 @@ namespace CyraRia.WinSvc
     public partial class EntegrasyonLib
     {
         // The customer rows that AddStockCard (and EntegrasyonLib.Stok's stock look-up) read last.
-        private DataTable pDrSmfal1;
+        private DataTable cardTable;
 
         // Keeps the last error message of an operation.
         private void SetLastError(string message)

@@ -25,7 +25,7 @@ namespace CyraRia.WinSvc
         }
 
         // The stock and account reads (EntegrasyonLib.StockAndActReaders.cs) log a failure's message here first.
-        private void pO2NkrFjZ(string message)
+        private void LogReadError(string message)
         {
             Dbase.Logla("api", message);
         }

@@ -53,25 +53,25 @@ namespace CyraRia.WinSvc
             string signature = barcode + "<SIGNATURE_SECRET>";
             signature = EntegrasyonLib.ComputeMd5Hash(signature);
 
-            string K5SzpMlhq, agEFDAfFoF, OICFFVY7uI, NaeFR3jN4F, zX9FnycCR7, ku9F2kntXP, TNIFyCGbkv, IjUFetKIhn;
+            string name, unitName, buyRatio, sellRatio, groupCode, specCode, buyPrice, sellPrice;
             service.getStock(barcode, signature,
-                out K5SzpMlhq,
-                out agEFDAfFoF,
-                out OICFFVY7uI,
-                out NaeFR3jN4F,
-                out zX9FnycCR7,
-                out ku9F2kntXP,
-                out TNIFyCGbkv,
-                out IjUFetKIhn);
+                out name,
+                out unitName,
+                out buyRatio,
+                out sellRatio,
+                out groupCode,
+                out specCode,
+                out buyPrice,
+                out sellPrice);
 
-            Sonuc.name = K5SzpMlhq;
-            Sonuc.unitname = agEFDAfFoF;
-            Sonuc.buy_ratio = OICFFVY7uI;
-            Sonuc.sell_ratio = NaeFR3jN4F;
-            Sonuc.groupcode = zX9FnycCR7;
-            Sonuc.speccode = ku9F2kntXP;
-            Sonuc.buy_price = TNIFyCGbkv;
-            Sonuc.sell_price = IjUFetKIhn;
+            Sonuc.name = name;
+            Sonuc.unitname = unitName;
+            Sonuc.buy_ratio = buyRatio;
+            Sonuc.sell_ratio = sellRatio;
+            Sonuc.groupcode = groupCode;
+            Sonuc.speccode = specCode;
+            Sonuc.buy_price = buyPrice;
+            Sonuc.sell_price = sellPrice;
 
             return JsonConvert.SerializeObject(Sonuc);
         }

@@ -49,20 +49,20 @@ namespace CyraRia.WinSvc
                 int i;
                 if (int.TryParse(lValue.ToString(), out i) && i > 0)
                 {
-                    pDrSmfal1 = (DataTable)CommonFunction.GetData(Dbase,
+                    cardTable = (DataTable)CommonFunction.GetData(Dbase,
                         "select * from LORVILIO_CUSTOMER where BISPLASIYERCARIKODU= '" + i_BISPLASIYER_CARI_KODU +
                         "' and DEFINITION_= '" + (StockCard.StockNo ?? "").Replace("'", "''") +
                         "' and CUSTOMER_CODE= '" + StockCard.CUSTOMER_CODE + "'");
                 }
                 else
                 {
-                    pDrSmfal1 = (DataTable)CommonFunction.GetData(Dbase,
+                    cardTable = (DataTable)CommonFunction.GetData(Dbase,
                         "select * from LORVILIO_CUSTOMER where BISPLASIYERCARIKODU= '" + i_BISPLASIYER_CARI_KODU +
                         "' and DEFINITION_= '" + (StockCard.StockNo ?? "").Replace("'", "''") + "'");
                 }
-                if (pDrSmfal1 != null && pDrSmfal1.Rows.Count > 0)
+                if (cardTable != null && cardTable.Rows.Count > 0)
                 {
-                    pg_Lorvilio_Customer_Id = CommonFunction.ToInt(Dbase, pDrSmfal1.Rows[0]["id"].ToString());
+                    pg_Lorvilio_Customer_Id = CommonFunction.ToInt(Dbase, cardTable.Rows[0]["id"].ToString());
 
                     bmfToFiyatKaydet = false;
                 }
