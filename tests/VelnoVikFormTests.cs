@@ -11,7 +11,7 @@ using Stimulsoft.Report.Design;
 using VelnoVik;
 using Xunit;
 
-// Form1's jobs (J1-J25, as the README names them), each through the handler its control raises, with the
+// Form1's jobs, each through the handler its control raises, with the
 // form's GlbLibSrv pointed at the SQL Server stand-in as Connectdb reads its fields (Db.Glb). The form
 // is created, not shown; its controls need a display (tests/run.sh runs the tests under Xvfb). A job
 // whose SQL or names are hidden shows where it stops at the marker: GlbLibSrv logs a failed query and
@@ -99,7 +99,7 @@ public class VelnoVikFormTests : IDisposable
         Get<ComboBox>("GroupBox").SelectedIndex = 0;
     }
 
-    // J1: the constructor turns the designer's file menu off; the start-up reads the connection through
+    // The constructor turns the designer's file menu off; the start-up reads the connection through
     // GetSystemIni, which stops at the settings store's hidden names.
     [Fact]
     public void StartUpStopsAtTheSettingsStoresHiddenNames()
@@ -110,7 +110,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Equal(TabAppearance.FlatButtons, Get<TabControl>("MainTabs").Appearance);
     }
 
-    // J2: the connection dialog's OK saves through the same store, which stops at the same place.
+    // The connection dialog's OK saves through the same store, which stops at the same place.
     [Fact]
     public void ConnectionDialogSaveStopsAtTheSettingsStoresHiddenNames()
     {
@@ -118,7 +118,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("':' at position 7", error.Message);
     }
 
-    // J3: a chosen user's permission rows are reloaded only once the window was activated (J27); their
+    // A chosen user's permission rows are reloaded only once the window was activated; their
     // query is hidden.
     [Fact]
     public void SelectingAUserQueriesTheHiddenPermissionRows()
@@ -131,7 +131,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("SQLString:hidden:213080", Log);
     }
 
-    // J4: the copy tab reads the user's parameters (hidden query) and opens its tab.
+    // The copy tab reads the user's parameters (hidden query) and opens its tab.
     [Fact]
     public void CopyTabQueriesTheHiddenParametersAndOpensItsTab()
     {
@@ -141,7 +141,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("SQLString:hidden:213880hidden:21528", Log);
     }
 
-    // J5 with J20's tab 1: the reports tab takes the kind list over and selects the first kind, which
+    // Switching to the reports tab: it takes the kind list over and selects the first kind, which
     // fills the kind's options and queries its report list (hidden).
     [Fact]
     public void ReportsTabLoadsTheFirstKindsHiddenReportList()
@@ -156,7 +156,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("SQLString:hidden:20560301hidden:20642", Log);
     }
 
-    // J6: a click on a permission row selects the row's document kind.
+    // A click on a permission row selects the row's document kind.
     [Fact]
     public void ClickingAPermissionRowSelectsItsKind()
     {
@@ -169,7 +169,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Equal(202, ((MessageRecord)Get<ComboBox>("GroupBox").SelectedItem).Key);
     }
 
-    // J7: without an icon chosen nothing is saved; with one, the user's row for the kind is looked up
+    // Without an icon chosen nothing is saved; with one, the user's row for the kind is looked up
     // through a hidden row filter.
     [Fact]
     public void SavingPermissionsStopsAtTheHiddenRowFilter()
@@ -183,7 +183,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("':'", error.Message);
     }
 
-    // J8: deleting a permission row removes it, then rewrites the user's rows after a hidden command.
+    // Deleting a permission row removes it, then rewrites the user's rows after a hidden command.
     [Fact]
     public void DeletingAPermissionRowStopsAtTheHiddenCommand()
     {
@@ -198,7 +198,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("Commands:hidden:212320", Log);
     }
 
-    // J9: copying to the checked users writes the chosen value into a column whose name is hidden.
+    // Copying to the checked users writes the chosen value into a column whose name is hidden.
     [Fact]
     public void CopyingToUsersStopsAtTheHiddenColumn()
     {
@@ -211,7 +211,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("hidden:21158", error.Message);
     }
 
-    // J10: the tab buttons switch the inner tabs.
+    // The tab buttons switch the inner tabs.
     [Fact]
     public void TabButtonsSwitchTheInnerTabs()
     {
@@ -224,7 +224,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Equal(2, tabs.SelectedIndex);
     }
 
-    // J12 and J11: the picked colour is kept for the details panel; the kind's icon stays empty, as
+    // The picked colour is kept for the details panel; the kind's icon stays empty, as
     // its file name is a blanked placeholder.
     [Fact]
     public void PickedColourIsKeptForTheDetailsPanel()
@@ -235,7 +235,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Null(Get<PictureBox>("colorSwatch").Image);
     }
 
-    // J13, J14, J25: check all options, the swatch's colour toggle, selecting every icon, the status code.
+    // Check all options, the swatch's colour toggle, selecting every icon, the status code.
     [Fact]
     public void SmallClickJobsChangeTheirControls()
     {
@@ -254,7 +254,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Equal(Math.Round(double.Parse(DateTime.Now.ToString("yyyyMMddHH")) / 8739d).ToString(), Get<ToolStripStatusLabel>("statusLabel").Text);
     }
 
-    // J15: picking a report reads its name, flag and report from columns whose names are blanked.
+    // Picking a report reads its name, flag and report from columns whose names are blanked.
     [Fact]
     public void PickingAReportStopsAtTheBlankedColumnNames()
     {
@@ -266,7 +266,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("''", error.Message);
     }
 
-    // J16: a report's header is looked up, then inserted into a table whose name is hidden.
+    // A report's header is looked up, then inserted into a table whose name is hidden.
     [Fact]
     public void SavingAReportHeaderStopsAtTheHiddenTable()
     {
@@ -276,7 +276,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("Commands:Insert into hidden:17870", Log);
     }
 
-    // J17: designing or previewing a report first reads its data, whose queries are hidden or blanked.
+    // Designing or previewing a report first reads its data, whose queries are hidden or blanked.
     [Fact]
     public void BuildingAReportStopsAtItsHiddenQueries()
     {
@@ -286,7 +286,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("SQLString:hidden:14514", Log);
     }
 
-    // J18: cancelling an operation runs the procedure PReciepHDR_SEL, which the stand-in cannot hold.
+    // Cancelling an operation runs the procedure PReciepHDR_SEL, which the stand-in cannot hold.
     [Fact]
     public void CancellingAnOperationStopsAtItsProcedure()
     {
@@ -295,7 +295,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("PReciepHDR_SEL", error.Message);
     }
 
-    // J19: the unauthorised users come from the procedure PSettings4PrintCheck_UnAutUsers_SEL, which
+    // The unauthorised users come from the procedure PSettings4PrintCheck_UnAutUsers_SEL, which
     // the stand-in cannot hold, so the picker does not open.
     [Fact]
     public void UnauthorisedUsersStopAtTheirProcedure()
@@ -305,7 +305,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("SQLString:PSettings4PrintCheck_UnAutUsers_SEL", Log);
     }
 
-    // J20's tab 2: the options tab shows the options row of Conexao (and the note of the settings
+    // Switching to the options tab: it shows the options row of Conexao (and the note of the settings
     // file Update, here none).
     [Fact]
     public void OptionsTabShowsTheStoredOptions()
@@ -319,7 +319,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Equal(1, Get<ComboBox>("CategoryComboBox").SelectedIndex);
     }
 
-    // J21: saving the options first runs a hidden command.
+    // Saving the options first runs a hidden command.
     [Fact]
     public void SavingOptionsStopsAtItsHiddenCommand()
     {
@@ -327,7 +327,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Contains("Commands:hidden:21726", Log);
     }
 
-    // J22: the clipboard's SQL runs after two confirmations.
+    // The clipboard's SQL runs after two confirmations.
     [Fact]
     public void ClipboardScriptRunsAfterTwoConfirmations()
     {
@@ -338,7 +338,7 @@ public class VelnoVikFormTests : IDisposable
         Assert.Equal(new[] { "Сохранить данные?", "Вы уверены?", "Данные сохранены" }, shown);
     }
 
-    // J23: the INSERT script of the tables Update and Conexao is written beside the program.
+    // The INSERT script of the tables Update and Conexao is written beside the program.
     [Fact]
     public void InsertScriptIsWrittenBesideTheProgram()
     {

@@ -10,8 +10,8 @@ namespace VelnoVik
         private TabPage optionsPage;
         private Button importButton;
 
-        // The permission rows of the user chosen in PageSelector, shown in UserGrid (J3, J4) and
-        // written back row by row (J7, J8, J9).
+        // The permission rows of the user chosen in PageSelector, shown in UserGrid and
+        // written back row by row.
         DataTable UserMenuTable;
 
         /// <summary>
