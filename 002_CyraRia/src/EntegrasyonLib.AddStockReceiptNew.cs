@@ -119,8 +119,8 @@ public partial class EntegrasyonLib
 
             #endregion Set Act
 
-            DataTable dtStockMovements = (DataTable)Dbase.GetDataTable("StockMovements");
-            DataTable dtGeciciStockMovements = (DataTable)Dbase.GetDataTable("TmpPrtStockMovements");
+            DataTable dtStockMovements = Dbase.GetDataTable("StockMovements");
+            DataTable dtGeciciStockMovements = Dbase.GetDataTable("TmpPrtStockMovements");
 
             if (newStockReceipt.StockReceiptItemList != null && newStockReceipt.StockReceiptItemList.Count > 0)
             {
@@ -136,7 +136,7 @@ public partial class EntegrasyonLib
 
                     if (item.unit == "KUTU")
                     {
-                        DataTable dtVatBaseId = (DataTable)Dbase.GetDataTable("0;VatBase;VatBaseId;" + companyId.ToString() + ";1=1 AND VatRate=" + item.stockid.ToString() + "");
+                        DataTable dtVatBaseId = Dbase.GetDataTable("0;VatBase;VatBaseId;" + companyId.ToString() + ";1=1 AND VatRate=" + item.stockid.ToString() + "");
 
 
                         if (Dbase.KayitVarmi(dtVatBaseId))
@@ -161,7 +161,7 @@ public partial class EntegrasyonLib
                         requests.Add(";ExchangeCode=");
                         requests.Add(item.exprevid.ToString());
                         requests.Add("");
-                        DataTable dtCurrExcTypeId = (DataTable)Dbase.GetDataTable(string.Concat(requests));
+                        DataTable dtCurrExcTypeId = Dbase.GetDataTable(string.Concat(requests));
 
                         if (Dbase.KayitVarmi(dtCurrExcTypeId))
                         {

@@ -62,7 +62,7 @@ public partial class EntegrasyonLib
             if (stockReqModelItem.stockid > 0)
             {
               arrayList.Clear();
-              DataTable table = (DataTable) this.Dbase.GetDataTable("select top 1 sCode,ilocalvalutaid,snormalituri,snormalmiktari from DRAVAFEN_CONF_Stokkart_Temel WITH (NOLOCK) where iCompanyId =" + rSCompanyId.ToString() + " and iRetRef =" + stockReqModelItem.stockid.ToString() + " ");
+              DataTable table = this.Dbase.GetDataTable("select top 1 sCode,ilocalvalutaid,snormalituri,snormalmiktari from DRAVAFEN_CONF_Stokkart_Temel WITH (NOLOCK) where iCompanyId =" + rSCompanyId.ToString() + " and iRetRef =" + stockReqModelItem.stockid.ToString() + " ");
               if (!this.Dbase.KayitVarmi(table))
               {
                 this.Dbase.RollBackTransaction();

@@ -182,7 +182,7 @@ public partial class EntegrasyonLib
 
                     vals.Clear();
 
-                    DataTable tO = (DataTable)Dbase.GetDataTable("SELECT * FROM L_CAPIITEM WITH (NOLOCK) " +
+                    DataTable tO = Dbase.GetDataTable("SELECT * FROM L_CAPIITEM WITH (NOLOCK) " +
                         "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(item.StockNo) + "'");
 
                     //Stok kartý bulunamadý ise eklemiyor.
@@ -214,7 +214,7 @@ public partial class EntegrasyonLib
 
                     if (!string.IsNullOrEmpty(item.StokKartKodu1))
                     {
-                        tO = (DataTable)Dbase.GetDataTable("SELECT * FROM PAYPLANS WITH (NOLOCK) " +
+                        tO = Dbase.GetDataTable("SELECT * FROM PAYPLANS WITH (NOLOCK) " +
                             "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(item.StokKartKodu1) + "'");
 
                         if (Dbase.KayitVarmi(tO))
@@ -338,7 +338,7 @@ public partial class EntegrasyonLib
 
             if (!string.IsNullOrEmpty(newWorkPro.VadeYapisi))
             {
-                DataTable t = (DataTable)Dbase.GetDataTable("SELECT * FROM PAYPLANS WITH (NOLOCK) " +
+                DataTable t = Dbase.GetDataTable("SELECT * FROM PAYPLANS WITH (NOLOCK) " +
                     "WHERE FIRMNR=" + companyid + " AND CODE='" + SqlEscape(newWorkPro.VadeYapisi) + "'");
 
                 if (Dbase.KayitVarmi(t))
@@ -418,7 +418,7 @@ public partial class EntegrasyonLib
             double kurluToplam = 0;
             double toplam = 0;
 
-            DataTable lines = (DataTable)Dbase.GetDataTable("SELECT * FROM ARDIYEKAPAT_LINE WITH (NOLOCK) " +
+            DataTable lines = Dbase.GetDataTable("SELECT * FROM ARDIYEKAPAT_LINE WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND LOGICALREF=" + cardid);
             try
             {
@@ -493,9 +493,9 @@ public partial class EntegrasyonLib
             Dbase.AddParams(vals, "LINETYPE", 1);
             Dbase.InsertTable("ARDIYEKAPAT_TRANS", vals);
 
-            DataTable headTable = (DataTable)Dbase.GetDataTable("SELECT * FROM ARDIYEKAPAT_HEAD WITH (NOLOCK) " +
+            DataTable headTable = Dbase.GetDataTable("SELECT * FROM ARDIYEKAPAT_HEAD WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
-            DataTable lineTable = (DataTable)Dbase.GetDataTable("SELECT * FROM ARDIYEKAPAT_LINE WITH (NOLOCK) " +
+            DataTable lineTable = Dbase.GetDataTable("SELECT * FROM ARDIYEKAPAT_LINE WITH (NOLOCK) " +
                 "WHERE FIRMNR=" + companyid + " AND PERIOD=" + cperiodid + " AND LOGICALREF=" + cardid);
 
             DataRow headRow = headTable.Rows[0];

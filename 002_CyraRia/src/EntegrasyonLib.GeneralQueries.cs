@@ -335,7 +335,7 @@ public partial class EntegrasyonLib
                 return Constants.APNotApproved;
             }
 
-            using (DataTable dtStockList = (DataTable)Dbase.GetDataTable(string.Format(Constants.GetJsonLotInfoQuery, CompanyId, SqlString(LotId))))
+            using (DataTable dtStockList = Dbase.GetDataTable(string.Format(Constants.GetJsonLotInfoQuery, CompanyId, SqlString(LotId))))
             {
 
                 if (Dbase.KayitVarmi(dtStockList))
@@ -370,7 +370,7 @@ public partial class EntegrasyonLib
 
             string query = string.Concat(Constants.GetJsonLotInfo, CompanyId.ToString(), stk_id, lot_seans_id, grade_lKeyne, Constants.GetJsonLotInfo_End);
 
-            DataTable dtLot = (DataTable)Dbase.GetDataTable(query);
+            DataTable dtLot = Dbase.GetDataTable(query);
 
             Dbase.Logla(query + Constants.WordGap + dtLot.Rows.Count.ToString(), null);
             return JsonConvert.SerializeObject(dtLot, Formatting.None);

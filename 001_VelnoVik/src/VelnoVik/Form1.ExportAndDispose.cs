@@ -16,7 +16,7 @@ namespace VelnoVik
             // ".sql"; each Replace only removes its exact text when that text appears.
             string fileName = date.ToString("yyyy-MM-dd HH.mm.ss").Replace("01/10/2014 00:00:00", "").Replace("1/10/2014 00:00:00", "") + ".sql";
 
-            DataTable dtUp = (DataTable)DataService.GetDataTable("SELECT * FROM [Update]");
+            DataTable dtUp = DataService.GetDataTable("SELECT * FROM [Update]");
 
             // The table is disposed once its insert statements are built, so it must not be read
             // after this block.
@@ -31,7 +31,7 @@ namespace VelnoVik
                 query = $"{Environment.NewLine}-- Update{Environment.NewLine}{query}";
             }
 
-            DataTable dtIl = (DataTable)DataService.GetDataTable("SELECT * FROM [Update]");
+            DataTable dtIl = DataService.GetDataTable("SELECT * FROM [Update]");
 
             using (dtIl) {
                 dtIl.TableName = "Update";
@@ -41,7 +41,7 @@ namespace VelnoVik
                 }
             }
 
-            DataTable dtInsert = (DataTable)DataService.GetDataTable("SELECT * FROM [Conexao]");
+            DataTable dtInsert = DataService.GetDataTable("SELECT * FROM [Conexao]");
 
             using (dtInsert) {
                 dtInsert.TableName = "Conexao";
@@ -80,7 +80,7 @@ namespace VelnoVik
             if (tabExtender.IndexByTab == 2) { //ABA DE GERENCIAR
                 NoteTextBox.Text = DataService.XmlDegerAl("Update", "DataUltimaInsercao");
 
-                DataTable v = (DataTable)DataService.GetDataTable("SELECT * FROM [Conexao]");
+                DataTable v = DataService.GetDataTable("SELECT * FROM [Conexao]");
                 try {
                     if (DataService.KayıtVarmi(v)) {
                         ShowArchivedCheck.Checked = DataService.FieldToBoolean(v.Rows[0]["TABELAICOES"]);

@@ -16,7 +16,7 @@ namespace VelnoVik
             {
                 string vSQL = "PReciepHDR_SEL @pUserID = "+CurrentStatus.ToString()+", @pDate = '"+searchTextBox.Text.Replace("'", "''")+"'";
                 DataService.RunCommand(vSQL, null);
-                GridTable = (DataTable)DataService.GetDataTable("PReciepHDR_Sel @pUserID = " + CurrentStatus.ToString() + ", @pDate = NULL");
+                GridTable = DataService.GetDataTable("PReciepHDR_Sel @pUserID = " + CurrentStatus.ToString() + ", @pDate = NULL");
                 ResultGrid.DataSource = GridTable;
             }
         }
@@ -126,7 +126,7 @@ namespace VelnoVik
             DataTable vUnAutUserList = null;
 
             ModelUnAutUser vData = new ModelUnAutUser();
-            vUnAutUserList = (DataTable)DataService.GetDataTable("PSettings4PrintCheck_UnAutUsers_SEL @pDate = '" + searchTextBox.Text.Replace("'", "''") + "'");
+            vUnAutUserList = DataService.GetDataTable("PSettings4PrintCheck_UnAutUsers_SEL @pDate = '" + searchTextBox.Text.Replace("'", "''") + "'");
 
             try
             {

@@ -90,7 +90,7 @@ namespace VelnoVik
 						return;
 					}
 					ResultGrid.AutoGenerateColumns = false;
-					GridTable = (DataTable)DataService.GetDataTable(GetString(20560) + CurrentStatus.Key.ToString() + GetString(20642));
+					GridTable = DataService.GetDataTable(GetString(20560) + CurrentStatus.Key.ToString() + GetString(20642));
 					ResultGrid.DataSource = GridTable;
 					searchTextBox.Text = "";
 					searchTextBox.Enabled = true;

@@ -282,8 +282,8 @@ namespace VelnoVik
                 return;
             }
 
-            dtbl_Users = (DataTable)DataService.GetDataTable("<users query>");
-            GridTable = (DataTable)DataService.GetDataTable("<grid query>");
+            dtbl_Users = DataService.GetDataTable("<users query>");
+            GridTable = DataService.GetDataTable("<grid query>");
             UserGrid.AutoGenerateColumns = false;
             UserGrid.DataSource = dtbl_Users;
             LoadMessageTypes();

@@ -62,7 +62,7 @@ namespace CyraRia.WinSvc
                 moduleTable = new DataTable();
                 // Only the first matching row is used; if several rows share the same company and
                 // remote id, the rest are ignored.
-                moduleTable = (DataTable)Dbase.GetDataTable("select id from pdk_contact where companyid=" + companyId.ToString() + " and remote_id=" + newContacts.remoteId.ToString());
+                moduleTable = Dbase.GetDataTable("select id from pdk_contact where companyid=" + companyId.ToString() + " and remote_id=" + newContacts.remoteId.ToString());
                 if (Dbase.KayitVarmi(moduleTable))
                 {
                     recordId = Dbase.FieldToInt(moduleTable.Rows[0]["id"]);
@@ -78,7 +78,7 @@ namespace CyraRia.WinSvc
 
                 // "top 0" returns no rows, only the table schema, so the new row gets the column
                 // types of pdk_contact.
-                moduleTable = (DataTable)Dbase.GetDataTable("select top 0 * from pdk_contact");
+                moduleTable = Dbase.GetDataTable("select top 0 * from pdk_contact");
                 dr = moduleTable.NewRow();
 
                 dr["companyid"] = companyId;

@@ -210,7 +210,7 @@ namespace CyraRia.WinSvc
                         alParameters.Clear();
                         if (orderItem.StockId <= 0)
                         {
-                            DataTable dtProduct = (DataTable)Dbase.GetDataTable(string.Concat(new string[]
+                            DataTable dtProduct = Dbase.GetDataTable(string.Concat(new string[]
                             {
                                 "select stock_recid, sale_price, unit_recid from " + FormConstants.T_CNF_STOCKCARD + " (nolock) where deleted=0 and m_cari_recid =",
                                 companyid.ToString(),
@@ -239,7 +239,7 @@ namespace CyraRia.WinSvc
                         {
                             if (orderItem.ItemType == "Malzeme")
                             {
-                                DataTable dtStock = (DataTable)Dbase.GetDataTable(string.Concat(new string[]
+                                DataTable dtStock = Dbase.GetDataTable(string.Concat(new string[]
                                 {
                                     "select stock_recid, sale_price, unit_recid from " + FormConstants.T_CNF_STOCKCARD + " (nolock) where deleted=0 and m_cari_recid =",
                                     companyid.ToString(),
@@ -262,7 +262,7 @@ namespace CyraRia.WinSvc
                             }
                             if (orderItem.ItemType == "Hizmet")
                             {
-                                DataTable dtService = (DataTable)Dbase.GetDataTable(string.Concat(new string[]
+                                DataTable dtService = Dbase.GetDataTable(string.Concat(new string[]
                                 {
                                     "select service_recid, price, unit_recid from SERVICECARD (nolock) where deleted=0 and m_cari_recid =",
                                     companyid.ToString(),
@@ -482,8 +482,8 @@ namespace CyraRia.WinSvc
                 }
                 #endregion
 
-                DataTable dtOrder = (DataTable)Dbase.GetDataTable("select * from " + FormConstants.T_STOCKORDER + " (nolock)" + whereClause);
-                DataTable dtRows = (DataTable)Dbase.GetDataTable("select * from B_ORDERROW (nolock)" + whereClause);
+                DataTable dtOrder = Dbase.GetDataTable("select * from " + FormConstants.T_STOCKORDER + " (nolock)" + whereClause);
+                DataTable dtRows = Dbase.GetDataTable("select * from B_ORDERROW (nolock)" + whereClause);
                 DataRow orderRow = dtOrder.Rows[0];
                 BaslikHesapla(ref orderRow, ref dtRows);
                 ArrayList updateParameters = CreateParams(orderRow, new List<string>() { "m_cari_recid", "firmaperiod_recid", "b_order_recid" });

@@ -53,8 +53,8 @@ namespace CyraRia.WinSvc
                 int num3 = Dbase.GetTableMaxValue("SAYIM", "FIS_ID");
                 // The query "0=1" returns no rows, only the column layout, so NewRow gives rows
                 // shaped like the table.
-                DataTable dataTable = (DataTable)Dbase.GetDataTable("select * from SAYIM where 0=1");
-                DataTable dataTable2 = (DataTable)Dbase.GetDataTable("select * from SAYIM_ITEM where 0=1");
+                DataTable dataTable = Dbase.GetDataTable("select * from SAYIM where 0=1");
+                DataTable dataTable2 = Dbase.GetDataTable("select * from SAYIM_ITEM where 0=1");
                 // A null or empty item list still saves a header with no lines.
                 if (newStockCount.StockCountItemList != null && newStockCount.StockCountItemList.Count() > 0)
                 {

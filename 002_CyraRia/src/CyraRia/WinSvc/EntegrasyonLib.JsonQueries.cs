@@ -61,7 +61,7 @@ namespace CyraRia.WinSvc
 
                     Query =  Query+ wh;
                     
-                    DataTable dt = (DataTable)Dbase.GetDataTable(Query);
+                    DataTable dt = Dbase.GetDataTable(Query);
 
                     if (dt.Columns.Contains("PHOTO"))
                     {
@@ -193,7 +193,7 @@ namespace CyraRia.WinSvc
 
                     Query = Query + wh;
 
-                    DataTable dt = (DataTable)Dbase.GetDataTable(Query);
+                    DataTable dt = Dbase.GetDataTable(Query);
 
                     if (dt.Columns.Contains("PHOTO"))
                     {
@@ -350,7 +350,7 @@ namespace CyraRia.WinSvc
             {
                 return 0;
             }
-            dataTable = (DataTable)Dbase.GetDataTable("SELECT FISNO FROM PLU WHERE FIRMAID=" + _Id.ToString() + " AND FICHENO='" + (_List ?? "").Replace("'", "''") + "'");
+            dataTable = Dbase.GetDataTable("SELECT FISNO FROM PLU WHERE FIRMAID=" + _Id.ToString() + " AND FICHENO='" + (_List ?? "").Replace("'", "''") + "'");
             if (dataTable.Rows.Count > 0)
             {
                 return Convert.ToInt32(dataTable.Rows[0]["FISNO"].ToString());
@@ -378,7 +378,7 @@ namespace CyraRia.WinSvc
             {
                 return 0;
             }
-            dataTable = (DataTable)Dbase.GetDataTable("SELECT * FROM [dbo].[GET_ALQUERY_POINT_LIST]('" + _Companyid.ToString() + "','\\','0','0','0','0','0','0','0','0','1') WHERE KOD='" + (_List ?? "").Replace("'", "''") + "'");
+            dataTable = Dbase.GetDataTable("SELECT * FROM [dbo].[GET_ALQUERY_POINT_LIST]('" + _Companyid.ToString() + "','\\','0','0','0','0','0','0','0','0','1') WHERE KOD='" + (_List ?? "").Replace("'", "''") + "'");
             if (!(dataTable.Rows.Count > 0))
             {
                 return 0;

@@ -41,7 +41,7 @@ namespace CyraRia.WinSvc
 
                 this.Dbase.Connectdb();
                 DataTable dt = new DataTable();
-                dt = (DataTable)this.Dbase.GetDataTable("exec uspLorvilioTablaOtoKodNoVer 'ERPCRM_WService_',  " + Companyid.ToString() + ", @referansno=" + newCrmInterView.referansno.ToString());
+                dt = this.Dbase.GetDataTable("exec uspLorvilioTablaOtoKodNoVer 'ERPCRM_WService_',  " + Companyid.ToString() + ", @referansno=" + newCrmInterView.referansno.ToString());
                 if (this.Dbase.KayitVarmi(dt))
                 {
                     Referans = this.Dbase.FieldToInt(dt.Rows[0]["referansno"]);
@@ -55,7 +55,7 @@ namespace CyraRia.WinSvc
                     yeni = true;
                 }
 
-                dt = (DataTable)this.Dbase.GetDataTable("exec uspCrmInterViewSelectBosNew");
+                dt = this.Dbase.GetDataTable("exec uspCrmInterViewSelectBosNew");
                 DataRow dr = dt.NewRow();
                 dr["companyid"] = Companyid;
                 dr["referansno"] = Referans;
@@ -112,7 +112,7 @@ namespace CyraRia.WinSvc
                 {
                     DataTable dtDetay = new DataTable();
                     this.Dbase.RunCommand("uspCrmInterViewProduct_Delete @companyid = " + Companyid.ToString() + ", @referansno=" + Referans.ToString(), null);
-                    dtDetay = (DataTable)this.Dbase.GetDataTable("uspCrmInterViewProductSelectBosNew");
+                    dtDetay = this.Dbase.GetDataTable("uspCrmInterViewProductSelectBosNew");
                     foreach (var item in newCrmInterView.crmInterViewProductList)
                     {
                         DataRow drDetay = dtDetay.NewRow();
