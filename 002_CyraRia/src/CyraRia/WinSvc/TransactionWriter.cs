@@ -15,125 +15,125 @@ namespace CyraRia.WinSvc
         {
             OrdersTrans order;
 
-            if (TRZvYtI2uJaijp5b6bc(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(28768)).ToString()) == 0)
+            if (StrToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(28768)).ToString()) == 0)
             {
                 return;
             }
-            if (TRZvYtI2uJaijp5b6bc(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2810)).ToString()) == 0)
+            if (StrToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(2810)).ToString()) == 0)
             {
                 return;
             }
             order = new OrdersTrans();
-            order.CompanyId = WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2344)));
-            order.CPeriodId = WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(114848)));
-            order.ReceiptId = TRZvYtI2uJaijp5b6bc(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(28768)).ToString());
-            order.ItemNo = TRZvYtI2uJaijp5b6bc(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2810)).ToString());
+            order.CompanyId = FieldToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(2344)));
+            order.CPeriodId = FieldToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(114848)));
+            order.ReceiptId = StrToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(28768)).ToString());
+            order.ItemNo = StrToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(2810)).ToString());
             order.Root = root;
             order.RootId = rootId;
-            order.TransItemNo = TRZvYtI2uJaijp5b6bc(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2850)).ToString());
-            order.RootReceiptNo = z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2322)).ToString();
-            order.RootReceiptItemNo = WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2850)));
-            order.Quantity = VealYAIUCP3t4ef9vUq(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(4596)).ToString());
-            order.Quantity2 = VealYAIUCP3t4ef9vUq(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(4906)).ToString());
-            order.Quantity3 = VealYAIUCP3t4ef9vUq(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(4934)).ToString());
-            order.TransDate = QxusowIg1lwu3tFLxor(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2738)).ToString());
-            xrCMHDy1KV(order, receiptType);
-            if (LNINNnIdTRUDVN5Wxcb(receiptType, jyoFt1IOj2DwZYQe6ZZ(5362)))
+            order.TransItemNo = StrToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(2850)).ToString());
+            order.RootReceiptNo = GetRowValue(row, HiddenStrings.Get(2322)).ToString();
+            order.RootReceiptItemNo = FieldToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(2850)));
+            order.Quantity = StrToFloat(SrvLib, GetRowValue(row, HiddenStrings.Get(4596)).ToString());
+            order.Quantity2 = StrToFloat(SrvLib, GetRowValue(row, HiddenStrings.Get(4906)).ToString());
+            order.Quantity3 = StrToFloat(SrvLib, GetRowValue(row, HiddenStrings.Get(4934)).ToString());
+            order.TransDate = StrToDateTime(SrvLib, GetRowValue(row, HiddenStrings.Get(2738)).ToString());
+            SaveOrdersTrans(order, receiptType);
+            if (StringEquals(receiptType, HiddenStrings.Get(5362)))
             {
-                K2llLSIon0SdZg6ciys(Go0MSPlf3k, zJoMVDIh70ksInyveLx(new string[] {
-(string) jyoFt1IOj2DwZYQe6ZZ(86914), receiptType, (string) jyoFt1IOj2DwZYQe6ZZ(114868), WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2344))).ToString(), (string) jyoFt1IOj2DwZYQe6ZZ(114946), WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2366))).ToString(), (string) jyoFt1IOj2DwZYQe6ZZ(63384), z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(28768))?.ToString(), (string) jyoFt1IOj2DwZYQe6ZZ(26422), z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(4218))?.ToString()}), null);
-                if (OLR0vEID97qZjiqCpoi(LysaXTItS82YJhIyoyY(Ui4kCXIVLsmBQfVHHHf(Go0MSPlf3k, zJoMVDIh70ksInyveLx(new string[] {
-(string) jyoFt1IOj2DwZYQe6ZZ(114980), receiptType, (string) jyoFt1IOj2DwZYQe6ZZ(115022), WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2344))).ToString(), (string) jyoFt1IOj2DwZYQe6ZZ(114254), WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2366))).ToString(), (string) jyoFt1IOj2DwZYQe6ZZ(11452), z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(28768))?.ToString()})))) != 0)
+                RunCommand(SrvLib, ConcatArray(new string[] {
+HiddenStrings.Get(86914), receiptType, HiddenStrings.Get(114868), FieldToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(2344))).ToString(), HiddenStrings.Get(114946), FieldToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(2366))).ToString(), HiddenStrings.Get(63384), GetRowValue(row, HiddenStrings.Get(28768))?.ToString(), HiddenStrings.Get(26422), GetRowValue(row, HiddenStrings.Get(4218))?.ToString()}), null);
+                if (GetCount(GetRows(GetDataTable(SrvLib, ConcatArray(new string[] {
+HiddenStrings.Get(114980), receiptType, HiddenStrings.Get(115022), FieldToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(2344))).ToString(), HiddenStrings.Get(114254), FieldToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(2366))).ToString(), HiddenStrings.Get(11452), GetRowValue(row, HiddenStrings.Get(28768))?.ToString()})))) != 0)
                 {
                     return;
                 }
             }
-            K2llLSIon0SdZg6ciys(Go0MSPlf3k, zJoMVDIh70ksInyveLx(new string[] {
-(string) jyoFt1IOj2DwZYQe6ZZ(86914), receiptType, (string) jyoFt1IOj2DwZYQe6ZZ(115096), WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2344))).ToString(), (string) jyoFt1IOj2DwZYQe6ZZ(114946), WdTgTKI1rkHSAL9blgG(Go0MSPlf3k, z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(2366))).ToString(), (string) jyoFt1IOj2DwZYQe6ZZ(63384), z3x2SgIQ6uyIrk024c8(row, jyoFt1IOj2DwZYQe6ZZ(28768))?.ToString()}), null);
+            RunCommand(SrvLib, ConcatArray(new string[] {
+HiddenStrings.Get(86914), receiptType, HiddenStrings.Get(115096), FieldToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(2344))).ToString(), HiddenStrings.Get(114946), FieldToInt(SrvLib, GetRowValue(row, HiddenStrings.Get(2366))).ToString(), HiddenStrings.Get(63384), GetRowValue(row, HiddenStrings.Get(28768))?.ToString()}), null);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SaveActTrans(ActTrans trans)
         {
             ArrayList parameters;
             parameters = new ArrayList();
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2344), (object) trans.CompanyId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2366), (object) trans.CPeriodId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2558), (object) trans.ActId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2434), (object) trans.TransDate);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(30678), (object) trans.DueDate);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2850), (object) trans.ItemNo);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2412), (object) trans.TransType);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2572), trans.Description);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2388), (object) trans.EmployeeId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(7732), (object) trans.Root);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(27368), (object) trans.RootId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(27422), trans.RootReceiptNo);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(27384), (object) trans.RootReceiptItemNo);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9098), (object) trans.Debit);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9112), (object) trans.Credit);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9166), (object) trans.CurrDebit);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9188), (object) trans.CurrCredit);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2644), trans.CurrCode);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2684), (object) trans.CurrExc);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2664), (object) trans.CurrDate);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2738), (object) AwJqHDIAfhXSefnngEk(Go0MSPlf3k));
-            k2acP6INZDnBxC40PgK(Go0MSPlf3k, jyoFt1IOj2DwZYQe6ZZ(115160), parameters);
-            yRYLLmI8KN7T6pLvfEr(parameters);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2344), (object) trans.CompanyId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2558), (object) trans.ActId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9098), (object) trans.Debit);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9112), (object) trans.Credit);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2344), trans.CompanyId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2366), trans.CPeriodId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2558), trans.ActId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2434), trans.TransDate);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(30678), trans.DueDate);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2850), trans.ItemNo);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2412), trans.TransType);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2572), trans.Description);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2388), trans.EmployeeId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(7732), trans.Root);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(27368), trans.RootId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(27422), trans.RootReceiptNo);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(27384), trans.RootReceiptItemNo);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9098), trans.Debit);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9112), trans.Credit);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9166), trans.CurrDebit);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9188), trans.CurrCredit);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2644), trans.CurrCode);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2684), trans.CurrExc);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2664), trans.CurrDate);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2738), GetDateTime(SrvLib));
+            InsertTable(SrvLib, HiddenStrings.Get(115160), parameters);
+            ClearList(parameters);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2344), trans.CompanyId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2558), trans.ActId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9098), trans.Debit);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9112), trans.Credit);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SaveStockTrans(StockTrans trans)
         {
             ArrayList parameters;
             parameters = new ArrayList();
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2344), (object) trans.CompanyId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2366), (object) trans.CPeriodId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(4218), (object) trans.StockId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2558), (object) trans.ActId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2434), (object) trans.TransDate);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2850), (object) trans.ItemNo);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2412), (object) trans.TransType);
-            if (QXnHcMIaMPgOWUqTASE(trans.Description) <= 50)
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2344), trans.CompanyId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2366), trans.CPeriodId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(4218), trans.StockId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2558), trans.ActId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2434), trans.TransDate);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2850), trans.ItemNo);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2412), trans.TransType);
+            if (GetLength(trans.Description) <= 50)
             {
-                kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2572), trans.Description);
+                AddParams(SrvLib, parameters, HiddenStrings.Get(2572), trans.Description);
             }
             else
             {
-                kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2572), daOI3AIl9lGrbB5jO3P(trans.Description, 0, 50));
+                AddParams(SrvLib, parameters, HiddenStrings.Get(2572), Substring(trans.Description, 0, 50));
             }
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2388), (object) trans.EmployeeId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(7732), (object) trans.Root);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(27368), (object) trans.RootId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9488), (object) trans.GradeId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(26880), (object) trans.StockLotsId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(27422), trans.RootReceiptNo);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(27384), (object) trans.RootReceiptItemNo);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(8638), (object) trans.DepotId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9044), (object) trans.QExit);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9028), (object) trans.QEntry);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9438), (object) trans.Price);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2702), (object) trans.Total);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(4566), (object) trans.Vat);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(57336), (object) trans.VatTotal);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(4544), (object) trans.CurrPrice);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2716), (object) trans.CurrTotal);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2644), trans.CurrCode);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2684), (object) trans.CurrExc);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2664), (object) trans.CurrDate);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2738), (object) y4kJClIpK1GtOI3jpp1(Go0MSPlf3k));
-            k2acP6INZDnBxC40PgK(Go0MSPlf3k, jyoFt1IOj2DwZYQe6ZZ(63826), parameters);
-            yRYLLmI8KN7T6pLvfEr(parameters);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(2344), (object) trans.CompanyId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(4218), (object) trans.StockId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(8638), (object) trans.DepotId);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9028), (object) trans.QEntry);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9044), (object) trans.QExit);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9098), (object) trans.Debit);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(9112), (object) trans.Credit);
-            kT4Ag6IGF3TeNbWsqCi(Go0MSPlf3k, parameters, jyoFt1IOj2DwZYQe6ZZ(115180), (object) (trans.QEntry - trans.QExit));
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2388), trans.EmployeeId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(7732), trans.Root);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(27368), trans.RootId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9488), trans.GradeId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(26880), trans.StockLotsId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(27422), trans.RootReceiptNo);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(27384), trans.RootReceiptItemNo);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(8638), trans.DepotId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9044), trans.QExit);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9028), trans.QEntry);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9438), trans.Price);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2702), trans.Total);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(4566), trans.Vat);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(57336), trans.VatTotal);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(4544), trans.CurrPrice);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2716), trans.CurrTotal);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2644), trans.CurrCode);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2684), trans.CurrExc);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2664), trans.CurrDate);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2738), GetDate(SrvLib));
+            InsertTable(SrvLib, HiddenStrings.Get(63826), parameters);
+            ClearList(parameters);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(2344), trans.CompanyId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(4218), trans.StockId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(8638), trans.DepotId);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9028), trans.QEntry);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9044), trans.QExit);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9098), trans.Debit);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(9112), trans.Credit);
+            AddParams(SrvLib, parameters, HiddenStrings.Get(115180), (trans.QEntry - trans.QExit));
         }
     }
 }
