@@ -1,6 +1,6 @@
 // The look-ups of hidden strings that GlbLibSrv (RL, ITTGen) calls and no file defines. The strings
-// are hidden from a reader, so none is decoded here: each look-up returns the marker "hidden:" + its key, and a job whose SQL or names are
-// hidden fails where the marker lands.
+// are hidden from a reader, so none is decoded here: each look-up returns the marker "hidden:" + its
+// key, and a job whose SQL or names are hidden fails where the marker lands.
 
 public partial class GlbLibSrv
 {
@@ -13,7 +13,7 @@ public partial class GlbLibSrv
 
     private class HiddenStrings
     {
-        public string this[string key] => "hidden:" + key;
+        public string this[string key] => RL(key);
     }
 }
 
@@ -26,12 +26,12 @@ namespace VelnoVik
     {
         string GetString(int id)
         {
-            return "hidden:" + id;
+            return ResourceLoader.GetString(id);
         }
 
         string ResourceText(int id)
         {
-            return "hidden:" + id;
+            return ResourceLoader.GetString(id);
         }
     }
 

@@ -17,7 +17,7 @@ namespace CyraRia.WinSvc
     {
         private static string AddComma(int id)
         {
-            return "hidden:" + id;
+            return HiddenStrings.Get(id);
         }
     }
 }
