@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.ServiceModel.Web;
 using CyraRia.WinSvc;
 using CyraRia.WinSvc.Model;
 using Xunit;
@@ -64,13 +65,20 @@ public class OperationsCDeliveryTests
     [Fact]
     public void GetSevkiyatPlansReadsAPlanWithItsTwoParts()
     {
-        Seed("INSERT INTO TEMP_TBLSERVIS (EXCID, PROMOTION_CODE, ADD3, PROD_NAME) VALUES (330, 'R33', '31', 'Act')",
+        Seed("INSERT INTO TEMP_TBLSERVIS (EXCID, PROMOTION_CODE, ADD3, PROD_NAME, EXCDATE) VALUES (330, 'R33', '31', 'Act', '2024-03-10')",
             "INSERT INTO TEMP_TBLSERVIS (EXCID, PROMOTION_CODE, ADD2, ADD3, PROD_NAME) VALUES (331, 'R33-1', 'R33', '31', 'Act')",
             "INSERT INTO TEMP_TBLSERVIS (EXCID, PROMOTION_CODE, ADD2, ADD3, PROD_NAME) VALUES (332, 'R33-2', 'R33', '31', 'Act')",
-            "INSERT INTO USERS (ID, NAME, COMPANYID) VALUES (3105, 'U5', 31)");
+            "INSERT INTO TEMP_TBLSERVISSD (EXCID, EXC_RECNUM, PROD_ID) VALUES (330, 1, 34)", "INSERT INTO USERS (ID, NAME, COMPANYID) VALUES (3105, 'U5', 31)");
         var plans = Newtonsoft.Json.Linq.JObject.Parse(Db.Operations().getSevkiyatPlans("2024-03-01", "2024-03-31", 31, "", "", "B", "3105", "R33"));
         Assert.Equal("R33", (string)plans["MainTable"][0]["ReceiptNo"]);
         Assert.Equal(new[] { "R33-1", "R33-2" }, new[] { (string)plans["DetailTable"][0]["ReceiptNo"], (string)plans["DetailTable"][1]["ReceiptNo"] });
         Assert.Equal("U5", (string)plans["UserTable"][0]["EmployeeName"]);
+        // Without a receipt number, the plans of the date range, after the API key check.
+        plans = Newtonsoft.Json.Linq.JObject.Parse(Db.Operations().getSevkiyatPlans("2024-03-01", "2024-03-31", 31, "", "", "B", "3105", ""));
+        Assert.Equal("R33", (string)Assert.Single(plans["MainTable"])["ReceiptNo"]);
+        Assert.Throws<WebFaultException<CurrentApikey>>(() => Db.Operations().getSevkiyatPlans("2024-03-01", "2024-03-31", 31, "", "X", "B", "3105", ""));
+        // Mode S: the range's plan lines, with their product.
+        var lines = Newtonsoft.Json.Linq.JArray.Parse(Db.Operations().getSevkiyatPlans("2024-03-01", "2024-03-31", 31, "", "", "S", "3105", ""));
+        Assert.Equal(34, (int)Assert.Single(lines)["PROD_ID"]);
     }
 }

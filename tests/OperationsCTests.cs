@@ -62,6 +62,9 @@ public class OperationsCTests
         // table, and the first line fails on it.
         Assert.Throws<NullReferenceException>(() => Db.Operations().AddDeliveryNew(delivery));
         Assert.Equal(0, Rows(lib, "SELECT * FROM firmalar WHERE FIRMNR = 31"));
+        // Updating a delivery first clears its old lines there.
+        delivery.receiptid = "5";
+        Assert.Contains("ficheSatirlari", Assert.Throws<Exception>(() => Db.Operations().AddDeliveryNew(delivery)).Message);
     }
 
     [Fact]
@@ -81,7 +84,7 @@ public class OperationsCTests
         var receipt = new StockReceiptAll { ApiKey = "", companyid = 31, cperiodid = 1, actid = 7, transtype = 501,
             StockReceiptItemList = new List<StockReceiptAllItem> { new StockReceiptAllItem { stockid = 3, quantity = 2 }, new StockReceiptAllItem { stockid = 4, quantity = 1 } } };
         var error = Assert.Throws<SqlException>(() => Db.Operations().AddStockReceiptNew(receipt));
-        Assert.StartsWith("Could not find stored procedure 'Accounts.FindCurrentActid3107'.", error.Message);
+        Assert.StartsWith("Could not find stored procedure 'Accounts.FindCurrentActid'.", error.Message);
     }
 
     [Fact]

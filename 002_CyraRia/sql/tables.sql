@@ -1005,10 +1005,7 @@ CREATE TABLE cari (
     carihesid int,
     cariid int,
     caritipi int,
-    FIRMNR int,
-    cperiotid int,
-    faturatip int,
-    faturano int
+    FIRMNR int
 );
 
 CREATE TABLE carponlar (

@@ -207,7 +207,7 @@ public partial class EntegrasyonLib
 				return retVal;
 
 			sCommandParameters = new ArrayList();
-			Dbase.AddParams(sCommandParameters, "COMPANYID", Dbase.Companyid);
+			Dbase.AddParams(sCommandParameters, "COMPANYID", CompanyId);
 			Dbase.AddParams(sCommandParameters, "CODE", FirmCode);
 			Dbase.AddParams(sCommandParameters, "", Reference);
 			Dbase.AddParams(sCommandParameters, "LOGICALREF", Dbase.GetTableMaxValue("STFICHE", "LOGICALREF", string.Concat(new string[] { "", CompanyId.ToString(), " WHERE TRCODE = '", SqlEscape(FirmCode), "' AND ARP_CODE = '", SqlEscape(Reference), "" })));

@@ -147,12 +147,12 @@ public partial class EntegrasyonLib
 
             if (newInvoice.InvoiceItemList != null && newInvoice.InvoiceItemList.Count() > 0)
             {
-                int stockId = 0;
-                int serviceId = 0;
                 int lineNo = 1;
                 double lastPrice = 0d;
                 foreach (InvoiceItem item in newInvoice.InvoiceItemList)
                 {
+                    int stockId = 0;
+                    int serviceId = 0;
                     fatFat_Master.Clear();
 
                     if ((int)item.ItemType == 0)

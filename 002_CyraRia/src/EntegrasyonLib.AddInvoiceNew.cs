@@ -102,12 +102,12 @@ public partial class EntegrasyonLib
 
 			if (newInvoice.InvoiceItemList != null && newInvoice.InvoiceItemList.Count > 0)
 			{
-				int stockId = 0;
-				int unitStockId = 0;
 				int lineNo = 1;
-				bool lotControl = false;
 				foreach (InvoiceAllItem invoiceAllItem in newInvoice.InvoiceItemList)
 				{
+					int stockId = 0;
+					int unitStockId = 0;
+					bool lotControl = false;
 					parameters.Clear();
 					if (invoiceAllItem.barcodesend == "4616")
 					{

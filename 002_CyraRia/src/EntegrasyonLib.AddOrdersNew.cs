@@ -112,13 +112,11 @@ public partial class EntegrasyonLib
 
             if (newOrders.OrdersItemList != null && newOrders.OrdersItemList.Count() > 0)
             {
-                // These are declared outside the loop, so a line that skips one lookup keeps the
-                // value set by an earlier line.
-                int shoporderid = 0;
-                int shoporderid2 = 0;
                 int unid2 = 1;
                 foreach (OrdersAllItem newOrdersItemList in newOrders.OrdersItemList)
                 {
+                    int shoporderid = 0;
+                    int shoporderid2 = 0;
                     Nullable<decimal> VAT;
                     parameters.Clear();
                     // Lines in the unit "Ad" must match a stock card. Every other unit must match

@@ -255,10 +255,9 @@ public partial class EntegrasyonLib
             Dbase.AddParams(alParams, "sepetturu", 5000);
             Dbase.AddParams(alParams, "MRPShipID", newSalesOffer.MRPShipID);
             Dbase.AddParams(alParams, "teklifAlisTarihi", Dbase.FieldToDateTime(newSalesOffer.transdate).Date);
-            // The due date is the offer date plus currencyid days, so the number read for
-            // currencyid also acts as the day offset; a value of 30 on an offer dated the 1st
-            // gives the 31st.
-            Dbase.AddParams(alParams, "teklifVadeTarihi", Dbase.FieldToDateTime(newSalesOffer.transdate).Date.AddDays(currencyid));
+            // The due date is the offer date plus the payment term in days; a term of 30 on an
+            // offer dated the 1st gives the 31st.
+            Dbase.AddParams(alParams, "teklifVadeTarihi", Dbase.FieldToDateTime(newSalesOffer.transdate).Date.AddDays(newSalesOffer.PaymentTerm));
             Dbase.AddParams(alParams, "talepVerilenTarih", Dbase.FieldToDateTime(newSalesOffer.transdate).Date);
             Dbase.AddParams(alParams, "teslimatTarihi", Dbase.FieldToDateTime(newSalesOffer.transdate).Date);
             Dbase.AddParams(alParams, "aciklama2", newSalesOffer.Description2);

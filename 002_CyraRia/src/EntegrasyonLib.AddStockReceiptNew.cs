@@ -66,9 +66,9 @@ public partial class EntegrasyonLib
             #region Set Act
 
             List<string> requests = new List<string>();
-            requests.Add("Accounts.FindCurrentActid");
+            requests.Add("Accounts.FindCurrentActid,");
             requests.Add(companyId.ToString());
-            requests.Add("0");
+            requests.Add(",0,");
             requests.Add(newStockReceipt.actid.ToString());
             requests.Add("");
 

@@ -53,24 +53,24 @@ public partial class LorvilioLibSrv
             else
             {
 
-                strsql = "select min(" + fieldname + ") as min from " + tblname + " Where " + WhereString;
-                DataTable dtmin = GetDataTable(strsql);
+                strsql = "select max(" + fieldname + ") as max from " + tblname + " Where " + WhereString;
+                DataTable dtmax = GetDataTable(strsql);
                 try
                 {
-                    if (StrToInt(dtmin.Rows[0]["min"].ToString()) == 0)
+                    if (StrToInt(dtmax.Rows[0]["max"].ToString()) == 0)
                     {
                         maxNo = 1;
                     }
                     else
                     {
-                        maxNo = StrToInt(dtmin.Rows[0]["min"].ToString()) + 1;
+                        maxNo = StrToInt(dtmax.Rows[0]["max"].ToString()) + 1;
                     }
                 }
                 finally
                 {
-                    if (dtmin != null)
+                    if (dtmax != null)
                     {
-                        dtmin.Dispose();
+                        dtmax.Dispose();
                     }
                 }
 
@@ -127,24 +127,24 @@ public partial class LorvilioLibSrv
             else
             {
 
-                strsql = "select min(" + fieldname + ") as min from " + tblname + " Where " + WhereString;
-                DataTable dtmin = GetDataTable(strsql);
+                strsql = "select max(" + fieldname + ") as max from " + tblname + " Where " + WhereString;
+                DataTable dtmax = GetDataTable(strsql);
                 try
                 {
-                    if (StrToInt(dtmin.Rows[0]["min"].ToString()) == 0)
+                    if (StrToInt(dtmax.Rows[0]["max"].ToString()) == 0)
                     {
                         maxNo = 1;
                     }
                     else
                     {
-                        maxNo = StrToInt(dtmin.Rows[0]["min"].ToString()) + 1;
+                        maxNo = StrToInt(dtmax.Rows[0]["max"].ToString()) + 1;
                     }
                 }
                 finally
                 {
-                    if (dtmin != null)
+                    if (dtmax != null)
                     {
-                        dtmin.Dispose();
+                        dtmax.Dispose();
                     }
                 }
 

@@ -79,7 +79,7 @@ namespace CyraRia.WinSvc
                 if (!flag)
                 {
                     this.Dbase.RunCommand("DELETE FROM dbo.firmalar WHERE firmnr = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND faturatip=" + newDelivery.transtype.Value.ToString() + " AND faturano=" + num1.ToString(), null);
-                    this.Dbase.RunCommand("DELETE FROM dbo.cari WHERE FIRMNR = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND faturatip=" + newDelivery.transtype.Value.ToString() + " AND faturano=" + num1.ToString(), null);
+                    this.Dbase.RunCommand("DELETE FROM SYSARP.ficheSatirlari WHERE FIRMNR = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND faturatip=" + newDelivery.transtype.Value.ToString() + " AND faturano=" + num1.ToString(), null);
                     this.Dbase.RunCommand("DELETE FROM dbo.stok_bag_hesap WHERE firmnr = " + Cperiodid1.ToString() + " AND cperiotid=" + StokEkliMi1.ToString() + " AND fatirsid=" + num1.ToString(), null);
                 }
                 DataTable dataTable1 = this.Dbase.GetDataTable("SELECT TOP 0 * FROM dbo.firmalar");

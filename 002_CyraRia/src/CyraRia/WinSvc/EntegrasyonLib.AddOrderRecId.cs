@@ -52,7 +52,7 @@ namespace CyraRia.WinSvc
                 ArrayList alParameters = new ArrayList();
                 int orderRecId = 0;
                 int delivery_addrid = 0;
-                int reasonId = Dbase.vdepotid;
+                int reasonId = 0;
                 if (newOrder.ReasonId > 0)
                 {
                     reasonId = newOrder.ReasonId;

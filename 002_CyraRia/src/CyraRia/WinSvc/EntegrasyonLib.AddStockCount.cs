@@ -37,7 +37,7 @@ namespace CyraRia.WinSvc
             {
                 int num = 0;
                 // A BranchId above zero picks the depot. Zero or a negative value falls back to
-                // Companyid. Every item lookup and item row uses this depot.
+                // Companyid. The header, every item lookup and item row use this depot.
                 if (Convert.ToInt32(newStockCount.depotid) > 0)
                 {
                     num = Convert.ToInt32(newStockCount.depotid);
@@ -129,7 +129,7 @@ namespace CyraRia.WinSvc
                 }
                 arrayList.Clear();
                 dataRow = (DataRow)dataTable.NewRow();
-                dataRow["AMBAR_ID"] = newStockCount.depotid;
+                dataRow["AMBAR_ID"] = num;
                 dataRow["FIS_ID"] = num3;
                 dataRow["SAYIM_TARIHI"] = Dbase.FieldToDateTime(newStockCount.transdate).Date;
                 dataRow["ACIKLAMA"] = newStockCount.description;

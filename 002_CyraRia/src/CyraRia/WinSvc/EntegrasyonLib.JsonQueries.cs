@@ -323,7 +323,7 @@ namespace CyraRia.WinSvc
                 {
                     Dbase.AddParams(arrayList, "UID", Dbase.KullaniciGetir());
                     Dbase.AddParams(arrayList, "UDATE", -505);
-                    Dbase.UpdateTable("Evrak", arrayList, "FIRMAID=" + Dbase.Companyid.ToString() + " AND ID=" + _ID.ToString() + " AND SER=" + _Status.ToString());
+                    Dbase.UpdateTable("Evrak", arrayList, "FIRMAID=" + _FirmaID.ToString() + " AND ID=" + _ID.ToString() + " AND SER=" + _Status.ToString());
                 }
             }
             catch (SqlException ex)

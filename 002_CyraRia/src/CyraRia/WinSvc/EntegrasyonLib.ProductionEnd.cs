@@ -29,7 +29,10 @@ namespace CyraRia.WinSvc
                 using (Dt = Dbase.CreateDataTable($@"SELECT ID,FISHNO FROM PRODUCTION (nOlock) WHERE ID={receiptId} AND COMPANYID={Dbase.Companyid} AND CPERIODID={Dbase.Cperiodid} AND ISDELETED=0"))
                 {
                     if (!Dbase.CreateDataTable(Dt))
+                    {
                         Console.WriteLine(receiptId.ToString() + " numaralı üretim fişi bulunamadı.");
+                        return productionEnd;
+                    }
                     productionEnd.TransactionCode = Dt.Rows[0]["ID"].ToString();
                     productionEnd.ReceiptNumber = Dt.Rows[0]["FISHNO"].ToString();
                 }

@@ -232,8 +232,6 @@ namespace CyraRia.WinSvc
             string employeeId,
             string ReceiptNo = "")
         {
-            if (ReceiptNo.Length == 0) { return ""; }
-            
             try
             {
                 if (ApiKey != Dbase.ProgramSeriNo)
@@ -273,11 +271,11 @@ namespace CyraRia.WinSvc
                     string sql = "";
                     if (ReceiptNo.Length > 0)
                     {
-                        sql = "SELECT EXCDATE , EXCTIME ,PROMOTION_QUANTITY, OPERATION, PROD_ID, A.ADD3,MODE FROM TEMP_TBLSERVIS A JOIN TEMP_TBLSERVISSD B ON A.EXCID=B.EXCID WHERE A.ADD3 = @companyId ";
+                        sql = "SELECT EXCDATE , EXCTIME ,PROMOTION_QUANTITY, OPERATION, B.PROD_ID, A.ADD3,MODE FROM TEMP_TBLSERVIS A JOIN TEMP_TBLSERVISSD B ON A.EXCID=B.EXCID WHERE A.ADD3 = @companyId ";
                     }
                     else
                     {
-                        sql = "SELECT EXCDATE , EXCTIME ,PROMOTION_QUANTITY, OPERATION, PROD_ID,  A.ADD3,MODE FROM TEMP_TBLSERVIS A JOIN TEMP_TBLSERVISSD B ON A.EXCID=B.EXCID WHERE A.ADD3 = @companyId AND EXCDATE BETWEEN @startDate AND @endDate ";
+                        sql = "SELECT EXCDATE , EXCTIME ,PROMOTION_QUANTITY, OPERATION, B.PROD_ID,  A.ADD3,MODE FROM TEMP_TBLSERVIS A JOIN TEMP_TBLSERVISSD B ON A.EXCID=B.EXCID WHERE A.ADD3 = @companyId AND EXCDATE BETWEEN @startDate AND @endDate ";
                     }
 
                     ArrayList parameters = new ArrayList();
