@@ -77,7 +77,7 @@ public class OperationsATests
     [Fact]
     public void AddExprevCardAnswersAKnownEntryAndGivesMinusOneWhereTheInsertStops()
     {
-        Db.Lorvilio().RunCommand("INSERT INTO EXPREVCARD (COMPANYID, FICHENO, TRANSITEMNO) VALUES (7006, 'EX-1', 42)", null);
+        Db.Lorvilio().RunCommand("INSERT INTO EXPREVCARD (EXPREVCARD_ID, COMPANYID, FICHENO) VALUES (42, 7006, 'EX-1')", null);
         Assert.Equal("42", Db.Operations().AddExprevCard(new ExprevModel { ApiKey = "", CompanyId = 7006, ExprevNo = "EX-1" }));
         Assert.Equal("-1", Db.Operations().AddExprevCard(new ExprevModel { ApiKey = "", CompanyId = 7006, ExprevNo = "EX-2", txttot = 10 }));
         Assert.Equal(0, Count("SELECT * FROM EXPREVCARD WHERE FICHENO = 'EX-2'"));
@@ -113,7 +113,7 @@ public class OperationsATests
     }
 
     [Fact]
-    public void AddStockCardClearsTheOldBarcodesAndGivesMinus999WhereTheInsertStops()
+    public void AddStockCardKeepsTheOldBarcodesWhereTheInsertStops()
     {
         Db.Lorvilio().RunCommand("INSERT INTO Alinan_Seriler_Tablosu (FIRMA, BISPLASIYERCARIKODU, BARKOD_SATISA) VALUES (1, 7008, 'OLD')", null);
         var card = new StockCardModel
@@ -121,8 +121,9 @@ public class OperationsATests
             CompanyId = 7008, StockNo = "S-7008", StockName = "Stok", UnitName = "AD",
             StockBarcode = new List<StockCardBarcodeItem> { new StockCardBarcodeItem { Barcode = "8690001" }, new StockCardBarcodeItem { Barcode = "8690002" } }
         };
-        Assert.Equal(-999, Db.Operations().AddStockCard(card));
-        Assert.Equal(0, Count("SELECT * FROM Alinan_Seriler_Tablosu WHERE BISPLASIYERCARIKODU = 7008"));
+        // The old barcodes are cleared in the card's transaction, which the failed insert rolls back.
+        StopsAtTheMarker(() => Db.Operations().AddStockCard(card));
+        Assert.Equal(1, Count("SELECT * FROM Alinan_Seriler_Tablosu WHERE BISPLASIYERCARIKODU = 7008"));
         Assert.Equal(0, Count("SELECT * FROM ent_Lorvilio_Firma_V01_print_20180614 WHERE BISPLASIYERCARIKODU = 7008"));
     }
 

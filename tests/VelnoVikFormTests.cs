@@ -67,8 +67,9 @@ public class VelnoVikFormTests : IDisposable
     }
 
     // Answers every modal window that opens meanwhile (message boxes, dialogs) with the result, and
-    // keeps the message boxes' texts (the dialogs' titles) in shown.
-    void Answering(DialogResult result, Action action)
+    // keeps the message boxes' texts (the dialogs' titles) in shown; given a file, an open dialog gets
+    // its name typed and Open pressed.
+    void Answering(DialogResult result, Action action, string file = null)
     {
         using (Timer timer = new Timer { Interval = 50 })
         {
@@ -76,6 +77,13 @@ public class VelnoVikFormTests : IDisposable
             {
                 foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
+                    Label name = open.Controls.OfType<Label>().FirstOrDefault(l => l.Text == "File name:");
+                    if (file != null && name != null)
+                    {
+                        open.Controls.OfType<ComboBox>().OrderBy(c => Math.Abs(c.Top - name.Top)).First().Text = file;
+                        open.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                        continue;
+                    }
                     shown.Add(open.GetType().GetField("msgbox_text", Own)?.GetValue(open) as string ?? open.Text);
                     open.DialogResult = result;
                 }
@@ -348,5 +356,17 @@ public class VelnoVikFormTests : IDisposable
         File.Delete(file);
         Assert.Contains("INSERT INTO [Update] ([ID], [NAME]) VALUES (1, N'Kasa ''A''');", script);
         Assert.Contains("INSERT INTO [Conexao] ([TABELAICOES], [USADACREATE], [INTEGRADO], [SERVER], [PORTA]) VALUES (1, 0, 1, 2.5, 1);", script);
+    }
+
+    // The script chosen in the open dialog (such as the INSERT script above) runs on the database.
+    [Fact]
+    public void ImportRunsTheChosenScript()
+    {
+        lib.RunCommand("CREATE TABLE ImportRuns (ID int)", null);
+        string file = Path.Combine(dir, "import.sql");
+        File.WriteAllText(file, Environment.NewLine + "-- ImportRuns" + Environment.NewLine + "INSERT INTO [ImportRuns] ([ID]) VALUES (7);" + Environment.NewLine + "INSERT INTO [ImportRuns] ([ID]) VALUES (8);" + Environment.NewLine);
+        Answering(DialogResult.OK, () => Call("BrowseAndImportFile"), file);
+        Assert.Empty(shown);
+        Assert.Equal(2, lib.GetDataTable("SELECT ID FROM ImportRuns").Rows.Count);
     }
 }

@@ -28,9 +28,9 @@ public partial class GlbLibSrv
         int i;
         string tbl_tname;
         string tip;
-        // The column names of the sysTableInfo result are used to index drSend, so drSend must
+        // The columns of the table itself (no rows) are used to index drSend, so drSend must
         // contain a column with each of those names or the indexer throws.
-        dtSend = GetDataTable("Select * From [sysTableInfo] Where TableName='" + SqlMetinKacir(tblname) + "'");
+        dtSend = GetDataTable("Select * From [" + tblname.Replace("]", "]]") + "] Where 1 = 2");
         for (i = 0; i <= dtSend.Columns.Count - 1; i++)
         {
             tbl_tname = dtSend.Columns[i].ColumnName;
@@ -115,7 +115,7 @@ public partial class GlbLibSrv
         bool varsa;
         string tbl_tname;
         string tip;
-        dtSend = GetDataTable("Select * From [sysTableInfo] Where TableName='" + SqlMetinKacir(tblName) + "'");
+        dtSend = GetDataTable("Select * From [" + tblName.Replace("]", "]]") + "] Where 1 = 2");
         for (i = 0; i <= dtSend.Columns.Count - 1; i++)
         {
             varsa = false;

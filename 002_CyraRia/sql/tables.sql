@@ -133,8 +133,7 @@ CREATE TABLE EXPREVCARD (
     TRCURR int,
     TOTAL float,
     NETTOTAL float,
-    TRANSTYPE int,
-    TRANSITEMNO int
+    TRANSTYPE int
 )
 CREATE TABLE BARCODEPRINTLOG (
     BARCODEPRINTLOGID int,
@@ -852,6 +851,7 @@ CREATE TABLE stokfazlabilgi (
     tckn nvarchar(100),
     aratoplam float,
     ozelvergitoplam float,
+    geneltoplam float,
     depoid int,
     satislokasyonkod nvarchar(100),
     silindi int,

@@ -99,9 +99,9 @@ public partial class EntegrasyonLib
 					GCompanyId = newexprev.CompanyId;
 
 				// Duplicate guard: an entry whose document number already exists for this company
-				// is not inserted again, and the stored TRANSITEMNO is returned, so a client can
+				// is not inserted again, and its stored EXPREVCARD_ID is returned, so a client can
 				// resend the same entry and get the same answer.
-				string existingId = Convert.ToString(Dbase.GetScalarValue(string.Concat(new string[] { "SELECT TOP 1 TRANSITEMNO FROM EXPREVCARD WHERE COMPANYID = ", GCompanyId.ToString(), " AND FICHENO = '", SqlEscape(newexprev.ExprevNo), "'" })));
+				string existingId = Convert.ToString(Dbase.GetScalarValue(string.Concat(new string[] { "SELECT TOP 1 EXPREVCARD_ID FROM EXPREVCARD WHERE COMPANYID = ", GCompanyId.ToString(), " AND FICHENO = '", SqlEscape(newexprev.ExprevNo), "'" })));
 				if (!string.IsNullOrEmpty(existingId))
 				{
 					value = existingId;

@@ -56,12 +56,15 @@ public partial class EntegrasyonLib
                 Dbase.RollBackTransaction();
                 ExceptionHelper.ThrowFaultException<CurrentAccountNotFoundException>(string.Concat(ResourceString(29318), newInvoice.ActNo), HttpStatusCode.NotFound);
             }
-            else if (string.IsNullOrWhiteSpace(newInvoice.TaxNo))
+            else
             {
                 var cariData = Dbase.GetDataTable(string.Concat(ResourceString(35596), companyId.ToString(), ResourceString(3284), cariId.ToString()));
-                newInvoice.TaxNo = cariData.Rows[0][ResourceString(24722)].ToString();
-                newInvoice.TaxOffice = cariData.Rows[0][ResourceString(24700)].ToString();
-                newInvoice.Title = cariData.Rows[0][ResourceString(35732)].ToString();
+                if (string.IsNullOrWhiteSpace(newInvoice.TaxNo))
+                {
+                    newInvoice.TaxNo = cariData.Rows[0][ResourceString(24722)].ToString();
+                    newInvoice.TaxOffice = cariData.Rows[0][ResourceString(24700)].ToString();
+                    newInvoice.Title = cariData.Rows[0][ResourceString(35732)].ToString();
+                }
                 isEInvoiceUser = Dbase.FieldToBoolean(cariData.Rows[0][ResourceString(24934)]);
             }
 
@@ -257,7 +260,7 @@ public partial class EntegrasyonLib
             var headerRow = invoiceMasterData.NewRow();
             if (string.IsNullOrWhiteSpace(newInvoice.ReceiptNo) && newInvoice.SeriesNo > 0d)
             {
-                newInvoice.ReceiptNo = Dbase.GetEBelgeOffLineNumber((int)newInvoice.InvoiceType, newInvoice.CompanyId, (int)newInvoice.SeriesNo);
+                newInvoice.ReceiptNo = Dbase.GetEBelgeOffLineNumber((int)newInvoice.InvoiceType, companyId, (int)newInvoice.SeriesNo);
             }
 
             var invoiceDate = Convert.ToDateTime(newInvoice.TransDate).Date;

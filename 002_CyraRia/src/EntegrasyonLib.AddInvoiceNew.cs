@@ -289,7 +289,7 @@ public partial class EntegrasyonLib
 				{
 					text = "TEKERLEKLI MUSTERI KARTI:";
 				}
-				string text2 = Dbase.GetEBelgeOffLineNumberTerminalNo(newInvoice.transtype.Value, newInvoice.companyid, newInvoice.einvoiceprefix, text);
+				string text2 = Dbase.GetEBelgeOffLineNumberTerminalNo(newInvoice.transtype.Value, companyId, newInvoice.einvoiceprefix, text);
 				if (!string.IsNullOrEmpty(text2))
 				{
 					newInvoice.einvoiceno = text2;
@@ -324,7 +324,7 @@ public partial class EntegrasyonLib
 			headerRow["tckn"] = newInvoice.tckn;
 			headerRow["aratoplam"] = newInvoice.subtotal;
 			headerRow["ozelvergitoplam"] = newInvoice.taxprivatesum;
-			headerRow["ozelvergitoplam"] = newInvoice.overallsum;
+			headerRow["geneltoplam"] = newInvoice.overallsum;
 			headerRow["depoid"] = newInvoice.depotid;
 			headerRow["satislokasyonkod"] = newInvoice.saleslocationcode;
 			headerRow["silindi"] = 0;

@@ -359,7 +359,7 @@ public partial class EntegrasyonLib
             rowMovements["breaktotaloutvat"] = newStockReceipt.breaktotaloutvat;
             rowMovements["vatsum"] = newStockReceipt.vatsum;
             rowMovements["taxprivatesum"] = newStockReceipt.taxprivatesum;
-            rowMovements["taxprivatesum"] = newStockReceipt.takeuptaxsum;
+            rowMovements["takeuptaxsum"] = newStockReceipt.takeuptaxsum;
             rowMovements["DepotId"] = newStockReceipt.depotid;
             rowMovements["netdiscount"] = 0;
             rowMovements["AddressId"] = newStockReceipt.addressid;

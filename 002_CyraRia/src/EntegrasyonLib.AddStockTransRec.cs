@@ -289,8 +289,8 @@ public partial class EntegrasyonLib
                         foreach (Model.SeriesList serie in _item.seriList)
                         {
                             StockSeriesTrans _stockSeriesTrans = new StockSeriesTrans();
-                            _stockSeriesTrans.CompanyId = newStockTransRec.CompanyId;
-                            _stockSeriesTrans.CPeriodId = newStockTransRec.Cperiodid;
+                            _stockSeriesTrans.CompanyId = _companyid;
+                            _stockSeriesTrans.CPeriodId = _cperiodid;
                             _stockSeriesTrans.DepotId = serie.DEPOTIDEXIT;
                             _stockSeriesTrans.entryexit = 2;
                             _stockSeriesTrans.Root = 304;

@@ -268,7 +268,7 @@ public partial class EntegrasyonLib
                     Dbase.GetLotInfo(item.LotNo, ref xSerial, ref xSerino, ref xOnOrdered, ref xLineNo, ref xPrice, ref xLotTrackNr, ref lnrqty);
                     if (lnrqty > 0)
                     {
-                        dictLotGroup.Add(itemId.ToString(), lnrqty);
+                        dictLotGroup[itemId.ToString()] = lnrqty;
                     }
 
                     Dbase.AddParams(vals, "FIRMNR", companyid);

@@ -225,7 +225,7 @@ public partial class LorvilioLibSrv
                 strNoO2 = srtNat.Substring(0, 0 + i);
                 if (strNoO != "")
                 {
-                    strNo = (StrToInt(strNoO) + 1).ToString();
+                    strNo = (StrToInt(strNoO) + 1).ToString().PadLeft(strNoO.Length, '0');
                 }
                 if (strNoO2 != "" && strNo.Length > strNoO.Length && strNoO2.Substring(strNoO2.Length - 1, 1) == "A")
                 {

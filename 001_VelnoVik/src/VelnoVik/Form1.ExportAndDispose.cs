@@ -61,9 +61,10 @@ namespace VelnoVik
             try {
                 using (OpenFileDialog dlg = new OpenFileDialog()) {
                     if (dlg.ShowDialog() == DialogResult.OK) {
-                        if (!File.Exists(dlg.FileName)) {
-                            string namefile = Path.GetFileName(dlg.FileName);
-                            DataService.RunCommand(namefile, null);
+                        if (File.Exists(dlg.FileName)) {
+                            string script = File.ReadAllText(dlg.FileName);
+                            DataService.RunCommand(script, null);
+                        } else {
                             MessageBox.Show("O Arquivo não existe ou não foi possível identificar as informações");
                         }
                     }

@@ -200,12 +200,12 @@ namespace CyraRia.WinSvc
                 #region B_ORDER
                 if (newOrder.OrderItemList != null && newOrder.OrderItemList.Count > 0)
                 {
-                    int cardRecId = 0;
-                    int unitRecId = 0;
-                    double cardPrice = 0d;
                     int rowId = 0;
                     foreach (OrderItem orderItem in newOrder.OrderItemList)
                     {
+                        int cardRecId = 0;
+                        int unitRecId = 0;
+                        double cardPrice = 0d;
                         rowId++;
                         alParameters.Clear();
                         if (orderItem.StockId <= 0)

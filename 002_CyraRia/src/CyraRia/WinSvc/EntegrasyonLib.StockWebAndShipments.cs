@@ -147,7 +147,7 @@ namespace CyraRia.WinSvc
                 
                 excId = this.Dbase.FieldToInt(this.Dbase.GetScalarValue(selectSql));
                 
-                string deleteSql = string.Format("DELETE FROM TEMP_TBLSERVIS WHERE PROMOTION_CODE='{0}'", EscapeSql(ReceiptNo));
+                string deleteSql = string.Format("DELETE FROM TEMP_TBLSERVIS WHERE ADD3='{0}' AND PROMOTION_CODE='{1}'", this.Dbase.Companyid, EscapeSql(ReceiptNo));
                 this.Dbase.RunCommand(deleteSql, null);
                 
                 string deleteLinesSql = string.Format("DELETE FROM TEMP_TBLSERVISSD WHERE EXCID={1}", this.Dbase.Companyid, excId);
@@ -271,7 +271,7 @@ namespace CyraRia.WinSvc
                     string sql = "";
                     if (ReceiptNo.Length > 0)
                     {
-                        sql = "SELECT EXCDATE , EXCTIME ,PROMOTION_QUANTITY, OPERATION, B.PROD_ID, A.ADD3,MODE FROM TEMP_TBLSERVIS A JOIN TEMP_TBLSERVISSD B ON A.EXCID=B.EXCID WHERE A.ADD3 = @companyId ";
+                        sql = "SELECT EXCDATE , EXCTIME ,PROMOTION_QUANTITY, OPERATION, B.PROD_ID, A.ADD3,MODE FROM TEMP_TBLSERVIS A JOIN TEMP_TBLSERVISSD B ON A.EXCID=B.EXCID WHERE A.ADD3 = @companyId AND A.PROMOTION_CODE LIKE @receiptNo ";
                     }
                     else
                     {
@@ -282,6 +282,7 @@ namespace CyraRia.WinSvc
                     this.Dbase.AddParameterValue("@companyId", CompanyId, parameters);
                     this.Dbase.AddParameterValue("@startDate", this.Dbase.FieldToDateTime(StartDate), parameters);
                     this.Dbase.AddParameterValue("@endDate", this.Dbase.FieldToDateTime(EndDate + " 23:59:59"), parameters);
+                    this.Dbase.AddParameterValue("@receiptNo", ReceiptNo, parameters);
                     return JsonConvert.SerializeObject(this.Dbase.GetDataTableParam(sql, parameters));
                 }
 
@@ -290,7 +291,7 @@ namespace CyraRia.WinSvc
                     string actFilter = "";
                     if (!string.IsNullOrEmpty(ActIds))
                     {
-                        actFilter = "AND CAST(ACTID AS NVARCHAR) NOT IN ('" + EscapeSql(ActIds) + "')";
+                        actFilter = "AND CAST(ACTID AS NVARCHAR) NOT IN ('" + string.Join("','", Array.ConvertAll(ActIds.Split(','), id => EscapeSql(id.Trim()))) + "')";
                     }
                     string sql = "SELECT PROMOTION_CODE AS ReceiptNo, ADD2 AS ReceiptNo2 , ADD3 AS CompanyId, EXCDATE AS ReceiptDate , EXCTIME AS ReceiptDate2, PROD_NAME AS ActName,PROMOTION_QUANTITY AS ReceiptQuantity,PROD_ID AS ActId  FROM TEMP_TBLSERVIS A WHERE ADD3=@companyId AND EXCDATE BETWEEN @startDate AND @endDate " + actFilter + " ORDER BY EXCDATE";
                     if (ReceiptNo.Length > 0)

@@ -41,6 +41,7 @@ namespace CyraRia.WinSvc
                 }
 
                 CommonFunction.ConnGlob(Dbase);
+                Dbase.BeginTransaction();
 
                 int pg_Lorvilio_Customer_Id = 0;
                 bool bmfToFiyatKaydet = true;
@@ -242,7 +243,7 @@ namespace CyraRia.WinSvc
             {
                 CommonFunction.fncLibfillProgramEnd(Dbase);
                 CommonFunction.AddMessageLog(Dbase, E.Message, E);
-                return -999;
+                throw;
             }
         }
     }

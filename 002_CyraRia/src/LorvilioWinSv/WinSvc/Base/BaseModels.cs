@@ -23,11 +23,11 @@ namespace LorvilioWinSv.WinSvc.Base
             /// </summary>
             public static ValidationResult Validate(object value, ValidationContext context)
             {
-                // If value does not implement IValidate, instance is null and the next line
-                // throws.
+                // A value that is unset or does not implement IValidate has no IsValid to set.
                 var instance = value as IValidate;
 
-                instance.IsValid = Validator.TryValidateObject(instance, new ValidationContext(instance, null, context.Items), null);
+                if (instance != null)
+                    instance.IsValid = Validator.TryValidateObject(instance, new ValidationContext(instance, null, context.Items), null);
 
                 return ValidationResult.Success;
             }
