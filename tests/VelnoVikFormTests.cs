@@ -68,7 +68,8 @@ public class VelnoVikFormTests : IDisposable
 
     // Answers every modal window that opens meanwhile (message boxes, dialogs) with the result, and
     // keeps the message boxes' texts (the dialogs' titles) in shown; given a file, an open dialog gets
-    // its name typed and Open pressed.
+    // its folder, then its name typed and Open pressed, once (Mono's dialog may start in a remembered
+    // folder that is gone, and asks again while it is).
     void Answering(DialogResult result, Action action, string file = null)
     {
         using (Timer timer = new Timer { Interval = 50 })
@@ -80,8 +81,14 @@ public class VelnoVikFormTests : IDisposable
                     Label name = open.Controls.OfType<Label>().FirstOrDefault(l => l.Text == "File name:");
                     if (file != null && name != null)
                     {
-                        open.Controls.OfType<ComboBox>().OrderBy(c => Math.Abs(c.Top - name.Top)).First().Text = file;
-                        open.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                        ComboBox box = open.Controls.OfType<ComboBox>().OrderBy(c => Math.Abs(c.Top - name.Top)).First();
+                        Button openButton = open.Controls.OfType<Button>().First(b => b.Text == "Open");
+                        string chosen = file;
+                        file = null;
+                        box.Text = Path.GetDirectoryName(chosen);
+                        openButton.PerformClick();
+                        box.Text = chosen;
+                        openButton.PerformClick();
                         continue;
                     }
                     shown.Add(open.GetType().GetField("msgbox_text", Own)?.GetValue(open) as string ?? open.Text);
