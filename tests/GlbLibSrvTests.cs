@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Data.SqlClient;
+using System.Linq;
 using Xunit;
 
 // GlbLibSrv's rules that Form1's jobs rest on and that need no server; Form1 holds it as
@@ -56,6 +57,23 @@ public class GlbLibSrvTests
         db.AddColumn("UserOptions", "AUTHORIZATIONS", "nvarchar(max)");
         db.AddColumn("UserOptions", "AUTHORIZATIONS", "nvarchar(max)");
         Assert.Equal(2, db.GetDataTable("SELECT * FROM UserOptions").Columns.Count);
+    }
+
+    // A table's defaults follow its own columns: an unset number gets 0, a set value stays, and a
+    // parameter list gets the missing columns only.
+    [Fact]
+    public void DefaultsFollowTheTablesOwnColumns()
+    {
+        var db = Db.Glb();
+        db.RunCommand("CREATE TABLE UserDefaults (ID_USUARIO int, QTD int, NOME nvarchar(20))", null);
+        var row = db.GetDataTable("SELECT * FROM UserDefaults").NewRow();
+        row["ID_USUARIO"] = 5;
+        db.DataRowVarSayilanDegerAt(row, "UserDefaults");
+        Assert.Equal(new object[] { 5, 0 }, new[] { row["ID_USUARIO"], row["QTD"] });
+        var list = new ArrayList();
+        db.AddParams(list, "ID_USUARIO", 5);
+        db.ParamVarsayilanDegerAt(list, "UserDefaults");
+        Assert.Equal(new[] { "@ID_USUARIO", "@QTD", "@NOME" }, list.Cast<SqlParameter>().Select(p => p.ParameterName));
     }
 
     [Fact]
