@@ -18,4 +18,11 @@ public class ObjectExtensionTests
         Assert.True(((object)true).ToBoolean());
         Assert.False(((object)null).ToBoolean());
     }
+
+    [Fact]
+    public void IsGuidTakesHexDigitsInEitherCase()
+    {
+        Assert.True("6F9619FF-8B86-D011-B42D-00C04FC964FF".IsGuid());
+        Assert.False("6F9619FF-8B86-D011-B42D-00C04FC964FG".IsGuid());
+    }
 }

@@ -235,8 +235,8 @@ public partial class EntegrasyonLib
                         {
                             stockSeriesInfo = new StockSeriesTrans();
 
-                            stockSeriesInfo.CompanyId = item.companyid;
-                            stockSeriesInfo.CPeriodId = item.cperiodid;
+                            stockSeriesInfo.CompanyId = companyId;
+                            stockSeriesInfo.CPeriodId = cperiodId;
                             stockSeriesInfo.DepotId = item.depotid;
                             stockSeriesInfo.entryexit = 2;
                             stockSeriesInfo.Root = newStockReceipt.transtype.Value;
@@ -284,8 +284,8 @@ public partial class EntegrasyonLib
                                 {
                                     stockLotInfo = new StockLotTrans();
 
-                                    stockLotInfo.CompanyId = item.companyid;
-                                    stockLotInfo.CPeriodId = item.cperiodid;
+                                    stockLotInfo.CompanyId = companyId;
+                                    stockLotInfo.CPeriodId = cperiodId;
                                     stockLotInfo.DepotId = item.depotid;
                                     stockLotInfo.Quantity = item.quantity;
                                     stockLotInfo.entryexit = 2;

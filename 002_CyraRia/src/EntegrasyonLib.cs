@@ -511,10 +511,9 @@ public partial class EntegrasyonLib
                                             }
                                         }
 
-                                        // Maps the row's advanced quantity flag to a mode. No
-                                        // value produces "ProcessQuantity", so the first branch
-                                        // below never runs.
-                                        string stockseriesprosess = "false";
+                                        // Maps the row's advanced quantity flag to a mode. A row
+                                        // without one keeps "ProcessQuantity", the default totals.
+                                        string stockseriesprosess = "ProcessQuantity";
                                         if (_pDs.Rows[pdti]["StockSeriesAdvancedQty"].ToString() == "AD_MIKTAR")
                                         {
                                             stockseriesprosess = "AdMiktar";

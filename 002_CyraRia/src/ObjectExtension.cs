@@ -251,8 +251,7 @@ public static class ObjectExtension
         if (s == null)
             throw new ArgumentNullException("s");
 
-        // There is no IgnoreCase option, so hex digits must be lowercase.
-        var regex = new Regex("^(\\{|\\()?[0-9a-f]{8}(?>-[0-9a-f]{4}){3}-[0-9a-f]{12}(\\}|\\))?$");
+        var regex = new Regex("^(\\{|\\()?[0-9a-f]{8}(?>-[0-9a-f]{4}){3}-[0-9a-f]{12}(\\}|\\))?$", RegexOptions.IgnoreCase);
 
         Match match = regex.Match(s);
         return match.Success;
